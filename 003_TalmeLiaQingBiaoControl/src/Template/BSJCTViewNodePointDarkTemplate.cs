@@ -1,0 +1,82 @@
+using DSkin.Controls;
+using DSkin.DirectUI;
+using System;
+using Alvorio.QB.QingBiaoModel;
+using System.Drawing;
+
+namespace TalmeLia.QingBiao.Control.Template
+{
+    public partial class BSJCTViewNodePointDarkTemplate : DSkinTreeViewNodeTemplate
+    {
+        public BSJCTViewNodePointDarkTemplate()
+        {
+            InitializeComponent();
+        }
+        public BSJCTViewNodePointDarkTemplate(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+            InitializeComponent();
+        }
+
+        void TreeChildNormalViewNodeTemplate_Load(object sender, EventArgs e)
+        {
+
+            NormalLbl.Text = Node.Text;
+            // In technical-check mode every step keeps its lower connecting line.
+            if (GlobalQingBiao.gPro.IsTecCheck)
+            {
+                return;
+            }
+            if (Node.Text != "第7步：编制信用标准配置")
+            {
+                return;
+            }
+            DownLinePBox.Visible = false;
+
+        }
+
+        void BSJCTViewNodePointTemplate_MouseClick(object sender, DuiMouseEventArgs e)
+        {
+            DSkinTreeViewNodeTemplate node = sender as DSkinTreeViewNodeTemplate;
+            var current = (DSkinTreeViewNode)node.Node;
+            var parent = (DSkinTreeViewNode)current.ParentNode;
+            // The walk assumes a three-level shape: the clicked step's parent is a group node, and
+            // that group's parent is the tree itself. A step at any other depth makes these casts
+            // fail.
+            var tree = (DSkinTreeView)parent.ParentNode;
+            foreach (DSkinTreeViewNode item in tree.Nodes)
+            {
+                foreach (DSkinTreeViewNode item2 in item.Nodes)
+                {
+                        // 如果是当前点击的节点
+                        if (current.Text == item2.Text)
+                        {
+                            BordenLbl.Visible = true;
+                            BackColor = Color.FromArgb(244, 248, 255);
+                        }
+                        else
+                        {
+                            // Assumes each step item's first control is its node template.
+                            item2.Item.Controls[0].BackColor = Color.White;
+                            var template = (DSkinTreeViewNodeTemplate)item2.Item.Controls[0];
+                            foreach (var item3 in template.Controls)
+                            {
+                                if (item3 is DuiLabel)
+                                {
+                                    // Only labels named "DragableBorderLabel" are hidden on the
+                                    // other steps. This template's highlight bar is named
+                                    // BordenLbl, so a highlight shown on another step stays
+                                    // visible unless the names match.
+                                    if (((DuiLabel)item3).Name != "DragableBorderLabel")
+                                    {
+                                        continue;
+                                    }
+                                    ((DuiLabel)item3).Visible = false;
+                                }
+                            }
+                        }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,533 @@
+using ICSharpCode.SharpZipLib.Zip;
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using XceedZipLib;
+
+namespace Alvorio.XSDHelper.Bizlogic
+{
+    /// <summary>
+    /// 解压缩帮助类
+    /// </summary>
+    public class ZipFile
+    {
+
+        #region 创建压缩文件
+        /// <summary>
+        /// 压缩文件或文件夹
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Zip(params string[] fileOrDirectory)
+        {
+            // Compression level 6 is used as the default; SharpZipLib accepts 0 (store) to 9
+            // (best).
+            this.Zip(6, fileOrDirectory);
+        }
+        /// <summary>
+        /// 压缩文件或文件夹
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Zip(int zipLevel, params string[] fileOrDirectory)
+        {
+            // Null or empty input returns without doing anything, matching the other overloads.
+            bool flag = fileOrDirectory == null;
+            if (flag)
+            {
+                return;
+            }
+            bool flag2 = fileOrDirectory.Length < 1;
+            if (flag2)
+            {
+                return;
+            }
+            string text = fileOrDirectory[0];
+            // A single trailing character is trimmed before the archive name is built, so "dir\"
+            // and "dir" give the same name.
+            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4380));
+            if (flag3)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            text = text + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4386);
+            this.Zip(text, zipLevel, fileOrDirectory);
+        }
+        /// <summary>
+        /// 压缩文件或文件夹
+        /// </summary>
+        /// <param name="zipedFileName">压缩后的路径</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Zip(string zipedFileName, int zipLevel, params string[] fileOrDirectory)
+        {
+            bool flag = fileOrDirectory == null;
+            if (flag)
+            {
+                return;
+            }
+            bool flag2 = fileOrDirectory.Length < 1;
+            if (flag2)
+            {
+                return;
+            }
+            string text = fileOrDirectory[0];
+            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4398));
+            if (flag3)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            // The base directory is the parent of the first path; every entry name is made
+            // relative to it, so all inputs are expected to share that parent.
+            text = text.Substring(0, text.LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4404)));
+            this.Zip(zipedFileName, text, zipLevel, fileOrDirectory);
+        }
+        /// <summary>
+        /// 压缩文件或文件夹
+        /// </summary>
+        /// <param name="zipedFileName">压缩后的路径</param>
+        /// <param name="currentDirectory">需要压缩的文件目录</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Zip(string zipedFileName, string currentDirectory, int zipLevel, params string[] fileOrDirectory)
+        {
+            ArrayList arrayList = new ArrayList();
+            bool flag = fileOrDirectory != null;
+            if (flag)
+            {
+                foreach (string fileOrDirectory2 in fileOrDirectory)
+                {
+                    bool flag2 = File.Exists(fileOrDirectory2);
+                    if (flag2)
+                    {
+                        arrayList.Add(fileOrDirectory2);
+                    }
+                    else
+                    {
+                        bool flag3 = Directory.Exists(fileOrDirectory2);
+                        if (flag3)
+                        {
+                            this.GetDirectoryFile(fileOrDirectory2, arrayList);
+                        }
+                    }
+                }
+            }
+            // No archive is created when none of the given paths exists as a file or folder.
+            bool flag4 = arrayList.Count < 1;
+            if (flag4)
+            {
+                return;
+            }
+            // File.Create overwrites an existing archive of the same name.
+            ZipOutputStream zipOutputStream = new ZipOutputStream(File.Create(zipedFileName));
+            zipOutputStream.SetLevel(zipLevel);
+            for (int i = 0; i < arrayList.Count; i++)
+            {
+                string text = arrayList[i].ToString();
+                FileStream fileStream;
+                try
+                {
+                    fileStream = File.OpenRead(text);
+                }
+                catch
+                {
+                    // Files that cannot be opened, for example because they are locked, are
+                    // skipped without notice.
+                    continue;
+                }
+                try
+                {
+                    // The whole file is read into memory in one buffer, so very large files need a
+                    // matching amount of memory; a single Read is assumed to fill it.
+                    byte[] array = new byte[fileStream.Length];
+                    fileStream.Read(array, 0, array.Length);
+                    // Entry names are the file path with currentDirectory removed by plain string
+                    // replace, so any other occurrence of that text inside the path is removed
+                    // too.
+                    string name = text.Replace(currentDirectory, "");
+                    bool flag5 = name.StartsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4410));
+                    if (flag5)
+                    {
+                        name = name.Substring(1);
+                    }
+                    // Each entry is stamped with the time of zipping, not the file's own
+                    // modification time.
+                    ZipEntry entry = new ZipEntry(name)
+                    {
+                        DateTime = DateTime.Now
+                    };
+                    fileStream.Close();
+                    zipOutputStream.PutNextEntry(entry);
+                    zipOutputStream.Write(array, 0, array.Length);
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
+            }
+            // Finish writes the central directory; without it the archive would not be readable.
+            zipOutputStream.Finish();
+            zipOutputStream.Close();
+        }
+        /// <summary>
+        /// 压缩目录
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ZipDirectory(string curretnDirectory)
+        {
+            bool flag = curretnDirectory == null;
+            if (flag)
+            {
+                return;
+            }
+            string text = curretnDirectory;
+            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4416));
+            if (flag3)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            string text2 = text.Substring(text.LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4422)) + 1) + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4428);
+            text = text + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4440) + text2;
+            this.Zip(text, 6, new string[]
+            {
+                curretnDirectory
+            });
+        }
+        /// <summary>
+        /// 压缩目录
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ZipDirectory(string curretnDirectory, int zipLevel)
+        {
+            bool flag = curretnDirectory == null;
+            if (flag)
+            {
+                return;
+            }
+            string text = curretnDirectory;
+            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4446));
+            if (flag3)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            text = text + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4452);
+            this.Zip(text, zipLevel, new string[]
+            {
+                curretnDirectory
+            });
+        }
+        /// <summary>
+        /// 获取文件路径
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GetDirectoryFile(string parentDirectory, ArrayList toStore)
+        {
+            // Files are collected before subfolders, so each folder's own files come first in the
+            // archive, depth first.
+            string[] files = Directory.GetFiles(parentDirectory);
+            int i = 0;
+            bool flag = i < files.Length;
+            while (flag)
+            {
+                toStore.Add(files[i]);
+                i++;
+                flag = (i < files.Length);
+            }
+            string[] array = Directory.GetDirectories(parentDirectory);
+            int j = 0;
+            bool flag2 = j < array.Length;
+            while (flag2)
+            {
+                this.GetDirectoryFile(array[j], toStore);
+                j++;
+                flag2 = (j < array.Length);
+            }
+        }
+        #endregion
+
+        #region 解压文件
+
+        public enum UnzipType
+        {
+            ToCurrentDirctory,
+            ToNewDirctory
+        }
+
+        /// <summary>
+        /// 解压缩文件或文件夹
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UnZip(UnzipType type, params string[] zipFile)
+        {
+            int i = 0;
+            bool flag = i < zipFile.Length;
+            while (flag)
+            {
+                ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFile[i]));
+                try
+                {
+                    ZipEntry zipEntry;
+                    string text = "";
+                    bool flag2 = (type == UnzipType.ToNewDirctory);
+                    if (flag2)
+                    {
+                        // Both branches derive the target folder from the archive path; which one
+                        // is used depends only on the chosen UnzipType.
+                        text = zipFile[i].Substring(0, zipFile[i].LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4464)));
+                    }
+                    else
+                    {
+                        text = zipFile[i].Substring(0, zipFile[i].LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4470)));
+                    }
+                    // The target folder is created up front, even when the archive turns out to
+                    // hold no entries.
+                    bool flag4 = !Directory.Exists(text);
+                    if (flag4)
+                    {
+                        Directory.CreateDirectory(text);
+                    }
+                    while (true)
+                    {
+                        zipEntry = zipInputStream.GetNextEntry();
+                        bool flag5 = zipEntry != null;
+                        if (!flag5)
+                        {
+                            break;
+                        }
+                        string str = zipEntry.Name;
+                        bool flag6 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4476));
+                        string text2;
+                        if (flag6)
+                        {
+                            text2 = text.TrimEnd(new char[0]) + str;
+                        }
+                        else
+                        {
+                            text2 = text.TrimEnd(new char[0]) + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4482) + str;
+                        }
+                        bool flag7 = text2 != string.Empty;
+                        // Entries whose resolved path escapes the target folder are skipped
+                        // silently, so an archive can extract partially with no error raised.
+                        if (flag7 && !IsWithinDirectory(text, text2))
+                        {
+                            continue;
+                        }
+                        if (flag7)
+                        {
+                            string directoryName = Path.GetDirectoryName(text2);
+                            bool flag8 = !Directory.Exists(directoryName);
+                            if (flag8)
+                            {
+                                Directory.CreateDirectory(directoryName);
+                            }
+                            FileStream fileStream = File.Create(text2);
+                            try
+                            {
+                                int num = 0;
+                                int num2 = 2048;
+                                byte[] array = new byte[2048];
+                                while (true)
+                                {
+                                    num2 = zipInputStream.Read(array, 0, array.Length);
+                                    // Reading stops at the first empty read or once the byte count
+                                    // reaches the stream's Length, whichever comes first.
+                                    bool flag9 = num2 > 0 && num < zipInputStream.Length;
+                                    if (!flag9)
+                                    {
+                                        break;
+                                    }
+                                    num += num2;
+                                    fileStream.Write(array, 0, num2);
+                                }
+                            }
+                            catch
+                            {
+                            }
+                            finally
+                            {
+                                fileStream.Close();
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // Rethrowing with "throw ex" resets the stack trace to this method; the
+                    // finally block still closes the archive stream first.
+                    throw ex;
+                }
+                finally
+                {
+                    zipInputStream.Close();
+                }
+                i++;
+                flag = i < zipFile.Length;
+            }
+        }
+        /// <summary>
+        /// 解压缩文件或文件夹
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UnZip(params string[] zipFile)
+        {
+            this.UnZip(UnzipType.ToNewDirctory, zipFile);
+        }
+        /// <summary>       
+        /// 解压Zip 
+        /// </summary>
+        /// <param name="zipFile">要解压的压缩包文件路径</param>
+        /// <param name="unzipPath">解压到的目录</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void UnZipFile(string zipFile, string unzipPath, string password = "")
+        {
+            UnZipFile(zipFile, unzipPath, null, password);
+        }
+        /// <summary>       
+        /// 解压Zip 
+        /// </summary>
+        /// <param name="zipFile">要解压的压缩包文件路径</param>
+        /// <param name="unzipPath">解压到的目录</param>
+        /// <param name="allowFiles">允许解压的文件扩展名</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void UnZipFile(string zipFile, string unzipPath, string[] allowFiles, string password)
+        {
+            ArrayList arrayList;
+            bool flag = !Directory.Exists(unzipPath);
+            if (flag)
+            {
+                Directory.CreateDirectory(unzipPath);
+            }
+            bool flag1 = allowFiles == null;
+            if (flag1)
+            {
+                arrayList = new ArrayList();
+            }
+            else
+            {
+                arrayList = new ArrayList(allowFiles);
+            }
+            Encoding encoding = Encoding.GetEncoding(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4488));
+            // This sets a process-wide default code page for entry names, so it also affects every
+            // other zip read or written later in the same process.
+            ZipConstants.DefaultCodePage = encoding.CodePage;
+            ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFile));
+            bool flag2 = !string.IsNullOrEmpty(password);
+            if (flag2)
+            {
+                // An empty or null password leaves the stream's password unset rather than setting
+                // it to an empty string.
+                zipInputStream.Password = password;
+            }
+            while (true)
+            {
+                ZipEntry zipEntry = zipInputStream.GetNextEntry();
+                bool flag3 = zipEntry != null;
+                if (!flag3)
+                {
+                    break;
+                }
+                string entryPath = unzipPath + Path.DirectorySeparatorChar.ToString() + zipEntry.Name;
+                // Skipped before any folder is created, so an entry pointing outside unzipPath
+                // leaves nothing behind on disk.
+                if (!IsWithinDirectory(unzipPath, entryPath))
+                {
+                    continue;
+                }
+                string text2 = Path.GetDirectoryName(entryPath);
+                string fileName = Path.GetFileName(zipEntry.Name);
+                string extension = Path.GetExtension(zipEntry.Name);
+                bool flag6 = !Directory.Exists(text2);
+                if (flag6)
+                {
+                    Directory.CreateDirectory(text2);
+                }
+                // Entries with no file name part are directory entries; their folder has already
+                // been created above, so nothing more is written for them.
+                bool flag5 = fileName != string.Empty;
+                if (!flag5)
+                {
+                    continue;
+                }
+                // The leading dot is stripped, so allowFiles must hold extensions without the dot,
+                // and matching is case-sensitive because ArrayList.Contains uses plain equality.
+                bool flag4 = extension.Length > 0;
+                if (flag4)
+                {
+                    extension = extension.Substring(1);
+                }
+                // A null or empty allowFiles means every file is extracted.
+                bool flag8 = arrayList != null && arrayList.Count > 0;
+                if (flag8 && !arrayList.Contains(extension))
+                {
+                    continue;
+                }
+                // File.Create overwrites any existing file of the same name without asking.
+                FileStream fileStream = File.Create(entryPath);
+                int num2 = 2048;
+                byte[] array = new byte[2048];
+                while (true)
+                {
+                    num2 = zipInputStream.Read(array, 0, array.Length);
+                    bool flag7 = num2 > 0;
+                    if (!flag7)
+                    {
+                        break;
+                    }
+                    fileStream.Write(array, 0, num2);
+                }
+                fileStream.Close();
+            }
+            zipInputStream.Close();
+        }
+
+        private static bool IsWithinDirectory(string baseDirectory, string path)
+        {
+            // A null or empty base resolves to the process's current directory; the trailing
+            // separator is appended so that a sibling such as "out2" does not pass as being inside
+            // "out".
+            string basePath = Path.GetFullPath(string.IsNullOrEmpty(baseDirectory) ? "." : baseDirectory);
+            if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) && !basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
+            {
+                basePath += Path.DirectorySeparatorChar;
+            }
+            string fullPath = Path.GetFullPath(path);
+            // Comparison ignores case, so paths differing only in letter case count as inside the
+            // base; entries resolving outside it are skipped by both UnZip and UnZipFile rather
+            // than failing the whole archive.
+            return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XceedUnZipFile(string ZipFile, String PathTo, string FileName, string password)
+        {
+            XceedZipLib.XceedZipClass zipClass = new XceedZipLib.XceedZipClass();
+            zipClass.License("XCEED-LICENSE-KEY-PLACEHOLDER");
+            zipClass.ZipFilename = ZipFile;
+            zipClass.FilesToProcess = "";
+            // The contents are listed with an empty file filter before the real filter is set; the
+            // result is not checked.
+            xcdError listResult = zipClass.ListZipContents();
+            zipClass.UnzipToFolder = PathTo;
+            zipClass.FilesToProcess = FileName;
+            zipClass.ProcessSubfolders = false;
+            // Paths inside the archive are dropped, so every matching file lands directly in
+            // PathTo and same-named files overwrite each other.
+            zipClass.PreservePaths = false;
+            zipClass.SkipIfExisting = false;
+            zipClass.SkipIfExisting = false;
+            zipClass.SkipIfNotExisting = false;
+            zipClass.SkipIfOlderDate = false;
+            zipClass.SkipIfOlderVersion = false;
+            zipClass.EncryptionPassword = password;
+
+            // The error code returned by Unzip is not checked, so a wrong password or a missing
+            // file is not reported to the caller.
+            xcdError e = zipClass.Unzip();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.Xml;
+using System.IO;
+using Alvorio.XSDHelper.Common;
+using Newtonsoft.Json.Linq;
+using Alvorio.XSDHelper.Bizlogic;
+using Alvorio.KF11b.Bizlogic.Util;
+
+
+namespace Alvorio.XSDHelper.DQGuangXi
+{
+    class AreaXSDInfoNew : AreaXSDInfo
+    {
+        /// <summary>
+        /// 读取清单info文件内容
+        /// </summary>
+        /// <param name="JsonObject"></param>
+        /// <returns></returns>
+        public override string ReadQD(string JsonObject)
+        {
+            DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
+            string qdPath = (string)datarow["QDPath"];
+            string info;
+            // A missing file returns null rather than "", and GetQDVersion turns both into "".
+            if (!File.Exists(qdPath))
+            {
+                info = null;
+                return info;
+            }
+            XmlReader reader = XmlReader.Create(qdPath);
+            try
+            {
+                // Elements are read in document order, and the first "info" or "infoname" element
+                // found decides the result.
+                while (reader.Read())
+                {
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "info")
+                    {
+                        // A missing or empty Value attribute gives "" and still stops the search,
+                        // so later elements are never looked at.
+                        info = string.IsNullOrEmpty(reader.GetAttribute("Value")) ? "" : reader.GetAttribute("Value");
+                        return info;
+                    }
+                    else if (reader.NodeType == XmlNodeType.Element && reader.Name == "infoname")
+                    {
+                        info = string.IsNullOrEmpty(reader.GetAttribute("Value")) ? "" : reader.GetAttribute("Value");
+                        return info;
+                    }
+                }
+                reader.Close();
+            }
+            catch (Exception ee)
+            {
+                // Any read or parse error is logged and then falls through to return "", the same
+                // as a file with no matching element.
+                Log.Write2LogFiles("【读取静态库版本号】" + ee.Message + Environment.NewLine + ee.StackTrace);
+            }
+            finally
+            {
+                reader.Close();
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// 得到清单静态库版本号
+        /// </summary>
+        /// <param name="JsonObject"></param>
+        /// <returns></returns>
+        public override string GetQDVersion(string JsonObject)
+        {
+            //得到清单静态库版本号
+            string versioncode = ReadQD(JsonObject);
+             if (string.IsNullOrEmpty(versioncode)) {
+                 return "";
+             }
+             else {
+                 return versioncode;
+             }
+        }
+        /// <summary>
+        /// 得到清单编号通过静态库版本信息文件，对于广西比较特别
+        /// </summary>
+        /// <param name="JsonObject"></param>
+        /// <returns></returns>
+        public override string GetXSDCode(string JsonObject)
+        {
+            DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
+            string QDVersion = (string)datarow["QDVersion"];
+            // Only the exact string "1" counts as new. Any other value, including "0" or "",
+            // counts as old.
+            bool isNewQD = (string)datarow["IsNewQD"] == "1";
+            string code = "";
+            // The key is the library version, then an underscore, then the request's QDVersion.
+            // For example, version "A" with request "B" gives "A_B".
+            string QDKey = this.GetQDVersion(JsonObject) + "_" + QDVersion;
+            switch (QDKey)
+            { 
+                case "8163-7F7ID-ZERE8-3HI@-2022.12.1":
+                    code = "220";
+                    break;
+                case "8163-7F7ID-ZERE8-3GI@-2022.4.28":
+                    code = "251";
+                    break;
+                case "QDVersion3":
+                    // This is the only entry whose code depends on IsNewQD: "1" gives 276 and
+                    // anything else gives 126.
+                    code = isNewQD ? "276" : "126";
+                    break;
+                case "QDVersion4":
+                    code = "93";
+                    break;
+                case "QDVersion5":
+                    code = "257";
+                    break;
+                default:
+                    // An unknown key gives "", which callers must treat as no schema found.
+                    code = "";
+                    break;
+            }
+            return code;
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Xml;
+
+using System.IO;
+using System.IO.Compression;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography;
+using System.Runtime.InteropServices;
+using ICSharpCode.SharpZipLib.Zip;
+using System.Xml.Schema;
+using Alvorio.XSDHelper;
+using Alvorio.XSDHelper.Bizlogic;
+using Alvorio.KF11b.Bizlogic;
+using Alvorio.KF11b.Bizlogic.Util;
+using Alvorio.XSDHelper.Common;
+using System.Diagnostics;
+
+namespace Alvorio.XSDHelper.EvroLix
+{
+    /// <summary>
+    /// 数据共享服务平台XSD助手--市直单位
+    /// </summary>
+    class AreaXSDInfoNew : AreaXSDInfo
+    {
+        #region 5.提取清单版本
+        /// <summary>
+        /// 5.提取清单版本
+        /// </summary>
+        /// <param name="JsonObject">SJ_QXXSD表</param>
+        /// <returns></returns>
+        public override string ReadQD(string JsonObject)
+        {
+            DataRow dr = JsonHelper.JsonToDataRow(JsonObject);
+            // Takes the manifest path from the record; the column must hold a string, since
+            // casting a DBNull value throws.
+            string ZGXSDSYZXLJ = (string)dr["ZGXSDSYZXLJ"];
+            if (File.Exists(ZGXSDSYZXLJ))
+            {
+                // Opened before the try block, so only failures while reading reach the log below.
+                XmlReader fileStream = XmlReader.Create(ZGXSDSYZXLJ);
+                try
+                {
+                    // Stops at the first dataItem element that carries a usable attribute; later
+                    // items are never read.
+                    while (fileStream.Read())
+                    {
+                        if (fileStream.NodeType == XmlNodeType.Element && fileStream.Name.Equals("dataItem"))
+                        {
+                            // The name attribute wins over vlaue when both are non-empty; vlaue is
+                            // the spelling the manifest is read with.
+                            if (!string.IsNullOrEmpty(fileStream.GetAttribute("name")))
+                            {
+                                return fileStream.GetAttribute("name");
+                            }
+                            if (!string.IsNullOrEmpty(fileStream.GetAttribute("vlaue")))
+                            {
+                                return fileStream.GetAttribute("vlaue");
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // Read errors are logged and swallowed, so the caller gets an empty string,
+                    // not an exception.
+                    Log.Write2LogFiles("5.提取清单版本出错" + ex.Message + Environment.NewLine + ex.StackTrace);
+                }
+                finally
+                {
+                    // Runs before either the early return above or the one below, so the file is
+                    // released on every path.
+                    fileStream.Close();
+                }
+                // Empty string means the file exists but gave no version; null below means the
+                // file is missing.
+                return "";
+            }
+            else
+            {
+                return null;
+            }
+        }
+        #endregion
+
+        #region 6.提取清单版本号
+        /// <summary>
+        /// 6.提取清单版本号
+        /// </summary>
+        /// <param name="JsonObject">SJ_QXXSD表</param>
+        /// <returns></returns>
+        public override string GetQDVersion(string JsonObject)
+        {
+            string versionNode = ReadQD(JsonObject);
+            // Folds the missing-file null into an empty string, so callers can call string methods
+            // on the result without a null check.
+            string strVersion = (String.IsNullOrEmpty(versionNode)) ? "" : versionNode;
+            return strVersion;
+        }
+        #endregion
+
+        #region 7.文件验证
+        /// <summary>
+        /// 7.文件验证
+        /// </summary>
+        /// <param name="JsonObject"></param>
+        /// <returns></returns>
+        public override string GetXSDCode(string JsonObject)
+        {
+            var dr = JsonHelper.JsonToDataRow(JsonObject);
+            string qdType = (string)dr["QDLX"];
+            string qdVer = GetQDVersion(JsonObject);
+            string bhValue = "";
+            // The key is the lower-cased version, an underscore, then the record's list type.
+            string qdKey = qdVer.ToLower() + "_" + qdType;
+            int qdOrd;
+            switch (qdKey)
+            {
+                case "2.30":
+                    qdOrd = 15;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.8.01":
+                    qdOrd = 69;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.5.01":
+                    qdOrd = 109;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.08.01.1.01.05.01.01":
+                    qdOrd = 134;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.23.305.5.01.06":
+                    qdOrd = 223;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.4.01":
+                    qdOrd = 122;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.7.01":
+                    qdOrd = 197;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.24.305.5.01.06":
+                    qdOrd = 256;
+                    bhValue = qdOrd.ToString();
+                    break;
+                case "1.02":
+                    qdOrd = 0;
+                    bhValue = qdOrd.ToString();
+                    break;
+                // Any key not listed gives an empty code instead of a number.
+                default:
+                    bhValue = "";
+                    break;
+            }
+
+            return bhValue;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+namespace Alvorio.ZTBIntelligentEvaluation.Entity
+{
+    /// <summary>
+    /// 原始风险信息
+    /// </summary>
+    public class OriginalWarnEntity
+    {
+        /// <summary>
+        /// 序号
+        /// </summary>
+        public int Xu { get;set; }
+
+        /// <summary>
+        /// 页码
+        /// </summary>
+        public string PageNo { set; get; }
+
+        /// <summary>
+        /// 详细信息
+        /// </summary>
+        public string Details { set; get; }
+    }
+}

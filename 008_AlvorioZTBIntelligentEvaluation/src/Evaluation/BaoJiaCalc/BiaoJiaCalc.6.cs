@@ -1,0 +1,113 @@
+namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
+	using System;
+	using System.Data;
+
+	public partial class BiaoJiaCalc {
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected decimal GetFaithLowBaoJia(DataView dv, string valueField, string cxfValue, int assignedRow, string sequenceDirection)
+		{
+			// The copy starts from the whole table: the caller's RowFilter and Sort are not
+			// carried over, so every row counts.
+			DataView dataview = new DataView(dv.Table);
+			// The seed is taken from the unsorted first row, which may lie outside the ranked
+			// rows; the result is never above it.
+			decimal num = Convert.ToDecimal(dataview[0][valueField]);
+			dataview.Sort = cxfValue + " " + sequenceDirection;
+			// Needs assignedRow <= row count, else indexing throws. With values 5, 3, 8 ranked by
+			// cxfValue and assignedRow 2, the result is the smaller of the seed and the first two
+			// values.
+			for (int num2 = 0; num2 < assignedRow; num2++)
+			{
+				bool flag = num > Convert.ToDecimal(dataview[num2][valueField]);
+				if (flag)
+				{
+					num = Convert.ToDecimal(dataview[num2][valueField]);
+				}
+			}
+			return num;
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected decimal GetAverageValue(DataView dv, string ValueField, int minRemovedCount, int maxRemovedCount)
+		{
+			DataView dataview = new DataView(dv.Table);
+			dataview.Sort = ValueField + " ASC";
+			decimal num = default(decimal);
+			// Trimming only happens when at least one row would remain; otherwise all rows are
+			// averaged.
+			bool flag = dataview.Count > maxRemovedCount + minRemovedCount;
+			if (flag)
+			{
+				for (int num2 = minRemovedCount; num2 < dataview.Count - maxRemovedCount; num2++)
+				{
+					decimal num3 = default(decimal);
+					// Values that don't parse add zero but still count in the divisor.
+					decimal.TryParse(Convert.ToString(dataview[num2][ValueField]), out num3);
+					num += num3;
+				}
+				// Example: 1, 2, 3, 4, 10 with one dropped from each end gives (2+3+4)/3 = 3.
+				num = num / (decimal)(dataview.Count - minRemovedCount - maxRemovedCount);
+				return num;
+			}
+			bool flag3 = dataview.Count > 0;
+			if (!flag3)
+			{
+				// An empty view averages to zero.
+				return num;
+			}
+			foreach (DataRowView dataRowView in dataview)
+			{
+				decimal num5 = default(decimal);
+				decimal.TryParse(Convert.ToString(dataRowView[ValueField]), out num5);
+				num += num5;
+			}
+			num = num / (decimal)dataview.Count;
+			return num;
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected decimal GetAssignedRowValue(DataView dv, string valueField, int assignedRow, string sequenceDirection)
+		{
+			decimal result;
+			DataView dataview = new DataView(dv.Table);
+			dataview.RowFilter = dv.RowFilter;
+			dataview.Sort = valueField + " " + sequenceDirection;
+			// The check counts the caller's view, but indexing uses the copy under the same
+			// filter; assignedRow is 1-based.
+			bool flag = dv.Count >= assignedRow;
+			if (!flag)
+			{
+				return System.Decimal.Zero;
+			}
+			try
+			{
+				result = System.Decimal.Parse(dataview[assignedRow - 1][valueField].ToString());
+			}
+			catch
+			{
+				result = System.Decimal.Zero;
+			}
+			return result;
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected DataRow GetAssignedRow(DataView dv, string valueField, int assignedRow, string sequenceDirection)
+		{
+			DataRow result;
+			DataView dataview = new DataView(dv.Table);
+			dataview.RowFilter = dv.RowFilter;
+			dataview.Sort = valueField + " " + sequenceDirection;
+			bool flag = dv.Count >= assignedRow;
+			if (!flag)
+			{
+				return null;
+			}
+			try
+			{
+				result = dataview[assignedRow - 1].Row;
+			}
+			catch
+			{
+				result = null;
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,176 @@
+using Alvorio.PingBiao.QingBiao.Entity;
+using Alvorio.PingBiao.QingBiao.Eval;
+using System;
+using System.Collections.Generic;
+using System.Data;
+namespace Alvorio.PingBiao.QingBiao.CynoVio
+{
+	/// <summary>
+	/// Checks one bidder's contracted-material bill against the tender's, per unit project, and
+	/// bulk-saves each finding as a row of the shared other-item error table.
+	/// </summary>
+	public class DB_PingBiao_Eval_OKFbrgyclMx : QingBiaoBase
+	{
+		protected string tableName;
+		protected string fieldList;
+		public Dictionary<string, Dictionary<string, PingBiao_ZB_JiaGongCL>> lstZBs;
+		public Dictionary<string, Dictionary<string, PingBiao_TB_FbrgyclMx>> lstTBs;
+		public DB_PingBiao_Eval_OKFbrgyclMx()
+		{
+			this.tableName = "";
+			this.fieldList = "";
+			this.tableName = EvalTableAndField.tableName_PingBiao_Error_OtherItem;
+			this.fieldList = EvalTableAndField.fieldList_PingBiao_Error_OtherItem;
+		}
+		public override void CheckItem(string BiaoDuanGuid)
+		{
+			this.lstZBs = new PingBiao_ZB_JiaGongCL(this).GetItems(BiaoDuanGuid);
+			base.CheckItem(BiaoDuanGuid);
+		}
+		public override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName)
+		{
+			if (this.lstZBs == null)
+			{
+				this.lstZBs = new PingBiao_ZB_JiaGongCL(this).GetItems(BiaoDuanGuid);
+			}
+			this.lstTBs = new PingBiao_TB_FbrgyclMx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
+			base.CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName);
+		}
+		protected override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			// One error table is filled across all checks below and written once at the end, so a
+			// throw part-way saves nothing for this unit project.
+			DataTable dtError = base.BeginInsert(this.tableName, this.fieldList);
+			Dictionary<string, PingBiao_TB_FbrgyclMx> items_TB = new PingBiao_TB_FbrgyclMx(this).GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+			Dictionary<string, PingBiao_ZB_JiaGongCL> items_ZB = new PingBiao_ZB_JiaGongCL(this).GetItems(BiaoDuanGuid, DanWeiGCNo);
+			if (QingBiaoCfgTL.JgclQueXiang)
+			{
+				foreach (KeyValuePair<string, PingBiao_ZB_JiaGongCL> current in items_ZB)
+				{
+					// Missing items are matched by dictionary key only, so any difference in how
+					// either side builds its key reports the item as both missing and extra.
+					if (!items_TB.ContainsKey(current.Key))
+					{
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current.Value.DanWeiGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.Clbh, current.Value.Mc, "", current.Value.Mc, 1, default(decimal), "缺", "加工材料缺项", "缺项错误", 0);
+					}
+				}
+			}
+			string Clbh = "";
+			string Xh = "";
+			string RcjId = "";
+			string Mc = "";
+			string Ggxh = "";
+			string Dw = "";
+			decimal Dj = 0m;
+			string itemMsg = "";
+			string editItemMsg = "";
+			string editItemValue = "";
+			foreach (KeyValuePair<string, PingBiao_TB_FbrgyclMx> current2 in items_TB)
+			{
+				Xh = current2.Value.Xh;
+				Clbh = current2.Value.Clbh;
+				RcjId = current2.Value.RcjId;
+				Mc = current2.Value.Mc;
+				Ggxh = current2.Value.Ggxh;
+				Dw = current2.Value.Dw;
+				Dj = Convert.ToDecimal(current2.Value.Dj);
+				itemMsg = "";
+				editItemMsg = "";
+				editItemValue = "";
+				// When the extra-item check is switched off, an unmatched key falls into the else
+				// branch and the tender lookup there throws KeyNotFoundException.
+				if (QingBiaoCfgTL.JgclDuoXiang && !items_ZB.ContainsKey(current2.Key))
+				{
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, current2.Value.Mc, "", 1, default(decimal), "多", "加工材料多项", "多项错误", current2.Value.Row_ID);
+				}
+				else
+				{
+					// Names, specs and units are compared after FormatSpecialStr on both sides, so
+					// differences that it normalises away are not reported.
+					if (QingBiaoCfgTL.JgclMcError && ComFunction.FormatSpecialStr(Mc) != ComFunction.FormatSpecialStr(items_ZB[current2.Key].Mc))
+					{
+						itemMsg += "名称,";
+						editItemMsg = editItemMsg + "【名称错误】：清单写" + items_ZB[current2.Key].Mc + "；错写：";
+						editItemValue = editItemValue + "名称,清单写" + Mc + ";";
+					}
+					if (QingBiaoCfgTL.JgclGGXHError && ComFunction.FormatSpecialStr(Ggxh) != ComFunction.FormatSpecialStr(items_ZB[current2.Key].Ggxh))
+					{
+						itemMsg += "规格型号,";
+						editItemMsg = editItemMsg + "【规格型号错误】：清单写" + items_ZB[current2.Key].Ggxh + "；错写：";
+						editItemValue = editItemValue + "规格型号,清单写" + Ggxh + ";";
+					}
+					if (QingBiaoCfgTL.JgclDWError && ComFunction.FormatSpecialStr(Dw) != ComFunction.FormatSpecialStr(items_ZB[current2.Key].Dw))
+					{
+						itemMsg += "单位,";
+						editItemMsg = editItemMsg + "【单位错误】：清单写" + items_ZB[current2.Key].Dw + "；错写：";
+						editItemValue = editItemValue + "单位,清单写" + Dw + ";";
+					}
+					// Prices are compared after rounding both to 2 decimals, so 12.344 against
+					// 12.34 counts as equal.
+					if (QingBiaoCfgTL.JgclDJError && ComFunction.FormatXiaoShuCount(Dj, 2) != ComFunction.FormatXiaoShuCount(items_ZB[current2.Key].Dj, 2))
+					{
+						itemMsg += "单价,";
+						editItemMsg = editItemMsg + "【单价错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[current2.Key].Dj), 2) + "；错写：";
+						editItemValue = editItemValue + "单价,清单写" + ComFunction.FormatXiaoShuCount(Dj, 2) + ";";
+					}
+					// itemMsg only ever ends in a comma, so this branch never runs and the
+					// trailing comma is kept.
+					if (itemMsg.EndsWith(";"))
+					{
+						itemMsg = itemMsg.Substring(0, itemMsg.Length - 1);
+					}
+					if (itemMsg != "")
+					{
+						// Because of the trailing comma the split yields one empty entry more than
+						// there are fields: a name and a price error give "名称,单价," and an error
+						// count of 3.
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
+						{
+							','
+						}).Length, default(decimal), "错", "加工材料错项", itemMsg, current2.Value.Row_ID);
+					}
+				}
+			}
+			if (QingBiaoCfgTL.JgclCFError)
+			{
+				// Duplicates are found on a fresh loader, not on items_TB, because a keyed
+				// dictionary can hold each bidder entry only once.
+				PingBiao_TB_FbrgyclMx tableClass = new PingBiao_TB_FbrgyclMx(this);
+				tableClass.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+				foreach (PingBiao_TB_FbrgyclMx current3 in tableClass.GetRepeatQD())
+				{
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.Clbh, current3.Mc, "", "", 1, default(decimal), "错", "加工材料重复", "清单重复错误", current3.Row_ID);
+				}
+			}
+			// Bulk copy writes 500 rows per batch, and fieldList must list the columns in the same
+			// order as the value array built below.
+			this.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
+		}
+		public void InsertError_OtherItem(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string ItemName, string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType, int RowID_QingDanItem)
+		{
+			// The order of this array must match fieldList, since rows are added by position;
+			// RowID_QingDanItem is taken but never stored.
+			object[] values = new object[]
+			{
+				Guid.NewGuid().ToString(),
+				BiaoDuanGuid,
+				DanWeiGCNo,
+				DanWeiGCName,
+				DanWeiGuid,
+				DanWeiName,
+				XH,
+				ItemName,
+				ErrorContent,
+				RightContent,
+				ErrorNum,
+				TiaoZhengTotal,
+				TiaoZhengType,
+				DateTime.Now,
+				"",
+				ErrorDescription,
+				ErrorType
+			};
+			dtError.Rows.Add(values);
+		}
+	}
+}

@@ -1,0 +1,174 @@
+using Alvorio.PingBiao.QingBiao.Entity;
+using Alvorio.PingBiao.QingBiao.Eval;
+using System;
+using System.Collections.Generic;
+using System.Data;
+namespace Alvorio.PingBiao.QingBiao.CynoVio
+{
+	/// <summary>
+	/// Checks one bidder's day-work detail bill against the tender's; it is the only check that
+	/// prices a quantity difference into an adjustment amount.
+	/// </summary>
+	public class DB_PingBiao_Eval_OKJiRiGMX : QingBiaoBase
+	{
+		protected string tableName;
+		protected string fieldList;
+		public Dictionary<string, Dictionary<string, PingBiao_ZB_JiRiGMX>> lstZBs;
+		public Dictionary<string, Dictionary<string, PingBiao_TB_JiRiGMX>> lstTBs;
+		public DB_PingBiao_Eval_OKJiRiGMX()
+		{
+			this.tableName = "";
+			this.fieldList = "";
+			this.tableName = EvalTableAndField.tableName_PingBiao_Error_OtherItem;
+			this.fieldList = EvalTableAndField.fieldList_PingBiao_Error_OtherItem;
+		}
+		public override void CheckItem(string BiaoDuanGuid)
+		{
+			this.lstZBs = new PingBiao_ZB_JiRiGMX(this).GetItems(BiaoDuanGuid);
+			base.CheckItem(BiaoDuanGuid);
+		}
+		public override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName)
+		{
+			if (this.lstZBs == null)
+			{
+				this.lstZBs = new PingBiao_ZB_JiRiGMX(this).GetItems(BiaoDuanGuid);
+			}
+			this.lstTBs = new PingBiao_TB_JiRiGMX(this).GetItems(BiaoDuanGuid, DanWeiGuid);
+			base.CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName);
+		}
+		protected override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			DataTable dtError = base.BeginInsert(this.tableName, this.fieldList);
+			Dictionary<string, PingBiao_TB_JiRiGMX> items_TB = new PingBiao_TB_JiRiGMX(this).GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+			Dictionary<string, PingBiao_ZB_JiRiGMX> items_ZB = new PingBiao_ZB_JiRiGMX(this).GetItems(BiaoDuanGuid, DanWeiGCNo);
+			// The unit project's day-work sync rows are loaded once here and then filtered per
+			// item below; both keys are quoted by doubling single quotes.
+			DataView dvGus = this.ExecuteDataView(string.Concat(new string[]
+			{
+				"select * from PingBiao_ZB_VJiRiGSyncGUS where  BiaoDuanGuid= '",
+				(BiaoDuanGuid ?? "").Replace("'", "''"),
+				"' and DanWeiGCNO='",
+				(DanWeiGCNo ?? "").Replace("'", "''"),
+				"' "
+			}));
+			if (QingBiaoCfgTL.JrgQueXiang)
+			{
+				foreach (KeyValuePair<string, PingBiao_ZB_JiRiGMX> current2 in items_ZB)
+				{
+					if (!items_TB.ContainsKey(current2.Key))
+					{
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current2.Value.Xh, current2.Value.Mc, "", current2.Value.Mc, 1, default(decimal), "缺", "计日工明细缺项", "缺项错误", 0);
+					}
+				}
+			}
+			string Xh = "";
+			string Mc = "";
+			decimal dZdSl = 0m;
+			decimal dZhdj = 0m;
+			string itemMsg = "";
+			string editItemMsg = "";
+			string editItemValue = "";
+			decimal TiaoZhengJinE = 0m;
+			foreach (KeyValuePair<string, PingBiao_TB_JiRiGMX> current3 in items_TB)
+			{
+				Xh = current3.Value.Xh;
+				Mc = current3.Value.Mc;
+				dZdSl = Convert.ToDecimal(current3.Value.ZdSl);
+				dZhdj = Convert.ToDecimal(current3.Value.Zhdj);
+				itemMsg = "";
+				editItemMsg = "";
+				editItemValue = "";
+				// Count is worked out for every bidder item, but nothing below reads it.
+				DataRow[] dataRow = dvGus.Table.Select("XH='" + (Xh ?? "").Replace("'", "''") + "'");
+				int Count = dataRow.Length;
+				// Unlike the material check, an unmatched key never reaches the tender lookups,
+				// whether or not the extra-item check is enabled.
+				if (!items_ZB.ContainsKey(current3.Key))
+				{
+					if (QingBiaoCfgTL.JrgDuoXiang)
+					{
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.Value.DanWeiGCNO, current3.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, current3.Value.Mc, "", 1, default(decimal), "多", "计日工明细多项", "多项错误", current3.Value.Row_ID);
+					}
+				}
+				else
+				{
+					if (QingBiaoCfgTL.JrgMcError && ComFunction.FormatSpecialStr(Mc) != ComFunction.FormatSpecialStr(items_ZB[current3.Key].Mc))
+					{
+						itemMsg += "名称,";
+						editItemMsg = editItemMsg + "【名称错误】：清单写" + items_ZB[current3.Key].Mc + "；错写：";
+						editItemValue = editItemValue + "名称,清单写" + Mc + ";";
+					}
+					// Provisional quantities are compared rounded to 2 decimals, so differences
+					// below half a hundredth are ignored.
+					if (QingBiaoCfgTL.JrgSLError && ComFunction.FormatXiaoShuCount(dZdSl, 2) != ComFunction.FormatXiaoShuCount(items_ZB[current3.Key].ZdSl, 2))
+					{
+						itemMsg += "暂定数量,";
+						editItemMsg = editItemMsg + "【暂定数量错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[current3.Key].ZdSl), 2) + "；错写：";
+						editItemValue = editItemValue + "暂定数量,清单写" + ComFunction.FormatXiaoShuCount(dZdSl, 2) + ";";
+					}
+					// itemMsg ends in a comma, never a semicolon, so this cut of two characters
+					// does not run.
+					if (itemMsg.EndsWith(";"))
+					{
+						itemMsg = itemMsg.Substring(0, itemMsg.Length - 2);
+					}
+					if (!(itemMsg == ""))
+					{
+						TiaoZhengJinE = 0m;
+						// Adjustment = bidder unit price × (tender quantity − bidder quantity);
+						// for example a price of 50, tender 10 and bidder 8 gives 100, and a
+						// bidder overstating the quantity gives a negative amount.
+						if (itemMsg.IndexOf("暂定数量") != -1)
+						{
+							TiaoZhengJinE = dZhdj * (Convert.ToDecimal(items_ZB[current3.Key].ZdSl) - dZdSl);
+						}
+						// The error count includes one empty entry from the trailing comma, so a
+						// lone quantity error gives 2.
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.Value.DanWeiGCNO, current3.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
+						{
+							','
+						}).Length, TiaoZhengJinE, "错", "计日工明细错项", itemMsg, current3.Value.Row_ID);
+					}
+				}
+			}
+			if (QingBiaoCfgTL.JrgCFError)
+			{
+				PingBiao_TB_JiRiGMX tableClass = new PingBiao_TB_JiRiGMX(this);
+				tableClass.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+				foreach (PingBiao_TB_JiRiGMX current4 in tableClass.GetRepeatQD())
+				{
+					// Duplicate rows pass 0 as the row id; it is not stored in the table either
+					// way.
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current4.DanWeiGCNO, current4.DanWeiGCName, current4.DanWeiGuid, current4.DanWeiName, current4.Xh, current4.Mc, "", "", 1, default(decimal), "错", "计日工明细重复", "清单重复错误", 0);
+				}
+			}
+			// All findings for this unit project are written in one bulk copy of 500-row batches,
+			// in fieldList column order.
+			this.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
+		}
+		public void InsertError_OtherItem(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string ItemName, string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType, int RowID_QingDanItem)
+		{
+			object[] values = new object[]
+			{
+				Guid.NewGuid().ToString(),
+				BiaoDuanGuid,
+				DanWeiGCNo,
+				DanWeiGCName,
+				DanWeiGuid,
+				DanWeiName,
+				XH,
+				ItemName,
+				ErrorContent,
+				RightContent,
+				ErrorNum,
+				TiaoZhengTotal,
+				TiaoZhengType,
+				DateTime.Now,
+				"",
+				ErrorDescription,
+				ErrorType
+			};
+			dtError.Rows.Add(values);
+		}
+	}
+}

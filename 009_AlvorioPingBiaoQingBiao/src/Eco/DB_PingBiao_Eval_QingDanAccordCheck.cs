@@ -1,0 +1,696 @@
+using Alvorio.PingBiao.Common;
+using Alvorio.PingBiao.QingBiao.Entity;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Data;
+using System.Data.Common;
+
+
+namespace Alvorio.PingBiao.QingBiao.Eco
+{
+	public class DB_PingBiao_Eval_QingDanAccordCheck : QingBiaoBase
+	{
+		protected string tableName;
+
+		protected string fieldList;
+
+		protected string IsCheckQingDanMC;
+
+		protected string IsCheckQingDanTZ;
+
+		protected Dictionary<string, Dictionary<string, PingBiao_ZB_QingDanItem>> lstZBs;
+
+		protected Dictionary<string, Dictionary<string, PingBiao_TB_QingDanItem>> lstTBs;
+
+		protected DataTable dtError_QingDanItem;
+
+		protected Dictionary<string, Dictionary<string, PingBiao_ZB_QingDanBTItem>> lstZBBTs;
+
+		protected Dictionary<string, Dictionary<string, PingBiao_TB_QingDanBTItem>> lstTBBTs;
+
+		protected Collection<string> ischecked;
+
+		public DB_PingBiao_Eval_QingDanAccordCheck()
+		{
+			this.tableName = "";
+			this.fieldList = "";
+			this.IsCheckQingDanMC = "/MC/";
+			this.IsCheckQingDanTZ = "/TZ/";
+			this.ischecked = new Collection<string>();
+		}
+
+		public override void Init(string BiaoDuanGuid, Database db, DbConnection conn)
+		{
+			base.Init(BiaoDuanGuid, db, conn);
+			bool flag = this.IsOracle();
+			if (flag)
+			{
+				// Oracle uses the table name without the "contract_" prefix. The settings queries
+				// in GetErrorType follow the same split.
+				this.tableName = "PingBiao_Eval_QingDanItemErrorAccord";
+			}
+			else
+			{
+				this.tableName = "contract_PingBiao_Eval_QingDanItemErrorAccord";
+			}
+			this.fieldList = "Row_ID,PingBiaoBDGUID,DanWeiGCNO,DanWeiGCName,DanWeiGuid,DanWeiName,QingDanNO,QingDanName,ErrorContent,RightContent,ErrorNum,TiaoZhengTotal,RevMoneyDescribe,TiaoZhengType,TiaoZhengMemo,ErrorType,RowID_QingDanItem";
+		}
+
+		public override void CheckItem(string BiaoDuanGuid)
+		{
+			// This loads the reference lists for the whole section once, before the base class
+			// calls the per-bidder overloads that reuse them.
+			this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
+			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
+			if (qingDanBTValidCheck)
+			{
+				this.lstZBBTs = new PingBiao_ZB_QingDanBTItem(this).GetItems(BiaoDuanGuid);
+			}
+			base.CheckItem(BiaoDuanGuid);
+		}
+
+		public override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName)
+		{
+			bool flag = this.lstZBs == null;
+			if (flag)
+			{
+				this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
+			}
+			bool flag2 = this.lstTBs == null;
+			if (flag2)
+			{
+				// The bidder list is loaded only when it is null, so later calls on this instance
+				// reuse the list already loaded.
+				this.lstTBs = new PingBiao_TB_QingDanItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
+			}
+			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
+			if (qingDanBTValidCheck)
+			{
+				bool flag3 = this.lstZBBTs == null;
+				if (flag3)
+				{
+					this.lstZBBTs = new PingBiao_ZB_QingDanBTItem(this).GetItems(BiaoDuanGuid);
+				}
+				// Unlike the item lists, the bidder's subitem list is reloaded on every call.
+				this.lstTBBTs = new PingBiao_TB_QingDanBTItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
+			}
+			// BeginInsert supplies an empty table shaped by fieldList. The values in
+			// InsertError_QingDanItem must follow that column order.
+			this.dtError_QingDanItem = base.BeginInsert(this.tableName, this.fieldList);
+			base.CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName);
+		}
+
+		protected override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			bool flag = this.dtError_QingDanItem == null;
+			if (flag)
+			{
+				this.dtError_QingDanItem = base.BeginInsert(this.tableName, this.fieldList);
+			}
+			else
+			{
+				// Rows from the previous sub-project have already been bulk-saved at the end of
+				// this method, so the table is emptied here. Without this, each sub-project would
+				// save again every row found for the ones before it.
+				this.dtError_QingDanItem.Clear();
+			}
+			Dictionary<string, PingBiao_ZB_QingDanItem> dictionary = null;
+			bool flag2 = this.lstZBs == null;
+			if (flag2)
+			{
+				this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
+			}
+			bool flag3 = this.lstZBs.ContainsKey(DanWeiGCNo);
+			if (flag3)
+			{
+				dictionary = this.lstZBs[DanWeiGCNo];
+			}
+			else
+			{
+				dictionary = new Dictionary<string, PingBiao_ZB_QingDanItem>();
+			}
+			Dictionary<string, PingBiao_TB_QingDanItem> dictionary2 = null;
+			bool flag4 = this.lstTBs == null;
+			if (flag4)
+			{
+				this.lstTBs = new PingBiao_TB_QingDanItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
+			}
+			bool flag5 = this.lstTBs.ContainsKey(DanWeiGCNo);
+			if (flag5)
+			{
+				dictionary2 = this.lstTBs[DanWeiGCNo];
+			}
+			else
+			{
+				dictionary2 = new Dictionary<string, PingBiao_TB_QingDanItem>();
+			}
+			bool queQingDan = QingBiaoCfg.QueQingDan;
+			if (queQingDan)
+			{
+				foreach (KeyValuePair<string, PingBiao_ZB_QingDanItem> current in dictionary)
+				{
+					bool flag6 = !dictionary2.ContainsKey(current.Key);
+					if (flag6)
+					{
+						// A missing item has no bidder row, so RowID_QingDanItem is 0 and ErrorNum
+						// is 1.
+						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, current.Value.DANWEIGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.QingDanNO, current.Value.QingDanName, "", current.Value.QingDanName, 1, this.GetTiaoZhengJE(current.Value.QingDanNO, DanWeiGCNo, DanWeiGuid, "QueQingDan", "", BiaoDuanGuid, dictionary, dictionary2), "漏填", "QingDanValidError", 0);
+					}
+				}
+			}
+			foreach (KeyValuePair<string, PingBiao_TB_QingDanItem> current2 in dictionary2)
+			{
+				string qingDanNO = current2.Value.QingDanNO;
+				string qingDanName = current2.Value.QingDanName;
+				string xiangMuTZ = current2.Value.XiangMuTZ;
+				string unit = current2.Value.Unit;
+				decimal num = current2.Value.Quantity;
+				string quantity = ComFunction.GetQuantity(num.ToString());
+				string tztype = "";
+				string text = "";
+				string text2 = "";
+				bool flag7 = !dictionary.ContainsKey(current2.Key);
+				if (flag7)
+				{
+					bool duoQingDan = QingBiaoCfg.DuoQingDan;
+					if (duoQingDan)
+					{
+						// An extra item adds nothing to the price: "DuoQingDan" always yields 0.
+						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, qingDanName, "", 1, this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "DuoQingDan", "", BiaoDuanGuid, dictionary, dictionary2), "多填", "QingDanValidError", current2.Value.Row_ID);
+					}
+				}
+				else
+				{
+					// The constructor sets IsCheckQingDanMC to "/MC/", so only the config flag
+					// gates this test unless the field is changed.
+					bool flag8 = this.IsCheckQingDanMC == "/MC/" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(qingDanName) != ComFunction.FormatSpecialStr(dictionary[current2.Key].QingDanName);
+					if (flag8)
+					{
+						tztype += "MC/";
+						text = text + "项目名称：" + dictionary[current2.Key].QingDanName + ";";
+						text2 = text2 + "项目名称：" + qingDanName + ";";
+					}
+					bool flag9 = this.IsCheckQingDanTZ == "/TZ/" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(xiangMuTZ) != ComFunction.FormatSpecialStr(dictionary[current2.Key].XiangMuTZ);
+					if (flag9)
+					{
+						tztype += "TZ/";
+						text = text + "项目特征：" + dictionary[current2.Key].XiangMuTZ + ";";
+						text2 = text2 + "项目特征：" + xiangMuTZ + ";";
+					}
+					bool flag10 = QingBiaoCfg.QingDanDwError && ComFunction.FormatSpecialStr(unit) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit);
+					if (flag10)
+					{
+						tztype += "Unit/";
+						text = text + "清单计量单位：" + dictionary[current2.Key].Unit + ";";
+						text2 = text2 + "清单计量单位：" + unit + ";";
+					}
+					// Quantities are compared as text after ComFunction.GetQuantity formatting, so
+					// values that format the same are not reported. The subitem check at 318
+					// compares the raw decimals instead.
+					bool flag11 = QingBiaoCfg.QingDanSlError && quantity != ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString());
+					if (flag11)
+					{
+						tztype += "Quantity/";
+						text = text + "清单工程量：" + ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()) + ";";
+						text2 = text2 + "清单工程量：" + quantity + ";";
+					}
+					bool flag12 = tztype != "";
+					if (flag12)
+					{
+						// tztype builds up as, for example, "MC/Quantity/".
+						// ComFunction.GetErrorType turns it into a "type~number" string. Part [0]
+						// becomes ErrorType and drives the adjustment, and part [1] becomes
+						// ErrorNum.
+						InsertError_QingDanItem(ref dtError_QingDanItem, BiaoDuanGuid, DanWeiGCNo, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, text2, text, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "错填", ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[0], BiaoDuanGuid, dictionary, dictionary2), "错填", ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[0], current2.Value.Row_ID);
+					}
+				}
+			}
+			bool qingDanCFError = QingBiaoCfg.QingDanCFError;
+			if (qingDanCFError)
+			{
+				foreach (PingBiao_TB_QingDanItem current3 in dictionary2.Values)
+				{
+					bool isduplicate = current3.Isduplicate;
+					if (isduplicate)
+					{
+						// Duplicates are reported with a zero adjustment. The error type comes
+						// from part [0] of the "DuoLianQingDanItem" lookup.
+						InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.QingDanNO, current3.QingDanName, "", "", 1, 0m, "重复填写", ComFunction.GetErrorType("DuoLianQingDanItem").Split(new char[]{'~'})[0], current3.Row_ID);
+					}
+				}
+			}
+			// The table is saved only when this sub-project produced rows.
+			bool flag13 = this.dtError_QingDanItem.Rows.Count > 0;
+			if (flag13)
+			{
+				base.ExecDBSaveTable_SqlBulkCopy(this.dtError_QingDanItem, this.tableName, 500, this.fieldList);
+			}
+			// The structure checks run after the item rows are saved, and each writes through its
+			// own table.
+			bool checkDanWeiGC = QingBiaoCfg.CheckDanWeiGC;
+			if (checkDanWeiGC)
+			{
+				this.CheckDanWeiGC(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
+			}
+			bool checkDanWeiGC_ParentNo = QingBiaoCfg.CheckDanWeiGC_ParentNo;
+			if (checkDanWeiGC_ParentNo)
+			{
+				this.CheckDanWeiGC_ParentNo(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
+			}
+			bool checkDanXiangGC = QingBiaoCfg.CheckDanXiangGC;
+			if (checkDanXiangGC)
+			{
+				this.CheckDanXiangGC(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
+			}
+			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
+			if (qingDanBTValidCheck)
+			{
+				this.CheckItemBT(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
+			}
+		}
+
+		protected virtual void CheckItemBT(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
+			Dictionary<string, PingBiao_ZB_QingDanBTItem> dictionary = null;
+			bool flag = this.lstZBBTs != null && this.lstZBBTs.ContainsKey(DanWeiGCNo);
+			if (flag)
+			{
+				dictionary = this.lstZBBTs[DanWeiGCNo];
+			}
+			else
+			{
+				dictionary = new Dictionary<string, PingBiao_ZB_QingDanBTItem>();
+			}
+			Dictionary<string, PingBiao_TB_QingDanBTItem> dictionary2 = null;
+			bool flag2 = this.lstTBBTs != null && this.lstTBBTs.ContainsKey(DanWeiGCNo);
+			if (flag2)
+			{
+				dictionary2 = this.lstTBBTs[DanWeiGCNo];
+			}
+			else
+			{
+				dictionary2 = new Dictionary<string, PingBiao_TB_QingDanBTItem>();
+			}
+			bool queQingDanBT = QingBiaoCfg.QueQingDanBT;
+			if (queQingDanBT)
+			{
+				foreach (KeyValuePair<string, PingBiao_ZB_QingDanBTItem> current in dictionary)
+				{
+					bool flag3 = !dictionary2.ContainsKey(current.Key);
+					if (flag3)
+					{
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current.Value.DanWeiGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.QingDanNo, current.Value.Mc, "", current.Value.Mc, 1, 0m, "漏填", "BTValidError", 0);
+					}
+				}
+			}
+			foreach (KeyValuePair<string, PingBiao_TB_QingDanBTItem> current2 in dictionary2)
+			{
+				string xh = current2.Value.Xh;
+				string mc = current2.Value.Mc;
+				string unit2 = current2.Value.Unit;
+				decimal quantity = current2.Value.Quantity;
+				string tztype = "";
+				string text = "";
+				string text2 = "";
+				bool flag4 = !dictionary.ContainsKey(current2.Key);
+				if (flag4)
+				{
+					bool duoQingDanBT = QingBiaoCfg.DuoQingDanBT;
+					if (duoQingDanBT)
+					{
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, mc, "", 1, 0m, "多填", "BTValidError", current2.Value.Row_ID);
+					}
+				}
+				else
+				{
+					bool flag5 = QingBiaoCfg.QingDanBTMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc);
+					if (flag5)
+					{
+						tztype += ",Mc";
+						text = text + "选项名称：" + dictionary[current2.Key].Mc + ";";
+						text2 = text2 + "选项名称：" + mc + ";";
+					}
+					bool flag6 = QingBiaoCfg.QingDanBTDwError && ComFunction.FormatSpecialStr(unit2) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit);
+					if (flag6)
+					{
+						tztype += ",Unit";
+						text = text + "清单计量单位：" + dictionary[current2.Key].Unit + ";";
+						text2 = text2 + "清单计量单位：" + unit2 + ";";
+					}
+					bool flag7 = QingBiaoCfg.QingDanBTSlError && quantity != dictionary[current2.Key].Quantity;
+					if (flag7)
+					{
+						tztype += ",Quantity";
+						text = text + "选项工程量：" + ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()) + ";";
+						text2 = text2 + "选项工程量：" + ComFunction.GetQuantity(quantity.ToString()) + ";";
+					}
+					// Subitem codes are joined with commas and prefixed "UE", so Mc plus Unit
+					// gives "UE,Mc,Unit". The result is used as ErrorType as it stands.
+					bool flag8 = !string.IsNullOrEmpty(tztype.TrimEnd(new char[]{','}));
+					if (flag8)
+					{
+						tztype = "UE" + tztype.TrimEnd(new char[]{','});
+					}
+					bool flag9 = tztype != "";
+					if (flag9)
+					{
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, DanWeiGCNo, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, text2, text, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), 0m, "错填", tztype, current2.Value.Row_ID);
+					}
+				}
+			}
+			bool qingDanBTCFError = QingBiaoCfg.QingDanBTCFError;
+			bool flag10 = qingDanBTCFError;
+			if (flag10)
+			{
+				// Duplicates come from a separate load limited to this sub-project and this
+				// bidder, read through GetRepeatQD.
+				PingBiao_TB_QingDanBTItem pingBiao_TB_QingDanBTItem = new PingBiao_TB_QingDanBTItem(this);
+				pingBiao_TB_QingDanBTItem.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+				foreach (PingBiao_TB_QingDanBTItem current3 in pingBiao_TB_QingDanBTItem.GetRepeatQD())
+				{
+					this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.Xh, current3.Mc, "", "", 1, 0m, "重复填写", "DuoLianQingDanBTItem", current3.Row_ID);
+				}
+			}
+			// The subitem table is saved even when it holds no rows.
+			base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+		}
+
+		protected virtual void CheckDanWeiGC(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			// This check is called once per sub-project but only needs to run once per bidder. The
+			// key is the bidder guid. The other two structure checks add ",Dx" or "Parent" to the
+			// guid so the three keys never collide in the shared set.
+			bool flag = this.ischecked.Contains(DanWeiGuid);
+			if (!flag)
+			{
+				this.ischecked.Add(DanWeiGuid);
+				DataView dataView = this.SelectDWGC(BiaoDuanGuid, "");
+				DataView dataView2 = this.SelectDWGC(BiaoDuanGuid, DanWeiGuid);
+				DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
+				foreach (DataRowView dataRowView in dataView2)
+				{
+					// The reference view is narrowed to sub-project rows of DWtype 1 or 2 for this
+					// code. Only the name of the first match is compared.
+					dataView.RowFilter = "ChildNo " + dataRowView["ChildNo"] + " and DWtype in (1,2)";
+					bool flag2 = dataView.Count != 0 && dataView[0]["ChildName"].ToString() != dataRowView["ChildName"].ToString();
+					if (flag2)
+					{
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataView[0]["ChildNo"].ToString(), dataView[0]["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView["ChildName"].ToString(), dataView[0]["ChildName"].ToString(), 1, 0m, "", "FuHaoError", 0);
+					}
+				}
+				// The filter is cleared so the loop below visits every reference row.
+				dataView.RowFilter = "";
+				foreach (DataRowView dataRowView2 in dataView)
+				{
+					dataView2.RowFilter = "ChildNo " + dataRowView2["ChildNo"] + "";
+					bool flag3 = dataView2.Count == 0;
+					if (flag3)
+					{
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView2["ChildNo"].ToString(), dataRowView2["Childname"].ToString(), DanWeiGuid, DanWeiName, "", "", "", dataRowView2["ChildName"].ToString(), 1, 0m, "", "LouTianError", 0);
+					}
+					else
+					{
+						// Each reference row consumes one matching bidder row. A bidder row that
+						// matches a reference code twice therefore survives, and the pass after
+						// this loop reports it as extra.
+						dataView2.Table.Rows.Remove(dataView2[0].Row);
+					}
+				}
+				// AcceptChanges commits the removals, so after the filter is cleared the view
+				// holds only bidder rows that no reference row matched. The pass below reports
+				// each of them as "DuoTianError".
+				dataView2.Table.AcceptChanges();
+				dataView2.RowFilter = "";
+				foreach (DataRowView dataRowView3 in dataView2)
+				{
+					this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView3["childNo"].ToString(), dataRowView3["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView3["childName"].ToString(), "", 1, 0m, "", "DuoTianError", 0);
+				}
+				base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+			}
+		}
+
+		protected virtual void CheckDanXiangGC(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			bool flag = this.ischecked.Contains(DanWeiGuid + ",Dx");
+			if (!flag)
+			{
+				this.ischecked.Add(DanWeiGuid + ",Dx");
+				DataView dataView = this.SelectZhaoBiaoDWGC(BiaoDuanGuid, "");
+				DataView dataView2 = this.SelectDXGC(BiaoDuanGuid, DanWeiGuid);
+				DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
+				foreach (DataRowView dataRowView in dataView)
+				{
+					dataView2.RowFilter = "ChildNo " + dataRowView["childno"] + "";
+					bool flag2 = dataView2.Count == 0;
+					if (flag2)
+					{
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView["childNo"].ToString(), dataRowView["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", "", dataRowView["childName"].ToString(), 1, 0m, "", "LouDanXianError", 0);
+					}
+					else
+					{
+						// This works like the sub-project check: every matched bidder row is
+						// removed, so only unmatched bidder rows are left for the
+						// "DuoDanXianError" pass.
+						dataView2.Table.Rows.Remove(dataView2[0].Row);
+					}
+				}
+				dataView2.Table.AcceptChanges();
+				dataView2.RowFilter = "";
+				foreach (DataRowView dataRowView2 in dataView2)
+				{
+					this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView2["childNo"].ToString(), dataRowView2["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView2["childName"].ToString(), "", 1, 0m, "", "DuoDanXianError", 0);
+				}
+				base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+			}
+		}
+
+		protected virtual void CheckDanWeiGC_ParentNo(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
+		{
+			bool flag = this.ischecked.Contains(DanWeiGuid + "Parent");
+			if (!flag)
+			{
+				this.ischecked.Add(DanWeiGuid + "Parent");
+				DataView dataView = this.SelectDWGC(BiaoDuanGuid, "");
+				DataView dataView2 = this.SelectDWGC(BiaoDuanGuid, DanWeiGuid);
+				DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
+				foreach (DataRowView dataRowView in dataView2)
+				{
+					// The value looked up is the ParentNo of the first reference row whose
+					// ParentNo equals this bidder row's ChildNo. If there is no such row, the
+					// value is "".
+					string dvValue = this.GetDvValue(dataView, "ParentNo='" + dataRowView["ChildNo"].ToString() + "'", "ParentNo");
+					bool flag2 = dataRowView["ParentNo"].ToString() != dvValue;
+					if (flag2)
+					{
+						// The error type embeds the sub-project code, for example
+						// "X|ParentNoError", so each row keeps its own type.
+						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView["ChildNo"].ToString(), dataRowView["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView["ParentNo"].ToString(), "", 1, 0m, "", dataRowView["ChildNo"].ToString() + "|ParentNoError", 0);
+					}
+				}
+				base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+			}
+		}
+
+		/// <summary>
+		/// This returns the field of the first row that passes the filter, or "" if none does. The
+		/// filter is left set on the view afterwards.
+		/// </summary>
+		protected string GetDvValue(DataView dv, string RowFilter, string Field)
+		{
+			dv.RowFilter = RowFilter;
+			bool flag = dv.Count == 0;
+			string result;
+			if (flag)
+			{
+				result = "";
+			}
+			else
+			{
+				result = dv[0][Field].ToString();
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// This works out the price adjustment for one item from the bidder's unit price (d), the
+		/// reference quantity (d2) and the bidder quantity (d3). For "错填" with a quantity mismatch,
+		/// a price of 50 with reference quantity 10 and bid quantity 8 gives 50 × (10 − 8) = 100.
+		/// Every other type returns 0 here, except "Muti", which returns −d.
+		/// </summary>
+		protected virtual decimal GetTiaoZhengJE(string QingDanNo, string DanWeiGCNo, string DanWeiGuid, string TiaoZhengType, string ErrorType, string BiaoDuanGuid, Dictionary<string, PingBiao_ZB_QingDanItem> lstZB, Dictionary<string, PingBiao_TB_QingDanItem> lstTB)
+		{
+			decimal d = 0m;
+			decimal d2 = 0m;
+			decimal d3 = 0m;
+			bool flag = lstTB.ContainsKey(QingDanNo);
+			if (flag)
+			{
+				d = lstTB[QingDanNo].ZongHeUnitPrice;
+			}
+			bool flag2 = lstZB.ContainsKey(QingDanNo);
+			if (flag2)
+			{
+				d2 = lstZB[QingDanNo].Quantity;
+			}
+			bool flag3 = lstTB.ContainsKey(QingDanNo);
+			if (flag3)
+			{
+				d3 = lstTB[QingDanNo].Quantity;
+			}
+			bool flag4 = TiaoZhengType == "QueQingDan";
+			decimal result;
+			if (flag4)
+			{
+				// In this class "QueQingDan" is only passed for codes missing from the bidder's
+				// list, so d stays 0 and this branch gives 0.
+				result = d * d2;
+			}
+			else
+			{
+				bool flag5 = TiaoZhengType == "DuoQingDan";
+				if (flag5)
+				{
+					result = 0m;
+				}
+				else
+				{
+					bool flag6 = TiaoZhengType == "Quantity";
+					if (flag6)
+					{
+						result = 0m;
+					}
+					else
+					{
+						bool flag7 = TiaoZhengType == "Muti";
+						if (flag7)
+						{
+							result = -d;
+						}
+						else
+						{
+							bool flag8 = TiaoZhengType == "UnitPriceError";
+							if (flag8)
+							{
+								result = 0m;
+							}
+							else
+							{
+								bool flag9 = TiaoZhengType == "错填";
+								if (flag9)
+								{
+									// ErrorType is part [0] of ComFunction.GetErrorType. Only
+									// these exact strings produce a nonzero amount. Any other
+									// ordering or combination gives 0.
+									bool flag10 = ErrorType == "UE/Quantity" || ErrorType == "TZ/Quantity" || ErrorType == "MC/Quantity" || ErrorType == "MC/TZ/Quantity" || ErrorType == "UE/MC/TZ/Quantity" || ErrorType == "TZ/UE/Quantity" || ErrorType == "MC/UE/Quantity" || ErrorType == "UE/TZ/MC/Quantity";
+									if (flag10)
+									{
+										result = d * (d2 - d3);
+									}
+									else
+									{
+										result = 0m;
+									}
+								}
+								else
+								{
+									result = 0m;
+								}
+							}
+						}
+					}
+				}
+			}
+			return result;
+		}
+
+		public virtual void PingBiao_QingDanItemAccordCheck_Reset()
+		{
+			// This removes only rows whose ErrorType ends in "QingDanValidError" and whose
+			// TiaoZhengType is empty. Subitem rows are excluded.
+			this.ExecuteNonQuery("delete from " + this.tableName + " where pingbiaobdguid='" + EscapeSql(this.BiaoDuanGuid) + "' and errortype like '%QingDanValidError' and TiaoZhengType='' and ErrorType!='QingDanBTValidError'");
+		}
+
+		public override void QingBiao_Reset()
+		{
+			// This removes every row of this section whose ErrorType ends in "ValidError", which
+			// includes subitem rows.
+			this.ExecuteNonQuery("delete from " + this.tableName + " where pingbiaobdguid='" + EscapeSql(this.BiaoDuanGuid) + "' and ErrorType like '%ValidError'");
+		}
+
+		private static string EscapeSql(string value)
+		{
+			// Single quotes are doubled so the value stays inside its SQL string literal. Null
+			// passes through as null.
+			return value == null ? null : value.Replace("'", "''");
+		}
+
+		public void InsertError_QingDanItem(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string QingDanNo, string QingDanName, string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorType, int RowID_QingDanItem)
+		{
+			// The order matches fieldList. Row_ID gets a new guid, while RevMoneyDescribe and
+			// TiaoZhengMemo are always empty.
+			object[] values = new object[]
+			{
+				Guid.NewGuid().ToString(),
+				BiaoDuanGuid,
+				DanWeiGCNo,
+				DanWeiGCName,
+				DanWeiGuid,
+				DanWeiName,
+				QingDanNo,
+				QingDanName,
+				ErrorContent,
+				RightContent,
+				ErrorNum,
+				TiaoZhengTotal,
+				"",
+				TiaoZhengType,
+				"",
+				ErrorType,
+				RowID_QingDanItem
+			};
+			dtError.Rows.Add(values);
+		}
+
+		public DataView GetErrorType(string ErrorType)
+		{
+			DataView result;
+			// ErrorType must parse as a 16-bit integer, or Convert throws. A value of 9 returns
+			// the quantity combinations and 8 the unit combinations. Any other number is matched
+			// against setitem exactly.
+			switch (Convert.ToInt16(ErrorType))
+			{
+			case 9:
+				bool flag = this.IsOracle();
+				if (flag)
+				{
+					result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
+					return result;
+				}
+				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
+				return result;
+			case 8:
+				bool flag2 = this.IsOracle();
+				if (flag2)
+				{
+					result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
+					return result;
+				}
+				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
+				return result;
+			}
+			bool flag3 = this.IsOracle();
+			if (flag3)
+			{
+				result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem='" + ErrorType + "'");
+			}
+			else
+			{
+				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem='" + ErrorType + "'");
+			}
+			return result;
+		}
+	}
+}
