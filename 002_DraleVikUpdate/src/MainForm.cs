@@ -55,7 +55,7 @@ namespace DraleVik.Update
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (btnBG.Text == "开始检测" || btnBG.Text == "开始下载")
+                if (btnBG.Text == "开始检测" || btnBG.Text == "立即下载")
                 {
                     bool result = CheckHasUpdate();
 
@@ -73,7 +73,7 @@ namespace DraleVik.Update
                         new Alvorio.CommonUI.Forms.MessageForm("当前已经是最新版本，无需更新", 1);
                     }
                 }
-                else if (btnBG.Text == "立即重启")
+                else if (btnBG.Text == "确定")
                 {
                     this.Close();
                 }
@@ -124,7 +124,7 @@ namespace DraleVik.Update
                 }
                 else
                 {
-                    formControlShow.SetUpdateForm(pboxFinished, pboxDowning, pboxNew, btnNoBG, btnBG, pbarDown, lblPercent, lblShow, lblUpdatePic, 6, "");
+                    formControlShow.SetUpdateForm(pboxFinished, pboxDowning, pboxNew, btnNoBG, btnBG, pbarDown, lblPercent, lblShow, lblUpdatePic, 1, "");
                 }
 
             }

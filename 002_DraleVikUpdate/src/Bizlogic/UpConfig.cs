@@ -218,9 +218,10 @@ namespace DraleVik.Update.Bizlogic
             //影响的软件获取url
             this.UpdateListUrl = xmldoc.SelectSingleNode("configuration/UpdateListUrl").InnerText;
             // The file stores the address encrypted, so it is decrypted first. The suffix is added
-            // only afterwards, because adding it before decryption would change the ciphertext.
+            // only afterwards, because adding it before decryption would change the ciphertext;
+            // Http.GetUpdateList fills its {0} and {1} slots.
             this.UpdateListUrl = new Trip3DES().DecryptString4One(this.UpdateListUrl);
-            this.UpdateListUrl = this.UpdateListUrl + "{UPDATE_LIST_SUFFIX}";
+            this.UpdateListUrl = this.UpdateListUrl + "?CurrentVersion={0}&Md5={1}";
 
             return true;
         }

@@ -1,0 +1,59 @@
+// Stand-in for DSkin's skinned controls: each one is the WinForms control it imitates plus the skin
+// settings that the code sets; the skin settings only change how the control would be drawn.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DSkin.Controls
+{
+    public class DSkinLabel : Label
+    {
+        public DSkinLabel()
+        {
+            // A skin label sizes itself to its text.
+            AutoSize = true;
+        }
+    }
+
+    public class DSkinPictureBox : PictureBox
+    {
+        public List<Image> Images { get; set; }
+    }
+
+    public class DSkinToolTip : ToolTip
+    {
+    }
+
+    public class DSkinButton : Button
+    {
+        public bool AdaptImage { get; set; }
+        public Color BaseColor { get; set; }
+        public Color ButtonBorderColor { get; set; }
+        public int ButtonBorderWidth { get; set; }
+        public Color HoverColor { get; set; }
+        public Image HoverImage { get; set; }
+        public bool IsPureColor { get; set; }
+        public Image NormalImage { get; set; }
+        public Color PressColor { get; set; }
+        public Image PressedImage { get; set; }
+        public int Radius { get; set; }
+        public bool ShowButtonBorder { get; set; }
+        public int TextPadding { get; set; }
+        public DSkinBorders Borders { get; } = new DSkinBorders();
+    }
+
+    public class DSkinBorders
+    {
+        public Color AllColor { get; set; }
+        public Color BottomColor { get; set; }
+        public Color LeftColor { get; set; }
+        public Color RightColor { get; set; }
+        public Color TopColor { get; set; }
+    }
+
+    public class DSkinProgressBar : ProgressBar
+    {
+        public Color[] ForeColors { get; set; }
+        public float ForeColorsAngle { get; set; }
+    }
+}
