@@ -12,11 +12,8 @@ namespace Program.Tests
 {
     public class P001Tests : IDisposable
     {
-        // A cost file in the layout of the shipped ImportConfig.xml.
-        private const string CostXml = @"<Xmxx Xmmc=""测试项目"" Jsdw=""建设单位甲"" Zje=""1234.50"">
-  <Ztbxx Zbr=""招标人乙"" />
-  <Dxgc Mc=""1号楼"">
-    <Dwgc Mc=""土建"" Je=""1000"">
+        // A unit project, and a cost file holding it, in the layout of the shipped ImportConfig.xml.
+        private const string UnitXml = @"<Dwgc Je=""1000"">
       <Fbxx Bm=""0101"" Mc=""土石方"">
         <Qdxm Bm=""010101001001"" Mc=""平整场地"" Dw=""m2"" Sl=""100"" Zhdj=""2.5"">
           <Xmtz>土壤类别:一类</Xmtz>
@@ -25,9 +22,9 @@ namespace Program.Tests
       </Fbxx>
       <Csxm Bm=""011701001001"" Mc=""安全文明施工费"" Je=""50"" />
       <Qtxm Mc=""暂列金额"" Je=""100"" Lx=""暂列金额"" />
-    </Dwgc>
-  </Dxgc>
-</Xmxx>";
+    </Dwgc>";
+        private static readonly string CostXml = "<Xmxx Xmmc=\"测试项目\" Jsdw=\"建设单位甲\" Zje=\"1234.50\"><Ztbxx Zbr=\"招标人乙\" />"
+            + "<Dxgc Mc=\"1号楼\">" + UnitXml.Replace("<Dwgc ", "<Dwgc Mc=\"土建\" ") + "</Dxgc></Xmxx>";
 
         private readonly string dir = Path.Combine(Path.GetTempPath(), "p001_" + Guid.NewGuid().ToString("N"));
         private readonly StringWriter log = new StringWriter();
@@ -70,7 +67,11 @@ namespace Program.Tests
             Assert.True(data != null, log.ToString());
             Assert.Equal("测试项目", data.Xmxx.DicData["项目名称"]);
             Assert.Equal("招标人乙", data.Ztbxx.DicData["招标人"]);
-            var dw = data.gGcList.Single(g => g.Lb == 3);
+            AssertUnit(data.gGcList.Single(g => g.Lb == 3));
+        }
+
+        private static void AssertUnit(Dwgc dw)
+        {
             Assert.Equal("土建", dw.DicData["名称"]);
             Assert.Equal(1000m, dw.str2decimal(dw.DicData["金额"]));
             var fb = dw.ListFbfx[0];
@@ -140,10 +141,10 @@ namespace Program.Tests
         {
             Write("main.xml", "<Xmxx Xmmc=\"测试项目\"><Ztbxx Zbr=\"招标人乙\" /><Dwgc Mc=\"土建\" FilePath=\"dw1.xml\" />"
                 + "<Dwgc Mc=\"外部\" FilePath=\"../dw1.xml\" /></Xmxx>");
-            Write("dw1.xml", CostXml.Substring(CostXml.IndexOf("<Dwgc")).Replace("</Dxgc>\r\n</Xmxx>", "").Replace("</Dxgc>\n</Xmxx>", "").Replace("Mc=\"土建\" ", ""));
+            Write("dw1.xml", UnitXml);
             var data = Init("XsdRootPath=1 XsdExistFile=main.xml").ReadDataFromXml(dir);
             Assert.Equal(2, data.gGcList.Count);
-            AssertCostModel(new XmData { Ztbxx = data.Ztbxx, xmdw = data.xmdw, gGcList = { data.gGcList[0] } });
+            AssertUnit(data.gGcList[0]);
             // a part path outside the folder is not read
             Assert.Empty(data.gGcList[1].ListFbfx);
             Assert.Contains("分区域文件路径不在数据目录内：../dw1.xml", log.ToString());
