@@ -74,13 +74,13 @@ namespace Alvorio.XSDHelper
             {
                 switch (this._qdType)
                 {
-                    case "QD_TYPE_1":
+                    case "1":
                         _methodMessage = "CHECK_MESSAGE_1";
                         break;
-                    case "QD_TYPE_2":
+                    case "2":
                         _methodMessage = "CHECK_MESSAGE_2";
                         break;
-                    case "QD_TYPE_3":
+                    case "3":
                         _methodMessage = "CHECK_MESSAGE_3";
                         break;
                 }
@@ -114,6 +114,13 @@ namespace Alvorio.XSDHelper
             return strMethod;
         }
         /// <summary>
+        /// 清单审查（005 的调用名），返回清单版本号，同 RequireQDVersion
+        /// </summary>
+        public string XSDCheck()
+        {
+            return RequireQDVersion();
+        }
+        /// <summary>
         /// 通过方法获取清单XSD代码
         /// </summary>
         /// <returns></returns>
@@ -129,7 +136,7 @@ namespace Alvorio.XSDHelper
             projectJson.QDFilePath = this._qdFilePath;
             projectJson.QDProjectType = this._projectType;
             string _paramStr = JsonConvert.SerializeObject(projectJson);
-            string strMethod = (string)rf.GetInvokeMethod(GetXSDAreaCode(this._cityCode), "GetQDXSDCode", _paramStr);
+            string strMethod = (string)rf.GetInvokeMethod(GetXSDAreaCode(this._cityCode), "GetXSDCode", _paramStr);
             return strMethod;
         }
         /// <summary>
@@ -145,20 +152,20 @@ namespace Alvorio.XSDHelper
             string areaCode = cityCode.Substring(0, 2);
             switch (areaCode)
             {
-                case "PREFIX_1":
-                    return "XSD_AREA_1";
-                case "PREFIX_2":
-                    return "XSD_AREA_2";
-                case "PREFIX_3":
-                    return "XSD_AREA_3";
-                case "PREFIX_4":
-                    return "XSD_AREA_4";
-                case "PREFIX_5":
-                    return "XSD_AREA_5";
+                case "21":
+                    return "DQLiaoNing";
+                case "43":
+                    return "DQHuNan";
+                case "45":
+                    return "DQGuangXi";
+                case "50":
+                    return "DQChongQi";
+                case "51":
+                    return "DQSiChuan";
                 case "PREFIX_6":
-                    return "XSD_AREA_6";
+                    return "DQSelteRia";
                 case "PREFIX_7":
-                    return "XSD_AREA_7";
+                    return "EvroLix";
                 case "PREFIX_8":
                     return "XSD_AREA_8";
                 case "PREFIX_9":

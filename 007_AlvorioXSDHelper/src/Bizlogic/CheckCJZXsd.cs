@@ -73,7 +73,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     #region 不动产登记办理清单
                     string Xsdfile = AppDomain.CurrentDomain.BaseDirectory + xsdPath + (qdType == "property" || qdType == "property_move" ? @"qd\QD_MOVE_PROPERTIES.xsd" : @"qd\QD.xsd");
                     Stream xsdStream = new MemoryStream(File.ReadAllBytes(Xsdfile));
-                    List<string> errStrings = XsdCheck(fileTargetPath + @"qd\QD.XML", xsdStream);
+                    List<string> errStrings = XsdCheck(fileTargetPath + @"qd\QD.xml", xsdStream);
                     if (errStrings.Count > 0)
                     {
                         foreach (string str in errStrings)
@@ -87,7 +87,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     string bdcqszskXsdFile = AppDomain.CurrentDomain.BaseDirectory + xsdPath + @"bdcqszsk\BDCQSZSK.xsd";
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    xmlDoc.Load(fileTargetPath + @"qd\QD.XML");
+                    xmlDoc.Load(fileTargetPath + @"qd\QD.xml");
                     Stream bdcqszskXsdStream = null;
                     XmlNodeList nodeList = xmlDoc.SelectNodes("qd/bdcqszsk");
                     foreach (XmlNode node in nodeList)
@@ -155,7 +155,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 else {
                     string Xsdfile = AppDomain.CurrentDomain.BaseDirectory + xsdPath + (qdType == "property" || qdType == "property_move" ? @"qd\QD_MOVE_PROPERTIES.xsd" : @"qd\QD.xsd");
                     Stream xsdStream = new MemoryStream(File.ReadAllBytes(Xsdfile));
-                    List<string> errStrings = XsdCheck(fileTargetPath + @"qd\QD.XML", xsdStream);
+                    List<string> errStrings = XsdCheck(fileTargetPath + @"qd\QD.xml", xsdStream);
                     if (errStrings.Count > 0)
                     {
                         foreach (string str in errStrings)
@@ -169,7 +169,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     string djbskXsdFile = AppDomain.CurrentDomain.BaseDirectory + xsdPath + @"djbsk\DJBSK.xsd";
                     XmlDocument localXmlDoc = new XmlDocument();
                     localXmlDoc.XmlResolver = null;
-                    localXmlDoc.Load(fileTargetPath + @"qd\QD.XML");
+                    localXmlDoc.Load(fileTargetPath + @"qd\QD.xml");
                     Stream djbskXsdStream = null;
                     XmlNodeList djbskNodeList = localXmlDoc.SelectNodes("qd/djbsk");
                     foreach (XmlNode node in djbskNodeList)
@@ -245,6 +245,47 @@ namespace Alvorio.XSDHelper.Bizlogic
         }
  
 
+        /// <summary>
+        /// 校验组件入口（XSDCheckHelper.XsdCheck 按文件类型逐个调用）：用组件所在目录下
+        /// checkfiles\xsd\&lt;xsdCode&gt;\&lt;fileType&gt;.xsd 校验文件，返回错误列表
+        /// </summary>
+        public List<string> XSDCheck(string filePath, string xsdCode, string projectType, string biaoDuanType, string fileType, string checkMode, string reserve1, string reserve2, string reserve3)
+        {
+            string xsdFile = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(new Uri(GetType().Assembly.CodeBase).LocalPath)), "checkfiles", "xsd", xsdCode, fileType + ".xsd");
+            if (!File.Exists(xsdFile))
+            {
+                return new List<string> { "未找到XSD文件：" + xsdFile };
+            }
+            try
+            {
+                using (Stream xsdStream = File.OpenRead(xsdFile))
+                {
+                    return new List<string>(XsdCheck(filePath, xsdStream));
+                }
+            }
+            catch (Exception ex)
+            {
+                return new List<string> { filePath + "：" + ex.Message };
+            }
+        }
+
+        /// <summary>
+        /// 地区组件的预览检查：招标清单（15）、投标清单（16）按 checkfiles\xsd\&lt;fileType&gt;.xsd 校验，错误逐行返回
+        /// </summary>
+        public string XSDCheck(string zbFilePath, string tbFilePath)
+        {
+            List<string> errors = new List<string>();
+            if (!string.IsNullOrEmpty(zbFilePath))
+            {
+                errors.AddRange(XSDCheck(zbFilePath, "", "", "", "15", "", "", "", ""));
+            }
+            if (!string.IsNullOrEmpty(tbFilePath))
+            {
+                errors.AddRange(XSDCheck(tbFilePath, "", "", "", "16", "", "", "", ""));
+            }
+            return string.Join(Environment.NewLine, errors);
+        }
+
         public List<string> XsdCheck(string XmlFilePath, Stream ss)
         {
             ValidateInfos.Clear();
@@ -302,7 +343,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                         errNode = obj as XmlNode;
                     }
                 }
-                while (errNode != null)
+                while (errNode != null && !(errNode is XmlDocument))
                 {
                     sourceNodePath = errNode.Name + @"\" + sourceNodePath;
                     errNode = errNode.ParentNode;

@@ -33,7 +33,7 @@ namespace Alvorio.XSDHelper.Bizlogic
         {
             // Type.GetType with a bare name searches only the calling assembly and mscorlib, so
             // region handlers must live in this assembly.
-            String sTemp = "Alvorio.XSDHelper.Biz.逻辑编码"+DQXiaQu;
+            String sTemp = "Alvorio.XSDHelper." + DQXiaQu + ".AreaXSDInfoNew";
             var instanceType = Type.GetType(sTemp);
             if (null == instanceType)
             {

@@ -81,7 +81,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 string errorMsg = "";
 
                 AppDomain appDomain = AppDomain.CurrentDomain;
-                string assemblyCheckPath = appDomain.BaseDirectory + "ALTETRO.XSDHelper.dll";
+                string assemblyCheckPath = appDomain.BaseDirectory + "Alvorio.XSDHelper.dll";
                 if (!File.Exists(assemblyCheckPath))
                 {
                     errorMsg = "未找到XSD校验组件，无法进行检查！";
@@ -148,7 +148,7 @@ namespace Alvorio.XSDHelper.Bizlogic
         {
             string str = "";
             AppDomain currentDomain = AppDomain.CurrentDomain;
-            string location = currentDomain.BaseDirectory + "XSDHelper\\" + areaCode + "\\ALTETRO.XSDHelper.dll";
+            string location = currentDomain.BaseDirectory + "XSDHelper\\" + areaCode + "\\Alvorio.XSDHelper.dll";
             if (!File.Exists(location))
             {
                 // A missing regional component is reported as error text rather than thrown, so
@@ -161,7 +161,7 @@ namespace Alvorio.XSDHelper.Bizlogic
             if (type != null)
             {
                 dynamic arg = Activator.CreateInstance(type);
-                MethodInfo method = type.GetMethod("XSDCheck");
+                MethodInfo method = type.GetMethod("XSDCheck", new Type[] { typeof(string), typeof(string) });
                 bool flag = method != null;
                 if (flag)
                 {

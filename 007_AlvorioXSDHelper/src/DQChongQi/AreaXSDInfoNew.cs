@@ -16,7 +16,7 @@ namespace Alvorio.XSDHelper.DQChongQi
         public override string ReadQD(string JsonObject)
         {
             DataRow row = JsonObject.JsonToDataRow();
-            string infopath = Convert.ToString(row["value"]);
+            string infopath = Convert.ToString(row["QDFilePath"]);
             string result;
             string qdVersion = null;
             // A missing file yields null, while an existing file with no stamp yields "". Callers
@@ -70,9 +70,9 @@ namespace Alvorio.XSDHelper.DQChongQi
         public override string GetXSDCode(string JsonObject)
         {
             DataRow row = JsonObject.JsonToDataRow();
-            string infopath = Convert.ToString(row["value"]);
+            string infopath = Convert.ToString(row["QDFilePath"]);
             string result = "";
-            string text = GetQDVersion(JsonObject) + "_" + infopath;
+            string text = GetQDVersion(JsonObject);
             if (text != null)
             {
                 if (text == "v3.0")

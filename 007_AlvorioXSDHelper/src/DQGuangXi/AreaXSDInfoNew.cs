@@ -20,7 +20,7 @@ namespace Alvorio.XSDHelper.DQGuangXi
         public override string ReadQD(string JsonObject)
         {
             DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
-            string qdPath = (string)datarow["QDPath"];
+            string qdPath = (string)datarow["QDFilePath"];
             string info;
             // A missing file returns null rather than "", and GetQDVersion turns both into "".
             if (!File.Exists(qdPath))
@@ -87,14 +87,11 @@ namespace Alvorio.XSDHelper.DQGuangXi
         public override string GetXSDCode(string JsonObject)
         {
             DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
-            string QDVersion = (string)datarow["QDVersion"];
-            // Only the exact string "1" counts as new. Any other value, including "0" or "",
-            // counts as old.
-            bool isNewQD = (string)datarow["IsNewQD"] == "1";
+            // The new (quality-management, 质量管理) bill is the one the request marks IsZLGL.
+            bool isNewQD = Convert.ToBoolean(datarow["IsZLGL"]);
             string code = "";
-            // The key is the library version, then an underscore, then the request's QDVersion.
-            // For example, version "A" with request "B" gives "A_B".
-            string QDKey = this.GetQDVersion(JsonObject) + "_" + QDVersion;
+            // The key is the library version.
+            string QDKey = this.GetQDVersion(JsonObject);
             switch (QDKey)
             { 
                 case "8163-7F7ID-ZERE8-3HI@-2022.12.1":

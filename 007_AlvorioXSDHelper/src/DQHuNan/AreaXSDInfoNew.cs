@@ -16,7 +16,7 @@ namespace Alvorio.XSDHelper.DQHuNan
         public override string ReadQD(string JsonObject)
         {
             DataRow row = JsonObject.JsonToDataRow();
-            string infopath = Convert.ToString(row["value"]);
+            string infopath = Convert.ToString(row["QDFilePath"]);
             string result;
             if (System.IO.File.Exists(infopath))
             {
@@ -78,9 +78,9 @@ namespace Alvorio.XSDHelper.DQHuNan
         {
 
             DataRow row = JsonObject.JsonToDataRow();
-            string attachguid = Convert.ToString(row["value"]);
+            string attachguid = Convert.ToString(row["QDFilePath"]);
             string text2 = "";
-            string work = GetQDVersion(JsonObject) + "_" + attachguid;
+            string work = GetQDVersion(JsonObject);
             if (work != null)
             {
                 if (work == "4.0")

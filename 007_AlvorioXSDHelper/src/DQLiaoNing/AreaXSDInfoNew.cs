@@ -20,7 +20,7 @@ namespace Alvorio.XSDHelper.DQLiaoNing
         public override string ReadQD(string JsonObject)
         {
             DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
-            string qdPath = (string)datarow["QDPath"];           
+            string qdPath = (string)datarow["QDFilePath"];           
             string info;
             // A missing file returns null rather than "", and GetQDVersion turns both into "".
             if (!File.Exists(qdPath))
@@ -89,12 +89,9 @@ namespace Alvorio.XSDHelper.DQLiaoNing
         /// <returns></returns>
         public override string GetXSDCode(string JsonObject)
         {
-            DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
-            string QDVersion = (string)datarow["QDVersion"];      
             string code = "";
-            // The key is the library version, then an underscore, then the request's QDVersion.
-            // For example, version "A" with request "B" gives "A_B".
-            string QDVersionNew = this.GetQDVersion(JsonObject) + "_" + QDVersion;
+            // The key is the library version.
+            string QDVersionNew = this.GetQDVersion(JsonObject);
             if (string.Equals(QDVersionNew, "10.1")) {
                             code = "145";
                         } 

@@ -18,7 +18,7 @@ namespace Alvorio.XSDHelper.DQSelteRia
             string XMLFilePath = "";
             DataRow drv = JsonHelper.JsonToDataRow(JsonObject);
             // FilePath must hold a string; a missing or non-string value makes this cast throw.
-            XMLFilePath = (string)drv["FilePath"];
+            XMLFilePath = (string)drv["QDFilePath"];
 
             if (File.Exists(XMLFilePath))
             {
@@ -99,7 +99,7 @@ namespace Alvorio.XSDHelper.DQSelteRia
         {
             string strxsd = "";
             DataRow drv = JsonHelper.JsonToDataRow(JsonObject);
-            string strQDType = (string)drv["QDType"];
+            string strQDType = (string)drv["QDProjectType"];
             string strQDVersion = GetQDVersion(JsonObject);
             if (strQDType == "1" && string.IsNullOrEmpty(strQDVersion))
             {

@@ -14,9 +14,9 @@ namespace Alvorio.XSDHelper.DQSiChuan
         public override string ReadQD(string JsonObject)
         {
             DataRow entity = JsonHelper.JsonToDataRow(JsonObject);
-            // FWBH is used as the path of the filing XML; the cast throws if the field is not a
+            // QDFilePath is used as the path of the filing XML; the cast throws if the field is not a
             // string.
-            string docGfid = (string)entity["FWBH"];
+            string docGfid = (string)entity["QDFilePath"];
             string QD = "";
 
             if (File.Exists(docGfid))
@@ -80,9 +80,9 @@ namespace Alvorio.XSDHelper.DQSiChuan
         public override string GetXSDCode(string JsonObject)
         {
             DataRow entity = JsonHelper.JsonToDataRow(JsonObject);
-            string docGfid = (string)entity["FWBH"];
-            string fwlx = (string)entity["FWLX"];
-            string aqdm = (string)entity["aqdm"];
+            string docGfid = (string)entity["QDFilePath"];
+            string fwlx = (string)entity["QDProjectType"];
+            string aqdm = (string)entity["QDAreaCode"];
             string result = "";
             // An aqdm of "_sj_", in any case, returns "" without opening the file.
             if (!string.IsNullOrEmpty(aqdm) && aqdm.ToLower() == "_sj_")
@@ -101,7 +101,7 @@ namespace Alvorio.XSDHelper.DQSiChuan
                 QDVersion = "v1.4";
             }
             // QDVersion cannot be null here, because GetQDVersion maps null to "".
-            string key = QDVersion.ToLower() + "_" + docGfid;
+            string key = QDVersion.ToLower();
             switch (key)
             {
                 case "v1.5":

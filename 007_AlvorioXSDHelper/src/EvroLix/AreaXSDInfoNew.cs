@@ -35,7 +35,7 @@ namespace Alvorio.XSDHelper.EvroLix
             DataRow dr = JsonHelper.JsonToDataRow(JsonObject);
             // Takes the manifest path from the record; the column must hold a string, since
             // casting a DBNull value throws.
-            string ZGXSDSYZXLJ = (string)dr["ZGXSDSYZXLJ"];
+            string ZGXSDSYZXLJ = (string)dr["QDFilePath"];
             if (File.Exists(ZGXSDSYZXLJ))
             {
                 // Opened before the try block, so only failures while reading reach the log below.
@@ -108,12 +108,10 @@ namespace Alvorio.XSDHelper.EvroLix
         /// <returns></returns>
         public override string GetXSDCode(string JsonObject)
         {
-            var dr = JsonHelper.JsonToDataRow(JsonObject);
-            string qdType = (string)dr["QDLX"];
             string qdVer = GetQDVersion(JsonObject);
             string bhValue = "";
-            // The key is the lower-cased version, an underscore, then the record's list type.
-            string qdKey = qdVer.ToLower() + "_" + qdType;
+            // The key is the lower-cased version.
+            string qdKey = qdVer.ToLower();
             int qdOrd;
             switch (qdKey)
             {
