@@ -7,6 +7,7 @@ namespace Alvorio.PingBiao.QingBiao
 {
     public class ComFunction
     {
+        public static string Str2SQL(string text) { return HiddenStrings.Str2SQLDecoder.Decode(text); }
 
         public enum QingDanErrType
         {

@@ -18,6 +18,12 @@ namespace Alvorio .PingBiao .QingBiao .Entity
     [System.Serializable]
     public class PingBiao_TB_ZanLieJEMX
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return UnitProjectNo; } set { UnitProjectNo = value; } }
+        public string Dw { get { return Unit; } set { Unit = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
+        public decimal ZdJe { get { return Amount; } set { Amount = value; } }
         
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -65,6 +65,13 @@ namespace Alvorio.PingBiao.QingBiao
             get { return _Connection; }
             set { _Connection = value; }
         }
+        /// <summary>
+        /// 项目库连接串: the connection string of the project database the checks run on.
+        /// </summary>
+        public string Connection_Project
+        {
+            get { return Connection.ConnectionString; }
+        }
         string _PBOtherItemZLConfig;
         public string PBOtherItemZLConfig
         {

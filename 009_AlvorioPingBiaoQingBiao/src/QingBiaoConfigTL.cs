@@ -977,6 +977,13 @@ namespace Alvorio.PingBiao.QingBiao
         /// <summary>
         /// 复核检查调用算法传入的小数点位数
         /// </summary>
+        /// <summary>
+        /// 措施项目一 / 暂估材料 不符合时的扣款设置 (FanHe* nodes, "value" attribute)
+        /// </summary>
+        public string FanHeCsxm1KouJin { get { return GetNodeValue("FanHeCsxm1KouJin", "value"); } }
+        public string FanHeCsxm1KouJinType { get { return GetNodeValue("FanHeCsxm1KouJinType", "value"); } }
+        public decimal FanHeZGMXKouJin { get { return decimal.Parse(GetNodeValue("FanHeZGMXKouJin", "value")); } }
+
         public decimal MathCheckData
         {
             get

@@ -97,6 +97,14 @@ namespace Alvorio.PingBiao.QingBiao
         /// </summary>
         /// <param name="TypeName"></param>
         /// <returns></returns>
+        /// <summary>
+        /// The types an add-on library holds.
+        /// </summary>
+        public static Type[] GetTypes(Assembly assembly)
+        {
+            return assembly.GetTypes();
+        }
+
         public Type GetOutDllType(string TypeName)
         {
             if (QDassembly != null)

@@ -260,7 +260,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 // works on the state this dbItem instance loaded itself, not on lstTBItemGC.
                 PingBiao_TB_CaiLiaoZGMX  dbItem = new PingBiao_TB_CaiLiaoZGMX(this);
                 dbItem.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<PingBiao_TB_CaiLiaoZGMX> lstRepeat = dbItem.GetRepeatQD();
+                IList<PingBiao_TB_CaiLiaoZGMX> lstRepeat = dbItem.GetRepeatQD();
                 foreach (PingBiao_TB_CaiLiaoZGMX repeatItem in lstRepeat)
                 {
                     //插入报错表

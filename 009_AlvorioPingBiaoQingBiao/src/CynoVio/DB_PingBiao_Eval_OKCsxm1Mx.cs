@@ -165,7 +165,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 // GetRepeatQD reports them from that state.
                 PingBiao_TB_Csxm1Mx dbCsxm1 = new PingBiao_TB_Csxm1Mx(this);
                 dbCsxm1.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<PingBiao_TB_Csxm1Mx> lstRepeat = dbCsxm1.GetRepeatQD();
+                IList<PingBiao_TB_Csxm1Mx> lstRepeat = dbCsxm1.GetRepeatQD();
                 foreach (PingBiao_TB_Csxm1Mx repeatItem in lstRepeat)
                 {
                     //插入报错表

@@ -1,5 +1,4 @@
 using Alvorio.PingBiao.QingBiao.Entity;
-using Alvorio.PingBiao.QingBiao.Eval;
 using System;
 using System.Collections.Generic;
 using System.Data;

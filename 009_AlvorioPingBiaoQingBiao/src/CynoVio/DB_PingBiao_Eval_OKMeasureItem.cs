@@ -155,7 +155,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 // GetItems filled for this bidder and unit project.
                 PingBiao_TB_MeasureItem mitem = new PingBiao_TB_MeasureItem(this);
                 mitem.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<PingBiao_TB_MeasureItem> lstitem = mitem.GetRepeatQD();
+                IList<PingBiao_TB_MeasureItem> lstitem = mitem.GetRepeatQD();
                 foreach (var mi in lstitem)
                 {
                     this.InsertError_Csxm2Item(ref dtError, BiaoDuanGuid, mi.DANWEIGCNO, mi.DanWeiGCName, mi.DanWeiGuid, mi.DanWeiName, mi.OrderNum, mi.MeasureItemName, "", "", 1, 0, "追加", "清单序号不按招标文件重新修改编号，导致序号重复", "1", mi.Row_ID);

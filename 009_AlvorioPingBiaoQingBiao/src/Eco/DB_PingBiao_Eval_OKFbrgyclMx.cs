@@ -1,5 +1,4 @@
 using Alvorio.PingBiao.QingBiao.Entity;
-using Alvorio.PingBiao.QB.BLL.Model;
 using Alvorio.PingBiao.QingBiao.Eco;
 using System;
 using System.Collections.Generic;
@@ -131,7 +130,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             {
                 string strXH = item.Value.Xh;
                 string strClbh = item.Value.Clbh;
-                int intRowIDDetaiItem = item.Value.RcjId;
+                string intRowIDDetaiItem = item.Value.RcjId;
                 string xmMC = item.Value.Mc;
                 string ggxh = item.Value.Ggxh;
                 string dw = item.Value.Dw;

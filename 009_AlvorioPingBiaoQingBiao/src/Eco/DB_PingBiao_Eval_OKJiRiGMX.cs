@@ -1,5 +1,4 @@
 using Alvorio.PingBiao.QingBiao.Entity;
-using Alvorio.PingBiao.QB.BLL.Model;
 using Alvorio.PingBiao.QingBiao.Eco;
 using System;
 using System.Collections.Generic;

@@ -230,7 +230,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 // rows carry a zero adjustment.
                 PingBiao_TB_ZhuanYeGCZGJMX objQdTb = new PingBiao_TB_ZhuanYeGCZGJMX(this);
                 objQdTb.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<PingBiao_TB_ZhuanYeGCZGJMX> lstTbRepeat = objQdTb.GetRepeatQD();
+                IList<PingBiao_TB_ZhuanYeGCZGJMX> lstTbRepeat = objQdTb.GetRepeatQD();
                 foreach (PingBiao_TB_ZhuanYeGCZGJMX repeatModel in lstTbRepeat)
                 {
                     InsertError_OtherItem(ref dtError_OtherItem, BiaoDuanGuid,

@@ -1,4 +1,3 @@
-using Alvorio.PingBiao.Common;
 using Alvorio.PingBiao.QingBiao.Entity;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

@@ -5,9 +5,6 @@ using System.Text;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Alvorio.Eco_PublicCode.Database;
-using Alvorio.Eco_PublicCode;
-using Alvorio.WebHandle.BaseClass;
 namespace Alvorio.PingBiao.QingBiao.Eco_TD
 {
     //验证错误表[Eco_PingBiao_Eval_MathErrors],如果出现比较升级，就要处理这个表格
@@ -64,7 +61,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 // bidder only.
                 CheckItem(BiaoDuanGuid, ViewDanWeiGC[i]["DanWeiGUID"].ToString(), ViewDanWeiGC[i]["DWMC"].ToString());
             }
-            int secondStr = GetSpanSecond(ticks);
+            string secondStr = GetSpanSecond(ticks);
             
         }
         /// <summary>
@@ -73,8 +70,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
         /// </summary>
         /// <param name="BiaoDuanGuid"></param>
         /// <param name="DanWeiGuid"></param>
+        // The bidder whose unit projects LoopDanWeiGC walks.
+        string DanWeiGuid;
         public override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName)
         {
+            this.DanWeiGuid = DanWeiGuid;
             //满足几个条件的也要写报错记录，故改成类型
             if (MethErrorItem == null)
             {

@@ -125,7 +125,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
             // from the bid are handled solely by the missing-item pass above.
             foreach (KeyValuePair<string, Alvorio.PingBiao.QingBiao.Entity.PingBiao_TB_CaiLiaoZGMX> tbitem in
                 dic_TBCaiLiaoZGMX) {
-                int xh = tbitem.Value.Xh;
+                string xh = tbitem.Value.Xh;
                 string clbh = tbitem.Value.Clbh;
                 String tbline_rcjid = tbitem.Value.RcjId;
                 String tbline_Mc = tbitem.Value.Mc;
@@ -233,7 +233,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
                 // A fresh instance is loaded for this bidder and unit so GetRepeatQD works on
                 // exactly that set and not on the cached dictionaries.
                 _tb_ZGMX.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<Alvorio.PingBiao.QingBiao.Entity.PingBiao_TB_CaiLiaoZGMX> lstCF = _tb_ZGMX.GetRepeatQD();
+                IList<Alvorio.PingBiao.QingBiao.Entity.PingBiao_TB_CaiLiaoZGMX> lstCF = _tb_ZGMX.GetRepeatQD();
                 #endregion
 
                 if (lstCF.Count > 0) {

@@ -141,7 +141,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             {
                 var pingBiao_TB_FbrgyclMx = new Entity.PingBiao_TB_FbrgyclMx(this);
                 pingBiao_TB_FbrgyclMx.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<Entity.PingBiao_TB_FbrgyclMx> repeatQD = pingBiao_TB_FbrgyclMx.GetRepeatQD();
+                IList<Entity.PingBiao_TB_FbrgyclMx> repeatQD = pingBiao_TB_FbrgyclMx.GetRepeatQD();
                 foreach (Entity.PingBiao_TB_FbrgyclMx repeatItem in repeatQD)
                 {
                     InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, 0m, Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(28220), Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(28230), Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(28242), repeatItem.Row_ID);

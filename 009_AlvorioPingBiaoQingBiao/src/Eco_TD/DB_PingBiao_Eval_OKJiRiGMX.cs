@@ -122,7 +122,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             {
                 var pingBiao_TB_JiRiGMX = new Entity.PingBiao_TB_JiRiGMX(this);
                 pingBiao_TB_JiRiGMX.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<Entity.PingBiao_TB_JiRiGMX> repeatQD = pingBiao_TB_JiRiGMX.GetRepeatQD();
+                IList<Entity.PingBiao_TB_JiRiGMX> repeatQD = pingBiao_TB_JiRiGMX.GetRepeatQD();
                 foreach (Entity.PingBiao_TB_JiRiGMX repeatItem in repeatQD)
                 {
                     // Duplicate rows are recorded with row id 0, unlike the material check, which

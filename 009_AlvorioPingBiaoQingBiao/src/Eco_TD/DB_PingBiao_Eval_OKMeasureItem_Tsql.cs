@@ -292,6 +292,9 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
 
     public class DB_PingBiao_Eval_OKOtherItem : QingBiaoBase
     {
+        // The bid bill and the tender bill that the provisional-sum checks read.
+        protected string QingDanTableName = "PingBiao_TB_QingDan";
+        protected string ZhaoBiaoGCTableName = "PingBiao_ZB_QingDan";
         protected string tableName = "";
         protected string fieldList = "";
 

@@ -131,7 +131,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 M_TB_ItemJE.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
                 // GetRepeatQD is called after GetItems on the same instance, so it works on this
                 // bidder's items for the unit.
-                List<PingBiao_TB_ZanLieJEMX> lstRepeats = M_TB_ItemJE.GetRepeatQD();
+                IList<PingBiao_TB_ZanLieJEMX> lstRepeats = M_TB_ItemJE.GetRepeatQD();
                 foreach (PingBiao_TB_ZanLieJEMX item in lstRepeats)
                 {
                     // Duplicate rows are recorded with a fixed count of 1 and a zero adjustment.

@@ -528,7 +528,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 // Duplicates are read again from the database for this unit project. The keyed
                 // dictionary above can hold only one entry per key, so it cannot show repeats.
                 tb_qd_item_BT.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                List<PingBiao_TB_QingDanBTItem> lstRepeat = tb_qd_item_BT.GetRepeatQD();
+                IList<PingBiao_TB_QingDanBTItem> lstRepeat = tb_qd_item_BT.GetRepeatQD();
                 foreach (PingBiao_TB_QingDanBTItem itemtb in lstRepeat)
                 {
                     this.InsertError_QingDanItem(

@@ -9,6 +9,14 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 using static global::StringResources.StringResources;
 	[Serializable()]
 	public class PingBiao_TB_CaiLiaoZGMX {
+		// The pinyin names the checks read, for the same values.
+		public string Clbh { get { return MaterialCode; } set { MaterialCode = value; } }
+		public string DanWeiGCNO { get { return UnitProjectCode; } set { UnitProjectCode = value; } }
+		public decimal Dj { get { return UnitPrice; } set { UnitPrice = value; } }
+		public string Dw { get { return Unit; } set { Unit = value; } }
+		public string Ggxh { get { return Specification; } set { Specification = value; } }
+		public string Mc { get { return Name; } set { Name = value; } }
+		public string Xh { get { return SerialNo; } set { SerialNo = value; } }
 	string belongXiaQuCode;
 	string operateUserName;
 	System.DateTime operateDate;

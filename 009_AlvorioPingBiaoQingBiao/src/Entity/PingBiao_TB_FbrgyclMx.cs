@@ -16,6 +16,15 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [Serializable]
     public class PingBiao_TB_FbrgyclMx
     {
+        // The pinyin names the checks read, for the same values.
+        public string Clbh { get { return MaterialCode; } set { MaterialCode = value; } }
+        public string DanWeiGCNO { get { return UnitProjectNo; } set { UnitProjectNo = value; } }
+        public decimal Dj { get { return UnitPrice; } set { UnitPrice = value; } }
+        public string Dw { get { return Unit; } set { Unit = value; } }
+        public string Ggxh { get { return Specification; } set { Specification = value; } }
+        public string Mc { get { return MaterialName; } set { MaterialName = value; } }
+        public string RcjId { get { return ResourceId; } set { ResourceId = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
         private string m_BelongXiaQuCode;
         private string m_OperateUserName;
 

@@ -14,6 +14,13 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [Serializable]
     public class PingBiao_TB_JiRiGMX
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return UnitProjectCode; } set { UnitProjectCode = value; } }
+        public string Dw { get { return Unit; } set { Unit = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
+        public decimal ZdSl { get { return Quantity; } set { Quantity = value; } }
+        public decimal Zhdj { get { return UnitPrice; } set { UnitPrice = value; } }
         string _BelongXiaQuCode;
         string _OperateUserName;
         DateTime _OperateDate;

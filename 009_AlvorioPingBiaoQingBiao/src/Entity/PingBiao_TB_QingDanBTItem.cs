@@ -13,6 +13,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [Serializable]
     public class PingBiao_TB_QingDanBTItem
     {
+        // The pinyin names the checks read, for the same values.
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNumber; } set { SerialNumber = value; } }
         private string serialNumber;
         private string itemName;
         private string remark;

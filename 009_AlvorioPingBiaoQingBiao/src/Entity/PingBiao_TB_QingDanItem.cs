@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
-using Alvorio.BLL;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Collections.ObjectModel;
 using System.Data;
-using Alvorio.Business;
 
 namespace Alvorio.PingBiao.QingBiao.Entity
 {

@@ -14,6 +14,12 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [Serializable]
 	public class PingBiao_ZB_CaiLiaoZGMX
 	{
+		// The pinyin names the checks read, for the same values.
+		public string Clbh { get { return MaterialCode; } set { MaterialCode = value; } }
+		public decimal Dj { get { return UnitPrice; } set { UnitPrice = value; } }
+		public string Dw { get { return Unit; } set { Unit = value; } }
+		public string Ggxh { get { return Specification; } set { Specification = value; } }
+		public string Mc { get { return ItemName; } set { ItemName = value; } }
         public PingBiao_ZB_CaiLiaoZGMX(QingBiaoBase qbBase)
         {
             this.qbBase = qbBase;

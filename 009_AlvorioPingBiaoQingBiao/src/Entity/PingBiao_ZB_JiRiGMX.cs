@@ -14,6 +14,12 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [Serializable]
     public class PingBiao_ZB_JiRiGMX
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return UnitProjectCode; } set { UnitProjectCode = value; } }
+        public string Dw { get { return Unit; } set { Unit = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
+        public decimal ZdSl { get { return TenderQuantity; } set { TenderQuantity = value; } }
         /// <summary>
         /// Every instance built by the loaders is given this same base, so items can load further
         /// items through the same database.

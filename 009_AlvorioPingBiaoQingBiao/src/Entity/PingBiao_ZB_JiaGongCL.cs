@@ -12,6 +12,13 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
     /// </summary>
     [Serializable]
     public class PingBiao_ZB_JiaGongCL {
+        // The pinyin names the checks read, for the same values.
+        public string Clbh { get { return MaterialCode; } set { MaterialCode = value; } }
+        public string DanWeiGCNO { get { return UnitCode; } set { UnitCode = value; } }
+        public decimal Dj { get { return UnitPrice; } set { UnitPrice = value; } }
+        public string Dw { get { return Unit; } set { Unit = value; } }
+        public string Ggxh { get { return Specification; } set { Specification = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
         private string _BelongXiaQuCode = null;
         private string _OperateUserName = null;
         private DateTime _OperateDate;

@@ -14,6 +14,8 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 	[Serializable]
 	public class PingBiao_ZB_MeasureItem
 	{
+		// The pinyin names the checks read, for the same values.
+		public string DanWeiGcNO { get { return UnitProjectCode; } set { UnitProjectCode = value; } }
 		//省市代码
 		private string _BelongXiaQuCode;
 		//操作人

@@ -14,6 +14,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     /// </summary>
     public class PingBiao_ZB_MeasureItem_Main
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGcNO { get { return UnitProjectNo; } set { UnitProjectNo = value; } }
+        public string Mc { get { return Name; } set { Name = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
         /// <summary>
         /// 传有参数的构造方法
         /// </summary>

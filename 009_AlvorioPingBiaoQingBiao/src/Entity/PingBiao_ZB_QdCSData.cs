@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using System.Data;
-using Alvorio.PingBiao.QingBiao.Bll;
 
 namespace Alvorio.PingBiao.QingBiao.Entity
 {

@@ -10,6 +10,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [System.Serializable]
     public class PingBiao_ZB_QingDanBTItem
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return ProjectUnitNo; } set { ProjectUnitNo = value; } }
+        public string Mc { get { return ItemCode; } set { ItemCode = value; } }
         string xh;//清单序号（子目编号/152/子目编号）
         string mc;//清单名称（子目名称/203/子目名称）
         string bz;//清单备注

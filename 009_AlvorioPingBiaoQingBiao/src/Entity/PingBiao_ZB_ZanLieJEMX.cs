@@ -15,6 +15,12 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     [Serializable()]
     public class PingBiao_ZB_ZanLieJEMX
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return UnitCode; } set { UnitCode = value; } }
+        public string Dw { get { return Unit; } set { Unit = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNumber; } set { SerialNumber = value; } }
+        public decimal ZdJe { get { return Amount; } set { Amount = value; } }
         string _BelongXiaQuCode;
         string _OperateUserName;
         DateTime _OperateDate;

@@ -12,8 +12,14 @@ namespace Alvorio.PingBiao.QingBiao.Entity
     /// QingBiaoBase whose Db is used for reading, and every item read carries on that same base.
     /// </summary>
     [Serializable]
-    public class SpecialtyCostIndicator
+    public class PingBiao_ZB_ZhuanYeGCZGJ
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return UnitProjectNo; } set { UnitProjectNo = value; } }
+        public string Gcnr { get { return ProjectContent; } set { ProjectContent = value; } }
+        public decimal Je { get { return Amount; } set { Amount = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
         private string _BelongXiaQuCode;
         private string _OperateUserName;
         private DateTime _OperateDate;
@@ -31,7 +37,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         private string _GCType;
         private QingBiaoBase pbBase;
 
-        public SpecialtyCostIndicator(QingBiaoBase qbBase)
+        public PingBiao_ZB_ZhuanYeGCZGJ(QingBiaoBase qbBase)
         {
             this.pbBase = qbBase;
         }
@@ -131,9 +137,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// Columns that are DBNull leave the matching property at its default: null for strings, 0
         /// for Amount.
         /// </summary>
-        public Dictionary<string, SpecialtyCostIndicator> GetItems(string BiaoDuanGuid, string DanWeiGCNO)
+        public Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> GetItems(string BiaoDuanGuid, string DanWeiGCNO)
         {
-            Dictionary<string, SpecialtyCostIndicator> dictionary = new Dictionary<string, SpecialtyCostIndicator>();
+            Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> dictionary = new Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>();
             Database db = this.pbBase.Db;
             // The System.Data.OracleClient provider gets an explicit column list and every other
             // provider gets Select *. The reader below looks columns up by name, so every column
@@ -149,7 +155,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             {
                 while (reader.Read())
                 {
-                    SpecialtyCostIndicator pingBiao_ZB_ZhuanYeGCZGJ = new SpecialtyCostIndicator(pbBase);
+                    PingBiao_ZB_ZhuanYeGCZGJ pingBiao_ZB_ZhuanYeGCZGJ = new PingBiao_ZB_ZhuanYeGCZGJ(pbBase);
                     if (!Convert.IsDBNull(reader["Xh"]))
                     {
                         pingBiao_ZB_ZhuanYeGCZGJ.SerialNo = Convert.ToString(reader["Xh"]);
@@ -207,9 +213,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// Returns every item of a tender section, grouped first by unit project number and then
         /// keyed by serial number.
         /// </summary>
-        public Dictionary<string, Dictionary<string, SpecialtyCostIndicator>> GetItems(string BiaoDuanGuid)
+        public Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>> GetItems(string BiaoDuanGuid)
         {
-            Dictionary<string, Dictionary<string, SpecialtyCostIndicator>> dictionary = new Dictionary<string, Dictionary<string, SpecialtyCostIndicator>>();
+            Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>> dictionary = new Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>>();
             Database db = this.pbBase.Db;
 
             string sql = "";
@@ -244,17 +250,17 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 
                     // Each group dictionary is created the first time its unit project number is
                     // seen and reused for the following rows.
-                    Dictionary<string, SpecialtyCostIndicator> dictionary2 = null;
+                    Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> dictionary2 = null;
                     if (dictionary.ContainsKey(str))
                     {
                         dictionary2 = dictionary[str];
                     }
                     else
                     {
-                        dictionary2 = new Dictionary<string, SpecialtyCostIndicator>();
+                        dictionary2 = new Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>();
                         dictionary.Add(str, dictionary2);
                     }
-                    SpecialtyCostIndicator pingBiao_ZB_ZhuanYeGCZGJ = new SpecialtyCostIndicator(pbBase);
+                    PingBiao_ZB_ZhuanYeGCZGJ pingBiao_ZB_ZhuanYeGCZGJ = new PingBiao_ZB_ZhuanYeGCZGJ(pbBase);
                     if (!Convert.IsDBNull(reader["Xh"]))
                     {
                         pingBiao_ZB_ZhuanYeGCZGJ.SerialNo = Convert.ToString(reader["Xh"]);

@@ -10,8 +10,14 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 namespace Alvorio.PingBiao.QingBiao.Entity
 {
     [Serializable]
-    public class SpecialtyReviewItem
+    public class PingBiao_TB_ZhuanYeGCZGJMX
     {
+        // The pinyin names the checks read, for the same values.
+        public string DanWeiGCNO { get { return UnitProjectNo; } set { UnitProjectNo = value; } }
+        public string Gcnr { get { return ProjectContent; } set { ProjectContent = value; } }
+        public decimal Je { get { return Amount; } set { Amount = value; } }
+        public string Mc { get { return ItemName; } set { ItemName = value; } }
+        public string Xh { get { return SerialNo; } set { SerialNo = value; } }
         /// <summary>
         /// 所属辖区编码
         /// </summary>
@@ -112,16 +118,16 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// overloads and never cleared here, so reusing one instance across loads accumulates
         /// repeats from every call.
         /// </summary>
-        private Collection<SpecialtyReviewItem> _rptQD;
+        private Collection<PingBiao_TB_ZhuanYeGCZGJMX> _rptQD;
 
         /// <summary>
         /// 构造函数
         /// </summary>
-        public SpecialtyReviewItem(QingBiaoBase qbBase)
+        public PingBiao_TB_ZhuanYeGCZGJMX(QingBiaoBase qbBase)
         {
             // Each instance owns its repeat list, so repeats found by one loader instance are
             // invisible to others.
-            _rptQD = new Collection<SpecialtyReviewItem>();
+            _rptQD = new Collection<PingBiao_TB_ZhuanYeGCZGJMX>();
             _qbBase = qbBase;
         }
 
@@ -336,7 +342,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// Returns the live collection, not a copy. It only holds lines from GetItems calls already
         /// made on this instance.
         /// </summary>
-        public Collection<SpecialtyReviewItem> GetRepeatQD()
+        public Collection<PingBiao_TB_ZhuanYeGCZGJMX> GetRepeatQD()
         {
             return _rptQD;
         }
@@ -345,9 +351,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// Loads the lines of one tender section keyed by serial number. Lines that cannot be keyed
         /// are diverted to GetRepeatQD rather than lost.
         /// </summary>
-        public Dictionary<string, SpecialtyReviewItem> GetItems(string BiaoDuanGuid, string DanWeiGCNO,string DanWeiGuid)
+        public Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX> GetItems(string BiaoDuanGuid, string DanWeiGCNO,string DanWeiGuid)
         {
-            Dictionary<string, SpecialtyReviewItem> dics = new Dictionary<string, SpecialtyReviewItem>();
+            Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX> dics = new Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX>();
             Database db = _qbBase.Db;
 
             // The ODBC factory takes ?name parameter markers and the other providers take :name,
@@ -368,7 +374,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                 {
                     // Each line gets the same QingBiaoBase so it can load further data through the
                     // same database.
-                    SpecialtyReviewItem data = new SpecialtyReviewItem(_qbBase);
+                    PingBiao_TB_ZhuanYeGCZGJMX data = new PingBiao_TB_ZhuanYeGCZGJMX(_qbBase);
                     if (!Convert.IsDBNull(reader["MINGCHEN_OK"]))
                     {
                         data.ItemName = Convert.ToString(reader["MINGCHEN_OK"]);
@@ -464,9 +470,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// number. The outer map is built per row, so it can hold more than one unit if the filter
         /// ever allows it.
         /// </summary>
-        public Dictionary<string, Dictionary<string, SpecialtyReviewItem>> GetItems(string BiaoDuanGuid, string DanWeiGuid)
+        public Dictionary<string, Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX>> GetItems(string BiaoDuanGuid, string DanWeiGuid)
         {
-            Dictionary<string, Dictionary<string, SpecialtyReviewItem>> dics = new Dictionary<string, Dictionary<string, SpecialtyReviewItem>>();
+            Dictionary<string, Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX>> dics = new Dictionary<string, Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX>>();
             Database db = _qbBase.Db;
 
             // Rows with GONGYING equal to '1' are left out. Under SQL comparison rules, rows where
@@ -486,7 +492,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     // The group key is read straight from the row, so every row with a null unit
                     // guid lands in one shared group.
                     string dWGuid = reader["DANWEIGUID"].ToString();
-                    Dictionary<string, SpecialtyReviewItem> temp = null;
+                    Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX> temp = null;
                     // The inner map is created on the first row of each unit and reused
                     // afterwards, so each unit's lines stay together whatever the row order.
                     if (dics.ContainsKey(dWGuid))
@@ -495,11 +501,11 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     }
                     else
                     {
-                        temp = new Dictionary<string, SpecialtyReviewItem>();
+                        temp = new Dictionary<string, PingBiao_TB_ZhuanYeGCZGJMX>();
                         dics.Add(dWGuid, temp);
                     }
 
-                    SpecialtyReviewItem data = new SpecialtyReviewItem(_qbBase);
+                    PingBiao_TB_ZhuanYeGCZGJMX data = new PingBiao_TB_ZhuanYeGCZGJMX(_qbBase);
                     if (!Convert.IsDBNull(reader["MINGCHEN_OK"]))
                     {
                         data.ItemName = Convert.ToString(reader["MINGCHEN_OK"]);

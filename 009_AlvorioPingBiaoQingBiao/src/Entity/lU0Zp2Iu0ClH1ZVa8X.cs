@@ -14,7 +14,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Globalization;
 using System.Text;
 using System.Web.UI.WebControls;
-using SIS;
 using Alvorio.PingBiao.QingBiao;
 using Alvorio.PingBiao.QingBiao.Properties;
 using Alvorio.PingBiao.QingBiao.Entity;
@@ -606,7 +605,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 }
 namespace Alvorio.PingBiao.QingBiao.Properties {
 	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
-	internal class Resources
+	internal partial class Resources
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal Resources()
