@@ -841,7 +841,7 @@ namespace Alvorio.PingBiao.QingBiao
             else
             {
                 string asmlocation = GetType().Assembly.Location;
-                asmlocation = asmlocation.Substring(0, asmlocation.LastIndexOf("\\"));
+                asmlocation = asmlocation.Substring(0, asmlocation.LastIndexOf(Path.DirectorySeparatorChar));
                 path = asmlocation + "\\QingBiaoConfig.dll";
                 if (!File.Exists(path))
                 {

@@ -1022,7 +1022,7 @@ namespace Alvorio.PingBiao.QingBiao
             else
             {
                 string SelfPath = this.GetType().Assembly.Location;
-                SelfPath = SelfPath.Substring(0, SelfPath.LastIndexOf("\\"));
+                SelfPath = SelfPath.Substring(0, SelfPath.LastIndexOf(Path.DirectorySeparatorChar));
                 DllPath = SelfPath + "\\QDPDFWriterDlg.dll";
                 if (!File.Exists(DllPath))
                 {

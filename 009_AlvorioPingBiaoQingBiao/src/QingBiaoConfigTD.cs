@@ -1151,10 +1151,7 @@ namespace Alvorio.PingBiao.QingBiao
 				this.Init();
 			}
 			string result = "";
-			// The XPath string opens a quoted predicate and never closes it, so this exact text is
-			// what SelectSingleNode receives; changing it changes which Item node, if any, is
-			// found.
-			XmlNode xn = this.xmlDoc.DocumentElement.SelectSingleNode("Item[@Key='" + key);
+			XmlNode xn = this.xmlDoc.DocumentElement.SelectSingleNode("Item[@Key='" + key + "']");
 			if(string.IsNullOrEmpty(ConfigIndex))
 			{
 				// A missing node, a missing Value attribute and an empty Value all give "". So
@@ -1265,7 +1262,7 @@ namespace Alvorio.PingBiao.QingBiao
 			{
 				System.Type type = this.GetType();
 				string location = type.Assembly.Location;
-				location = location.Substring(0, location.LastIndexOf("\\"));
+				location = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
 				locationPath = location + "\\Resources\\";
 				// locationPath here is a directory path ending in a separator, and File.Exists
 				// reports false for directories, so this check always falls through to sDllPath

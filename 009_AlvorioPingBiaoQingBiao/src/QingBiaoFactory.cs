@@ -150,10 +150,8 @@ namespace Alvorio.PingBiao.QingBiao
                 string dllpath = GetType().Assembly.Location;
                 // Cuts the path at the last "Bin", matched case-sensitively. For example,
                 // C:\site\Bin\x.dll becomes C:\site\, and the library path becomes
-                // C:\site\Bin\Alvorio.PingBiao.QingBiao.dll. If the location contains no "Bin",
-                // LastIndexOf gives -1 and Substring throws.
-                dllpath = dllpath.Substring(0, dllpath.LastIndexOf("Bin"));
-                OutDllPath = dllpath + @"Bin\Alvorio.PingBiao.QingBiao.dll";
+                // C:\site\Bin\Alvorio.PingBiao.QingBiao.dll. A location with no "Bin" has no add-on library.
+                OutDllPath = dllpath.LastIndexOf("Bin") < 0 ? "" : dllpath.Substring(0, dllpath.LastIndexOf("Bin")) + @"Bin\Alvorio.PingBiao.QingBiao.dll";
             }
             // An empty OutDllPath is the signal GetOutDllType checks to skip file loading. A
             // missing file therefore means built-in modules only.
@@ -207,8 +205,7 @@ namespace Alvorio.PingBiao.QingBiao
             else
             {
                 string dllpath = GetType().Assembly.Location;
-                dllpath = dllpath.Substring(0, dllpath.LastIndexOf("Bin"));
-                OutDllPath = dllpath + @"Bin\Alvorio.PingBiao.QingBiao.dll";
+                OutDllPath = dllpath.LastIndexOf("Bin") < 0 ? "" : dllpath.Substring(0, dllpath.LastIndexOf("Bin")) + @"Bin\Alvorio.PingBiao.QingBiao.dll";
                 // Only in the non-web branch does the caller's assmblyPath act as a second
                 // candidate. The existence check below still applies to it.
                 if (!File.Exists(OutDllPath))
