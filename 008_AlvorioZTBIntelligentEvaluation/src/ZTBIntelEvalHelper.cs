@@ -55,14 +55,16 @@ namespace Alvorio.ZTBIntelligentEvaluation
                 break;
             }
 
-            ZTBIntelligentEvaluationGlobalCache.Instance.DBSourceFilePath = string.Concat(ZTBIntelligentEvaluationGlobalCache.Instance.RootDirPath, "db2.dat");
+            // The database folder is the session folder; GetConnectionString adds AlvoRioZJDB.db.
+            ZTBIntelligentEvaluationGlobalCache.Instance.DBSourceFilePath = ZTBIntelligentEvaluationGlobalCache.Instance.RootDirPath;
+            string sDBFile = ZTBIntelligentEvaluationGlobalCache.Instance.DBSourceFilePath + "\\AlvoRioZJDB.db";
             // Any earlier file at this path is replaced so each session starts from the embedded
             // template database.
-            if (File.Exists(ZTBIntelligentEvaluationGlobalCache.Instance.DBSourceFilePath))
+            if (File.Exists(sDBFile))
             {
-                File.Delete(ZTBIntelligentEvaluationGlobalCache.Instance.DBSourceFilePath);
+                File.Delete(sDBFile);
             }
-            File.WriteAllBytes(ZTBIntelligentEvaluationGlobalCache.Instance.DBSourceFilePath, Properties.Resources.db2);
+            File.WriteAllBytes(sDBFile, Properties.Resources.db2);
             //要创建标段文件和信披和投标人的信息
             _dbOptBase = new DataBase.DBOperateBase(ZTBIntelligentEvaluationGlobalCache.Instance.GetConnectionString(), Common.ClmSpace.ProviderType.Sqlite);
 

@@ -42,7 +42,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             {
                 new Entity.DBCmdParameter
                 {
-                    FieldName = "standards_id",
+                    FieldName = "BiaoDuanGuid",
                     Value = Alvorio.ZTBIntelligentEvaluation.Common.ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid,
                     DbType = System.Data.DbType.String,
                 }
@@ -80,7 +80,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             // {"params":{"gsm":"","classify":"0000","enterName":"X","TYPECODE":"XYGK_QY_SQJ_HMD"}}.
             var jsonStr = @"{""params"":" + JsonConvert.SerializeObject(param) + "}";
 
-            var result = new Http().Post("http://203.0.113.10:8080/WebBuilderForReport/sqlReport/XYGK_QY_SQJ_HMD.jspx", jsonStr, "application/json");
+            var result = new Http().Post("WebBuilderForReport/sqlReport/XYGK_QY_SQJ_HMD.jspx", jsonStr, "application/json");
             dynamic resultObj = JsonConvert.DeserializeObject(result);
             List<BadBehaviorEntity> behaviorList = new List<BadBehaviorEntity>();
             // A reply without data.records raises a runtime binder error here, and nothing in this

@@ -79,7 +79,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         /// </summary>
         public void CreateZiZhiFile()
         {
-            string sql = "select * from PingBiao_TB_TechFile where biaoduanguid = @biaoduanguid and databaseno='资质证书'";
+            string sql = "databaseno='资质证书'";
             List<PingBiao_TB_TechFile> pingBiao_TB_TechFile_List = PingBiao_TB_TechFile.QueryList(ztbHelper.DBOptBase, sql, new DBCmdParameter[] {
                                         new DBCmdParameter(){ FieldName="biaoduanguid",DbType=System.Data.DbType.String,Value=ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid } });
 
@@ -194,7 +194,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             post.Add("imgData", imgBase64);
             post.Add("httpService", "1");
             string data = JsonConvert.SerializeObject(post);
-            string info = new Common.Http().Post(@"http://203.0.113.23:5445/QingTianImageAnalysisHandler.ashx", data, @"getQualificationInfo");
+            string info = new Common.Http().Post(@"QingTianImageAnalysisHandler.ashx", data, @"getQualificationInfo");
 
             if (!(info.Contains("资质证书") || info.Contains("资质") || info.Contains("单位市场准入登记号")))
             {
@@ -269,7 +269,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             post.Add("imgData", imgBase64);
             post.Add("httpService", "1");
             string data = JsonConvert.SerializeObject(post);
-            string info = new Common.Http().Post(@"http://203.0.113.23:5445/QingTianImageAnalysisHandler.ashx", data, @"getValidTime");
+            string info = new Common.Http().Post(@"QingTianImageAnalysisHandler.ashx", data, @"getValidTime");
             // Unlike the pattern in GetQualificationInfoByImgPath, this one needs a leading space,
             // allows no space before 日, and has no empty-match fallback beyond 0001-01-01.
             string r = " ([1-9]\\d*年\\s*(\\d+)\\s*月\\s*(\\d+)日)";

@@ -10,7 +10,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// <summary>
     /// PingBiao_BiaoDuan数据库访问类
     /// </summary>
-    public class PingBiao_BiaoDuan : BaseDBEntity
+    public partial class PingBiao_BiaoDuan : BaseDBEntity
     {
         private string _biaoDuanGuid;
         private string _biaoDuanName;

@@ -10,10 +10,10 @@ using Alvorio.ZTBIntelligentEvaluation.Entity;
 namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 {
     /// <summary>
-    /// Maps one row of the PB_KaiBiaoTouBiao table. Each property name is also the column name used
+    /// Maps one row of the PingBiao_KaiBiaoTouBiao table. Each property name is also the column name used
     /// by the setters and by FillEntity, so renaming a property means renaming that text too.
     /// </summary>
-    public class PingBiao_KaiBiaoTouBiao : BaseDBEntity
+    public partial class PingBiao_KaiBiaoTouBiao : BaseDBEntity
     {		
 
 		
@@ -323,11 +323,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 		
 		
         /// <summary>
-        /// Returns the table name, which the helper uses for the generated commands.
+        /// Returns the column list, which the helper uses for the generated commands.
         /// </summary>
         protected override string GetTableFields()
         {
-            return "PB_KaiBiaoTouBiao";
+            return "RowGuid,BiaoDuanGuid,DanWeiGuid,DanWeiName,UseToolName,TouBiaoTotal,XiangMuJL,BaoZhengJin,GongQi,Zlcn,FaRenDb,TBMakeMacAddress,TBCreateDate,EndBiaoShuDate,SuoNumber,JiaoYanNumber,CreateGuid";
         }
 
 		

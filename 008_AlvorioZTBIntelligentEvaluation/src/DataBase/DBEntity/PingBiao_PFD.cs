@@ -13,7 +13,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// and DbType before it stores the value, so the base class learns which columns were assigned.
     /// FillEntity writes the fields directly and records nothing.
     /// </summary>
-    public class PingBiao_PFD: BaseDBEntity
+    public partial class PingBiao_PFD: BaseDBEntity
     {
         
         private string _pFDGuid;
@@ -619,7 +619,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             // This list names the columns the base class selects and writes. It must hold the same
             // names that the setters pass to Record and that FillEntity reads. A column added to
             // one place but not the others is either not loaded or not saved.
-            string tableFields = @"PFDGuid, PFDType, BiaoDuanGuid, XH, PFDName, IsZJF, AutoCalc, D1Min, D1Max, BidFormula, BidFormulaParams, FormulaKouFen, FormulaKouFenParams, ZongHeUnitPriceFormula, ZongHeUnitPrice_Params, IsMustPass, PFDReMark, EconomicPWS, PWS, PingFenMethod, PFDMapUrl, PFDDangCi";
+            string tableFields = @"RowGuid, PFDGuid, PFDType, BiaoDuanGuid, XH, PFDName, IsZJF, AutoCalc, D1Min, D1Max, BidFormula, BidFormulaParams, FormulaKouFen, FormulaKouFenParams, ZongHeUnitPriceFormula, ZongHeUnitPrice_Params, IsMustPass, PFDReMark, EconomicPWS, PWS, PingFenMethod, PFDMapUrl, PFDDangCi";
             return tableFields;
         }
         

@@ -10,7 +10,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
     /// <summary>
     /// 案件_评标参数:该类型和数据表一一对应，提供与数据表交互的方法和属性
     /// </summary>
-    public class PingBiao_Parameter : BaseDBEntity
+    public partial class PingBiao_Parameter : BaseDBEntity
     {
         #region InitTables
 
@@ -26,7 +26,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
                 // Every setter records the column name, its DbType and the value before storing
                 // the field. Those recorded entries are what the generated commands later use as
                 // parameters.
-                this.Record("ClbiaoduanGuid", DbType.String, value);
+                this.Record("Clbiaoduan_Guid", DbType.String, value);
                 _biaoDuanGuid = value;
             }
         }

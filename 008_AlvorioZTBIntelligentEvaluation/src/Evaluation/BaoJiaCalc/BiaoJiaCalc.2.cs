@@ -20,11 +20,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // "P/100" reaches awk as "PX".
             sExpression = sExpression.Replace("/100", "X");
 
-            awk.Expression = sExpression;
+            awk.L = sExpression;
 
             // The result comes from awk after the expression is set, so Expression must be
             // assigned first.
-            decimal dResult = awk.Value;
+            decimal dResult = awk.Val;
 
             return dResult;
         }

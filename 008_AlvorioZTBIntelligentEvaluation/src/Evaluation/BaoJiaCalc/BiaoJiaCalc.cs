@@ -59,8 +59,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // script engine can resolve it; the list itself is read from m_dvDanWeiList, assigned
             // just above.
             f = f.Replace("投标单位列表", "DTBDWMinTxt()");
-            awk.Formula = f;
-            dResult = awk.Eval();
+            awk.L = f;
+            dResult = awk.Val;
             AddSepFun(f, "基准价计算", dResult, "");
             return dResult;
         }
@@ -85,8 +85,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
             f = FormulaKoufen;
             f = f.Replace("投标单位列表", "DTBDWMinTxt()");
-            awk.Formula = f;
-            decimal dKouFen = awk.Eval();
+            awk.L = f;
+            decimal dKouFen = awk.Val;
             AddSepFun(f, "相关分数", dKouFen, "");
 
             // A mark set in m_RealMark during evaluation replaces the full-mark-minus-deduction

@@ -62,11 +62,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 
                 // This picks the most recently created record for the section that already has a
                 // non-empty winner, and overwrites that winner.
-                PingBiao_KaiBiaoTouBiao pingBiao_KaiBiaoTouBiao = PingBiao_KaiBiaoTouBiao.QueryOne(ziEvalHelper.GetDbAccess(), "where biaoduanguid=@biaoduanguid and zhongbiaocompanyguid is not null and zhongbiaocompanyguid!='' order by createdate desc",
+                PingBiao_KaiBiaoTouBiao pingBiao_KaiBiaoTouBiao = PingBiao_KaiBiaoTouBiao.QueryOne(ziEvalHelper.DBOptBase, "where biaoduanguid=@biaoduanguid and zhongbiaocompanyguid is not null and zhongbiaocompanyguid!='' order by createdate desc",
                     new DBCmdParameter { ParameterName = "biaoduanguid", DbType = DbType.String, Value = m_sBiaoDuanGuid },
-                    new DBCmdParameter { ParameterName = "companyguid", DbType = DbType.String, Value = ziEvalHelper.GetDBCompanyGuid() });
+                    new DBCmdParameter { ParameterName = "companyguid", DbType = DbType.String, Value = m_sDanWeiGuid });
                 pingBiao_KaiBiaoTouBiao.zhongbiaocompanyguid = zhongBiaoCompanyGuid;
-                pingBiao_KaiBiaoTouBiao.Update(ziEvalHelper.GetDbAccess());
+                pingBiao_KaiBiaoTouBiao.Update(ziEvalHelper.DBOptBase);
             }
             catch
             {
@@ -82,10 +82,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             PingBiao_PFD pFD = new PingBiao_PFD();
             // itemid and pfdguid share one fresh guid, so every import gives the item new
             // identifiers.
-            pFD.itemid = Guid.NewGuid().ToString();
-            pFD.pfdguid = pFD.itemid;
-            pFD.biaoduanGuid = m_sBiaoDuanGuid;
-            pFD.pfdname = CommonFunctions.GetAttributeName(node, "name", "");
+            pFD.RowGuid = Guid.NewGuid().ToString();
+            pFD.PFDGuid = pFD.RowGuid;
+            pFD.BiaoDuanGuid = m_sBiaoDuanGuid;
+            pFD.PFDName = CommonFunctions.GetAttributeName(node, "name", "");
             pFD.pfdcode = CommonFunctions.GetAttributeName(node, "code", "");
             pFD.levelno = FiniStrings.StrToInt(CommonFunctions.GetAttributeName(node, "levelno", "0"));
             pFD.usescore = FiniStrings.StrToInt(CommonFunctions.GetAttributeName(node, "usescore", "0"));
@@ -132,18 +132,18 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             // Existing reasons for this section are cleared first, so re-importing replaces them
             // rather than appending. Quotes in the section guid are doubled to stay inside the SQL
             // literal.
-            ziEvalHelper.GetDbAccess().ExecuteNonQuery("delete from PingBiao_ZB_FBTK where biaoduanguid='" + (m_sBiaoDuanGuid ?? "").Replace("'", "''") + "'");
+            ziEvalHelper.DBOptBase.ExecuteNonQuery("delete from PingBiao_ZB_FBTK where biaoduanguid='" + (m_sBiaoDuanGuid ?? "").Replace("'", "''") + "'");
 
             for (int i = 0; i < nodeList.Count; i++)
             {
                 PingBiao_ZB_FBTK ZB_FBTK = new PingBiao_ZB_FBTK();
-                ZB_FBTK.itemid = Guid.NewGuid().ToString();
-                ZB_FBTK.biaoduanGuid = m_sBiaoDuanGuid;
+                ZB_FBTK.RowGuid = Guid.NewGuid().ToString();
+                ZB_FBTK.BiaoDuanGuid = m_sBiaoDuanGuid;
                 // Every disabled node must carry orderno and description, because a missing
                 // attribute throws here after the old rows are already deleted.
-                ZB_FBTK.orderno = FiniStrings.StrToInt(nodeList[i].Attributes["orderno"].Value);
-                ZB_FBTK.description = nodeList[i].Attributes["description"].Value;
-                ZB_FBTK.Add(ziEvalHelper.GetDbAccess());
+                ZB_FBTK.OrderNum = FiniStrings.StrToInt(nodeList[i].Attributes["orderno"].Value);
+                ZB_FBTK.FeiBiaoReason = nodeList[i].Attributes["description"].Value;
+                ZB_FBTK.Insert(ziEvalHelper.DBOptBase);
             }
         }
 
@@ -160,7 +160,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             foreach (XmlNode dirEle in xmlDoc.SelectSingleNode("/tender/dirs").SelectNodes("dir"))
             {
                 PingBiao_PFD ZB_PFD = this.InitReadPFDInfo(dirEle);
-                ziEvalHelper.GetDbAccess().UpdateOrAdd(ZB_PFD);
+                ZB_PFD.Save(ziEvalHelper.DBOptBase);
             }
         }
 

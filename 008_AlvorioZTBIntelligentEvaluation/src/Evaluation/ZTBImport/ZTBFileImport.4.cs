@@ -9,7 +9,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
     /// <summary>
     /// 招投标文件导入通用方法
     /// </summary>
-    public class ZTBFileImport
+    public partial class ZTBFileImport
     {
         #region 拆分开标信息文件
 

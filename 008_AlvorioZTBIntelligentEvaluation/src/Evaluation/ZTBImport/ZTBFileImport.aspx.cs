@@ -34,7 +34,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             // Doubling each single quote keeps the lot GUID inside the SQL string literal. A null
             // GUID becomes an empty string, so the delete then matches only rows whose
             // TenderPlanGuid is empty.
-            ziEvalHelper.DB.ExecNonQuery("DELETE FROM PingBiao_Parameter WHERE TenderPlanGuid = '" + (m_sBiaoDuanGuid ?? string.Empty).Replace("'", "''") + "'");
+            ziEvalHelper.DBOptBase.ExecuteNonQuery("DELETE FROM PingBiao_Parameter WHERE TenderPlanGuid = '" + (m_sBiaoDuanGuid ?? string.Empty).Replace("'", "''") + "'");
 
             // A new RowGuid on every import means re-importing creates a new record instead of
             // updating the one just deleted.
@@ -188,11 +188,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             // Saved before the item lists so the record is complete even if a later item fails to
             // parse. The items already saved stay in the database, because nothing here wraps the
             // steps in a transaction.
-            dbEntity_PingBiao_Parameter.Save(ziEvalHelper.DB);
+            dbEntity_PingBiao_Parameter.Save(ziEvalHelper.DBOptBase);
 
             // Clears all score items for this lot, so the lists below fully replace them instead
             // of adding to them.
-            ziEvalHelper.DB.ExecNonQuery("DELETE FROM PingBiao_PFD WHERE BiaoDuanGuid = '" + (m_sBiaoDuanGuid ?? string.Empty).Replace("'", "''") + "'");
+            ziEvalHelper.DBOptBase.ExecuteNonQuery("DELETE FROM PingBiao_PFD WHERE BiaoDuanGuid = '" + (m_sBiaoDuanGuid ?? string.Empty).Replace("'", "''") + "'");
 
             foreach (XmlNode xmlGroup in xmlDocument.SelectNodes("IPB_LE/API/ParamGroupList/ParamGroup"))
             {
@@ -200,10 +200,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 // the group attribute. That attribute must exist and hold an integer.
                 foreach (XmlNode xmlItem in xmlGroup.ChildNodes)
                 {
-                    PingBiao_PFD dbEntity_PingBiao_PFD = GetPFDEntity(xmlItem);
+                    PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlItem);
                     dbEntity_PingBiao_PFD.AssignmentType = Convert.ToInt32(xmlGroup.Attributes["AssignmentType"].Value);
                     dbEntity_PingBiao_PFD.ParamName = CommonFunctions.GetAttributeName(xmlItem, "ParamNm", "");
-                    dbEntity_PingBiao_PFD.Save(ziEvalHelper.DB);
+                    dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
                 }
             }
 
@@ -211,7 +211,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             // with 3, and final items with 9.
             foreach (XmlNode item in xmlDocument.SelectNodes("IPB_LE/API/TechParamList/TechParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = GetPFDEntity(item);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item);
                 dbEntity_PingBiao_PFD.AssignmentType = 1;
                 if (item.Attributes["ObjNm"] != null && item.Attributes["ObjNm"].Value != null)
                 {
@@ -227,12 +227,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
                 }
-                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DB);
+                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
             foreach (XmlNode item2 in xmlDocument.SelectNodes("IPB_LE/API/BusinessParamList/BusinessParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = GetPFDEntity(item2);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item2);
                 dbEntity_PingBiao_PFD.AssignmentType = 2;
                 if (item2.Attributes["ObjNm"] != null && item2.Attributes["ObjNm"].Value != null)
                 {
@@ -244,12 +244,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
                 }
-                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DB);
+                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
             foreach (XmlNode item3 in xmlDocument.SelectNodes("IPB_LE/API/PriceParamList/PriceParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = GetPFDEntity(item3);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item3);
                 dbEntity_PingBiao_PFD.AssignmentType = 3;
                 if (item3.Attributes["ObjNm"] != null && item3.Attributes["ObjNm"].Value != null)
                 {
@@ -261,12 +261,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
                 }
-                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DB);
+                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
             foreach (XmlNode item4 in xmlDocument.SelectNodes("IPB_LE/API/FinalParamList/FinalParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = GetPFDEntity(item4);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item4);
                 dbEntity_PingBiao_PFD.AssignmentType = 9;
                 if (item4.Attributes["ObjNm"] != null && item4.Attributes["ObjNm"].Value != null)
                 {
@@ -279,12 +279,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
                 }
-                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DB);
+                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
             foreach (XmlNode item5 in xmlDocument.SelectNodes("IPB_LE/API/StatisticsParamList/StatisticsParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = GetPFDEntity(item5);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item5);
                 // Statistics items are stored with the same AssignmentType 9 as the final items,
                 // and follow the same final-stage MissField override.
                 dbEntity_PingBiao_PFD.AssignmentType = 9;
@@ -297,7 +297,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
                 }
-                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DB);
+                dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
         }
     }

@@ -62,7 +62,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 try
                 {
                     XmlNode xNodeIO = xmlDoc.SelectNodes("/document/业务信息/导出对象")[0];
-                    PingBiao_BiaoDuan bdModel = PingBiao_BiaoDuan.QueryOne(ziEvalHelper.GetDBOperator(), "where 标段Guid=@标段Guid", new DBCmdParameter[]
+                    PingBiao_BiaoDuan bdModel = PingBiao_BiaoDuan.QueryOne(ziEvalHelper.DBOptBase, "where 标段Guid=@标段Guid", new DBCmdParameter[]
                     {
                         new DBCmdParameter
                         {
@@ -78,7 +78,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                         bdModel.EcoPath = xNodeIO.Attributes["经济标路径"].Value;
                         bdModel.SpecEcoPath = xNodeIO.Attributes["特殊经济标路径"].Value;
                         bdModel.TechPath = xNodeIO.Attributes["技术标路径"].Value;
-                        bdModel.Save(ziEvalHelper.GetDBOperator());
+                        bdModel.Save(ziEvalHelper.DBOptBase);
                     }
                 }
                 catch { }

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Alvorio.ZTBIntelligentEvaluation;
+using Alvorio.ZTBIntelligentEvaluation.Common;
+using Alvorio.ZTBIntelligentEvaluation.Common.ClmSpace;
+using Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc;
+using Alvorio.ZTBIntelligentEvaluation.DataBase;
+using Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity;
+using Alvorio.ZTBIntelligentEvaluation.Entity;
+using Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc;
+using Alvorio.ZTBIntelligentEvaluation.Util;
+using UglyToad.PdfPig.Writer;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using Xunit;
+
+[Collection("P008")]
+public class P008Tests
+{
+    static readonly string Root = Path.Combine(Path.GetTempPath(), "p008_" + Guid.NewGuid().ToString("N"));
+
+    static ZTBIntelEvalHelper NewSession(string area = "420000")
+    {
+        Directory.CreateDirectory(Root);
+        return new ZTBIntelEvalHelper("u1", "Acme Build", "127.0.0.1", "local", "linux", "1.0", "00-11", area, Root);
+    }
+
+    static string MakePdf(string text, double w = 72, double h = 36)
+    {
+        var b = new PdfDocumentBuilder();
+        var font = b.AddStandard14Font(Standard14Font.Helvetica);
+        b.AddPage(w, h).AddText(text, 8, new UglyToad.PdfPig.Core.PdfPoint(2, 10), font);
+        string f = Path.Combine(Root, Guid.NewGuid().ToString("N") + ".pdf");
+        Directory.CreateDirectory(Root);
+        File.WriteAllBytes(f, b.Build());
+        return f;
+    }
+
+    // Runs the evaluation services on a free loopback port for the body of the test.
+    static void WithServices(string dataDir, Action body)
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+        var http = new HttpListener(); http.Prefixes.Add("http://127.0.0.1:" + port + "/"); http.Start();
+        var t = new Thread(() => { try { while (true) { var c = http.GetContext(); if (!EvaluationServices.Handle(c, dataDir)) { c.Response.StatusCode = 404; c.Response.Close(); } } } catch { } });
+        t.IsBackground = true; t.Start();
+        string old = Http.BaseUrl; Http.BaseUrl = "http://127.0.0.1:" + port + "/";
+        try { body(); } finally { Http.BaseUrl = old; http.Stop(); }
+    }
+
+    [Fact]
+    public void Session_WritesWorkingDatabaseAndBidderRow()
+    {
+        var helper = NewSession();
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        Assert.True(File.Exists(cache.DBSourceFilePath + "\\AlvoRioZJDB.db"));
+        DataView dv = helper.DBOptBase.ExecuteDataView("select DanWeiGuid, DanWeiName, BiaoDuanGuid from PingBiao_KaiBiaoTouBiao");
+        Assert.Equal(1, dv.Count);
+        Assert.Equal("Acme Build", dv[0]["DanWeiName"]);
+        Assert.Equal(cache.BiaoDuanGuid, dv[0]["BiaoDuanGuid"]);
+        var read = PingBiao_KaiBiaoTouBiao.QueryList(helper.DBOptBase, "", new DBCmdParameter { FieldName = "BiaoDuanGuid", DbType = DbType.String, Value = cache.BiaoDuanGuid });
+        Assert.Equal("u1", read.Single().DanWeiGuid);
+    }
+
+    static DataView Bidders(params decimal[] prices)
+    {
+        var t = new DataTable();
+        t.Columns.Add("DanWeiGuid"); t.Columns.Add("DanWeiName"); t.Columns.Add("TouBiaoPrice", typeof(decimal));
+        for (int i = 0; i < prices.Length; i++) t.Rows.Add("g" + i, "Bidder " + i, prices[i]);
+        return t.DefaultView;
+    }
+
+    static BiaoJiaCalcHelper Calc(string baseF, string kouFenF)
+    {
+        return new BiaoJiaCalcHelper(100m, new FormulaInfo("", 1, baseF, baseF, "", "", "1") { ParamValues = "" },
+            new FormulaInfo("", 2, kouFenF, kouFenF, "", "", "2") { ParamValues = "" });
+    }
+
+    [Fact]
+    public void PriceScoring_BasePriceAndMarks()
+    {
+        ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "420000";
+        var prices = new Dictionary<string, object> { { "ControlPrice", 1000m }, { "DanWeiGuid", "g0" } };
+        var h = Calc("PINGJUNJIA(3:0:0:95)", "DIJIADEFEN(100)");
+        decimal basePrice = h.CalcBasePrice(Bidders(900m, 950m, 1000m), prices);
+        Assert.Equal(902.5m, basePrice);
+        Assert.Equal(95m, h.CalcEconMark(950m, basePrice, prices));
+
+
+        // Only bids within 90%..100% of the control price count.
+        var k = Calc("KONGZHIJIAPINGJUN(3:1:0:100:90:100)", "CHAEKOUFEN(5:0:1)");
+        Assert.Equal(950m, k.CalcBasePrice(Bidders(800m, 900m, 950m, 1000m), prices));
+        Assert.Equal(95m, k.CalcEconMark(900m, 925m, prices));
+        Assert.Equal(0.1m, BiaoJiaCalc.ExecChaElv(900m, 990m));
+    }
+
+    [Fact]
+    public void PriceScoring_AnHuiArea_UsesAnHuiCalculator()
+    {
+        ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "340000";
+        try
+        {
+            var h = Calc("PINGJUNJIA(3:0:0:100)", "DIJIADEFEN(100)");
+            Assert.IsType<Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividuation.BiaoJiaCalc_AnHui>(h.KouFenBaoJiaCalc);
+            Assert.Equal(950m, h.CalcBasePrice(Bidders(900m, 950m, 1000m), new Dictionary<string, object> { { "ControlPrice", 1000m } }));
+        }
+        finally { ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "420000"; }
+    }
+
+    [Fact]
+    public void Expressions_AndBasicProgram()
+    {
+        Assert.Equal(11m, ScriptCalc.CalcStr("2+3*(4-1)"));
+        Assert.Equal(-4m, ScriptCalc.CalcStr("-2*(1+1)"));
+        ScriptCalc.VariableEventHandler vars = (ref string name, ref decimal value, ref short accept) => { if (name == "X") { value = 7m; accept = 1; } };
+        Assert.Equal(7m, ScriptCalc.CalcStr("X", vars));
+        Assert.Throws<Exception>(() => ScriptCalc.CalcStr("Y", vars));
+
+        var basic = new BasicInterpreter("s = 0\r\nfor i = 1 to 4\r\ns = s + i\r\nnext\r\nprint s\r\n");
+        basic.Run();
+        Assert.Contains("10", basic.OutPut);
+    }
+
+    [Fact]
+    public void ZipAndFileTypeChecks()
+    {
+        string dir = Path.Combine(Root, "zip" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "a.xml"), "<document><Head/></document>");
+        File.WriteAllText(Path.Combine(dir, "b.xml"), "<QingBiaoCollection/>");
+        string zip = dir + ".zip";
+        new Alvorio.ZTBIntelligentEvaluation.Common.ZipFile().Zip(zip, dir, 6, Path.Combine(dir, "a.xml"), Path.Combine(dir, "b.xml"));
+        string outDir = dir + "_out";
+        Alvorio.ZTBIntelligentEvaluation.Common.ZipFile.UnZipFile(zip, outDir, "");
+        string a = Directory.GetFiles(outDir, "a.xml", SearchOption.AllDirectories).Single();
+        string b = Directory.GetFiles(outDir, "b.xml", SearchOption.AllDirectories).Single();
+        var check = new CheckUtil();
+        Assert.True(check.CheckIsZhaoBiaoFile(a));
+        Assert.False(check.CheckIsZhaoBiaoFile(b));
+        Assert.True(check.CheckIsDaYiFile(b));
+        Assert.False(check.CheckIsDaYiFile(Path.Combine(outDir, "missing.xml")));
+    }
+
+    [Fact]
+    public void DataLayer_EntitySaveQueryUpdateDelete()
+    {
+        var db = NewSession().DBOptBase;
+        var f = new PingBiao_TB_TechFile { RowGuid = "r1", BiaoDuanGuid = "bd", FileName = "cert", FileType = 2, FilePath = "\\x.pdf" };
+        f.Insert(db);
+        var read = PingBiao_TB_TechFile.QueryOne(db, "", new DBCmdParameter { FieldName = "BiaoDuanGuid", DbType = DbType.String, Value = "bd" });
+        Assert.Equal("cert", read.FileName);
+        Assert.Equal(2, read.FileType);
+        read.FileName = "cert2";
+        read.Update(db);
+        Assert.Equal("cert2", db.ExecuteToString("select FileName from PingBiao_TB_TechFile where RowGuid='r1'"));
+        read.Delete(db);
+        Assert.Equal(0, db.ExecuteToInt("select count(*) from PingBiao_TB_TechFile"));
+        // An update of an entity never read fails in the entity; it is logged and gives -1 rows.
+        Assert.Equal(-1, new DBTableHelper<PingBiao_TB_TechFile>(db).ExecuteDBCommand(new PingBiao_TB_TechFile { RowGuid = "r2" }, DBCmdType.Update));
+    }
+}
