@@ -162,4 +162,40 @@ public class P008Tests
         // An update of an entity never read fails in the entity; it is logged and gives -1 rows.
         Assert.Equal(-1, new DBTableHelper<PingBiao_TB_TechFile>(db).ExecuteDBCommand(new PingBiao_TB_TechFile { RowGuid = "r2" }, DBCmdType.Update));
     }
+
+    [Fact]
+    public void RiskChecks_ThroughStandInServices()
+    {
+        var helper = NewSession();
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        var db = helper.DBOptBase;
+        db.ExecuteNonQuery("insert into QB_T_WorkFlowStart values ('bd1','004','Owner Co','Lot 1','L-01','Agent Co','Road')");
+        db.ExecuteNonQuery("insert into QB_T_ShenBaoInfo values ('d1','Acme Build','2024-01-02','AA-BB','c1','bd1')");
+        new PingBiao_PFD { RowGuid = "p1", BiaoDuanGuid = cache.BiaoDuanGuid, PFDName = "Price deviation", PFDType = 2, PFDReMark = "high" }.Insert(db);
+        string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(data, "ocr"));
+        File.WriteAllText(Path.Combine(data, "ocr", "560x280.txt"), "资质证书 有效期至 2020年 1 月 5 日");
+        File.WriteAllText(Path.Combine(data, "credit_blacklist.json"), "[{\"enterName\":\"Acme Build\",\"AAC004\":\"Late delivery\",\"AAC017\":\"Lee\",\"AAC068\":\"2023-05-01\"},{\"enterName\":\"Other\",\"AAC004\":\"x\"}]");
+        File.WriteAllText(Path.Combine(data, "pm_projects.json"), "[{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Bridge\",\"ZhongBiaoDate\":\"" + DateTime.Now.AddDays(-10).ToString("yyyy-MM-dd") + "\",\"GongQi\":\"100\"},{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Old\",\"ZhongBiaoDate\":\"2000-01-01\",\"GongQi\":\"10\"}]");
+        string pdf = MakePdf("cert");
+        File.Copy(pdf, Root + "\\cert.pdf", true);
+        new PingBiao_TB_TechFile { RowGuid = "t1", BiaoDuanGuid = cache.BiaoDuanGuid, FileName = "cert", FilePath = ".\\cert.pdf" }.Insert(db);
+        db.ExecuteNonQuery("update PingBiao_TB_TechFile set databaseno='资质证书'");
+        string section = cache.AppStartupPath + "\\" + cache.UserGuid + "\\Section\\" + cache.BiaoDuanGuid + "\\section.xml";
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(section)));
+        File.WriteAllText(section, "<root><PARAVALUE value=\"Acme Build\"/><PARAM id=\"pm\" rawdata=\"Wang\"/></root>");
+
+        var eval = helper.ZTBFileIntelEvalModel;
+        var feature = eval.GetBidFeatureInfo().Single();
+        Assert.Equal("AA-BB", feature.TBMakeMacAddress);
+        Assert.Equal("L-01", feature.BiaoDuanNo);
+        Assert.Equal("Price deviation", eval.GetScoreAndBidInfo().Single().PFDName);
+        WithServices(data, () =>
+        {
+            var bad = eval.GetCompanyBadBehavior().Single();
+            Assert.Equal("Late delivery", bad.BadBehaviorTitle);
+        });
+        var warn = new OriginalWarn(helper).GetOriginalWarnInfo(MakePdf("toxic waste here"), "waste");
+        Assert.Equal("第1页", warn.Single().PageNo);
+    }
 }
