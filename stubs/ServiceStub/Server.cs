@@ -54,7 +54,7 @@ namespace ServiceStub
         {
             try
             {
-                if (!UpdateService.Handle(ctx, dataDir))
+                if (!UpdateService.Handle(ctx, dataDir) && !EvaluationServices.Handle(ctx, dataDir))
                     ctx.Response.StatusCode = 404;
             }
             catch (Exception ex)
