@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -108,8 +109,32 @@ namespace Program.Tests
             Assert.False(File.Exists(target));
         }
 
+        [Fact]
+        public void DownloadPackageClosesTheCallerAndKeepsTheNewestPackage()
+        {
+            UpConfig.Instance.CurrentVersion = "1.0.0";
+            var form = new DownloadForm();
+            Assert.True(form.CheckHasUpdate());
+            Process caller = Process.Start("sleep", "1");
+            UpConfig.Instance.TargetName = "sleep";
+            UpConfig.Instance.MainHandle = "4242";
+
+            form.DownloadNewest(new Http().GetUpdateList()[0]);
+
+            Assert.True(caller.HasExited);
+            string zip = Path.Combine(Application.StartupPath, "DownloadFiles", "2.1.0", "2.1.0.zip");
+            Assert.Equal(package, File.ReadAllBytes(zip));
+            Directory.Delete(Path.Combine(Application.StartupPath, "DownloadFiles"), true);
+        }
+
         private class DownloadForm : MainForm
         {
+            public void DownloadNewest(CompleteInfo info)
+            {
+                use_LnUpdatePackage = info;
+                DownloadPackage();
+            }
+
             public bool Download(long size, string path, string md5)
             {
                 return DownloadFile(size, path, md5);

@@ -1,7 +1,6 @@
-/* Stand-in for the Windows kernel32 (and, later, user32) functions the parts call through DllImport, for Mono on Linux:
-   mapped with <dllmap dll="kernel32" target="libWin32Native.so"/> in the program's or test's .config.
-   Only functions a job reaches. To add a user32 function: write it in a new user32.c beside this file (it is built
-   into the same library) and add <dllmap dll="user32" target="libWin32Native.so"/>. */
+/* Stand-in for the Windows kernel32 and user32 functions the parts call through DllImport, for Mono on Linux:
+   mapped with <dllmap dll="..." target="libWin32Native.so"/> in the .config of the assembly that declares the DllImport.
+   Only functions a job reaches; every *.c file here is built into the same library. */
 #include <stdint.h>
 #include <time.h>
 
