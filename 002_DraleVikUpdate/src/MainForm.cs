@@ -313,7 +313,9 @@ namespace DraleVik.Update
             bool reValue = false;
             string fileName = UpConfig.Instance.TargetName;
 
-            Process[] arrayprocess = Process.GetProcesses();
+            // Only the processes of that name are listed: their names are read while listing, so a
+            // process that exits meanwhile (the caller itself, once closed) does not make this throw.
+            Process[] arrayprocess = Process.GetProcessesByName(fileName);
             for (int i = 0; i < arrayprocess.Length; i++)
             {
                 Process oneprocess = arrayprocess[i];
