@@ -66,5 +66,127 @@ namespace Program.Tests
             check.ExecDBSaveTable_SqlBulkCopy(t, "T_Err", 500, "Guid,BiaoDuanGuid,ErrorNum");
             Assert.Equal("3", check.ExecuteDataView("select sum(ErrorNum) s from T_Err where BiaoDuanGuid='BD1'")[0]["s"].ToString());
         }
+
+        // A SQLite database built from the schema that ships with 009, holding one section (BD) with one unit
+        // project (01) of the tender (DanWeiGuid '') and two bidders: DW1 and DW2.
+        static Database SectionDb(out DbConnection conn)
+        {
+            Database db = NewDb(out conn);
+            string dir = Path.GetDirectoryName(typeof(P009Tests).Assembly.Location);
+            Exec(conn, File.ReadAllText(Path.Combine(dir, "Schema", "QingBiao.sqlite.sql")));
+            Rows(conn, "QingBiao_GongChengTable", "BiaoDuanGuid,DanWeiGuid,DanWeiGCNo,DanWeiGCName", "BD", "", "01", "土建");
+            return db;
+        }
+
+        static void Exec(DbConnection conn, string sql, params object[] values)
+        {
+            DbCommand cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            for (int i = 0; i < values.Length; i++)
+            {
+                DbParameter p = cmd.CreateParameter();
+                p.ParameterName = "@p" + i;
+                p.Value = values[i];
+                cmd.Parameters.Add(p);
+            }
+            cmd.ExecuteNonQuery();
+        }
+
+        // One row per call; values in the order of the columns.
+        static void Rows(DbConnection conn, string table, string columns, params object[] values)
+        {
+            string[] names = new string[values.Length];
+            for (int i = 0; i < names.Length; i++) names[i] = "@p" + i;
+            Exec(conn, "insert into " + table + " (" + columns + ") values (" + string.Join(",", names) + ")", values);
+        }
+
+        static T Check<T>(Database db, DbConnection conn) where T : QingBiaoBase, new()
+        {
+            var cfg = new QingBiaoConfig(SettingsDll, false, "");
+            cfg.Init();
+            var check = new T();
+            check.QingBiaoCfg = cfg;
+            check.Init("BD", db, conn);
+            return check;
+        }
+
+        static DataView Errors(QingBiaoBase check, string table, string danWeiGuid)
+        {
+            DataView dv = check.ExecuteDataView("select * from " + table + " where DanWeiGuid='" + danWeiGuid + "'");
+            dv.Sort = "XH";
+            return dv;
+        }
+
+        // Day work (计日工): an identical bid gives no row; a missing, an extra, a changed (name, unit, quantity)
+        // and a repeated item each give their row, every value in its own column.
+        [Fact]
+        public void DayWorkCheckWritesOneRowPerFault()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            const string zb = "BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType,Xh,Mc,Dw,ZdSl,Zhdj";
+            Rows(conn, "PingBiao_ZB_JiRiGMX", zb, "BD", "01", "土建", "1", "1", "普工", "工日", 10, 100);
+            Rows(conn, "PingBiao_ZB_JiRiGMX", zb, "BD", "01", "土建", "1", "2", "技工", "工日", 5, 150);
+            Rows(conn, "PingBiao_ZB_JiRiGMX", zb, "BD", "01", "土建", "1", "3", "挖掘机", "台班", 2, 900);
+            const string tb = "BiaoDuanGuid,DanWeiGuid,DanWeiName,DanWeiGCNO,DanWeiGCName,Xh,Mc,Dw,ZdSl,Zhdj,Row_ID";
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW1", "甲", "01", "土建", "1", "普工", "工日", 10, 100, 1);
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW1", "甲", "01", "土建", "2", "技工", "工日", 5, 150, 2);
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW1", "甲", "01", "土建", "3", "挖掘机", "台班", 2, 900, 3);
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW2", "乙", "01", "土建", "1", "普通工", "天", 8, 100, 4);
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW2", "乙", "01", "土建", "3", "挖掘机", "台班", 2, 900, 5);
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW2", "乙", "01", "土建", "3", "挖掘机", "台班", 2, 900, 6);
+            Rows(conn, "TB_JiRiGMX", tb, "BD", "DW2", "乙", "01", "土建", "4", "电焊工", "工日", 1, 120, 7);
+
+            var check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKJiRiGMX>(db, conn);
+            check.CheckItem("BD", "DW1", "甲");
+            Assert.Equal(0, Errors(check, "db_pingbiao_evaldetail_other", "DW1").Count);
+
+            check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKJiRiGMX>(db, conn);
+            check.CheckItem("BD", "DW2", "乙");
+            DataView dv = Errors(check, "db_pingbiao_evaldetail_other", "DW2");
+            Assert.Equal(new[] { "1", "2", "3", "4" }, new[] { dv[0]["XH"], dv[1]["XH"], dv[2]["XH"], dv[3]["XH"] });
+            Assert.Equal("不符,名称不符,单位不符,数量不符", dv[0]["TiaoZhengType"]);
+            Assert.Equal(200m, Convert.ToDecimal(dv[0]["TiaoZhengTotal"]));
+            Assert.Equal("", dv[0]["IssueInfo"]);
+            Assert.Equal("投标与招标不一致", dv[0]["ErrorDescription"]);
+            Assert.Equal("不符,名称不符,单位不符,数量不符", dv[0]["ErrorType"]);
+            Assert.Equal(new object[] { "缺项", "重复", "多项" }, new[] { dv[1]["TiaoZhengType"], dv[2]["TiaoZhengType"], dv[3]["TiaoZhengType"] });
+            Assert.Equal("计日工", dv[1]["ErrorType"]);
+        }
+
+        // Employer-supplied materials (发包人供应材料), keyed by material code: the same faults, with the name,
+        // specification, unit and price compared.
+        [Fact]
+        public void SuppliedMaterialCheckWritesOneRowPerFault()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            const string zb = "BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,Xh,Clbh,Mc,Ggxh,Dw,Dj";
+            Rows(conn, "PingBiao_ZB_JiaGongCL", zb, "BD", "01", "土建", "1", "C1", "钢筋", "HRB400", "t", 4000);
+            Rows(conn, "PingBiao_ZB_JiaGongCL", zb, "BD", "01", "土建", "2", "C2", "水泥", "P.O42.5", "t", 500);
+            Rows(conn, "PingBiao_ZB_JiaGongCL", zb, "BD", "01", "土建", "3", "C3", "砂", "中砂", "m3", 120);
+            const string tb = "BiaoDuanGuid,DanWeiGuid,DanWeiName,DanWeiGCNO,DanWeiGCName,Xh,Clbh,Mc,Ggxh,Dw,Dj,Row_ID";
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW1", "甲", "01", "土建", "1", "C1", "钢筋", "HRB400", "t", 4000, 1);
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW1", "甲", "01", "土建", "2", "C2", "水泥", "P.O42.5", "t", 500, 2);
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW1", "甲", "01", "土建", "3", "C3", "砂", "中砂", "m3", 120, 3);
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW2", "乙", "01", "土建", "1", "C1", "螺纹钢", "HRB335", "kg", 3900, 4);
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW2", "乙", "01", "土建", "3", "C3", "砂", "中砂", "m3", 120, 5);
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW2", "乙", "01", "土建", "3", "C3", "砂", "中砂", "m3", 120, 6);
+            Rows(conn, "TB_FbrgyclMx", tb, "BD", "DW2", "乙", "01", "土建", "4", "C4", "石子", "碎石", "m3", 110, 7);
+
+            var check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKFbrgyclMx>(db, conn);
+            check.CheckItem("BD", "DW1", "甲");
+            Assert.Equal(0, Errors(check, "db_pingbiao_evaldetail_other", "DW1").Count);
+
+            check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKFbrgyclMx>(db, conn);
+            check.CheckItem("BD", "DW2", "乙");
+            DataView dv = Errors(check, "db_pingbiao_evaldetail_other", "DW2");
+            Assert.Equal(new[] { "C1", "C2", "C3", "C4" }, new[] { dv[0]["XH"], dv[1]["XH"], dv[2]["XH"], dv[3]["XH"] });
+            Assert.Equal("不符,名称不符,规格不符,单位不符,单价不符", dv[0]["ErrorType"]);
+            Assert.Equal("", dv[0]["IssueInfo"]);
+            Assert.Equal("投标与招标不一致", dv[0]["ErrorDescription"]);
+            Assert.Equal(new object[] { "缺项", "重复", "多项" }, new[] { dv[1]["TiaoZhengType"], dv[2]["TiaoZhengType"], dv[3]["TiaoZhengType"] });
+            Assert.Equal("发包人供应材料", dv[3]["ErrorType"]);
+        }
     }
 }

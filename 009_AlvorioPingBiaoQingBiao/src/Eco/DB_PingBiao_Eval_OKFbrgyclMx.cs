@@ -244,7 +244,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             object[] arr = new object[]
             {
                 Guid.NewGuid().ToString(),BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum,
-                TiaoZhengTotal, TiaoZhengType, "", "", ErrorDescription, ErrorType
+                TiaoZhengTotal, TiaoZhengType, "", "", "", ErrorDescription, ErrorType
             };
             dtError.Rows.Add(arr);
         }

@@ -221,7 +221,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
         }
 
         /// <summary>
-        /// Appends one error row. The values must follow fieldList order. ErrorInfo and BriefInfo
+        /// Appends one error row. The values must follow fieldList order. ErrorInfo, BriefInfo and IssueInfo
         /// are always empty strings.
         /// </summary>
         public void InsertError_OtherItem(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string ItemName, string ErrorContent, string RightContent, int ErrorNum,
@@ -230,7 +230,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             object[] arr = new object[]
             {
                 Guid.NewGuid().ToString(),BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum,
-                TiaoZhengTotal, TiaoZhengType, "", "", ErrorDescription, ErrorType
+                TiaoZhengTotal, TiaoZhengType, "", "", "", ErrorDescription, ErrorType
             };
             dtError.Rows.Add(arr);
         }

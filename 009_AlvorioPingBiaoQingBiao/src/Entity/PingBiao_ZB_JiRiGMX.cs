@@ -250,12 +250,12 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             {
                 while (dr.Read())
                 {
-                    // A null type is read as an empty string. Those rows then share the "" group,
-                    // while the item's GCType stays null.
-                    string gctype = dr["GCType"].ToString();
+                    // Grouped by unit project number, as the checks look the groups up; a null
+                    // number is read as an empty string and those rows share the "" group.
+                    string gctype = dr["DanWeiGCNO"].ToString();
                     Dictionary<string, PingBiao_ZB_JiRiGMX> itemsInDWGC = null;
-                    // The group is created the first time its type appears. Later rows with the
-                    // same type go into the same group.
+                    // The group is created the first time its number appears. Later rows with the
+                    // same number go into the same group.
                     if (items.ContainsKey(gctype))
                     {
                         itemsInDWGC = items[gctype];
@@ -280,9 +280,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     if (!Convert.IsDBNull(dr["GCType"])) { item.GCType = Convert.ToString(dr["GCType"]); }
                     try
                     {
-                        // A second row with the same serial number within a type, or a row with no
-                        // serial number, is dropped. Rows with the same number under different
-                        // types are all kept.
+                        // A second row with the same serial number within a unit project, or a row with no
+                        // serial number, is dropped. Rows with the same number under different unit
+                        // projects are all kept.
                         itemsInDWGC.Add(item.SerialNo, item);
                     }
                     catch (Exception)
