@@ -77,3 +77,24 @@ create table PingBiao_ZB_ErrorTab_ZhuanYeGCZGJMX (BiaoDuanGuid text, DanWeiGCNo 
 create table T_QingDanBsMap_Error_OtherItem (GUID text, BiaoDuanGuid text, DanWeiGCNo text, DanWeiGCName text, DanWeiGuid text, DanWeiName text,
   XH text, ItemName text, ErrorContent text, RightContent text, ErrorNum int, TiaoZhengTotal numeric, TiaoZhengType text,
   ErrorType text, ErrorDescription text, ErrorSource text, RowID_QingDanItem int);
+
+-- Arithmetic checks (MathErrors): the fee and price views it reads, as tables, and its error table
+create table View_Eval_Fywjmx (BiaoDuanGuid text, DanWeiGuid text, DataGuid text, FeeItemCode text, Marker text, MarkValue text, SumValue numeric, TotalPrice numeric);
+create table View_Eval_DXGCFYWJMX (BiaoDuanGuid text, DanWeiGuid text, DataGuid text, FeeItemCode text, Marker text, MarkValue text, SumValue numeric, TotalPrice numeric);
+create table View_Eval_DanWeiGC (BiaoDuanGuid text, DanWeiGuid text, ProjectNo text, TotalPrice numeric);
+create table View_Eval_GLJEDECLGC (Source text, DataGuid text, FSort int, BiaoDuanGuid text, QingDanUnitGuid text, DanWeiGuid text, DanWeiName text, ProjectNo text,
+  DisplayNo text, Name text, Unit text, Quantity numeric, UnitPrice numeric, TotalPrice numeric, CalTotalPrice numeric, LaborUnitPrice numeric,
+  MaterialUnitPrice numeric, MachineUnitPrice numeric, ManagementUnitPrice numeric, ProfitUnitPrice numeric);
+create table View_Eval_QDZHDJFX as select * from View_Eval_GLJEDECLGC;
+create table View_Eval_CSXM1EX as select * from View_Eval_GLJEDECLGC;
+create table View_Eval_CSXM2EX as select * from View_Eval_GLJEDECLGC;
+create table View_Eval_CSXMZHDJFX as select * from View_Eval_GLJEDECLGC;
+create table View_Eval_QDZHDJEx as select * from View_Eval_GLJEDECLGC;
+create table View_Eval_CSXMZHDJEx as select * from View_Eval_GLJEDECLGC;
+create table View_Eval_JRGXMEX as select * from View_Eval_GLJEDECLGC;
+create table pb_geinfo_edtn2 (BiaoDuanGuid text, RefUnitGuid text, Price numeric);
+create table pb_geinfo_eva_unitfees (BiaoDuanGuid text, DanWeiGuid text, TotalPrice numeric);
+create table pb_eval_mathcheckerrors (id text, BiaoDuanGuid text, DanWeiGuid text, DanWeiName text, DanWeiGCName text, DanWeiGCNO text,
+  Formula text, TSXX text, ErrorDW text, TotalPrice numeric, CalTotalPrice numeric, ISTiaoZheng text, ErrorType text, TiaoZhengPrice numeric,
+  Name text, Unit text, Quantity numeric, UnitPrice numeric, LaborUnitPrice numeric, MaterialUnitPrice numeric, MachineUnitPrice numeric,
+  OverheadUnitPrice numeric, Profit numeric);
