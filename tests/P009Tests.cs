@@ -188,5 +188,14 @@ namespace Program.Tests
             Assert.Equal(new object[] { "缺项", "重复", "多项" }, new[] { dv[1]["TiaoZhengType"], dv[2]["TiaoZhengType"], dv[3]["TiaoZhengType"] });
             Assert.Equal("发包人供应材料", dv[3]["ErrorType"]);
         }
+
+        // The checks split GetErrorType's answer on '~' into the error type and the error count.
+        [Fact]
+        public void ErrorTypeGivesTheCodesAndTheirCount()
+        {
+            Assert.Equal("4~1", Alvorio.PingBiao.QingBiao.ComFunction.GetErrorType("4,"));
+            Assert.Equal("MC/Quantity~2", Alvorio.PingBiao.QingBiao.ComFunction.GetErrorType("MC/Quantity/"));
+            Assert.Equal("UE,Mc,Unit~3", Alvorio.PingBiao.QingBiao.ComFunction.GetErrorType("UE,Mc,Unit"));
+        }
     }
 }

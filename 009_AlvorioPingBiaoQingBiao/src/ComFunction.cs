@@ -38,10 +38,9 @@ namespace Alvorio.PingBiao.QingBiao
         }
 
         /// <summary>
-        /// Accepts a comma-separated list of error codes, and one trailing comma is dropped first.
-        /// The red label is produced only when the whole remaining string is a single code. The
-        /// count in brackets is the number of comma-separated items. For example, "4," gives the
-        /// quantity label followed by "(1)", and "1,2," gives no label and "(2)".
+        /// Accepts a list of error codes separated by ',', '/' or ';', and one trailing comma is
+        /// dropped first. The checks read the result as "ErrorType~ErrorNum": the codes as given and
+        /// how many there are. For example, "4," gives "4~1" and "MC/Quantity/" gives "MC/Quantity~2".
         /// </summary>
         public static string GetErrorType(string ErrorType)
         {
@@ -100,9 +99,8 @@ namespace Alvorio.PingBiao.QingBiao
                 default:
                     break;
             }
-            // An empty input still splits into one element, so it yields "(1)".
-            string[] stringArr = ErrorType.Split(',');
-            return Result + "(" + stringArr.Length + ")";
+            string[] stringArr = ErrorType.Split(new char[] { ',', '/', ';' }, StringSplitOptions.RemoveEmptyEntries);
+            return ErrorType.TrimEnd('/', ';') + "~" + stringArr.Length;
         }
 
         /// <summary>
