@@ -38,7 +38,9 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         public void AddInParameter(DbCommand command, string name, DbType dbType, object value)
         {
             DbParameter p = factory.CreateParameter();
-            p.ParameterName = name;
+            // The name goes to the provider without its marker, so it binds to the SQL's "@name" or
+            // ":name" alike, whichever form the statement uses for this provider.
+            p.ParameterName = name.TrimStart('@', ':');
             p.DbType = dbType;
             p.Direction = ParameterDirection.Input;
             p.Value = value ?? System.DBNull.Value;
