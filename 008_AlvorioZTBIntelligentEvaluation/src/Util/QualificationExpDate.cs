@@ -141,7 +141,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                     // The page number is appended straight after imageName, so names differ per
                     // page only because CreateZiZhiFile already appends a fresh GUID per PDF.
                     string file = imageOutputPath + @"\" + imageName + pageNum.ToString() + "." + imageFormat.ToString();
-                    pageImage.Save(file, imageFormat); /*另存图片并指定文件名称及文件格式*/
+                    using (FileStream fs = File.Create(file)) pageImage.Save(fs, imageFormat); /*另存图片并指定文件名称及文件格式*/
                     pageImage.Dispose(); /*释放资源*/
                 }
                 catch
@@ -303,7 +303,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         private string ImgToBase64String(string imgFilePath)
         {
             // The image is re-encoded as JPEG whatever its source format before Base64 encoding.
-            Bitmap bmp = new Bitmap(imgFilePath);
+            Bitmap bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(imgFilePath)));
             MemoryStream ms = new MemoryStream();
             bmp.Save(ms, ImageFormat.Jpeg);
             bmp.Dispose();
