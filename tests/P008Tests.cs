@@ -41,15 +41,13 @@ public class P008Tests
         return f;
     }
 
-    // Runs the evaluation services on a free loopback port for the body of the test.
+    // Runs the stub server on a free loopback port for the body of the test.
     static void WithServices(string dataDir, Action body)
     {
         var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-        var http = new HttpListener(); http.Prefixes.Add("http://127.0.0.1:" + port + "/"); http.Start();
-        var t = new Thread(() => { try { while (true) { var c = http.GetContext(); if (!ServiceStub.EvaluationServices.Handle(c, dataDir)) { c.Response.StatusCode = 404; c.Response.Close(); } } } catch { } });
-        t.IsBackground = true; t.Start();
+        var server = new ServiceStub.Server(port, dataDir); server.Start();
         string old = Http.BaseUrl; Http.BaseUrl = "http://127.0.0.1:" + port + "/";
-        try { body(); } finally { Http.BaseUrl = old; http.Stop(); }
+        try { body(); } finally { Http.BaseUrl = old; server.Stop(); }
     }
 
     [Fact]
@@ -91,22 +89,29 @@ public class P008Tests
         Assert.Equal(95m, h.CalcEconMark(950m, basePrice, prices));
 
 
-        // Only bids within 90%..100% of the control price count.
-        var k = Calc("KONGZHIJIAPINGJUN(3:1:0:100:90:100)", "CHAEKOUFEN(5:0:1)");
-        Assert.Equal(950m, k.CalcBasePrice(Bidders(800m, 900m, 950m, 1000m), prices));
-        Assert.Equal(95m, k.CalcEconMark(900m, 925m, prices));
+        // KONGZHIJIAPINGJUN(n:high:low:rate:from%:to%): the bids within 90%..100% of the control
+        // price (900, 950, 1000), one highest dropped. RENSHUXUANZHI(3:4:1) counts those 3 valid
+        // bidders: not more than 3, so 1 is deducted.
+        var k = Calc("KONGZHIJIAPINGJUN(3:1:0:100:90:100)", "RENSHUXUANZHI(3:4:1)");
+        Assert.Equal(925m, k.CalcBasePrice(Bidders(800m, 900m, 950m, 1000m), prices));
+        Assert.Equal(99m, k.CalcEconMark(900m, 925m, prices));
+        var trail = System.Xml.Linq.XElement.Parse(k.KouFenBaoJiaCalc.GetCalcInfo()).Elements("UnitItem");
+        Assert.Contains(trail, e => (string)e.Attribute("SubContent") == "有效单位数：3，取值：1" && (string)e.Attribute("Value") == "1");
+        // QUJIANPINGJUN(from%:to%:n:high:low) of the average 1010: 900, 950, 1000, one highest dropped.
+        Assert.Equal(925m, Calc("QUJIANPINGJUN(80:110:2:1:0)", "DIJIADEFEN(100)").CalcBasePrice(Bidders(800m, 900m, 950m, 1000m, 1400m), prices));
         Assert.Equal(0.1m, BiaoJiaCalc.ExecChaElv(900m, 990m));
     }
 
     [Fact]
-    public void PriceScoring_AnHuiArea_UsesAnHuiCalculator()
+    public void PriceScoring_AnHuiArea_AnHuiFunction()
     {
         ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "340000";
         try
         {
-            var h = Calc("PINGJUNJIA(3:0:0:100)", "DIJIADEFEN(100)");
+            // The average of the non-zero bids (950) less 10; the bids below that (900) averaged.
+            var h = Calc("GetPingBiaoJunJiaHanMaxDelZero(10)", "DIJIADEFEN(100)");
             Assert.IsType<Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividuation.BiaoJiaCalc_AnHui>(h.KouFenBaoJiaCalc);
-            Assert.Equal(950m, h.CalcBasePrice(Bidders(900m, 950m, 1000m), new Dictionary<string, object> { { "ControlPrice", 1000m } }));
+            Assert.Equal(900m, h.CalcBasePrice(Bidders(0m, 900m, 950m, 1000m), new Dictionary<string, object> { { "ControlPrice", 1000m } }));
         }
         finally { ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "420000"; }
     }

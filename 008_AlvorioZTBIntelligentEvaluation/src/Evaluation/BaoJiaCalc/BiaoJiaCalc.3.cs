@@ -329,7 +329,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // is equal to the limit.
                 if (dvDanWei.Count > Convert.ToInt32(arrayList[2].ToString()))
                 {
-                    dFilterAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[3].ToString()), Convert.ToInt32(arrayList[4].ToString()));
+                    dFilterAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[4].ToString()), Convert.ToInt32(arrayList[3].ToString()));
                 }
                 else
                 {
@@ -340,7 +340,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
                 AddSepFun("平均价", new ArrayList(), "全部有效投标价平均值", dAvg, "");
                 AddSepFun("平均价×" + arrayList[0] + "%", new ArrayList(), dAvg + "×" + arrayList[0] + "%", dLow, "下限：平均价×" + arrayList[0] + "%");
-                AddSepFun("平均价×" + arrayList[1] + "%", new ArrayList(), dAvg + "×" + arrayList[1] + "%", dHigh, "上限：平均价×" + arrayList[0] + "%");
+                AddSepFun("平均价×" + arrayList[1] + "%", new ArrayList(), dAvg + "×" + arrayList[1] + "%", dHigh, "上限：平均价×" + arrayList[1] + "%");
 
                 if (dvDanWei.Count > Convert.ToInt32(arrayList[2].ToString()))
                 {
@@ -584,7 +584,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
                 if ((decimal)dvDanWei.Count >= Convert.ToDecimal(arrayList[0]))
                 {
-                    dAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[1]), Convert.ToInt32(arrayList[2]));
+                    dAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[2]), Convert.ToInt32(arrayList[1]));
                 }
                 else
                 {

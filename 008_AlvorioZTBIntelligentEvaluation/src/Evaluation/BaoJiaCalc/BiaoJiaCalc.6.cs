@@ -30,6 +30,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 		protected decimal GetAverageValue(DataView dv, string ValueField, int minRemovedCount, int maxRemovedCount)
 		{
 			DataView dataview = new DataView(dv.Table);
+			dataview.RowFilter = dv.RowFilter;
 			dataview.Sort = ValueField + " ASC";
 			decimal num = default(decimal);
 			// Trimming only happens when at least one row would remain; otherwise all rows are

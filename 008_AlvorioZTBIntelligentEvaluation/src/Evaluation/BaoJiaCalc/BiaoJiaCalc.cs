@@ -15,7 +15,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
     public partial class BiaoJiaCalc
     {
         protected string m_sDanWeiGuid;
-        protected DataView m_dvDanWeiList;
+        protected internal DataView m_dvDanWeiList;
         protected decimal m_dZhaoBiaoKzj;
         protected Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc.ScriptCalc awk;
         protected decimal m_ChaElv;
@@ -217,9 +217,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             {
                 que.Enqueue(itemnode);
                 // Steps with SearchSort 3 take the Value of the step whose SearchValue equals
-                // their ChildSearchValue. These attributes are read unconditionally, so every node
-                // must carry them.
-                if (string.Equals(itemnode.Attributes["SearchSort"].Value, "3"))
+                // their ChildSearchValue; the steps AddSepFun writes carry no SearchSort.
+                if (string.Equals(itemnode.Attributes["SearchSort"]?.Value, "3"))
                 {
                     XmlNode childnode = FindNodes(xdoc.ChildNodes[0].ChildNodes, "SearchValue", itemnode.Attributes["ChildSearchValue"].Value);
                     if (null != childnode)

@@ -65,6 +65,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
         public decimal CalcBasePrice(DataView p_sTBDanWeiLst, Dictionary<string, object> keyValuePairs)
         {
             string formula = GetForulma(_bidFormula.FormulaName, _bidFormula.ParamValues);
+            kouFenBaoJiaCalc.m_dvDanWeiList = p_sTBDanWeiLst;
             // keyValuePairs must hold a ControlPrice entry convertible to decimal; a missing key
             // throws KeyNotFoundException.
             return baseBaoJiaCalc.GetJJZ(p_sTBDanWeiLst, Convert.ToDecimal(keyValuePairs[CalcParameterKey.ControlPrice.ToString()]), formula);
