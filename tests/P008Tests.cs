@@ -178,17 +178,8 @@ public class P008Tests
         db.ExecuteNonQuery("insert into QB_T_ShenBaoInfo values ('d1','Acme Build','2024-01-02','AA-BB','c1','bd1')");
         new PingBiao_PFD { RowGuid = "p1", BiaoDuanGuid = cache.BiaoDuanGuid, PFDName = "Price deviation", PFDType = 2, PFDReMark = "high" }.Insert(db);
         string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(data, "ocr"));
-        File.WriteAllText(Path.Combine(data, "ocr", "560x280.txt"), "资质证书 有效期至 2020年 1 月 5 日");
+        Directory.CreateDirectory(data);
         File.WriteAllText(Path.Combine(data, "credit_blacklist.json"), "[{\"enterName\":\"Acme Build\",\"AAC004\":\"Late delivery\",\"AAC017\":\"Lee\",\"AAC068\":\"2023-05-01\"},{\"enterName\":\"Other\",\"AAC004\":\"x\"}]");
-        File.WriteAllText(Path.Combine(data, "pm_projects.json"), "[{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Bridge\",\"ZhongBiaoDate\":\"" + DateTime.Now.AddDays(-10).ToString("yyyy-MM-dd") + "\",\"GongQi\":\"100\"},{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Old\",\"ZhongBiaoDate\":\"2000-01-01\",\"GongQi\":\"10\"}]");
-        string pdf = MakePdf("cert");
-        File.Copy(pdf, Root + "\\cert.pdf", true);
-        new PingBiao_TB_TechFile { RowGuid = "t1", BiaoDuanGuid = cache.BiaoDuanGuid, FileName = "cert", FilePath = ".\\cert.pdf" }.Insert(db);
-        db.ExecuteNonQuery("update PingBiao_TB_TechFile set databaseno='资质证书'");
-        string section = cache.AppStartupPath + "\\" + cache.UserGuid + "\\Section\\" + cache.BiaoDuanGuid + "\\section.xml";
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(section)));
-        File.WriteAllText(section, "<root><PARAVALUE value=\"Acme Build\"/><PARAM id=\"pm\" rawdata=\"Wang\"/></root>");
 
         var eval = helper.ZTBFileIntelEvalModel;
         var feature = eval.GetBidFeatureInfo().Single();
@@ -202,5 +193,41 @@ public class P008Tests
         });
         var warn = new OriginalWarn(helper).GetOriginalWarnInfo(MakePdf("toxic waste here"), "waste");
         Assert.Equal("第1页", warn.Single().PageNo);
+    }
+
+    [Fact]
+    public void RiskChecks_ManagerProjectsStillUnderConstruction()
+    {
+        var helper = NewSession();
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(data);
+        File.WriteAllText(Path.Combine(data, "pm_projects.json"), "[{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Old\",\"ZhongBiaoDate\":\"2000-01-01\",\"GongQi\":\"10\"},"
+            + "{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Bridge\",\"ZhongBiaoDate\":\"" + DateTime.Now.AddDays(-10).ToString("yyyy-MM-dd") + "\",\"GongQi\":\"10\"}]");
+        string section = cache.AppStartupPath + "\\" + cache.UserGuid + "\\Section\\" + cache.BiaoDuanGuid + "\\section.xml";
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(section)));
+        File.WriteAllText(section, "<root><PARAVALUE value=\"Acme Build\"/><PARAM id=\"pm\" rawdata=\"Wang\"/></root>");
+        // Wang's project awarded 10 days ago with 10 days' work ends today and still counts.
+        WithServices(data, () => Assert.Equal("1 Bridge", string.Join(";", helper.ZTBFileIntelEvalModel.GetPMProjects().Select(p => p.Xu + " " + p.ProjectName))));
+    }
+
+    [Fact]
+    public void RiskChecks_CertificateExpiryFromRecognisedPages()
+    {
+        var helper = NewSession();
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(data, "ocr"));
+        // A 72x36 pt page rendered at 560 dpi is 560x280: the service reads this text off it.
+        File.WriteAllText(Path.Combine(data, "ocr", "560x280.txt"), "资质证书 发证 2015年 3 月 1 日 有效期至 2020年 1 月 5 日");
+        File.Copy(MakePdf("cert"), Root + "\\cert.pdf", true);
+        new PingBiao_TB_TechFile { RowGuid = "t1", BiaoDuanGuid = cache.BiaoDuanGuid, FileName = "cert", FilePath = ".\\cert.pdf" }.Insert(helper.DBOptBase);
+        helper.DBOptBase.ExecuteNonQuery("update PingBiao_TB_TechFile set databaseno='资质证书'");
+        WithServices(data, () =>
+        {
+            var cert = helper.ZTBFileIntelEvalModel.GetZiZhiExpDate().Single();
+            Assert.Equal("2020-01-05", cert.ZiZhiExpDate);
+            Assert.True(cert.IfOutDate);
+        });
     }
 }
