@@ -230,4 +230,33 @@ public class P008Tests
             Assert.True(cert.IfOutDate);
         });
     }
+
+    // A zip of one file (name, text) made with the part's own ZipFile.
+    static string MakeZip(string name, string text)
+    {
+        string dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, name), text);
+        new Alvorio.ZTBIntelligentEvaluation.Common.ZipFile().Zip(dir + ".zip", dir, 6, Path.Combine(dir, name));
+        return dir + ".zip";
+    }
+
+    [Fact]
+    public void Import_TenderBidAndBasePriceFiles()
+    {
+        var helper = NewSession("衡阳市");
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        var db = helper.DBOptBase;
+        // The tender file carries the zipped ZBFile.xml in base64 under /document/CTFNode.
+        string zb = Path.Combine(Root, Guid.NewGuid().ToString("N") + ".xml");
+        File.WriteAllText(zb, "<document><CTFNode>" + Convert.ToBase64String(File.ReadAllBytes(MakeZip("ZBFile.xml",
+            "<document><评价工作记录区><经济标/><技术标/></评价工作记录区></document>"))) + "</CTFNode></document>");
+        // The bid package: a zip whose SEQTB_TECH.BID holds the rejection clauses.
+        string tb = MakeZip("SEQTB_TECH.BID", "<tender><disabled orderno=\"1\" description=\"No bid bond\"/></tender>");
+
+        helper.ZTBFileIntelEvalModel.ExecValuation(zb, tb, "");
+        string root = Root + "\\Temp\\u1\\" + cache.BiaoDuanGuid;
+        Assert.DoesNotContain("经济标", File.ReadAllText(root + "\\ZB\\技术标.xml"));
+        Assert.Equal("No bid bond", db.ExecuteToString("select FeiBiaoReason from PingBiao_ZB_FBTK where BiaoDuanGuid='" + cache.BiaoDuanGuid + "'"));
+    }
 }

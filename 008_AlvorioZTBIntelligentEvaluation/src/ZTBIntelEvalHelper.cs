@@ -68,6 +68,12 @@ namespace Alvorio.ZTBIntelligentEvaluation
             //要创建标段文件和信披和投标人的信息
             _dbOptBase = new DataBase.DBOperateBase(ZTBIntelligentEvaluationGlobalCache.Instance.GetConnectionString(), Common.ClmSpace.ProviderType.Sqlite);
 
+            // The importer reads the section, its bidder and the client folder from PingBiao_ParamManage.
+            Alvorio.PingBiao.QingBiao.PingBiao_ParamManage.Default.BiaoDuanGuid = ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid;
+            Alvorio.PingBiao.QingBiao.PingBiao_ParamManage.Default.DanWeiGuid = ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid;
+            Alvorio.PingBiao.QingBiao.PingBiao_ParamManage.Default.DanWeiName = ZTBIntelligentEvaluationGlobalCache.Instance.UserName;
+            Alvorio.PingBiao.QingBiao.PingBiao_ParamManage.Default.ClientFilesDirPath = ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath;
+
             // These receive this helper while the constructor is still running; only fields
             // assigned above are set when they are created.
             zTBFileIntelEval = new ZTBFileIntelEval(this);

@@ -89,10 +89,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Model
                 //删除temp目录中文件
                 try
                 {
-                    // The per-user temp root is the startup path plus "temp" plus the user GUID,
-                    // with no separator between them. Each subfolder under it is removed with its
-                    // contents.
-                    string path = ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + "temp" + ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid;
+                    // The per-user temp root, where the importer makes one folder per section. Each
+                    // subfolder under it is removed with its contents.
+                    string path = ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + @"\Temp\" + ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid;
                     DirectoryInfo TheFolder = new DirectoryInfo(path);
                     DirectoryInfo[] dirInfo = TheFolder.GetDirectories();
                     for (int i = 0; i < dirInfo.Length; i++)

@@ -30,7 +30,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 
             // The extraction folder is named zb.ztb and sits under the root path. It is deleted
             // and recreated so that files from an earlier import never mix with this package.
-            string tech_zbName = m_sRootDirPath + "zb.ztb";
+            string tech_zbName = m_sRootDirPath + @"\zb.ztb\";
             if (Directory.Exists(tech_zbName))
             {
                 Directory.Delete(tech_zbName, true);
