@@ -41,15 +41,13 @@ public class P008Tests
         return f;
     }
 
-    // Runs the evaluation services on a free loopback port for the body of the test.
+    // Runs the stub server on a free loopback port for the body of the test.
     static void WithServices(string dataDir, Action body)
     {
         var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-        var http = new HttpListener(); http.Prefixes.Add("http://127.0.0.1:" + port + "/"); http.Start();
-        var t = new Thread(() => { try { while (true) { var c = http.GetContext(); if (!ServiceStub.EvaluationServices.Handle(c, dataDir)) { c.Response.StatusCode = 404; c.Response.Close(); } } } catch { } });
-        t.IsBackground = true; t.Start();
+        var server = new ServiceStub.Server(port, dataDir); server.Start();
         string old = Http.BaseUrl; Http.BaseUrl = "http://127.0.0.1:" + port + "/";
-        try { body(); } finally { Http.BaseUrl = old; http.Stop(); }
+        try { body(); } finally { Http.BaseUrl = old; server.Stop(); }
     }
 
     [Fact]
@@ -91,22 +89,29 @@ public class P008Tests
         Assert.Equal(95m, h.CalcEconMark(950m, basePrice, prices));
 
 
-        // Only bids within 90%..100% of the control price count.
-        var k = Calc("KONGZHIJIAPINGJUN(3:1:0:100:90:100)", "CHAEKOUFEN(5:0:1)");
-        Assert.Equal(950m, k.CalcBasePrice(Bidders(800m, 900m, 950m, 1000m), prices));
-        Assert.Equal(95m, k.CalcEconMark(900m, 925m, prices));
+        // KONGZHIJIAPINGJUN(n:high:low:rate:from%:to%): the bids within 90%..100% of the control
+        // price (900, 950, 1000), one highest dropped. RENSHUXUANZHI(3:4:1) counts those 3 valid
+        // bidders: not more than 3, so 1 is deducted.
+        var k = Calc("KONGZHIJIAPINGJUN(3:1:0:100:90:100)", "RENSHUXUANZHI(3:4:1)");
+        Assert.Equal(925m, k.CalcBasePrice(Bidders(800m, 900m, 950m, 1000m), prices));
+        Assert.Equal(99m, k.CalcEconMark(900m, 925m, prices));
+        var trail = System.Xml.Linq.XElement.Parse(k.KouFenBaoJiaCalc.GetCalcInfo()).Elements("UnitItem");
+        Assert.Contains(trail, e => (string)e.Attribute("SubContent") == "有效单位数：3，取值：1" && (string)e.Attribute("Value") == "1");
+        // QUJIANPINGJUN(from%:to%:n:high:low) of the average 1010: 900, 950, 1000, one highest dropped.
+        Assert.Equal(925m, Calc("QUJIANPINGJUN(80:110:2:1:0)", "DIJIADEFEN(100)").CalcBasePrice(Bidders(800m, 900m, 950m, 1000m, 1400m), prices));
         Assert.Equal(0.1m, BiaoJiaCalc.ExecChaElv(900m, 990m));
     }
 
     [Fact]
-    public void PriceScoring_AnHuiArea_UsesAnHuiCalculator()
+    public void PriceScoring_AnHuiArea_AnHuiFunction()
     {
         ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "340000";
         try
         {
-            var h = Calc("PINGJUNJIA(3:0:0:100)", "DIJIADEFEN(100)");
+            // The average of the non-zero bids (950) less 10; the bids below that (900) averaged.
+            var h = Calc("GetPingBiaoJunJiaHanMaxDelZero(10)", "DIJIADEFEN(100)");
             Assert.IsType<Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividuation.BiaoJiaCalc_AnHui>(h.KouFenBaoJiaCalc);
-            Assert.Equal(950m, h.CalcBasePrice(Bidders(900m, 950m, 1000m), new Dictionary<string, object> { { "ControlPrice", 1000m } }));
+            Assert.Equal(900m, h.CalcBasePrice(Bidders(0m, 900m, 950m, 1000m), new Dictionary<string, object> { { "ControlPrice", 1000m } }));
         }
         finally { ZTBIntelligentEvaluationGlobalCache.Instance.AreaCode = "420000"; }
     }
@@ -173,17 +178,8 @@ public class P008Tests
         db.ExecuteNonQuery("insert into QB_T_ShenBaoInfo values ('d1','Acme Build','2024-01-02','AA-BB','c1','bd1')");
         new PingBiao_PFD { RowGuid = "p1", BiaoDuanGuid = cache.BiaoDuanGuid, PFDName = "Price deviation", PFDType = 2, PFDReMark = "high" }.Insert(db);
         string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(data, "ocr"));
-        File.WriteAllText(Path.Combine(data, "ocr", "560x280.txt"), "资质证书 有效期至 2020年 1 月 5 日");
+        Directory.CreateDirectory(data);
         File.WriteAllText(Path.Combine(data, "credit_blacklist.json"), "[{\"enterName\":\"Acme Build\",\"AAC004\":\"Late delivery\",\"AAC017\":\"Lee\",\"AAC068\":\"2023-05-01\"},{\"enterName\":\"Other\",\"AAC004\":\"x\"}]");
-        File.WriteAllText(Path.Combine(data, "pm_projects.json"), "[{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Bridge\",\"ZhongBiaoDate\":\"" + DateTime.Now.AddDays(-10).ToString("yyyy-MM-dd") + "\",\"GongQi\":\"100\"},{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Old\",\"ZhongBiaoDate\":\"2000-01-01\",\"GongQi\":\"10\"}]");
-        string pdf = MakePdf("cert");
-        File.Copy(pdf, Root + "\\cert.pdf", true);
-        new PingBiao_TB_TechFile { RowGuid = "t1", BiaoDuanGuid = cache.BiaoDuanGuid, FileName = "cert", FilePath = ".\\cert.pdf" }.Insert(db);
-        db.ExecuteNonQuery("update PingBiao_TB_TechFile set databaseno='资质证书'");
-        string section = cache.AppStartupPath + "\\" + cache.UserGuid + "\\Section\\" + cache.BiaoDuanGuid + "\\section.xml";
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(section)));
-        File.WriteAllText(section, "<root><PARAVALUE value=\"Acme Build\"/><PARAM id=\"pm\" rawdata=\"Wang\"/></root>");
 
         var eval = helper.ZTBFileIntelEvalModel;
         var feature = eval.GetBidFeatureInfo().Single();
@@ -197,5 +193,70 @@ public class P008Tests
         });
         var warn = new OriginalWarn(helper).GetOriginalWarnInfo(MakePdf("toxic waste here"), "waste");
         Assert.Equal("第1页", warn.Single().PageNo);
+    }
+
+    [Fact]
+    public void RiskChecks_ManagerProjectsStillUnderConstruction()
+    {
+        var helper = NewSession();
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(data);
+        File.WriteAllText(Path.Combine(data, "pm_projects.json"), "[{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Old\",\"ZhongBiaoDate\":\"2000-01-01\",\"GongQi\":\"10\"},"
+            + "{\"PMName\":\"Wang\",\"ZBDanWeiName\":\"Acme Build\",\"ProjectName\":\"Bridge\",\"ZhongBiaoDate\":\"" + DateTime.Now.AddDays(-10).ToString("yyyy-MM-dd") + "\",\"GongQi\":\"10\"}]");
+        string section = cache.AppStartupPath + "\\" + cache.UserGuid + "\\Section\\" + cache.BiaoDuanGuid + "\\section.xml";
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(section)));
+        File.WriteAllText(section, "<root><PARAVALUE value=\"Acme Build\"/><PARAM id=\"pm\" rawdata=\"Wang\"/></root>");
+        // Wang's project awarded 10 days ago with 10 days' work ends today and still counts.
+        WithServices(data, () => Assert.Equal("1 Bridge", string.Join(";", helper.ZTBFileIntelEvalModel.GetPMProjects().Select(p => p.Xu + " " + p.ProjectName))));
+    }
+
+    [Fact]
+    public void RiskChecks_CertificateExpiryFromRecognisedPages()
+    {
+        var helper = NewSession();
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        string data = Path.Combine(Root, "svc" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(data, "ocr"));
+        // A 72x36 pt page rendered at 560 dpi is 560x280: the service reads this text off it.
+        File.WriteAllText(Path.Combine(data, "ocr", "560x280.txt"), "资质证书 发证 2015年 3 月 1 日 有效期至 2020年 1 月 5 日");
+        File.Copy(MakePdf("cert"), Root + "\\cert.pdf", true);
+        new PingBiao_TB_TechFile { RowGuid = "t1", BiaoDuanGuid = cache.BiaoDuanGuid, FileName = "cert", FilePath = ".\\cert.pdf" }.Insert(helper.DBOptBase);
+        helper.DBOptBase.ExecuteNonQuery("update PingBiao_TB_TechFile set databaseno='资质证书'");
+        WithServices(data, () =>
+        {
+            var cert = helper.ZTBFileIntelEvalModel.GetZiZhiExpDate().Single();
+            Assert.Equal("2020-01-05", cert.ZiZhiExpDate);
+            Assert.True(cert.IfOutDate);
+        });
+    }
+
+    // A zip of one file (name, text) made with the part's own ZipFile.
+    static string MakeZip(string name, string text)
+    {
+        string dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, name), text);
+        new Alvorio.ZTBIntelligentEvaluation.Common.ZipFile().Zip(dir + ".zip", dir, 6, Path.Combine(dir, name));
+        return dir + ".zip";
+    }
+
+    [Fact]
+    public void Import_TenderBidAndBasePriceFiles()
+    {
+        var helper = NewSession("衡阳市");
+        var cache = ZTBIntelligentEvaluationGlobalCache.Instance;
+        var db = helper.DBOptBase;
+        // The tender file carries the zipped ZBFile.xml in base64 under /document/CTFNode.
+        string zb = Path.Combine(Root, Guid.NewGuid().ToString("N") + ".xml");
+        File.WriteAllText(zb, "<document><CTFNode>" + Convert.ToBase64String(File.ReadAllBytes(MakeZip("ZBFile.xml",
+            "<document><评价工作记录区><经济标/><技术标/></评价工作记录区></document>"))) + "</CTFNode></document>");
+        // The bid package: a zip whose SEQTB_TECH.BID holds the rejection clauses.
+        string tb = MakeZip("SEQTB_TECH.BID", "<tender><disabled orderno=\"1\" description=\"No bid bond\"/></tender>");
+
+        helper.ZTBFileIntelEvalModel.ExecValuation(zb, tb, "");
+        string root = Root + "\\Temp\\u1\\" + cache.BiaoDuanGuid;
+        Assert.DoesNotContain("经济标", File.ReadAllText(root + "\\ZB\\技术标.xml"));
+        Assert.Equal("No bid bond", db.ExecuteToString("select FeiBiaoReason from PingBiao_ZB_FBTK where BiaoDuanGuid='" + cache.BiaoDuanGuid + "'"));
     }
 }
