@@ -130,6 +130,18 @@ public class P008Tests
         Assert.Contains("10", basic.OutPut);
     }
 
+    // FOR enters its body only when the start value is within the target, as NEXT tests the stepped value.
+    [Fact]
+    public void BasicFor_TestsStartAgainstTarget()
+    {
+        var skip = new BasicInterpreter("for i = 5 to 1\r\nprint i\r\nnext\r\nprint \"after\"\r\n");
+        skip.Run();
+        Assert.DoesNotContain("5", skip.OutPut);
+        var once = new BasicInterpreter("for i = 1 to 10 step 20\r\nprint i\r\nnext\r\n");
+        once.Run();
+        Assert.Contains("1", once.OutPut);
+    }
+
     [Fact]
     public void ZipAndFileTypeChecks()
     {

@@ -48,6 +48,16 @@ namespace Program.Tests
             Assert.Equal("数据比对", tl.MathCheckMothed);
         }
 
+        // TL's switches all read the yes string GetCommonValue gives; the shipped settings switch every check on.
+        [Fact]
+        public void TlSwitchesReadTheYesString()
+        {
+            var tl = new QingBiaoConfigTL(SettingsDll, false, "");
+            tl.Init();
+            Assert.True(tl.QingDanValidCheck);
+            Assert.True(tl.JscwDwgczj);
+        }
+
         // Every check saves its error rows through BeginInsert and ExecDBSaveTable_SqlBulkCopy; on SQLite that is the
         // provider's own command builder.
         [Fact]

@@ -67,10 +67,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                // The flag is true only when GetCommonValue returns exactly the text "true". Other
-                // flags in this class compare against "是" instead, so each flag matches only the
-                // literal its own getter tests.
-                return GetCommonValue(Properties.Resources.QingDanValidCheck, "") == "true";            //清单是否进行工程量复核检查
+                return GetCommonValue(Properties.Resources.QingDanValidCheck, "") == "是";            //清单是否进行工程量复核检查
             }
         }
         /// <summary>
@@ -80,7 +77,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.QueQingDan, "") == "true";            //缺项的清单不检查
+                return GetCommonValue(Properties.Resources.QueQingDan, "") == "是";            //缺项的清单不检查
             }
         }
         /// <summary>
@@ -90,7 +87,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.DuoQingDan, "") == "true";            //重复的清单不检查
+                return GetCommonValue(Properties.Resources.DuoQingDan, "") == "是";            //重复的清单不检查
             }
         }
         /// <summary>
@@ -149,7 +146,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.Csxm1ValidCheck, "") == "true";            //清单是否进行工程量复核检查
+                return GetCommonValue(Properties.Resources.Csxm1ValidCheck, "") == "是";            //清单是否进行工程量复核检查
             }
         }
         /// <summary>
@@ -159,7 +156,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.QueCsxm1, "") == "true";            //缺项的清单不检查
+                return GetCommonValue(Properties.Resources.QueCsxm1, "") == "是";            //缺项的清单不检查
             }
         }
         /// <summary>
@@ -190,7 +187,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.Csxm2ValidCheck, "") == "true";            //清单是否进行工程量复核检查
+                return GetCommonValue(Properties.Resources.Csxm2ValidCheck, "") == "是";            //清单是否进行工程量复核检查
             }
         }
         /// <summary>
@@ -200,7 +197,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.QueCsxm2, "") == "true";            //缺项的清单不检查
+                return GetCommonValue(Properties.Resources.QueCsxm2, "") == "是";            //缺项的清单不检查
             }
         }
         /// <summary>
@@ -230,7 +227,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.QtxmValidCheck, "") == "true";            //清单是否进行工程量复核检查
+                return GetCommonValue(Properties.Resources.QtxmValidCheck, "") == "是";            //清单是否进行工程量复核检查
             }
         }
         /// <summary>
@@ -260,7 +257,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.ZljeValidCheck, "") == "true";            //其它项目中的暂列金额是否进行自动审核
+                return GetCommonValue(Properties.Resources.ZljeValidCheck, "") == "是";            //其它项目中的暂列金额是否进行自动审核
             }
         }
         /// <summary>
@@ -330,7 +327,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.ZgclValidCheck, "") == "true";            //其它项目中的暂列金额是否进行自动审核
+                return GetCommonValue(Properties.Resources.ZgclValidCheck, "") == "是";            //其它项目中的暂列金额是否进行自动审核
             }
         }
         /// <summary>
@@ -410,7 +407,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.ZygczgjValidCheck, "") == "true";            //其它项目中的暂列金额是否进行自动审核
+                return GetCommonValue(Properties.Resources.ZygczgjValidCheck, "") == "是";            //其它项目中的暂列金额是否进行自动审核
             }
         }
         /// <summary>
@@ -480,7 +477,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.JrgValidCheck, "") == "true";            //其它项目中的暂列金额是否进行自动审核
+                return GetCommonValue(Properties.Resources.JrgValidCheck, "") == "是";            //其它项目中的暂列金额是否进行自动审核
             }
         }
         /// <summary>
@@ -540,7 +537,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.JgclValidCheck, "") == "true";            //进行材料自动审核
+                return GetCommonValue(Properties.Resources.JgclValidCheck, "") == "是";            //进行材料自动审核
             }
         }
         /// <summary>
@@ -631,7 +628,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.JscwValidCheck, "") == "true";            //清单是否检查单位工程价格正确
+                return GetCommonValue(Properties.Resources.JscwValidCheck, "") == "是";            //清单是否检查单位工程价格正确
             }
         }
         /// <summary>
@@ -741,7 +738,7 @@ namespace Alvorio.PingBiao.QingBiao
         {
             get
             {
-                return GetCommonValue(Properties.Resources.JscwDwgczj, "") == "true";            //清单是否检查单位工程价格正确
+                return GetCommonValue(Properties.Resources.JscwDwgczj, "") == "是";            //清单是否检查单位工程价格正确
             }
         }
         /// <summary>

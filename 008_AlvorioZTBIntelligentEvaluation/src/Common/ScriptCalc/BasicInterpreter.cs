@@ -1327,7 +1327,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 putback();
             }
 
-            if (Convert.ToInt32(result) <= fs.target)
+            if (Convert.ToInt32(((variable)variables[fs.varname]).Val) <= fs.target)
             {
                 // 存储循环开始的位置
                 fs.loc = curPos;
