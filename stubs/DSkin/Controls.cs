@@ -57,3 +57,15 @@ namespace DSkin.Controls
         public float ForeColorsAngle { get; set; }
     }
 }
+
+namespace DSkin.Controls
+{
+    /// <summary>A skinned grid: the WinForms grid whose columns bind to the row objects' properties.</summary>
+    public class DSkinGridList : DataGridView
+    {
+    }
+
+    public class DSkinGridListColumn : DataGridViewTextBoxColumn
+    {
+    }
+}

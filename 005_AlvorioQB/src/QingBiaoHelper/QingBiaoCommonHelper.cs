@@ -176,7 +176,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 if (isNewQingDan)
                 {
                     SystemContext.GetCurrentConfig().IsNewQingDan = true;
-                    newQingDanPlug.InitDbProvider(DataBaseInterFace.DbProviderType.SQLite);
+                    newQingDanPlug.InitFunsDB(DataBaseInterFace.DbProviderType.SQLite);
                     isQBSuccess = newQingDanPlug.StartQingBiao();
                 }
                 else

@@ -5,13 +5,13 @@ using Alvorio.ZTBIntelligentEvaluation.Entity;
 namespace Alvorio.QB.QingBiaoModel
 {
     /// <summary>当前用户</summary>
-    public class QingBiao_User
+    public partial class QingBiao_User
     {
         public string UserGuid { get; set; }
     }
 
     /// <summary>运行环境与服务端的清标区域信息</summary>
-    public class QingBiao_Info
+    public partial class QingBiao_Info
     {
         public string IP { get; set; }
         public string IPAreaName { get; set; }
@@ -23,7 +23,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>本次清标的项目参数</summary>
-    public class QingBiao_Pro
+    public partial class QingBiao_Pro
     {
         public bool IsEcoCheck { get; set; }
         public bool IsTecCheck { get; set; }
@@ -47,7 +47,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>清标设置：检查项、解压方式、XSD 校验与许可号</summary>
-    public class QingBiao_Set
+    public partial class QingBiao_Set
     {
         public static QingBiao_Set current { get { return GlobalQingBiao.gSet; } }
         public Instance Instance { get; set; }
@@ -62,14 +62,14 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>一个区域的检查项</summary>
-    public class QingBiao_Set_DQCheckInfo
+    public partial class QingBiao_Set_DQCheckInfo
     {
         public string areaCode { get; set; }
         public List<QingBiao_Set_DQCheckInfoMx> QingBiao_Set_DQCheckInfoMxLst { get; set; }
     }
 
     /// <summary>检查项明细</summary>
-    public class QingBiao_Set_DQCheckInfoMx
+    public partial class QingBiao_Set_DQCheckInfoMx
     {
         public bool isCheck { get; set; }
         public string mType { get; set; }
@@ -84,21 +84,21 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>新清单库的检查配置</summary>
-    public class QingBiao_Set_NewDBCheckInfo
+    public partial class QingBiao_Set_NewDBCheckInfo
     {
         public string XmlCheckType { get; set; }
         public string LibMDBasePath { get; set; }
     }
 
     /// <summary>区域的解压方式</summary>
-    public class QingBiao_Set_DQDecompress
+    public partial class QingBiao_Set_DQDecompress
     {
         public string AreaCode { get; set; }
         public string Type { get; set; }
     }
 
     /// <summary>区域的 XSD 校验代码</summary>
-    public class QingBiao_Set_XsdCheck
+    public partial class QingBiao_Set_XsdCheck
     {
         public string AreaCode { get; set; }
         public string Interface { get; set; }
@@ -107,7 +107,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>加密锁许可号</summary>
-    public class ZLGL_Set_LicenseID
+    public partial class ZLGL_Set_LicenseID
     {
         public string Company_Code { get; set; }
         public string ZaoJiaServiceCode { get; set; }
@@ -122,7 +122,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>区域</summary>
-    public class Instance
+    public partial class Instance
     {
         public List<Instance> AreasInfo { get; set; } = new List<Instance>();
         public string AreaCode { get; set; }
@@ -131,20 +131,20 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>清标检查语句</summary>
-    public class QingBiao_Sql
+    public partial class QingBiao_Sql
     {
         public QingBiao_Sql_Old oldCheckSql { get; set; }
         public QingBiao_Sql_New newCheckSql { get; set; }
     }
 
-    public class QingBiao_Sql_Old
+    public partial class QingBiao_Sql_Old
     {
         public List<QingBiao_Sql_BSJC> listOldCheckSqlBsjc { get; set; } = new List<QingBiao_Sql_BSJC>();
         public List<QingBiao_Sql_KZJ> listOldCheckSqlKzj { get; set; } = new List<QingBiao_Sql_KZJ>();
         public List<QingBiao_Sql_TBTZ> listOldCheckSqlTbtz { get; set; } = new List<QingBiao_Sql_TBTZ>();
     }
 
-    public class QingBiao_Sql_New
+    public partial class QingBiao_Sql_New
     {
         public List<QingBiao_Sql_BSJC> listNewCheckSqlBsjc { get; set; } = new List<QingBiao_Sql_BSJC>();
         public List<QingBiao_Sql_KZJ> listNewCheckSqlKzj { get; set; } = new List<QingBiao_Sql_KZJ>();
@@ -152,7 +152,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>标书检查语句</summary>
-    public class QingBiao_Sql_BSJC
+    public partial class QingBiao_Sql_BSJC
     {
         public string Table { get; set; }
         public string XiaQu { get; set; }
@@ -161,7 +161,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>控制价比较语句</summary>
-    public class QingBiao_Sql_KZJ
+    public partial class QingBiao_Sql_KZJ
     {
         public string Type { get; set; }
         public string XiaQu { get; set; }
@@ -170,14 +170,14 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>投标头语句</summary>
-    public class QingBiao_Sql_TBTZ
+    public partial class QingBiao_Sql_TBTZ
     {
         public string Type { get; set; }
         public string XiaQu { get; set; }
         public string Sql { get; set; }
     }
 
-    public class QingBiao_Data_KzjBj_TbZj
+    public partial class QingBiao_Data_KzjBj_TbZj
     {
         public int Row_ID { get; set; }
         public string DanWeiGCName { get; set; }
@@ -187,7 +187,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string ShowUnitPercent { get; set; }
     }
 
-    public class QingBiao_Data_KzjBj_TbDj
+    public partial class QingBiao_Data_KzjBj_TbDj
     {
         public int Row_ID { get; set; }
         public string DanWeiGCName { get; set; }
@@ -200,7 +200,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string ShowUnitPercent { get; set; }
     }
 
-    public class QingBiao_Data_KzjBj_RcjDj
+    public partial class QingBiao_Data_KzjBj_RcjDj
     {
         public int Row_ID { get; set; }
         public string DanWeiGCName { get; set; }
@@ -218,7 +218,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string ShowOverheadUnitPrice { get; set; }
     }
 
-    public class QingBiao_Data_KzjBj_CsfDj
+    public partial class QingBiao_Data_KzjBj_CsfDj
     {
         public int Row_ID { get; set; }
         public string DanWeiGCName { get; set; }
@@ -232,7 +232,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>投标函附录</summary>
-    public class QingBiao_Data_TbTz_Qdxx
+    public partial class QingBiao_Data_TbTz_Qdxx
     {
         public string qdzbdl { get; set; }
         public string qdxmmc { get; set; }
@@ -244,7 +244,7 @@ namespace Alvorio.QB.QingBiaoModel
         public List<QingBiao_Data_TbTz_QingDanMessage> listTbTz_QingDanMessage { get; set; } = new List<QingBiao_Data_TbTz_QingDanMessage>();
     }
 
-    public class QingBiao_Data_TbTz_QingDanMessage
+    public partial class QingBiao_Data_TbTz_QingDanMessage
     {
         public int Xh { get; set; }
         public string DwgcNo { get; set; }
@@ -254,20 +254,20 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>暗标检查结果</summary>
-    public class QingBiao_Data_AnBiao
+    public partial class QingBiao_Data_AnBiao
     {
         public int ErrCnt { get; set; }
         public string CheckResult { get; set; }
     }
 
-    public class QingBiao_Data_AnBiaoErrDetail
+    public partial class QingBiao_Data_AnBiaoErrDetail
     {
         public string ErrType { get; set; }
         public List<CheckPointError> listAnBiaoErrDetail { get; set; }
     }
 
     /// <summary>暗标检查点的一条错误</summary>
-    public class CheckPointError
+    public partial class CheckPointError
     {
         public string errMsg { get; set; }
         public string CheckPointType { get; set; }
@@ -279,7 +279,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string Remark { get; set; }
     }
 
-    public class QingBiao_Date_QingDanAccordCheck
+    public partial class QingBiao_Date_QingDanAccordCheck
     {
         public string projcode { get; set; }
         public string projname { get; set; }
@@ -290,7 +290,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string repetition { get; set; }
     }
 
-    public class QingBiao_Date_QingDanItem
+    public partial class QingBiao_Date_QingDanItem
     {
         public string qingdanname { get; set; }
         public string qdtype { get; set; }
@@ -301,7 +301,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string repetition { get; set; }
     }
 
-    public class QingBiao_Date_MeasureAccordCheck
+    public partial class QingBiao_Date_MeasureAccordCheck
     {
         public string classcode { get; set; }
         public string pcode { get; set; }
@@ -313,7 +313,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string repetition { get; set; }
     }
 
-    public class QingBiao_Date_MeasuresXMCheck
+    public partial class QingBiao_Date_MeasuresXMCheck
     {
         public string projcode { get; set; }
         public string projname { get; set; }
@@ -325,7 +325,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string repetition { get; set; }
     }
 
-    public class QingBiao_Date_OtherAccordCheck
+    public partial class QingBiao_Date_OtherAccordCheck
     {
         public string formname { get; set; }
         public string pname { get; set; }
@@ -337,7 +337,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string repetition { get; set; }
     }
 
-    public class QingBiao_Date_QuFeiCheck
+    public partial class QingBiao_Date_QuFeiCheck
     {
         public string classcode { get; set; }
         public string projname { get; set; }
@@ -351,7 +351,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string GuiDingFL_show { get; set; }
     }
 
-    public class QingBiao_Date_MathErrors
+    public partial class QingBiao_Date_MathErrors
     {
         public string classcode { get; set; }
         public string ProductionDateVersion { get; set; }
@@ -363,7 +363,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>清单模板内的一条清单</summary>
-    public class QD_TB_QingDan
+    public partial class QD_TB_QingDan
     {
         public string DanWeiGuid { get; set; }
         public string BiaoDuanGuid { get; set; }
@@ -381,36 +381,36 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>措施项目模板内的一条措施项目</summary>
-    public class QD_CsXm_QingDan : QD_TB_QingDan
+    public partial class QD_CsXm_QingDan : QD_TB_QingDan
     {
     }
 
     /// <summary>清单标各 Sheet 页发现的错误</summary>
-    public class QD_Data_Errors
+    public partial class QD_Data_Errors
     {
         public string ErrorCode { get; set; }
         public long IsOK { get; set; }
     }
 
     /// <summary>不平衡报价信息</summary>
-    public class BphInfo
+    public partial class BphInfo
     {
     }
 
     /// <summary>当前项目</summary>
-    public class MyProject
+    public partial class MyProject
     {
     }
 
     /// <summary>返回结果</summary>
-    public class ReturnInfo
+    public partial class ReturnInfo
     {
         public bool isSuccess { get; set; }
         public string msg { get; set; }
     }
 
     /// <summary>检查结果列表的列与数据源</summary>
-    public class QBItemResult
+    public partial class QBItemResult
     {
         public object FileDataSource { get; set; }
         public object dList { get; set; }
@@ -418,7 +418,7 @@ namespace Alvorio.QB.QingBiaoModel
     }
 
     /// <summary>清单标错误表名</summary>
-    public static class ConstSymbol
+    public static partial class ConstSymbol
     {
         public const string QD_SHEHE_XM_BGSJ = "QD_SHEHE_XM_BGSJ";
         public const string QD_SHEHE_QD = "QD_SHEHE_QD";
@@ -427,7 +427,7 @@ namespace Alvorio.QB.QingBiaoModel
         public const string QD_SHEHE_QTXM = "QD_SHEHE_QTXM";
     }
 
-    public static class Constant
+    public static partial class Constant
     {
         public static class CACHE_KEY
         {
@@ -438,5 +438,14 @@ namespace Alvorio.QB.QingBiaoModel
         {
             public const string NODE_CheckConfigInfo_All = "All";
         }
+    }
+}
+
+namespace Alvorio.QB.QingBiaoModel
+{
+    /// <summary>暗标文件路径的查找结果</summary>
+    public partial class AnBiaoReturnInfo : ReturnInfo
+    {
+        public string anBiaoFilePath { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace Alvorio.QB.QingBiaoModel
     /// Holds the review results for one bid. Every collection starts empty rather than null, except
     /// the two filtered price lists, so checks can append without allocating first.
     /// </summary>
-    public class QingBiao_Date
+    public partial class QingBiao_Date
     {
         /// <summary>
         /// Creates every list and object that consumers write into, so a fresh instance never holds
