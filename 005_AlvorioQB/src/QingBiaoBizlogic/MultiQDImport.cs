@@ -130,7 +130,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         else if (key == "TB_Manu_FactorFileZip" && File.Exists(filesDc["TB_Manu_FactorFile"]))
                         {
                             //制造业
-                            dic = XSDHelper.ChecXSD("ZBManu_FactorQD", _areaCode, filesDc["TB_Manu_FactorPath"]
+                            dic = QingBiaoHelper.XSDHelper.ChecXSD("ZBManu_FactorQD", _areaCode, filesDc["TB_Manu_FactorPath"]
                                  ,"",""
                                 , _xsdCheckPath, false);
 
@@ -147,7 +147,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         else if (key == "TB_RepairFileZip" && File.Exists(filesDc["TB_RepairFile"]))
                         {
                             //装修
-                            dic = XSDHelper.ChecXSD("ZBRepairQD", _areaCode, filesDc["TB_RepairPath"], "", ""
+                            dic = QingBiaoHelper.XSDHelper.ChecXSD("ZBRepairQD", _areaCode, filesDc["TB_RepairPath"], "", ""
                                , _xsdCheckPath, false);
 
                             if (!Convert.ToBoolean(dic["IsSuccess"]))
@@ -161,7 +161,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         else if (key == "TB_SanceFileZip" && File.Exists(filesDc["TB_SanceFile"]))
                         {
                             //勘察
-                            dic = XSDHelper.ChecXSD("ZBSanceQD", _areaCode, filesDc["TB_SancePath"], "", ""
+                            dic = QingBiaoHelper.XSDHelper.ChecXSD("ZBSanceQD", _areaCode, filesDc["TB_SancePath"], "", ""
                                  , _xsdCheckPath, false);
 
                             if (!Convert.ToBoolean(dic["IsSuccess"]))
@@ -260,7 +260,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         {
                             // For bids, the path is passed as the fourth argument of ChecXSD. The
                             // tender checks pass it as the third.
-                            dic = XSDHelper.ChecXSD("TBManuFactureQD", _areaCode, "", filesDc["TB_ManufacturePath"], ""
+                            dic = QingBiaoHelper.XSDHelper.ChecXSD("TBManuFactureQD", _areaCode, "", filesDc["TB_ManufacturePath"], ""
                                 , _xsdCheckPath, false);
                             if (!Convert.ToBoolean(dic["IsSuccess"]))
                             {
@@ -271,7 +271,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         }
                         else if (key == "TB_RepairFileZip" && File.Exists(filesDc["TB_RepairFile"])) //装修
                         {
-                            dic = XSDHelper.ChecXSD("TBRepairQD", _areaCode, "", filesDc["TB_RepairPath"], ""
+                            dic = QingBiaoHelper.XSDHelper.ChecXSD("TBRepairQD", _areaCode, "", filesDc["TB_RepairPath"], ""
                                 , _xsdCheckPath, false);
                             if (!Convert.ToBoolean(dic["IsSuccess"]))
                             {
@@ -282,7 +282,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         }
                         else if (key == "TB_SancePathZip" && File.Exists(filesDc["TB_SanceFile"])) //勘察
                         {
-                            dic = XSDHelper.ChecXSD("TBSanceQD", _areaCode, "", filesDc["TB_SancePath"], ""
+                            dic = QingBiaoHelper.XSDHelper.ChecXSD("TBSanceQD", _areaCode, "", filesDc["TB_SancePath"], ""
                                , _xsdCheckPath, false);
                             if (!Convert.ToBoolean(dic["IsSuccess"]))
                             {

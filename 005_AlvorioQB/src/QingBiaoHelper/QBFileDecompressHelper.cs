@@ -1,4 +1,5 @@
 using Alvorio.KF11b.Bizlogic.Util;
+using Log = Alvorio.ZTBIntelligentEvaluation.Common.Log;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using DelSole.DotZLibCompressor;
 using Microsoft.Practices.EnterpriseLibrary.Data;

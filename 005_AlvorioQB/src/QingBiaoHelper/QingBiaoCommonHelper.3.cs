@@ -18,9 +18,9 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             int errCnt = 0;
             // The set is fetched twice; a null list gives a count of zero instead of an exception.
-            if (QingBiao_Init.GetTheQingBiaoSet().showDQCheckInfo != null)
+            if (GlobalQingBiao.gSet.showDQCheckInfo != null)
             {
-                ((QingBiao_Init.GetTheQingBiaoSet()).showDQCheckInfo).Where(s => s.IsValid
+                (GlobalQingBiao.gSet.showDQCheckInfo).Where(s => s.IsValid
                     && s.errLevel == "A").ToList().ForEach(_ => errCnt += 1);
             }
             return errCnt;
@@ -39,49 +39,49 @@ namespace Alvorio.QB.QingBiaoHelper
             switch (tableName + "")
             {
                 case "listGGZYS":
-                    Cnt = ((QingBiao_InitByCheck.GetTheQingBiaoSetByCheck()).listMeasureAccordCheck).Count;
+                    Cnt = GlobalQingBiao.gDate.listMeasureAccordCheck.Count;
                     break;
                 case "listSHYZ":
-                    Cnt = ((QingBiao_InitByCheck.GetTheQingBiaoSetByCheck()).listOtherAccordCheck).Count;
+                    Cnt = GlobalQingBiao.gDate.listOtherAccordCheck.Count;
                     break;
                 // Several names share one source list, so they always report the same count.
                 case "listQingDanItem":
-                    Cnt = (DataBaseFactory.getData<QingBiao_Date>()).listQingDanItem.Count;
+                    Cnt = GlobalQingBiao.gDate.listQingDanItem.Count;
                     break;
                 case "listQingDan":
-                    Cnt = (DataBaseFactory.getData<QingBiao_Date>()).listQingDanItem.Count;
+                    Cnt = GlobalQingBiao.gDate.listQingDanItem.Count;
                     break;
                 case "listQualificationInfo":
-                    Cnt = (DataBaseFactory.getData<QingBiao_Date>()).listQualificationInfo.Count;
+                    Cnt = GlobalQingBiao.gDate.listQualificationInfo.Count;
                     break;
                 case "listQDTBQingDan":
-                    Cnt = (DataBaseFactory.getData<QingBiao_Date>()).listQDTBQingDan.Count;
+                    Cnt = GlobalQingBiao.gDate.listQDTBQingDan.Count;
                     break;
                 case "listQingDanXmQingDan":
-                    Cnt = (DataBaseFactory.getData<QingBiao_Date>()).listQingDanItem.Count;
+                    Cnt = GlobalQingBiao.gDate.listQingDanItem.Count;
                     break;
                 case "listBidQualificationInfo":
-                    Cnt = (DataBaseFactory.getData<QingBiao_Date>()).listQualificationInfo.Count;
+                    Cnt = GlobalQingBiao.gDate.listQualificationInfo.Count;
                     break;
                 // These four look up a fixed key in DicQDDataErrors; an indexer lookup throws if
                 // the key was never added.
                 case "DIC_QD_A":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).DicQDDataErrors["DIC_QD_A"];
+                    Cnt = GlobalQingBiao.gDate.DicQDDataErrors["DIC_QD_A"].Count;
                     break;
                 case "DIC_QD_B":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).DicQDDataErrors["DIC_QD_B"];
+                    Cnt = GlobalQingBiao.gDate.DicQDDataErrors["DIC_QD_B"].Count;
                     break;
                 case "DIC_QD_C":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).DicQDDataErrors["DIC_QD_C"];
+                    Cnt = GlobalQingBiao.gDate.DicQDDataErrors["DIC_QD_C"].Count;
                     break;
                 case "DIC_QD_O":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).DicQDDataErrors["DIC_QD_O"];
+                    Cnt = GlobalQingBiao.gDate.DicQDDataErrors["DIC_QD_O"].Count;
                     break;
                 case "listPMProject"://listPMProject一比对listQDCheckResult类别是工程量比对显示错误，工程量清单及预算比对才是真是的错误多少
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listPMProject.Count;
+                    Cnt = GlobalQingBiao.gDate.listPMProject.Count;
                     break;
                 case "listGCLBD":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listPMProject.Count;
+                    Cnt = GlobalQingBiao.gDate.listPMProject.Count;
                     break;
                 // Checks without a counted source always report zero errors, as do unknown names
                 // through the default branch.
@@ -92,23 +92,23 @@ namespace Alvorio.QB.QingBiaoHelper
                     Cnt = 0;
                     break;
                 case "listMathErrors":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listMathErrors.Count;
+                    Cnt = GlobalQingBiao.gDate.listMathErrors.Count;
                     break;
                 case "listQingDanAccordCheck":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listQingDanAccordCheck.Count;
+                    Cnt = GlobalQingBiao.gDate.listQingDanAccordCheck.Count;
                     break;
                 //本地评价标已有
                 case "listQDQingDan":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listQDQingDan.Count;
+                    Cnt = GlobalQingBiao.gDate.listQDQingDan.Count;
                     break;
                 case "listQuFeiCheck":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listQuFeiCheck.Count;
+                    Cnt = GlobalQingBiao.gDate.listQuFeiCheck.Count;
                     break;
                 case "listOriginalWarn":                    
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listOriginalWarn.Count;
+                    Cnt = GlobalQingBiao.gDate.listOriginalWarn.Count;
                     break;
                 case "listBadBehavior":
-                    Cnt = ((QingBiao_Date)DataBaseFactory.getData<QingBiao_Date>()).listBadBehavior.Count;
+                    Cnt = GlobalQingBiao.gDate.listBadBehavior.Count;
                     break;
                 case "listFinancialCheck":
                     Cnt = 0;

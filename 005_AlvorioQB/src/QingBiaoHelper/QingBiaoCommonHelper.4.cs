@@ -40,7 +40,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("Result", "是否失效", (int)(gridList.Width * 0.1 - 1), borderColor, true, ""));
                 // The dictionary key is the same text as the value compared above. If one is
                 // renamed, the other must change with it.
-                dataSource = QingBiaoCommonHelper.QingBiao.DicQDDataErrors["两证一组织"];
+                dataSource = GlobalQingBiao.gDate.DicQDDataErrors["两证一组织"];
             }
             else if (value == "投标商名单")
             {
@@ -55,7 +55,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("Remark", "备注", (int)(gridList.Width * 0.1 - 1), borderColor, true, "供应商状态是否有效"));
                 // This list and the others read directly from QingBiao are used as they are.
                 // Whatever rows they hold when this runs are what the grid shows.
-                dataSource = QingBiaoCommonHelper.QingBiao.listQDTBQingDan;
+                dataSource = GlobalQingBiao.gDate.listQDTBQingDan;
             }
             else if (value == "招标供应商备案名单")
             {
@@ -67,7 +67,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("Tel", "供应商联系电话", (int)(gridList.Width * 0.1), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("textbox7", "密码", (int)(gridList.Width * 0.17), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("isvaild", "是否有效", (int)(gridList.Width * 0.1 - 1), borderColor, true, ""));//是否有效
-                dataSource = QingBiaoCommonHelper.QingBiao.DicQDDataErrors["招标供应商备案名单"];
+                dataSource = GlobalQingBiao.gDate.DicQDDataErrors["招标供应商备案名单"];
             }
             else if (value == "澄清修改采购书名单")
             {
@@ -79,7 +79,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("usercode_new", "修改标识码", (int)(gridList.Width * 0.1), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("password_new", "修改密码", (int)(gridList.Width * 0.15), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("isvaild", "是否有效", (int)(gridList.Width * 0.1 - 1), borderColor, true, ""));//是否有效
-                dataSource = QingBiaoCommonHelper.QingBiao.listQDCsXmQingDan;
+                dataSource = GlobalQingBiao.gDate.listQDCsXmQingDan;
             }
             else if (value == "供应商保证金")
             {
@@ -91,7 +91,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("Amount", "保证金金额", (int)(gridList.Width * 0.1), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("PayDate", "缴纳时间", (int)(gridList.Width * 0.1), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("IsValidate", "保证金是否有效", (int)(gridList.Width * 0.1), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.DicQDDataErrors["供应商保证金"];
+                dataSource = GlobalQingBiao.gDate.DicQDDataErrors["供应商保证金"];
             }
             else if (value == "邀请供应商名单")
             {
@@ -106,7 +106,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("Registered", "是否注册", (int)(gridList.Width * 0.2), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("SupplierName2", "供应商名称", (int)(gridList.Width * 0.12), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("inconsistent", "不一致", (int)(gridList.Width * 0.1 - 1), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.DicQDDataErrors["邀请供应商名单"];
+                dataSource = GlobalQingBiao.gDate.DicQDDataErrors["邀请供应商名单"];
             }
             else if (value == "采购项目资格条件")
             {
@@ -117,7 +117,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("fjname", "附件名称", (int)(gridList.Width * 0.3), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("ispass", "是否通过", (int)(gridList.Width * 0.1), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("remark", "备注", (int)(gridList.Width * 0.1), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.DicQDDataErrors["采购项目资格条件"];
+                dataSource = GlobalQingBiao.gDate.DicQDDataErrors["采购项目资格条件"];
             }
             else if (value == "资格条件审查结果")
             {
@@ -128,7 +128,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("Qualificationname", "条件名称", (int)(gridList.Width * 0.3), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("FieldDescription", "评分标准", (int)(gridList.Width * 0.3), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("ispass", "是否通过", (int)(gridList.Width * 0.3 - 1), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.listQualificationInfo;
+                dataSource = GlobalQingBiao.gDate.listQualificationInfo;
             }
             else if (value == "采购项目清单")
             {
@@ -142,7 +142,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("fileName1", "备注", (int)(gridList.Width * 0.2), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("fileName3", "服务期限", (int)(gridList.Width * 0.1), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("fileName6", "交货地点", (int)(gridList.Width * 0.2 - 1), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.listPMProject;
+                dataSource = GlobalQingBiao.gDate.listPMProject;
             }
             else if (value == "不良行为记录")
             {
@@ -150,7 +150,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 listColumn.Add(dskinHelper.GetColumn("projectname", "采购项目标题", (int)(gridList.Width * 0.3), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("Disposetitle", "处理事件", (int)(gridList.Width * 0.3), borderColor, true, ""));
                 listColumn.Add(dskinHelper.GetColumn("decisiontitle", "决定文件", (int)(gridList.Width * 0.3), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.listBadBehavior;
+                dataSource = GlobalQingBiao.gDate.listBadBehavior;
             }
             else if (value == "不良行为原始记录")
             {
@@ -159,7 +159,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 // The fractions are 0.1 + 0.45 + 0.45 = 1.0. Two pixels are taken off the last
                 // column, where other branches take one.
                 listColumn.Add(dskinHelper.GetColumn("Title", "处理事项", (int)(gridList.Width * 0.45 - 2), borderColor, true, ""));
-                dataSource = QingBiaoCommonHelper.QingBiao.listOriginalWarn;
+                dataSource = GlobalQingBiao.gDate.listOriginalWarn;
             }
 
             // The columns and the data source are returned together so the caller can apply both

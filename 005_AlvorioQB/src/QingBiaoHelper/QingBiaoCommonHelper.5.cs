@@ -48,7 +48,7 @@ namespace Alvorio.QB.QingBiaoHelper
 
                 // The cast assumes qingBiao_Date holds a QingBiao_Date. Any other type throws
                 // InvalidCastException.
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listQingDanAccordCheck;
+                objList = GlobalQingBiao.gDate.listQingDanAccordCheck;
             }
             else if (value.Equals("QingDanItem"))
             {
@@ -62,7 +62,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 // GetColumn. All other columns pass an empty string.
                 columns.Add(dskinFormHelper.GetColumn("重复项", "repetition", (gridList.Width - 30) * 0.1 - 1, borderColor, true, "QBCoummHelper_ExcelConvertHelper"));
 
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listQingDanItem;
+                objList = GlobalQingBiao.gDate.listQingDanItem;
             }
             else if (value.Equals("Measure"))
             {
@@ -76,7 +76,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("单位ID", "cid", (gridList.Width - 30) * 0.17, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("重复项", "repetition", (gridList.Width - 30) * 0.1 - 1, borderColor, true, ""));
 
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listMeasureAccordCheck;
+                objList = GlobalQingBiao.gDate.listMeasureAccordCheck;
             }
             else if (value.Equals("MeasuresXM"))
             {
@@ -89,7 +89,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("单位编码", "cid", (gridList.Width - 30) * 0.15, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("重复项", "repetition", (gridList.Width - 30) * 0.1 - 1, borderColor, true, ""));
 
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listMeasuresXMCheck;
+                objList = GlobalQingBiao.gDate.listMeasuresXMCheck;
             }
             else if (value.Equals("OtherAccord"))
             {
@@ -104,7 +104,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 // full space.
                 columns.Add(dskinFormHelper.GetColumn("重复项", "repetition", (gridList.Width - 30) * 0.1, borderColor, true, ""));
 
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listOtherAccordCheck;
+                objList = GlobalQingBiao.gDate.listOtherAccordCheck;
             }
             else if (value.Equals("QuFei"))
             {
@@ -117,7 +117,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("单位", "dcompany", (gridList.Width - 30) * 0.12, borderColor, true, "QBCoummHelper_ExcelConvertHelper"));
                 columns.Add(dskinFormHelper.GetColumn("重复项", "repetition", (gridList.Width - 30) * 0.1 - 1, borderColor, true, ""));
 
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listQuFeiCheck;
+                objList = GlobalQingBiao.gDate.listQuFeiCheck;
             }
             else if (value.Equals("MathErrors"))
             {
@@ -131,7 +131,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("模块标识", "model_type", (gridList.Width - 30) * 0.1, borderColor, true, ""));
                 // 增加是否大文件
                 columns.Add(dskinFormHelper.GetColumn("是否大文件", "bigmount", (gridList.Width - 30) * 0.1, borderColor, true, ""));
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listMathErrors;
+                objList = GlobalQingBiao.gDate.listMathErrors;
             }
             else if (value.Equals("QualificationInfo"))
             {
@@ -139,7 +139,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("单位编号", "companyId", (gridList.Width - 30) * 0.3, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("资质类别", "licenceTypeName", (gridList.Width - 30) * 0.3, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("等级", "gradeName", (gridList.Width - 30) * 0.3 - 1, borderColor, true, ""));
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listQualificationInfo;
+                objList = GlobalQingBiao.gDate.listQualificationInfo;
             }
             else if (value.Equals("PMProject"))
             {
@@ -150,7 +150,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("从业资格类型", "qualificationTypeName", (gridList.Width - 30) * 0.2, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("从业资格等级", "qualificationGradeName", (gridList.Width - 30) * 0.1, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("证书列表", "certificateList", (gridList.Width - 30) * 0.2 - 1, borderColor, true, ""));
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listPMProject;
+                objList = GlobalQingBiao.gDate.listPMProject;
             }
             else if (value.Equals("BadBehavior"))
             {
@@ -158,7 +158,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("不良行为事项", "details", (gridList.Width - 30) * 0.3, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("处罚描述", "sanctionDecisionName", (gridList.Width - 30) * 0.3, borderColor, true, ""));
                 columns.Add(dskinFormHelper.GetColumn("执法部门", "lawEnforcement", (gridList.Width - 30) * 0.3, borderColor, true, ""));
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listBadBehavior;
+                objList = GlobalQingBiao.gDate.listBadBehavior;
             }
             else if (value.Equals("OriginalWarn"))
             {
@@ -166,7 +166,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 columns.Add(dskinFormHelper.GetColumn("大类", "parentType", (gridList.Width - 30) * 0.45, borderColor, true, ""));
                 // With three columns the last one takes two pixels off instead of one.
                 columns.Add(dskinFormHelper.GetColumn("小类", "ruleType", (gridList.Width - 30) * 0.45 - 2, borderColor, true, ""));
-                objList = ((QingBiao_Date)QingBiaoModel.qingBiao_Date).listOriginalWarn;
+                objList = GlobalQingBiao.gDate.listOriginalWarn;
             }
             // The list handed back is the shared object in the model, so changes made through the
             // grid reach QingBiao_Date.
@@ -244,29 +244,29 @@ namespace Alvorio.QB.QingBiaoHelper
         public static void GetShowQBCheckPoint(string areaCode)
         {
             // If several entries share an area code, only the first is used.
-            var qingBiao_Set_DQCheckInfoModelList = ((QingBiao_Set)QingBiaoModel.qingBiao_Set).listDQCheckInfo.Where(o => o.areaCode == areaCode);
+            var qingBiao_Set_DQCheckInfoModelList = GlobalQingBiao.gSet.listDQCheckInfo.Where(o => o.areaCode == areaCode);
             var qingBiao_Set_DQCheckInfoModel = qingBiao_Set_DQCheckInfoModelList.FirstOrDefault();
             if (qingBiao_Set_DQCheckInfoModel == null)
             {
                 // The default region is used when the area code has no entry.
-                qingBiao_Set_DQCheckInfoModel = ((QingBiao_Set)QingBiaoModel.qingBiao_Set).listDQCheckInfo.Where(o => o.areaCode.Equals("320299")).FirstOrDefault();
+                qingBiao_Set_DQCheckInfoModel = GlobalQingBiao.gSet.listDQCheckInfo.Where(o => o.areaCode.Equals("320299")).FirstOrDefault();
             }
             else if (qingBiao_Set_DQCheckInfoModel != null && qingBiao_Set_DQCheckInfoModel.QingBiao_Set_DQCheckInfoMxLst.Count <= 0)
             {
                 // The default region is also used when the entry exists but has no detail rows.
                 // This is why the null check comes before Count.
-                qingBiao_Set_DQCheckInfoModel = ((QingBiao_Set)QingBiaoModel.qingBiao_Set).listDQCheckInfo.Where(o => o.areaCode.Equals("320299")).FirstOrDefault();
+                qingBiao_Set_DQCheckInfoModel = GlobalQingBiao.gSet.listDQCheckInfo.Where(o => o.areaCode.Equals("320299")).FirstOrDefault();
             }
 
             // The default region may itself be missing or empty. In that case showDQCheckInfo gets
             // an empty list, so it is never null after this call.
             if (qingBiao_Set_DQCheckInfoModel != null && qingBiao_Set_DQCheckInfoModel.QingBiao_Set_DQCheckInfoMxLst.Count > 0)
             {
-                ((QingBiao_Set)QingBiaoModel.qingBiao_Set).showDQCheckInfo = qingBiao_Set_DQCheckInfoModel.QingBiao_Set_DQCheckInfoMxLst;
+                GlobalQingBiao.gSet.showDQCheckInfo = qingBiao_Set_DQCheckInfoModel.QingBiao_Set_DQCheckInfoMxLst;
             }
             else
             {
-                ((QingBiao_Set)QingBiaoModel.qingBiao_Set).showDQCheckInfo = new List<QingBiao_Set_DQCheckInfoMx>();
+                GlobalQingBiao.gSet.showDQCheckInfo = new List<QingBiao_Set_DQCheckInfoMx>();
             }
         }
     }

@@ -125,7 +125,7 @@ namespace Alvorio.QB.QingBiaoHelper
                     // The schema check runs on the unpacked tender file with no decryption
                     // algorithm set. The version string it returns is the key used to match a
                     // library file name.
-                    string zbVersion = new Alvorio.XSDHelper.XSDCommonHelper(zbFilePath, areaCode, SystemContext.GetCurrentConfig().MemoryDBConnString, _projectType, "", decryptionAlgorithm, false).XSDCheck();
+                    string zbVersion = new Alvorio.XSDHelper.XSDCommonHelper(zbFilePath, areaCode, GlobalQingBiao.gPro.CityCode, _projectType, "", decryptionAlgorithm, false).XSDCheck();
                     // The first library file whose path contains the tender's schema version wins,
                     // so the order that GetFiles returns decides the choice when several names
                     // match.
@@ -217,21 +217,21 @@ namespace Alvorio.QB.QingBiaoHelper
             {
                 // The three result lists are reset first, so results from an earlier run never
                 // survive a run that fails or finds no tender file.
-                QBConfigHelper.gDate.listBidFeature = new List<Alvorio.ZTBIntelligentEvaluation.Entity.BidFeatureEntity>();
-                QBConfigHelper.gDate.listOriginalWarn = new List<Alvorio.ZTBIntelligentEvaluation.Entity.OriginalWarnEntity>();
-                QBConfigHelper.gDate.listPFD = new List<Alvorio.ZTBIntelligentEvaluation.Entity.PFDEntity>();
+                GlobalQingBiao.gDate.listBidFeature = new List<Alvorio.ZTBIntelligentEvaluation.Entity.BidFeatureEntity>();
+                GlobalQingBiao.gDate.listOriginalWarn = new List<Alvorio.ZTBIntelligentEvaluation.Entity.OriginalWarnEntity>();
+                GlobalQingBiao.gDate.listPFD = new List<Alvorio.ZTBIntelligentEvaluation.Entity.PFDEntity>();
 
                 // A missing tender db3 counts as failure. The bid path is passed on without any
                 // check.
                 if (!string.IsNullOrWhiteSpace(zbFilePath_ZnQb) && File.Exists(zbFilePath_ZnQb))
                 {
-                    ZTBIntelEvalHelper eval = new ZTBIntelEvalHelper(PingBiaoHelper.DbConnString, PingBiaoHelper.DbProviderName, QBConfigHelper.ClassAdaptorName1, QBConfigHelper.ClassAdaptorName2, QBConfigHelper.ClassAdaptorName3, QBConfigHelper.ClassAdaptorName4, QBConfigHelper.ClassAdaptorName5, areaCode, AppDomain.CurrentDomain.BaseDirectory);
-                    eval.ZTBFileIntelEval.CheckTotalScore(zbFilePath_ZnQb, tbFilePath, "");
+                    ZTBIntelEvalHelper eval = new ZTBIntelEvalHelper(GlobalQingBiao.gUser.UserGuid, "", GlobalQingBiao.gInfo.IP, GlobalQingBiao.gInfo.IPAreaName, GlobalQingBiao.gInfo.OSVersion, GlobalQingBiao.gInfo.SoftwareVersion, GlobalQingBiao.gInfo.Mac, areaCode, AppDomain.CurrentDomain.BaseDirectory);
+                    eval.ZTBFileIntelEvalModel.ExecValuation(zbFilePath_ZnQb, tbFilePath, "");
                     // Each result set is fetched on its own. A failure in one leaves that list
                     // empty but keeps the others and still reports success.
                     try
                     {
-                        QBConfigHelper.gDate.listPFD = eval.ZTBFileIntelEval.GetScoreAndBidInfo();
+                        GlobalQingBiao.gDate.listPFD = eval.ZTBFileIntelEvalModel.GetScoreAndBidInfo();
                     }
                     catch (Exception)
                     {
@@ -239,7 +239,7 @@ namespace Alvorio.QB.QingBiaoHelper
 
                     try
                     {
-                        QBConfigHelper.gDate.listBidFeature = eval.ZTBFileIntelEval.GetBidFeatureInfo();
+                        GlobalQingBiao.gDate.listBidFeature = eval.ZTBFileIntelEvalModel.GetBidFeatureInfo();
 
                     }
                     catch (Exception)
@@ -248,7 +248,7 @@ namespace Alvorio.QB.QingBiaoHelper
 
                     try
                     {
-                        QBConfigHelper.gDate.listOriginalWarn = eval.ZTBFileIntelEval.GetOriginalInfo();
+                        GlobalQingBiao.gDate.listOriginalWarn = eval.ZTBFileIntelEvalModel.GetOriginalInfo();
 
                     }
                     catch (Exception)

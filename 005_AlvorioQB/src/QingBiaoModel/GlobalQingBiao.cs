@@ -68,13 +68,13 @@ namespace Alvorio.QB.QingBiaoModel
 
                 //初始化清标Info信息
                 #region 初始化清标Info信息
-                if (QingBiaoHelper.SystemHelper.NetWorkStatus())
+                if (QingBiaoCommon.SysManage.NetWorkStatus())
                 {
-                    gInfo.IP = QingBiaoHelper.SystemHelper.GetIPAddress();
-                    gInfo.IPAreaName = QingBiaoHelper.SystemHelper.GetIPAreaName();
+                    gInfo.IP = QingBiaoCommon.SysManage.GetIPAddress();
+                    gInfo.IPAreaName = QingBiaoCommon.SysManage.GetIPAreaName();
                     gInfo.OSVersion = Environment.OSVersion.VersionString;
                     gInfo.SoftwareVersion = System.Configuration.ConfigurationManager.AppSettings["Version"];
-                    gInfo.Mac = QingBiaoHelper.SystemHelper.WMIGetMACString();
+                    gInfo.Mac = QingBiaoCommon.SysManage.WMIGetMACString();
                     // This is set as soon as the network is reachable, before the service call. A
                     // failed or throwing call is only logged and does not clear it.
                     gPro.IsInitSuccess = true;

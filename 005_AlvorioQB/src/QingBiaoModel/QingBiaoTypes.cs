@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using Alvorio.QB.AnBiaoBizlogic;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 
 namespace Alvorio.QB.QingBiaoModel
@@ -94,7 +95,6 @@ namespace Alvorio.QB.QingBiaoModel
     public partial class QingBiao_Set_DQDecompress
     {
         public string AreaCode { get; set; }
-        public string Type { get; set; }
     }
 
     /// <summary>区域的 XSD 校验代码</summary>
@@ -103,7 +103,6 @@ namespace Alvorio.QB.QingBiaoModel
         public string AreaCode { get; set; }
         public string Interface { get; set; }
         public string projectType { get; set; }
-        public string XsdCode { get; set; }
     }
 
     /// <summary>加密锁许可号</summary>
@@ -177,19 +176,17 @@ namespace Alvorio.QB.QingBiaoModel
         public string Sql { get; set; }
     }
 
+    /// <summary>所有计总价的一行：单位、序号、投标总价</summary>
     public partial class QingBiao_Data_KzjBj_TbZj
     {
-        public int Row_ID { get; set; }
-        public string DanWeiGCName { get; set; }
-        public string DanWeiGCNO { get; set; }
-        public double ZongHeUnitPrice { get; set; }
-        public double ZongHeTotalPrice { get; set; }
-        public string ShowUnitPercent { get; set; }
+        public string DanWeiGuid { get; set; }
+        public object OrderNum { get; set; }
+        public object TouBiaoTotal { get; set; }
     }
 
     public partial class QingBiao_Data_KzjBj_TbDj
     {
-        public int Row_ID { get; set; }
+        public long Row_ID { get; set; }
         public string DanWeiGCName { get; set; }
         public string DanWeiGCNO { get; set; }
         public string QingDanName { get; set; }
@@ -197,6 +194,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string XiangMuTZ { get; set; }
         public string ZongHeUnitPrice { get; set; }
         public string ZongHeTotalPrice { get; set; }
+        public double UnitPercent { get; set; }
         public string ShowUnitPercent { get; set; }
     }
 
@@ -228,6 +226,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string Xmtz { get; set; }
         public double ZongHeUnitPrice { get; set; }
         public double ZongHeTotalPrice { get; set; }
+        public double UnitPercent { get; set; }
         public string ShowUnitPercent { get; set; }
     }
 
@@ -266,19 +265,6 @@ namespace Alvorio.QB.QingBiaoModel
         public List<CheckPointError> listAnBiaoErrDetail { get; set; }
     }
 
-    /// <summary>暗标检查点的一条错误</summary>
-    public partial class CheckPointError
-    {
-        public string errMsg { get; set; }
-        public string CheckPointType { get; set; }
-        public string ErrorType { get; set; }
-        public string ErrorContent { get; set; }
-        public string Position { get; set; }
-        public string PageNumber { get; set; }
-        public string StandardValue { get; set; }
-        public string Remark { get; set; }
-    }
-
     public partial class QingBiao_Date_QingDanAccordCheck
     {
         public string projcode { get; set; }
@@ -287,6 +273,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string pcode { get; set; }
         public string pname { get; set; }
         public string classcode { get; set; }
+        public string ErrorType { get; set; }
         public string repetition { get; set; }
     }
 
@@ -310,6 +297,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string projname { get; set; }
         public string priceflag { get; set; }
         public string cid { get; set; }
+        public string ErrorType { get; set; }
         public string repetition { get; set; }
     }
 

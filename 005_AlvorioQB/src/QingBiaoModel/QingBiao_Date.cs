@@ -141,6 +141,11 @@ namespace Alvorio.QB.QingBiaoModel
         public List<QD_TB_QingDan> listQDTBQingDan { get; set; }
 
         /// <summary>
+        /// 本地评价标的清单
+        /// </summary>
+        public List<QD_TB_QingDan> listQDQingDan { get; set; } = new List<QD_TB_QingDan>();
+
+        /// <summary>
         /// 措施项目模型内保存的措施项目
         /// </summary>
         public List<QD_CsXm_QingDan> listQDCsXmQingDan { get; set; }

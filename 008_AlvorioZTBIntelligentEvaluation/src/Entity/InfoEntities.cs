@@ -53,6 +53,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
         public string ZBFileSuffix { get; set; }
         public string TBSuffix { get; set; }
         public string UnencryptedTBFileSuffix { get; set; }
+        public string unencryptedMidExt { get; set; }
         public string DllVersion { get; set; }
         public string PingBiaoQingBiaoVersion { get; set; }
         public string ZTBCoreVersion { get; set; }
