@@ -163,8 +163,9 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             // The trailing separator stops a sibling folder such as "...\abc" from matching a base
             // of "...\ab". Ignoring case suits Windows paths.
-            string baseFull = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            string full = Path.GetFullPath(path);
+            // Backslashes are read as separators on every platform ('/' is one on Windows too).
+            string baseFull = Path.GetFullPath(folder.Replace('\\', '/')).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string full = Path.GetFullPath(path.Replace('\\', '/'));
             return full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
         }
 
