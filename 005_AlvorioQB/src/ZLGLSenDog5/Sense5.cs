@@ -94,7 +94,7 @@ namespace Alvorio.QB.ZLGLSenDog5
         static Sense5()
         {
             Sense5Keys = new List<SENSE5_Key>();
-            strUser_Pin = "<SENSE5_USER_PIN>";
+            strUser_Pin = "AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=";
 
             // Both lists are built once, when the type is first used, from the global settings.
             // Later changes to those settings are not picked up.
