@@ -110,6 +110,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             // objects from the factory uses this same regional plug-in.
             _assWrite = Assembly.LoadFile(_fileWrite);
             QingBiaoFactory.QDassembly = _assWrite;
+            mQDImport = new MultiQDImport(zbQDFile, tbQDFile, db, conn, _fileWrite, areaCode, xsdCheckPath, bar, msgLb, percentLb);
         }
         /// <summary>
         /// 开始清标
@@ -400,15 +401,13 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 string qdFile = new SplitZTBFileUtil().GetZBQDFile(_zbQDFile);
                 string fileType = Path.GetExtension(qdFile).ToLower();
                 // For the Selteria area, a .zip tender bill goes through the batch importer.
-                // mQDImport is never assigned in this class, so this branch relies on it being set
-                // some other way.
                 if (_areaCode == "selteriaXiangmuqingbiao" && fileType == ".zip")
                 {
                     Dictionary<string, string> dic = mQDImport.MultiZBQDImport();
-                    if (!Convert.ToBoolean(dic["SUCCESS"]))
+                    if (!Convert.ToBoolean(dic["IsSuccess"]))
                     {
-                        Log.Write2LogFiles("批量导入检测控制价清单报错，报错信息：" + dic["MESSAGE"]);
-                        return new List<string>() { "ERROR", dic["MESSAGE"] };
+                        Log.Write2LogFiles("批量导入检测控制价清单报错，报错信息：" + dic["ResultMessage"]);
+                        return new List<string>() { "ERROR", dic["ResultMessage"] };
                     }
                 }
                 else
@@ -481,9 +480,9 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 if (_areaCode == "selteriaXiangmuqingbiao" && splitZTB.JudgeNXTBMultiQD(_tbQDFile))
                 {
                     Dictionary<string, string> dic = mQDImport.MultiTBQDImport();
-                    if (!Convert.ToBoolean(dic["SUCCESS"]))
+                    if (!Convert.ToBoolean(dic["IsSuccess"]))
                     {
-                        Log.Write2LogFiles("批量检测投标清单报错，报错信息：" + dic["MESSAGE"]);
+                        Log.Write2LogFiles("批量检测投标清单报错，报错信息：" + dic["ResultMessage"]);
                         return new List<string>() { "ERROR", "批量导入投标清单失败！" };
                     }
                 }
