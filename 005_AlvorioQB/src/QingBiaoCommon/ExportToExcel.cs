@@ -182,10 +182,8 @@ namespace Alvorio.QB.QingBiaoCommon
                             case "System.Int64":
                             case "System.Byte":
                                 {
-                                    int t = 0;
-                                    // Int64 values outside the int range fail to parse and are
-                                    // written as 0.
-                                    int.TryParse(cellValue, out t);
+                                    long t = 0;
+                                    long.TryParse(cellValue, out t);
                                     c.SetCellValue(t);
                                     break;
                                 }
@@ -282,13 +280,12 @@ namespace Alvorio.QB.QingBiaoCommon
                 dt = new DataTable(worksheet.SheetName);
                 for (int j = firstCellNum; j < cellCount; ++j)
                 {
-                    // Added columns get default names, which are then passed through
-                    // ReplaceColumnName.
                     dt.Columns.Add();
                 }
                 for (int j = firstCellNum; j < cellCount; ++j)
                 {
-                    dt.Columns[j].ColumnName = ReplaceColumnName(dt.Columns[j].ColumnName);
+                    // Columns are named from the header row, through ReplaceColumnName.
+                    dt.Columns[j].ColumnName = ReplaceColumnName(headerRow.GetCell(j).StringCellValue);
                 }
                 // RowGuid is the extra column at index cellCount, filled with a new Guid for each
                 // row.
