@@ -15,6 +15,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
         public string BiaoDuanNo { get; set; }
         public string DaiLiName { get; set; }
         public string PrjName { get; set; }
+        public string BidType { get; set; }
+        public string BidMethod { get; set; }
+        public string EvaluationMethod { get; set; }
+        public string PriceCeiling { get; set; }
+        public string Currency { get; set; }
+        public string PricingBasis { get; set; }
+        public string QuotaBasis { get; set; }
+        public string TaxMode { get; set; }
+        public string TaxRate { get; set; }
     }
 
     /// <summary>
@@ -37,6 +46,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
         public string BadBehaviorTitle { get; set; }
         public string Person { get; set; }
         public string PubDate { get; set; }
+        public string MeasureType { get; set; }
+        public string Measure { get; set; }
     }
 
     /// <summary>

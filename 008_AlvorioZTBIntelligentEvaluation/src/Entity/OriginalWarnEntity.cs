@@ -19,5 +19,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
         /// 详细信息
         /// </summary>
         public string Details { set; get; }
+
+        /// <summary>
+        /// 班组
+        /// </summary>
+        public string Team { set; get; }
+
+        /// <summary>
+        /// 个人
+        /// </summary>
+        public string Person { set; get; }
     }
 }

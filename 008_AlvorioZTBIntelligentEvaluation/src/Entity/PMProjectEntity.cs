@@ -59,5 +59,17 @@ namespace Alvorio.ZTBIntelligentEvaluation.Entity
         /// 中标单位名称
         /// </summary>
         public string ZBDanWeiName { get; set; }
+
+        /// <summary>
+        /// 项目经理证件
+        /// </summary>
+        public string PositionCode { get; set; }
+        public string RoleName { get; set; }
+        public string PositionName { get; set; }
+        public string Personnel_Name { get; set; }
+        public string Certificate_No { get; set; }
+        public string CertificateTypeName { get; set; }
+        public string CategoryName { get; set; }
+        public string TitleClassName { get; set; }
     }
 }
