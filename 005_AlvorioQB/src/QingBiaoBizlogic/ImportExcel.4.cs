@@ -16,6 +16,7 @@ using Alvorio.QB.ZbBizlogic;
 using Alvorio.PingBiao.QingBiao;
 using Alvorio.Tender.ApiZtbPreMatters;
 using Alvorio.Tender.Common;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace Alvorio.QB.QingBiaoBizlogic
 {
@@ -76,10 +77,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 {
                     // This test is the union of the two conditions inside Excel_Qdxx, so the table
                     // is only added when at least one of its blocks will be filled.
-                    if (QingBiao_Data.TBTZ_Data.TbTz_GE_Input46 == "是"
-                        || QingBiao_Data.TBTZ_Data.TbTz_GE_Input48 == "是"
-                        || QingBiao_Data.TBTZ_Data.TbTz_GE_Input49 == "是"
-                        || (QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage != null && QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage.Count > 0))
+                    if (QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input46 == "是"
+                        || QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input48 == "是"
+                        || QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input49 == "是"
+                        || (QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage != null && QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage.Count > 0))
                     {
                         dataQdxx = Excel_Qdxx();
                         ds.Tables.Add(dataQdxx);
@@ -88,7 +89,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception ex)
             {
-                Log.Record(Function.Get_String("SysLog.txt"),DateTime.Now.ToString()+":"+ex.Message+"....."+ex.StackTrace);
+                Log.Write2LogFiles(DateTime.Now.ToString()+":"+ex.Message+"....."+ex.StackTrace);
                 new MessageForm("导出失败！",2).ShowDialog();
             }
         }
@@ -109,24 +110,24 @@ namespace Alvorio.QB.QingBiaoBizlogic
             dataTable.Columns.Add("备注");
             DataRow row;
             row = dataTable.NewRow();
-            if (QingBiao_Data.TBTZ_Data.TbTz_GE_Input46 == "是"
-                || QingBiao_Data.TBTZ_Data.TbTz_GE_Input48 == "是"
-                || QingBiao_Data.TBTZ_Data.TbTz_GE_Input49 == "是")
+            if (QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input46 == "是"
+                || QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input48 == "是"
+                || QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input49 == "是")
             {
                 row[0] = "汇总表";
                 // This cell holds the flag value itself, which is "是" or whatever value the field
                 // carries when only Input48 or Input49 is set.
-                row[1] = QingBiao_Data.TBTZ_Data.TbTz_GE_Input46;
+                row[1] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input46;
                 row[2] = "汇总表单位工程造价";
-                row[3] = QingBiao_Data.TBTZ_Data.TbTz_GE_Input47;
+                row[3] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input47;
 
                 dataTable.Rows.Add(row);
 
                 row = dataTable.NewRow();
                 row[0] = "清单报价";
-                row[1] = QingBiao_Data.TBTZ_Data.TbTz_GE_Input48;
+                row[1] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input48;
                 row[2] = "清单报价合计";
-                row[3] = QingBiao_Data.TBTZ_Data.TbTz_GE_Input49;
+                row[3] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input49;
 
                 dataTable.Rows.Add(row);
 
@@ -134,7 +135,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 row = dataTable.NewRow();
                 dataTable.Rows.Add(row);
             }
-            if (QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage != null && QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage.Count > 0)
+            if (QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage != null && QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage.Count > 0)
             {
                 // The detail rows fill indexes 0 to 4 only, so the sixth column (备注) stays empty
                 // in every row.
@@ -146,14 +147,14 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 row[4] = "备注";
 
                 dataTable.Rows.Add(row);
-                for (int i = 0; i < QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage.Count; i++)
+                for (int i = 0; i < QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage.Count; i++)
                 {
                     row = dataTable.NewRow();
-                    row[0] = QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage[i].i;
-                    row[1] = QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage[i].Bill_Item_No;
-                    row[2] = QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage[i].Project_Name;
-                    row[3] = QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage[i].Bill_Item_Cost;
-                    row[4] = QingBiao_Data.TBTZ_Data.listTbTz_QingDanMessage[i].Remark;
+                    row[0] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].i;
+                    row[1] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Bill_Item_No;
+                    row[2] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Project_Name;
+                    row[3] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Bill_Item_Cost;
+                    row[4] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Remark;
                     dataTable.Rows.Add(row);
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Alvorio.QB.QingBiaoModel;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace Alvorio.QB.QingBiaoBizlogic {
     public partial class ImportExcel {
@@ -9,7 +10,7 @@ namespace Alvorio.QB.QingBiaoBizlogic {
             DataTable excelTable = new DataTable();
             DataRow dr;
             QingBiao_Date qingBiao = GetQingBiaoData();
-            QingBiao_Data_TbTz_Qdxx qdxx = qingBiao.TbTz_Qdxx;
+            QingBiao_Data_TbTz_Qdxx qdxx = qingBiao.gTbtz_Qdxx;
             // With no bid feature, feature stays null; every feature cell below tests !hasFeature
             // first, so the || short-circuits before feature is dereferenced.
             bool hasFeature = qingBiao.listBidFeature.Count >= 1;
@@ -75,7 +76,7 @@ namespace Alvorio.QB.QingBiaoBizlogic {
 
             dr = excelTable.NewRow();
             dr[0] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(48034);
-            dr[1] = string.IsNullOrEmpty(qdxx.ProjectName.ToString()) ? "" : qdxx.ProjectName.ToString();
+            dr[1] = string.IsNullOrEmpty(qdxx.qdxmmc.ToString()) ? "" : qdxx.qdxmmc.ToString();
             dr[2] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(48048);
             dr[3] = string.IsNullOrEmpty(qdxx.ProjectCode.ToString()) ? "" : qdxx.ProjectCode.ToString();
             excelTable.Rows.Add(dr);
@@ -84,7 +85,7 @@ namespace Alvorio.QB.QingBiaoBizlogic {
             dr[0] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(48062);
             dr[1] = string.IsNullOrEmpty(qdxx.SectionName.ToString()) ? "" : qdxx.SectionName.ToString();
             dr[2] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(48076);
-            dr[3] = string.IsNullOrEmpty(qdxx.SectionCode.ToString()) ? "" : qdxx.SectionCode.ToString();
+            dr[3] = string.IsNullOrEmpty(qdxx.qdbdbm.ToString()) ? "" : qdxx.qdbdbm.ToString();
             excelTable.Rows.Add(dr);
 
             // Blank row that separates the project/section block from the bill-item block.
@@ -159,7 +160,7 @@ namespace Alvorio.QB.QingBiaoBizlogic {
                 excelTable.Rows.Add(NDT);
                 return excelTable;
             }catch(Exception ex) {
-                WriteLog("ALLEGROHó╝ó└Żź╬®“¼¬óŲÆ­¬½┤Ō¦│┬©Ō¬ÜŲÆŌłÜŌł×" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Log.Write2LogFiles("ALLEGROHó╝ó└Żź╬®“¼¬óŲÆ­¬½┤Ō¦│┬©Ō¬ÜŲÆŌłÜŌł×" + ex.Message + Environment.NewLine + ex.StackTrace);
                 return new System.Data.DataTable();
             }
         }

@@ -92,7 +92,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 dt.Columns.Add("判断1", typeof(string));
 
                 DataRow dr;
-                for (int i = 0; i < (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDjSx.Length; i++)
+                for (int i = 0; i < (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDjSx.Count; i++)
                 {
                     dr = dt.NewRow();
                     dr[0] = (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDjSx[i].xh;
@@ -133,7 +133,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             DataRow dr1;
             // Item rows come after the measure rows and their subtotal in the same table. This
             // loop has no null check, so listKzjBj_TbDj must be set.
-            for (int i = 0; i < (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj.Length; i++)
+            for (int i = 0; i < (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj.Count; i++)
             {
                 dr1 = dt.NewRow();
                 dr1[0] = (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].xh;
@@ -144,11 +144,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 dr1[5] = HelpClass.DecryptForExcel((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].djsz);
                 dr1[6] = HelpClass.DecryptForExcel((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].hjs);
                 // Null or empty content is replaced by an empty string before decryption.
-                dr1[7] = HelpClass.DecryptForExcel((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].gcnr.IsNullOrEmpty() ? "" : (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].gcnr);
-                dr1[8] = HelpClass.DecryptForExcel((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].type.IsNullOrEmpty() ? "" : (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].type);
+                dr1[7] = HelpClass.DecryptForExcel(string.IsNullOrEmpty((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].gcnr) ? "" : (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].gcnr);
+                dr1[8] = HelpClass.DecryptForExcel(string.IsNullOrEmpty((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].type) ? "" : (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].type);
                 // Column 9 is guarded by type, not fl, so a row with a type but no fl passes fl
                 // straight to DecryptForExcel.
-                dr1[9] = HelpClass.DecryptForExcel((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].type.IsNullOrEmpty() ? "" : (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].fl);
+                dr1[9] = HelpClass.DecryptForExcel(string.IsNullOrEmpty((Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].type) ? "" : (Session["QingBiaoData"] as QingBiao_Date).listKzjBj_TbDj[i].fl);
                 dt.Rows.Add(dr1);
             }
 

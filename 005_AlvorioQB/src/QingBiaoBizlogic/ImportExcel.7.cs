@@ -7,6 +7,7 @@ using NPOI.SS.UserModel;
 using Alvorio.QB.QingBiaoModel;
 using System.Runtime.CompilerServices;
 using NPOI.HSSF.UserModel;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace Alvorio.QB.QingBiaoBizlogic
 {
@@ -64,8 +65,6 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     dt.Rows.Add(dataRow);
                 }
             }
-            // Both generators here name their table Sheet1, so only one of them can be added to
-            // the same data set.
             dt.TableName = "Sheet1";
             return dt;
         }
@@ -103,7 +102,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
         
 
             dt.Rows.Add(dataRow2);
-            dt.TableName = "Sheet1";
+            dt.TableName = "Sheet2";
             return dt;
         }
 
@@ -129,8 +128,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 // The log gets the message and stack trace, while the user sees only the generic
                 // warning; the exception is swallowed, so callers cannot tell the sheet was
                 // skipped.
-                Common.Http_WriteToDb("生成表格报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
-                new MessageForm("生成表格出现错误！", Alvorio.CommonUI.MessageStatus.Warning).Show();
+                Log.Write2LogFiles("生成表格报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                new MessageForm("生成表格出现错误！", 2).Show();
             }
 
         }
@@ -151,11 +150,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 DataRow dataRow = dt.NewRow();
                 // Unlike the warning table, this column is int, so sorting in the export is
-                // numeric; a non-numeric SerialNumber throws FormatException and the table is not
-                // added.
-                dataRow["序号"] = Convert.ToInt32(Common.QB.listBadBehavior[i].SerialNumber);
+                // numeric.
+                dataRow["序号"] = Convert.ToInt32(Common.QB.listBadBehavior[i].Xu);
                 dataRow["测量类型"] = Common.QB.listBadBehavior[i].MeasureType;
-                dataRow["不良行为"] = Common.QB.listBadBehavior[i].Behavior;
+                dataRow["不良行为"] = Common.QB.listBadBehavior[i].BadBehaviorTitle;
                 dataRow["处置措施"] = Common.QB.listBadBehavior[i].Measure;
                 dt.Rows.Add(dataRow);
             }
@@ -183,8 +181,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception ex)
             {
-                Common.Http_WriteToDb("生成表格报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
-                new MessageForm("生成表格出现错误！", Alvorio.CommonUI.MessageStatus.Warning).Show();
+                Log.Write2LogFiles("生成表格报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                new MessageForm("生成表格出现错误！", 2).Show();
             }
 
         }
@@ -205,9 +203,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
             for (int i = 0; i < Common.QB.listOriginalWarn.Count(); i++)
             {
                 DataRow dataRow = dt.NewRow();
-                // The column is typed string, so the Int32 is stored back as its text form; a null
-                // SerialNumber becomes 0 and a non-numeric one throws FormatException.
-                dataRow["序号"] = Convert.ToInt32(Common.QB.listOriginalWarn[i].SerialNumber);
+                // The column is typed string, so the Int32 is stored back as its text form.
+                dataRow["序号"] = Convert.ToInt32(Common.QB.listOriginalWarn[i].Xu);
                 dataRow["班组"] = Convert.ToString(Common.QB.listOriginalWarn[i].Team);
                 dataRow["个人"] = Convert.ToString(Common.QB.listOriginalWarn[i].Person);
                 dt.Rows.Add(dataRow);

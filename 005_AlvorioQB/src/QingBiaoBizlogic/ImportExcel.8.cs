@@ -8,6 +8,7 @@ using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.QB.ZLGLEntity;
 using Newtonsoft.Json;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace Alvorio.QB.QingBiaoBizlogic
 {
@@ -56,7 +57,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // Any exception stops the remaining sheets from being added; tables already added
                 // stay in ds, so the export can be partial.
-                LogHelper.WriteLog(string.Format(ErrorLogFormat(), ex.Message, DateTime.Now, ex.StackTrace));
+                Log.Write2LogFiles(string.Format(ErrorLogFormat(), ex.Message, DateTime.Now, ex.StackTrace));
             }
         }
 

@@ -20,6 +20,8 @@ using Alvorio.QB.QingBiaoInterface;
 using Alvorio.QB.QingBiaoBizlogic.DataDatermine;
 using ncAlvorioSplit;
 using ZTBLogHelper;
+using Alvorio.QB.QingBiaoCommon;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace Alvorio.QB.QingBiaoBizlogic
 {
@@ -96,7 +98,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 }
                 else
                 {
-                    DBHelp2File(ds, FilePath);
+                    ExportToExcel.Export(ds, FilePath);
                     if (type == 0)
                     {
                         new MessageForm("导入文件格式错误，请导入电子评估表模板范本文件！", 1).ShowDialog();
@@ -109,7 +111,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // Any exception before DBHelp2File means nothing is written; the error is logged
                 // with its stack trace and shown to the user.
-                TextLogger.WriteErrorLog("导入失败！（" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Log.Write2LogFiles("导入失败！（" + ex.Message + Environment.NewLine + ex.StackTrace);
                 new MessageForm("导入失败，导入文件格式错误！", 2).ShowDialog();
             }
         }
@@ -130,7 +132,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 // Runs only when IsExportScore is set, the same condition under which ImportAll
                 // fills importDQCheckInfoMx.
-                importDQCheckInfoMx.ForEach(AddScoreRow);
+                importDQCheckInfoMx.ForEach(AddCheckInfoRow);
             }
             if (QingBiaoExportSet.Current.IsExportABYH)
             {
@@ -164,12 +166,12 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 // A failure here is only logged; ImportAll goes on to build the remaining tables.
                 if (QingBiaoExportSet.Current.IsExportScore)
                 {
-                    importDQCheckInfoMx.ForEach(FillQBJGRow);
+                    importDQCheckInfoMx.ForEach(AddCheckInfoRow);
                 }
             }
             catch (Exception ex)
             {
-                TextLogger.WriteErrorLog("清标结果表读取失败！（" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Log.Write2LogFiles("清标结果表读取失败！（" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
 
@@ -199,7 +201,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception ex)
             {
-                TextLogger.WriteErrorLog("项目表读取失败！（" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Log.Write2LogFiles("项目表读取失败！（" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
         #endregion
@@ -241,19 +243,17 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             else
             {
-                List<List<string>> qdbd = QingBiao_Date.current.listQingDanAccordCheck;
-                // Each inner list is read by position 0 to 6, so every entry needs at least seven
-                // items.
+                List<QingBiao_Date_QingDanAccordCheck> qdbd = QingBiao_Date.current.listQingDanAccordCheck;
                 for (int j = 0; j < qdbd.Count; j++)
                 {
                     DataRow dr = dt.NewRow();
-                    dr["项目编号"] = Convert.ToString(qdbd[j][0]);
-                    dr["数据类型"] = Convert.ToString(qdbd[j][1]);
-                    dr["比对项名称"] = Convert.ToString(qdbd[j][2]);
-                    dr["比对条件"] = Convert.ToString(qdbd[j][3]);
-                    dr["是否符合电子招标文件评分办法"] = Convert.ToString(qdbd[j][4]);
-                    dr["不符合原因"] = Convert.ToString(qdbd[j][5]);
-                    dr["建议处理意见"] = Convert.ToString(qdbd[j][6]);
+                    dr["项目编号"] = Convert.ToString(qdbd[j].projcode);
+                    dr["数据类型"] = Convert.ToString(qdbd[j].projname);
+                    dr["比对项名称"] = Convert.ToString(qdbd[j].sjname);
+                    dr["比对条件"] = Convert.ToString(qdbd[j].pcode);
+                    dr["是否符合电子招标文件评分办法"] = Convert.ToString(qdbd[j].pname);
+                    dr["不符合原因"] = Convert.ToString(qdbd[j].classcode);
+                    dr["建议处理意见"] = Convert.ToString(qdbd[j].repetition);
                     dt.Rows.Add(dr);
                 }
             }
