@@ -72,8 +72,8 @@ namespace Program.Tests
             // The bid list falls back to the bidder node when neither application node is there.
             Assert.Equal("乙公司", common.GetTBQDDW(Write("qd.xml", "<QD><TBTXXX TXDWMC=\"乙公司\">2020-01-01</TBTXXX></QD>")));
 
-            Assert.True(common.CompareBDBH(Write("bd.xml", "<BD><投标单位名称>丙公司★甲建设有限公司★</投标单位名称></BD>"), ng));
-            Assert.False(common.CompareBDBH(Write("bd2.xml", "<BD><投标单位名称>丙公司</投标单位名称></BD>"), ng));
+            Assert.True(common.CompareBDBH(Write("bd.xml", "<BD>\n<投标单位名称>丙公司★甲建设有限公司★</投标单位名称>\n</BD>"), ng));
+            Assert.False(common.CompareBDBH(Write("bd2.xml", "<BD>\n<投标单位名称>丙公司</投标单位名称>\n</BD>"), ng));
         }
 
         // Job 6: an XML bid is split into its bill part and its overview part.

@@ -1,22 +1,10 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using Alvorio.QB.ZLGLEntity;
 
 namespace Alvorio.QB.AnBiaoBizlogic
 {
-    /// <summary>暗标检查点的一条错误</summary>
-    public class CheckPointError
-    {
-        public string errMsg { get; set; }
-        public string CheckPointType { get; set; }
-        public string ErrorType { get; set; }
-        public string ErrorContent { get; set; }
-        public string Position { get; set; }
-        public string PageNumber { get; set; }
-        public string StandardValue { get; set; }
-        public string Remark { get; set; }
-    }
-
     /// <summary>
     /// 暗标自检结果库（WNQBData.db）的 CheckPointError 表
     /// </summary>

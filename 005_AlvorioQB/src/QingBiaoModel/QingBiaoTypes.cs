@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using Alvorio.QB.AnBiaoBizlogic;
+using Alvorio.QB.ZLGLEntity;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 
 namespace Alvorio.QB.QingBiaoModel
