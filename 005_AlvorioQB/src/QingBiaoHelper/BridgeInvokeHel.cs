@@ -29,8 +29,8 @@ namespace Alvorio.QB.QingBiaoHelper
             // The "Version" entry is always sent as an empty string, separately from
             // SoftWareVersion.
             Dictionary<string, object> paramsData = new Dictionary<string, object>() { 
-                { "loginID",loginID},
-                {"Pwd",Pwd},
+                { "userName",loginID},
+                {"password",Pwd},
                 {"IP",IP},
                 {"IPAreaName",IPAreaName},
                 {"OSVersion",OSVersion},
@@ -68,9 +68,7 @@ namespace Alvorio.QB.QingBiaoHelper
         public UserMoneyEntity GetUserMoney(string userGuid)
         {
             UserMoneyEntity resultEntity;
-            // The key is "UserGuid" with a capital U, unlike the lower-case "userGuid" the other
-            // calls send; dictionary keys are case-sensitive.
-            Service_GetUserMoney service = new Service_GetUserMoney(new Dictionary<string, object>() { { "UserGuid", userGuid } });
+            Service_GetUserMoney service = new Service_GetUserMoney(new Dictionary<string, object>() { { "usertoken", userGuid } });
             if (!service.GetTask().Result)
             {
                 // A failed call is raised as a plain Exception carrying only the service's
@@ -96,8 +94,8 @@ namespace Alvorio.QB.QingBiaoHelper
             CostMoneyEntity resultEntity;
             Service_GetHowQingBiaoCoin service = new Service_GetHowQingBiaoCoin(
                 new Dictionary<string, object>() { 
-                    { "userGuid", userGuid },
-                    { "userType", userType }
+                    { "usertoken", userGuid },
+                    { "qtbid", userType }
                 });
             // As with GetUserMoney, failure is thrown rather than returned, so no CostMoneyEntity
             // is produced.
@@ -123,9 +121,9 @@ namespace Alvorio.QB.QingBiaoHelper
             // Unlike the read methods, the two charge methods never throw on a false result. They
             // log and return false, so the caller decides whether to go on.
             Service_CostVirtualMoney service = new Service_CostVirtualMoney(new Dictionary<string, object>() { 
-                    { "userGuid", userGuid },
-                    { "userType", userType },
-                    { "areaCode", areaCode }
+                    { "UserName", userGuid },
+                    { "money", userType },
+                    { "AreaCode", areaCode }
                 });
 
             if (service.GetTask().Result)
@@ -145,9 +143,9 @@ namespace Alvorio.QB.QingBiaoHelper
         public bool CostQingBiaoMoney(string userGuid, string userType, string areaCode)
         {
             Service_CostQingBiaoCoin service = new Service_CostQingBiaoCoin(new Dictionary<string, object>() { 
-                    { "userGuid", userGuid },
-                    { "userType", userType },
-                    { "areaCode", areaCode }
+                    { "UserName", userGuid },
+                    { "coinNum", userType },
+                    { "AreaCode", areaCode }
                 });
 
             if (service.GetTask().Result)
@@ -200,7 +198,7 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             // The returned list comes straight from the service. Only a false task result raises
             // an exception here.
-            Service_DownQB service = new Service_DownQB(new Dictionary<string, object>() { { "areaCode", areaCode } });
+            Service_DownQB service = new Service_DownQB(new Dictionary<string, object>() { { "AreaCode", areaCode } });
             if (service.GetTask().Result)
             {
                 return service.DllInfos;
@@ -354,9 +352,9 @@ namespace Alvorio.QB.QingBiaoHelper
         /// </summary>
         public List<QuestionInfo> GetQuestionInfos(string userGuid)
         {
-            // The user's guid is passed under the lower-case key "userGuid". A failure is thrown
+            // The guid is passed under the key "guid" the service reads. A failure is thrown
             // with the service's ExceptionInfo.
-            Service_Question service = new Service_Question(new Dictionary<string, object>() { { "userGuid", userGuid } });
+            Service_Question service = new Service_Question(new Dictionary<string, object>() { { "guid", userGuid } });
             if (service.GetTask().Result)
             {
                 return service.QuestionInfos;

@@ -1,7 +1,6 @@
 namespace Alvorio.QB.QingBiaoHelper
 {
     using Alvorio.QB;
-    using Alvorio.QB.Entity;
     using Alvorio.QB.QingBiaoModel;
     using Alvorio.ZTBIntelligentEvaluation.Common;
     using System;
