@@ -510,7 +510,7 @@ namespace Alvorio.QB.ZLGLCommon
             compilerParameters.GenerateExecutable = false;
             compilerParameters.GenerateInMemory = true;
             compilerParameters.ReferencedAssemblies.Add("System.dll");
-            compilerParameters.ReferencedAssemblies.Add("System.XML.dll");
+            compilerParameters.ReferencedAssemblies.Add("System.Xml.dll");
             compilerParameters.ReferencedAssemblies.Add("System.Web.Services.dll");
             compilerParameters.ReferencedAssemblies.Add("System.Data.dll");
             CompilerResults cr = codeDomProvider.CompileAssemblyFromDom(compilerParameters, codeCompileUnit);
