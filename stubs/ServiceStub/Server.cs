@@ -1,4 +1,5 @@
-// Stand-in for the remote services that the suite calls (update server, ...): a small HttpListener
+// Stand-in for the remote services that the suite calls (update server, 008's services, 005's account,
+// billing, usage and component services, SOAP services): a small HttpListener
 // server on 127.0.0.1 whose answers are computed from each request and from the files of its data folder.
 // Start: mono ServiceStub.exe [port] [data folder]   (defaults: 8731, the data folder beside the program)
 using System;
@@ -54,7 +55,8 @@ namespace ServiceStub
         {
             try
             {
-                if (!UpdateService.Handle(ctx, dataDir) && !EvaluationServices.Handle(ctx, dataDir))
+                if (!UpdateService.Handle(ctx, dataDir) && !EvaluationServices.Handle(ctx, dataDir)
+                    && !QingBiaoServices.Handle(ctx, dataDir) && !SoapServices.Handle(ctx, dataDir))
                     ctx.Response.StatusCode = 404;
             }
             catch (Exception ex)
