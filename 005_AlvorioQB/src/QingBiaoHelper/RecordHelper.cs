@@ -1,7 +1,6 @@
 namespace Alvorio.QB.QingBiaoHelper
 {
     using Alvorio.QB;
-    using Alvorio.QB.Entity;
     using Alvorio.QB.QingBiaoModel;
     using Alvorio.ZTBIntelligentEvaluation.Common;
     using System;
@@ -25,7 +24,7 @@ namespace Alvorio.QB.QingBiaoHelper
 
                 // Reached only when the report returns false; the network status is logged with
                 // it.
-                Log.Write2LogFiles("LogUseAnBiao failed, network status: " + SystemHelper.NetWorkStatus().ToString());
+                Log.Write2LogFiles("LogUseAnBiao failed, network status: " + QingBiaoCommon.SysManage.NetWorkStatus().ToString());
             }
             catch (Exception ex)
             {
