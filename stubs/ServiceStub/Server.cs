@@ -1,6 +1,6 @@
 // Stand-in for the remote services that the suite calls (update server, 008's services, 005's account,
-// billing, usage and component services, SOAP services): a small HttpListener
-// server on 127.0.0.1 whose answers are computed from each request and from the files of its data folder.
+// billing, usage and component services, SOAP services, 006's tool download, the outside-address page): a small
+// HttpListener server on 127.0.0.1 whose answers are computed from each request and from the files of its data folder.
 // Start: mono ServiceStub.exe [port] [data folder]   (defaults: 8731, the data folder beside the program)
 using System;
 using System.IO;
@@ -56,7 +56,8 @@ namespace ServiceStub
             try
             {
                 if (!UpdateService.Handle(ctx, dataDir) && !EvaluationServices.Handle(ctx, dataDir)
-                    && !QingBiaoServices.Handle(ctx, dataDir) && !SoapServices.Handle(ctx, dataDir))
+                    && !QingBiaoServices.Handle(ctx, dataDir) && !SoapServices.Handle(ctx, dataDir) && !DownloadService.Handle(ctx, dataDir)
+                    && !IPService.Handle(ctx))
                     ctx.Response.StatusCode = 404;
             }
             catch (Exception ex)
