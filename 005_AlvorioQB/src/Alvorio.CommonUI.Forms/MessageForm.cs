@@ -13,6 +13,16 @@ namespace Alvorio.CommonUI.Forms
     }
 
     /// <summary>
+    /// 消息框类别 (the numbers of the int constructor)
+    /// </summary>
+    public enum FormType
+    {
+        Succeed = 1,
+        Error = 2,
+        Warning = 3
+    }
+
+    /// <summary>
     /// 消息框：显示一段提示文字和一个确定按钮，由调用方 Show/ShowDialog；类别 1 为提示，2 为错误。
     /// </summary>
     public class MessageForm : Form
@@ -45,6 +55,10 @@ namespace Alvorio.CommonUI.Forms
         }
 
         public MessageForm(string message, MessageBoxType type) : this(message, 1)
+        {
+        }
+
+        public MessageForm(string message, FormType type) : this(message, (int)type)
         {
         }
     }

@@ -100,29 +100,16 @@ namespace Alvorio.QB.QingBiaoCommon
         /// <returns></returns>
         public static string WMIGetMACString()
         {
-            string res;
-            ManagementClass managementClass = new ManagementClass("Win32_NetworkAdapterConfiguration");
-            ManagementObjectCollection instances = managementClass.GetInstances();
-            using (ManagementObjectCollection.ManagementObjectEnumerator enumerator = instances.GetEnumerator())
+            // WMI (System.Management) is not implemented under Mono: the same answer comes from the network
+            // interfaces, the first adapter with an IP address bound, in WMI's colon-separated form.
+            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
             {
-                while (enumerator.MoveNext())
+                if (adapter.GetIPProperties().UnicastAddresses.Count > 0 && adapter.GetPhysicalAddress().GetAddressBytes().Length > 0)
                 {
-                    ManagementObject managementObject = (ManagementObject)enumerator.Current;
-                    if (managementObject["IPAddress"] != null)
-                    {
-                        // Adapters with IP bound are taken in WMI enumeration order, so with
-                        // several active adapters the first one listed wins. This returns the
-                        // colon-separated form the WMI MacAddress property uses.
-                        if (managementObject["MacAddress"].ToString() != "")
-                        {
-                            string result = managementObject["MacAddress"].ToString();
-                            return result;
-                        }
-                    }
+                    return string.Join(":", Array.ConvertAll(adapter.GetPhysicalAddress().GetAddressBytes(), b => b.ToString("X2")));
                 }
             }
-            res = "";
-            return res;
+            return "";
         }
 
         /// <summary>
@@ -152,13 +139,22 @@ namespace Alvorio.QB.QingBiaoCommon
         }
 
         /// <summary>
+        /// The page that shows this machine's outside address: the setting IPServiceUrl (the stand-in server in the
+        /// settings that ship), else www.ip.cn.
+        /// </summary>
+        private static string IPServiceUrl
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["IPServiceUrl"] ?? "http://www.ip.cn"; }
+        }
+
+        /// <summary>
         /// 获取外网IP配
         /// </summary>
         /// <returns></returns>
         public static string GetIPAreaName()
         {
             string text = string.Empty;
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://www.ip.cn");
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(IPServiceUrl);
             Stream responseStream = httpWebRequest.GetResponse().GetResponseStream();
             // Encoding.Default is the system ANSI code page, not the page's declared charset.
             StreamReader streamReader = new StreamReader(responseStream, Encoding.Default);
@@ -183,7 +179,7 @@ namespace Alvorio.QB.QingBiaoCommon
             // The dots are unescaped, so any four digit runs separated by any single character
             // match, and the first such run anywhere in the page is returned.
             string pattern = "(\\d+).(\\d+).(\\d+).(\\d+)";
-            return Regex.Match(new StreamReader(WebRequest.Create(new Uri("http://www.ip.cn")).GetResponse().GetResponseStream(), Encoding.Default).ReadToEnd(), pattern, RegexOptions.IgnoreCase).ToString();
+            return Regex.Match(new StreamReader(WebRequest.Create(new Uri(IPServiceUrl)).GetResponse().GetResponseStream(), Encoding.Default).ReadToEnd(), pattern, RegexOptions.IgnoreCase).ToString();
         }
     
         /// <summary>  

@@ -31,5 +31,15 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             return GetColumn(dataPropertyName, headerText, (int)width, headerColor, visible, format);
         }
+
+        /// <summary>
+        /// 页：只显示 page (the tab control keeps page as its only tab, selected)
+        /// </summary>
+        public void InitPage(DSkinTabPage page, System.Windows.Forms.TabControl.TabPageCollection pages, DSkinTabControl tabControl)
+        {
+            pages.Clear();
+            pages.Add(page);
+            tabControl.SelectedTab = page;
+        }
     }
 }

@@ -1,4 +1,4 @@
-namespace Alvorio.ZTB.Core
+namespace Alvorio.QB.QingBiaoModel
 {
     /// <summary>
     /// 地区信息

@@ -19,7 +19,7 @@ namespace Alvorio.QB.QingBiaoModel
         public string OSVersion { get; set; }
         public string SoftwareVersion { get; set; }
         public string Mac { get; set; }
-        public List<QingBiaoInfo> listQingBiaoInfo { get; set; }
+        public List<QingBiaoInfo> listQingBiaoInfo { get; set; } = new List<QingBiaoInfo>();
         public QingBiaoInfo CurQBInfo { get; set; }
     }
 
@@ -123,7 +123,7 @@ namespace Alvorio.QB.QingBiaoModel
     /// <summary>区域</summary>
     public partial class Instance
     {
-        public List<Instance> AreasInfo { get; set; } = new List<Instance>();
+        public List<Area> AreasInfo { get; set; } = new List<Area>();
         public string AreaCode { get; set; }
         public string SerialNo { get; set; }
         public string SeverTime { get; set; }

@@ -473,6 +473,24 @@ namespace Alvorio.QB.ZLGLCommon
         {
             return TokenAuth.CreateToken(new AlvorioServiceSecurity.Util.Mac(Function.AppKey, Encoding.UTF8.GetBytes(Function.AppSecret)), 300L);
         }
+
+        /// <summary>
+        /// 待签名数据: what was kept for signing while no signature key could be read (GlobalCache.WaitSignData)
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string GetWaitSignData()
+        {
+            return GlobalCache.Instance.WaitSignData;
+        }
+
+        /// <summary>
+        /// 万里参数: the token the linked site checks, as a query value
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string GetWanliuPara()
+        {
+            return "token=" + CreateToken();
+        }
         /// <summary>
         /// 传参方式
         /// </summary>

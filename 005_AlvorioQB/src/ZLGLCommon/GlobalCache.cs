@@ -246,6 +246,16 @@ namespace Alvorio.QB.ZLGLCommon
             set { _dBSourceFilePath = value; }
         }
 
+        private string _waitSignData;
+        /// <summary>
+        /// 待签名数据 (kept while no signature key could be read)
+        /// </summary>
+        public string WaitSignData
+        {
+            get { return _waitSignData; }
+            set { _waitSignData = value; }
+        }
+
         private string _severTime;
 
         public string SeverTime
