@@ -104,7 +104,7 @@ namespace DraleVik
                 // skipped. Only the first other match is shown and brought to the front.
                 if (process2.Id != currentProcess.Id)
                 {
-                    (new MessageForm(String.Format("{0}{1}", Application.ProductName, "已在运行"), MessageFormType.Warning)).ShowDialog();
+                    (new MessageForm(String.Format("{0}{1}", Application.ProductName, "已在运行"), FormType.Warning)).ShowDialog();
                     // MainWindowHandle is zero if the other process has no visible main window
                     // yet. Then these calls have no window to act on, but the method still reports
                     // a running instance.
@@ -212,7 +212,7 @@ namespace DraleVik
             try
             {
                 // 获得图片配置
-                object picparmobj = Function.InvokeWebService("http://ws.example/C2/webservices/C2CaDataHelperSyncService", "GetMaxLongWidthForCaPDFConvertImage", "Version20210027", null);
+                object picparmobj = Function.InvokeWebService(ConfigurationManager.AppSettings["C2CaDataHelperSyncService"], "GetMaxLongWidthForCaPDFConvertImage", "Version20210027", null);
 
                 // A null result from the web service throws here. That is caught below and logged,
                 // and the settings are left unchanged.

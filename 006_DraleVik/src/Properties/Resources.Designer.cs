@@ -818,5 +818,29 @@ namespace DraleVik.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        // The names BaseForm.4/.5/.6 give the images above (BaseForm.8 uses the names above).
+        internal static System.Drawing.Bitmap ABYH { get { return homeABYH; } }
+        internal static System.Drawing.Bitmap ABYH_MouseHover { get { return homeABYH_hover; } }
+        internal static System.Drawing.Bitmap BSJC { get { return homeBSJC; } }
+        internal static System.Drawing.Bitmap BSJC_MouseHover { get { return homeBSJC_hover; } }
+        internal static System.Drawing.Bitmap BSZZ { get { return homeBSZZ; } }
+        internal static System.Drawing.Bitmap BSZZ_MouseHover { get { return homeBSZZ_hover; } }
+        internal static System.Drawing.Bitmap JJB { get { return homeJJB; } }
+        internal static System.Drawing.Bitmap JJB_MouseHover { get { return homeJJB_hover; } }
+        internal static System.Drawing.Bitmap BZH { get { return baseBZH; } }
+        internal static System.Drawing.Bitmap ZTB { get { return homeZTB; } }
+        internal static System.Drawing.Bitmap TopBackground { get { return homeBanner; } }
+        internal static System.Drawing.Bitmap About { get { return about; } }
+        internal static System.Drawing.Bitmap Instructions { get { return opinstructions; } }
+        internal static System.Drawing.Bitmap Opinstructions { get { return opinstructions; } }
+        internal static System.Drawing.Bitmap Opinstructions_MouseHover { get { return opinstructions_hover; } }
+        internal static System.Drawing.Bitmap Manual { get { return refresh; } }
+        internal static System.Drawing.Bitmap Update_MouseHover { get { return refresh_hover; } }
+        internal static System.Drawing.Bitmap SoftUpdate { get { return suo; } }
+        internal static System.Drawing.Bitmap Video { get { return video; } }
+        internal static System.Drawing.Bitmap Max { get { return frmMax; } }
+        internal static System.Drawing.Bitmap maximize { get { return frmMax; } }
+        internal static System.Drawing.Bitmap restore { get { return frmRecover; } }
     }
 }

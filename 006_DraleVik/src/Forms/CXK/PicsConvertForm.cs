@@ -36,6 +36,14 @@ namespace DraleVik.Forms.CXK
         }
 
         /// <summary>
+        /// Shows the dialog above owner.
+        /// </summary>
+        public void ShowForm(IWin32Window owner)
+        {
+            ShowDialog(owner);
+        }
+
+        /// <summary>
         /// All three settings keys must exist and hold integers. A missing key fails on .Value, and
         /// a non-numeric value makes Convert.ToInt32 throw, so the form would not finish loading.
         /// </summary>

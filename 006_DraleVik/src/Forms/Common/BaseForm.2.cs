@@ -14,7 +14,6 @@ namespace DraleVik.Forms.Common
 {
     public partial class BaseForm : DSkin.Forms.DSkinForm
     {
-        delegate void SetLockInfoCallBack(string dwName, string sN);
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetLockInfo(string dwName, string sN)
         {
@@ -43,7 +42,6 @@ namespace DraleVik.Forms.Common
             }
         }
 
-        delegate void SetMessageFormCallBack(string msg);
         /// <summary>
         /// 显示窗体
         /// </summary>

@@ -78,7 +78,7 @@ namespace DraleVik.Forms.Common
                 // until the service answers.
                 if (!service_GetCurrentTimeStamp.GetTask().Result)
                 {
-                    timenow = (string)service_GetCurrentTimeStamp.Result;
+                    timenow = (string)service_GetCurrentTimeStamp.TimeStamp;
                 }
 
                 if (string.IsNullOrEmpty(timenow))
@@ -133,7 +133,7 @@ namespace DraleVik.Forms.Common
 
             // The executable's creation time is used as a lower bound for the system clock.
             FileInfo fileInfo = new FileInfo(Application.ExecutablePath);
-            if (DugeDate(DateTime.Now, fileInfo.CreationTime))
+            if (IsEarlier(DateTime.Now, fileInfo.CreationTime))
             {
                 new MessageForm("系统时间异常,请检查时间是否正确!", 2).ShowDialog(this);
                 return false;
@@ -150,7 +150,7 @@ namespace DraleVik.Forms.Common
                 //获取最后登陆系统的日期
                 DateTime lastLoginTime = DateTime.Parse(lastLoginValue);
                 DateTime lastLoginDate = DateTime.Parse(lastLoginTime.ToShortDateString());
-                if (DugeDate(nowDate, lastLoginDate))
+                if (IsEarlier(nowDate, lastLoginDate))
                 {
                     new MessageForm("系统时间早于最后登录时间,请检查时间是否正确!", 2).ShowDialog(this);
                     return false;
@@ -302,7 +302,7 @@ namespace DraleVik.Forms.Common
         private void panelTitle_MouseDown(object sender, MouseEventArgs e)
         {
             //拖拽
-            User32API.DragControl(Handle);
+            MouseToMoveControl(Handle);
         }
 
         #endregion

@@ -206,7 +206,7 @@ namespace DraleVik.Forms.Common
                 // The key number is encrypted with the sign key, then the result is Base64-encoded
                 // as UTF-8 bytes, so it is encoded twice before being appended to the address.
                 string sign = GetShuziQmKeyNo(this.keyNoEntity);
-                sign = EncryptSign(Encoding.UTF8.GetBytes(sign), GetSignKey());
+                sign = (string)DES3Encrypt(Encoding.UTF8.GetBytes(sign), GetSK192());
                 sign = Convert.ToBase64String(Encoding.UTF8.GetBytes(sign));
                 string lastContent = new Function().GetWaitSignData();
                 // The type becomes the redirect target with the suffix "_list", for example
@@ -250,7 +250,7 @@ namespace DraleVik.Forms.Common
             else
             {
                 string sign = GetShuziQmKeyNo(this.keyNoEntity);
-                sign = EncryptSign(Encoding.UTF8.GetBytes(sign), GetSignKey());
+                sign = (string)DES3Encrypt(Encoding.UTF8.GetBytes(sign), GetSK192());
                 sign = HttpUtility.UrlEncode(sign);
                 url = url + sign;
             }

@@ -205,7 +205,7 @@ namespace DraleVik.Forms.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteLog(object message)
         {
-            Log.Write2LogFiles((string)message);
+            Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles((string)message);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -155,7 +155,7 @@ namespace DraleVik.Forms.Common
     /// Passing true releases managed resources as well; Dispose(false) is reserved for
     /// finalizer-style cleanup.
     /// </summary>
-    internal static void DisposeForm(object a, bool e) { ((DSkinForm)a).Dispose(e); }
+    internal static void DisposeForm(object a, bool e) { ((BaseForm)a).Dispose(e); }
     internal static Type GetTypeFromHandle(RuntimeTypeHandle a) { return Type.GetTypeFromHandle(a); }
     internal static void SuspendControlLayout(object a) { ((Control)a).SuspendLayout(); }
     internal static void SuspendNewPanelLayout(object a) { ((DSkinNewPanel)a).SuspendLayout(); }

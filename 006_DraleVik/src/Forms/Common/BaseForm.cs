@@ -25,34 +25,6 @@ namespace DraleVik.Forms.Common
         callback ckFun;
 
         private System.ComponentModel.IContainer components = null;
-        private DSkin.Controls.DSkinLabel lblTip;
-        private DSkin.Controls.DSkinLabel lblMin;
-        private DSkin.Controls.DSkinLabel lblClose;
-        private DSkin.Controls.DSkinTableLayoutPanel dSkinTableLayoutPanel1;
-        private DSkin.Controls.DSkinPanel panelTop;
-        private DSkin.Controls.DSkinPanel panelDown;
-        private DSkin.Controls.DSkinPanel panelTip;
-        private DSkin.Controls.DSkinButton btnUpdate;
-        private DSkin.Controls.DSkinButton btnOperateVideo;
-        private DSkin.Controls.DSkinButton btnSoftUpdate;
-        private DSkin.Controls.DSkinPanel panelTitle;
-        private DSkin.Controls.DSkinLabel lblMax;
-        private DSkin.Controls.DSkinLabel lblTitle;
-        private DSkin.Controls.DSkinNewPanel panelTopMiddle;
-        private DSkin.Controls.DSkinLabel lblABYH;
-        private DSkin.Controls.DSkinLabel lblBSJC;
-        private DSkin.Controls.DSkinLabel lblBSZZ;
-        private DSkin.Controls.DSkinNewPanel panelDownMiddle;
-        private DSkin.Controls.DSkinLabel lblZTB;
-        private DSkin.Controls.DSkinLabel lblTitleSplit;
-        private DSkin.Controls.DSkinToolTip dSkinToolTip1;
-        private DSkin.Controls.DSkinLabel lblJJB;
-        private DSkin.Controls.DSkinLabel lblBottomInfo;
-        private DSkin.Controls.DSkinLabel lblLockInfo;
-        private DSkin.Controls.DSkinLabel panelBZH;
-        private DSkin.Controls.DSkinButton btnOpinstructions;
-        private DSkin.Controls.DSkinButton btnAbout;
-        private DSkin.Controls.DSkinPanel YZSFWPel;
 
         public BaseForm()
         {
@@ -63,18 +35,18 @@ namespace DraleVik.Forms.Common
             InitializeComponent();
             // On a failed login the constructor returns before the areas, project and licences are
             // loaded, but yjsfwControl already exists, so BaseForm_Load can still use it.
-            ReturnInfo info = CommonService.CheckLogin();
-            if (!CommonService.JudgeResult(info))
+            ReturnInfo info = GlobalQingBiao.InitQingBiao();
+            if (!info.isSuccess)
             {
                 MessageForm form = new MessageForm(info.msg, 2);
                 form.ShowDialog();
                 return;
             }
             string szXMLAreaPath = ConfigurationManager.AppSettings["XMLAreaPath"]; //读取城市级联的共享文件夹路径
-            ((Alvorio.QB.QingBiaoModel.Instance)(Alvorio.QB.ZLGLMain.Instance)).AreasInfo = new ReadXML().ReadAreaInfo(szXMLAreaPath);//读取城市的数据            
+            ((Alvorio.QB.QingBiaoModel.Instance)(GlobalQingBiao.gSet.Instance)).AreasInfo = new ReadXML().ReadAreaInfo(System.IO.File.ReadAllText(System.IO.Path.Combine(Application.StartupPath, szXMLAreaPath)));//读取城市的数据            
             // qbInfo stays null if no entry matches IsCurrentQingBiao; the constructor goes on
             // after the message and stores null as the current info.
-            qbInfo = QBInfoAPI.GetQBInfo().listQingBiaoInfo.Where(IsCurrentQingBiao).FirstOrDefault();
+            qbInfo = GlobalQingBiao.gInfo.listQingBiaoInfo.Where(IsFirstAreaMatch).FirstOrDefault();
             if (qbInfo == null)
             {
                 MessageForm mf = new MessageForm("系统异常，稍后退出！", 2);
@@ -83,15 +55,15 @@ namespace DraleVik.Forms.Common
             // The licences are narrowed to those whose Company_Code equals the first two
             // characters of the current company code. This needs a code of at least two
             // characters, or Substring throws.
-            if (qbInfo != null && ((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID.Count() > 0)
+            if (qbInfo != null && ((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID.Count() > 0)
             {
-                ((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID = ((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID.Where(s => s.Company_Code == qbInfo.Company_Code.Substring(0, 2)).ToList();
+                ((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID = ((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID.Where(s => s.Company_Code == qbInfo.Company_Code.Substring(0, 2)).ToList();
             }
             // This runs even when qbInfo is null.
-            QBInfoAPI.SetCurrentQBInfo(qbInfo);
+            GlobalQingBiao.InitQBProInfo(qbInfo);
             try
             {
-                CommonService.LicenseUsername = ConfigurationManager.AppSettings["Code"];
+                GlobalCache.Instance.UserName = ConfigurationManager.AppSettings["Code"];
             }
             catch (Exception ex)
             {
@@ -105,14 +77,14 @@ namespace DraleVik.Forms.Common
         private void BaseForm_Load(object sender, EventArgs e)
         {
             // This only warns; loading goes on with an empty licence list.
-            if (((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID.Count() == 0)
+            if (((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID.Count() == 0)
             {
                 MessageForm mfForm = new MessageForm("非常抱歉，没有检测到加密锁,请连接加密锁重试", 2);
                 mfForm.ShowDialog();
             }
             lblTitle.Text = "质量管理系统(" + ConfigurationManager.AppSettings["Version"].ToString() + ")";
-            ((Alvorio.QB.QingBiaoModel.Instance)(Alvorio.QB.ZLGLMain.Instance)).AreaCode = ConfigurationManager.AppSettings["AreaCode"].ToString();
-            ((Alvorio.QB.QingBiaoModel.Instance)(Alvorio.QB.ZLGLMain.Instance)).CurrentArea = ((Alvorio.QB.QingBiaoModel.Instance)(Alvorio.QB.ZLGLMain.Instance)).AreasInfo.Where(IsCurrentArea).FirstOrDefault();
+            ((Alvorio.QB.QingBiaoModel.Instance)(GlobalQingBiao.gSet.Instance)).AreaCode = ConfigurationManager.AppSettings["AreaCode"].ToString();
+            ((Alvorio.QB.QingBiaoModel.Instance)(GlobalQingBiao.gSet.Instance)).CurAreaInfo = ((Alvorio.QB.QingBiaoModel.Instance)(GlobalQingBiao.gSet.Instance)).AreasInfo.Where(IsInstanceMatch).FirstOrDefault();
             ReLocationControls();
             // The delegate is kept in a field so it stays alive as long as the form. A local
             // delegate could be collected while the key service still calls it.
@@ -130,8 +102,8 @@ namespace DraleVik.Forms.Common
             ReadLockInfo();
             keyNoEntity = ReadKeyNo();
             // The control gets its owner form before it is added to the panel.
-            yjsfwControl.MainForm = this;
-            YZSFWPel.Controls.Add(yjsfwControl);
+            yjsfwControl.baseForm = this;
+            panelContent.Controls.Add(yjsfwControl);
         }
 
         /// <summary>
@@ -148,39 +120,39 @@ namespace DraleVik.Forms.Common
             Sense5.ThDelay(1000);
             // Only the first licence entry is read, so listLicenseID must not be empty here; an
             // empty list throws even after the warning in BaseForm_Load.
-            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID[0].DateValidTo1)), ref result, ref date, ref msg) != 0)
+            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID[0].DateValidTo1)), ref result, ref date, ref msg) != 0)
             {
                 szTips = szTips + "模块一：" + msg + "\r\n";
             }
-            else if (DateHelper.GetDaysSpan(Convert.ToDateTime(date), DateTime.Now) < 30)
+            else if (Function.DateDiff(Convert.ToDateTime(date), DateTime.Now) < 30)
             {
                 isOk = false;
             }
-            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID[0].DateValidTo2)), ref result, ref date, ref msg) != 0)
+            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID[0].DateValidTo2)), ref result, ref date, ref msg) != 0)
             {
                 szTips = szTips + "模块二：" + msg + "\r\n";
             }
-            else if (DateHelper.GetDaysSpan(Convert.ToDateTime(date), DateTime.Now) < 30)
+            else if (Function.DateDiff(Convert.ToDateTime(date), DateTime.Now) < 30)
             {
                 isOk = false;
             }
-            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID[0].DateValidTo3)), ref result, ref date, ref msg) != 0)
+            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID[0].DateValidTo3)), ref result, ref date, ref msg) != 0)
             {
                 szTips = szTips + "模块三：" + msg + "\r\n";
             }
-            else if (DateHelper.GetDaysSpan(Convert.ToDateTime(date), DateTime.Now) < 30)
+            else if (Function.DateDiff(Convert.ToDateTime(date), DateTime.Now) < 30)
             {
                 isOk = false;
             }
             // Module four is checked twice with the same input; it is only reported when the
             // result is neither 0 nor 9999, so 9999 counts as an accepted result here rather than
             // a failure.
-            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID[0].DateValidTo)), ref result, ref date, ref msg) != 0
-                && Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)QBSetAPI.GetQBSetInfo2()).listLicenseID[0].DateValidTo)), ref result, ref date, ref msg) != 9999)
+            if (Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID[0].DateValidTo)), ref result, ref date, ref msg) != 0
+                && Sense5.IsVipDateOk(Encoding.Default.GetString(RC4Helper.Decrypt(((QingBiao_Set)GlobalQingBiao.gSet).listLicenseID[0].DateValidTo)), ref result, ref date, ref msg) != 9999)
             {
                 szTips = szTips + "模块四：" + msg + "\r\n";
             }
-            else if (!string.IsNullOrEmpty(date) && date != "9999" && DateHelper.GetDaysSpan(Convert.ToDateTime(date), DateTime.Now) < 30)
+            else if (!string.IsNullOrEmpty(date) && date != "9999" && Function.DateDiff(Convert.ToDateTime(date), DateTime.Now) < 30)
             {
                 isOk = false;
             }

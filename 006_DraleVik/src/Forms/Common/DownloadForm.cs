@@ -50,15 +50,15 @@ namespace DraleVik.Forms.Common
                 string strHttpUrl = "";
                 string bodyStr = "";
                 string result = "";
-                if (downType == "TYPE_A")
+                if (downType == "AnbiaoZizhi")
                 {
                     bodyStr = "{}";
-                    result = new Http().Post("https://service.example/download/a", bodyStr, "application/json;charset=utf-8");
+                    result = new Http().Post("download/a", bodyStr, "application/json;charset=utf-8");
                 }
                 else if (downType == "TYPE_B")
                 {
                     bodyStr = "{}";
-                    result = new Http().Post("https://service.example/download/b", bodyStr, "application/json;charset=utf-8");
+                    result = new Http().Post("download/b", bodyStr, "application/json;charset=utf-8");
                 }
                 dynamic bodyModel = JsonConvert.DeserializeObject<object>(result);
                 if (bodyModel.Status.Code == "0")
@@ -76,7 +76,7 @@ namespace DraleVik.Forms.Common
                 if (resultModel.Count > 0)
                 {
                     Dictionary<string, object> infoModel = JsonConvert.DeserializeObject<Dictionary<string, object>>(resultModel["info"].ToString());
-                    if (downType == "TYPE_A")
+                    if (downType == "AnbiaoZizhi")
                     {
                         strHttpUrl = infoModel["pathA"].ToString();
                     }
