@@ -218,6 +218,9 @@ namespace DSkin.Controls
         public DSkinGridList()
         {
             AutoGenerateColumns = false;
+            AllowUserToAddRows = false;
+            RowHeadersVisible = false;
+            BackgroundColor = Color.White;
             RowTemplate = new DSkinGridListRow();
             CellMouseDown += (s, e) =>
             {

@@ -5,6 +5,7 @@
 #include <string.h>
 #include <strings.h>
 #include <ctype.h>
+#include <sys/stat.h>
 
 static char *trim(char *s)
 {
@@ -15,13 +16,15 @@ static char *trim(char *s)
     return s;
 }
 
-/* Reads the whole file; NULL when it cannot be read. */
+/* Reads the whole file; NULL when it cannot be read (or is no file, such as a folder). */
 static char *read_all(const char *file)
 {
     FILE *f = fopen(file, "rb");
     long n;
     char *buf;
+    struct stat st;
     if (!f) return NULL;
+    if (fstat(fileno(f), &st) != 0 || !S_ISREG(st.st_mode)) { fclose(f); return NULL; }
     fseek(f, 0, SEEK_END);
     n = ftell(f);
     fseek(f, 0, SEEK_SET);

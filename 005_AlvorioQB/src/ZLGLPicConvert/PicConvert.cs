@@ -59,7 +59,9 @@ namespace Alvorio.QB.ZLGLPicConvert
             {
                 // The output keeps the source's RawFormat, not the format implied by dFile's
                 // extension.
-                tBitmap.Save(dFile, tFormat);//按原始格式保存
+                // Through a FileStream, so that MONO_IOMAP maps a Windows path (libgdiplus writes to the name as given).
+                using (FileStream fs = new FileStream(dFile, FileMode.Create))
+                    tBitmap.Save(fs, tFormat);//按原始格式保存
                 return true;
             }
             catch (System.Exception ex)
@@ -188,7 +190,9 @@ namespace Alvorio.QB.ZLGLPicConvert
             g.Dispose();
             try
             {
-                tBitmap.Save(dFile, tFormat);//按原始格式保存
+                // Through a FileStream, so that MONO_IOMAP maps a Windows path (libgdiplus writes to the name as given).
+                using (FileStream fs = new FileStream(dFile, FileMode.Create))
+                    tBitmap.Save(fs, tFormat);//按原始格式保存
             }
             catch (Exception e)
             {
