@@ -49,6 +49,9 @@ public class P005DongleTests
         var chosen = new ZLGL_Set_LicenseID { QingBiaoServiceCode = "12", AnBiaoServiceCode = "13", AnBiaoSLServiceCode = "14", ChengXiKuServiceCode = "15" };
         GlobalQingBiao.gPro = new QingBiao_Pro { CityCode = "320299" };
         GlobalQingBiao.gSet = new QingBiao_Set { listLicenseID = new List<ZLGL_Set_LicenseID> { chosen, new ZLGL_Set_LicenseID { ZaoJiaServiceCode = "11" } }, LicenseID = chosen };
+        // Sense5 reads the settings once, when first used; when another test (P006) used it first, it reads these again.
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Sense5).TypeHandle);
+        if (chosen.ZaoJiaServiceCode == null) typeof(Sense5).TypeInitializer.Invoke(null, null);
 
         Assert.Equal(0u, Sense5.IsS5ServiceOK());
         Assert.Equal(4, Sense5.GetSense5Key(null));
