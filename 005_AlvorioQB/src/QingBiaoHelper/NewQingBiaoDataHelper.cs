@@ -143,9 +143,9 @@ namespace Alvorio.QB.QingBiaoHelper
                 QingBiao_Sql_BSJC bsjcSqlInfo = null;
                 string sLog = "";
                 sLog = "获取节次单数";
-                // The log text is passed as the SQL statement here; the rows it returns are the
-                // pool that each section below filters by ErrorCode.
-                DataTable dt = (DataTable)GetDataTable(db, sLog);
+                // The statement configured under this name gives the pool that each section below
+                // filters by ErrorCode.
+                DataTable dt = (DataTable)GetDataTable(db, GetBsjcSqlInfo(sLog).Sql);
                 List<QD_Data_Errors> lstDataErrors = OldQingBiaoDataHelper.DatabTableToList<QD_Data_Errors>(dt);
 
                 // Only visible items sourced from "datafrom" are handled; an item without

@@ -101,7 +101,7 @@ namespace Alvorio.QB.QingBiaoHelper
                     ShowMessage("");
                     return false;
                 }
-                tempDBConnString = "" + tempDBPath + "";
+                tempDBConnString = "Data Source=" + tempDBPath;
 
                 //是否使用新清单清标
                 bool isNewQingDan = false;

@@ -378,6 +378,8 @@ namespace Alvorio.QB.QingBiaoModel
     {
         public string ErrorCode { get; set; }
         public long IsOK { get; set; }
+        public string FielName { get; set; }
+        public string FielValue { get; set; }
     }
 
     /// <summary>不平衡报价信息</summary>

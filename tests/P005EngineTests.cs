@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using Alvorio.QB.QingBiaoBizlogic;
+using Alvorio.QB.QingBiaoHelper;
+using Alvorio.QB.QingBiaoModel;
+using DataBaseInterFace;
+using DSkin.Controls;
+using DSkin.Forms;
+using Xunit;
+
+namespace Program.Tests
+{
+    // The bid check (issue 10) through the new engine: the bills are imported by the QdHandle stand-in and
+    // checked by the shipped settings' SQL; the results land in GlobalQingBiao.gDate.
+    public class P005EngineTests : IDisposable
+    {
+        private const string Tender = "<Xmxx Xmmc=\"测试项目\"><Dwgc Bm=\"01\" Mc=\"土建\">"
+            + "<Qdxm Bm=\"010101001001\" Mc=\"平整场地\" Sl=\"100\" Zhdj=\"2.5\" Zhhj=\"250\" />"
+            + "<Qdxm Bm=\"010101002001\" Mc=\"挖土方\" Sl=\"50\" Zhdj=\"10\" Zhhj=\"500\" />"
+            + "<Qdxm Bm=\"010101003001\" Mc=\"回填\" Sl=\"20\" Zhdj=\"5\" Zhhj=\"100\" /></Dwgc></Xmxx>";
+
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "p005e_" + Guid.NewGuid().ToString("N"));
+        private readonly DSkinForm form = new DSkinForm();
+        private readonly DSkinProgressBar bar = new DSkinProgressBar();
+        private readonly DSkinLabel msg = new DSkinLabel();
+        private readonly DSkinLabel percent = new DSkinLabel();
+
+        public P005EngineTests()
+        {
+            Directory.CreateDirectory(dir);
+            form.Controls.AddRange(new System.Windows.Forms.Control[] { bar, msg, percent });
+            GlobalQingBiao.InitQingBiao();
+            GlobalQingBiao.gPro.AreaCode = "320299";
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private bool Check(string bid)
+        {
+            string zb = Path.Combine(dir, "zb.xml"), tb = Path.Combine(dir, "tb.xml");
+            File.WriteAllText(zb, Tender);
+            File.WriteAllText(tb, bid);
+            NewQingDanPlug plug = new NewQingDanPlug(bar, msg, percent, form, "Data Source=" + new TempFileOperate().GetTempDBPath(), "320299", dir, zb, tb, "", "FJ");
+            plug.InitFunsDB(DbProviderType.SQLite);
+            return plug.StartQingBiao();
+        }
+
+        [Fact]
+        public void NewEngine_FindsMissingItemChangedQuantityAndWrongTotal()
+        {
+            // The bid drops 回填, changes the quantity of 挖土方 and gives 平整场地 a total that is not 100 x 2.5.
+            string bid = Tender.Replace("<Qdxm Bm=\"010101003001\" Mc=\"回填\" Sl=\"20\" Zhdj=\"5\" Zhhj=\"100\" />", "")
+                .Replace("Sl=\"50\" Zhdj=\"10\" Zhhj=\"500\"", "Sl=\"60\" Zhdj=\"10\" Zhhj=\"600\"")
+                .Replace("Zhhj=\"250\"", "Zhhj=\"300\"");
+            Assert.True(Check(bid));
+            var errors = GlobalQingBiao.gDate.DicQDDataErrors["基础信息"];
+            Assert.Equal(new[] { "QD01 010101003001", "QD02 010101002001", "QD03 010101001001" },
+                errors.Select(e => e.ErrorCode + " " + e.FielName).OrderBy(s => s).ToArray());
+            Assert.Equal(100, bar.Value);
+            Assert.Equal("100%", percent.Text);
+            Assert.Equal("01", GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage.Single().DwgcNo);
+        }
+
+        // Job 3: the old result grid shares the grid width less 30 pixels by its fractions and binds the run's list.
+        [Fact]
+        public void ResultGrid_ColumnsAndData()
+        {
+            DSkinGridList grid = new DSkinGridList { Width = 530 };
+            QBItemResult result = QingBiaoCommonHelper.GetOldQBListColumn("QingDan", System.Drawing.Color.Black, grid);
+            Assert.Equal(new[] { 75, 75, 75, 75, 100, 50, 49 }, result.listColumn.Select(c => c.Width).ToArray());
+            Assert.Equal("projcode", result.listColumn[0].DataPropertyName);
+            Assert.Equal("编码", result.listColumn[0].HeaderText);
+            Assert.Same(GlobalQingBiao.gDate.listQingDanAccordCheck, result.dList);
+            Assert.Equal(GlobalQingBiao.gDate.listMathErrors.Count, QingBiaoCommonHelper.getCheckItemResultCnt("listMathErrors"));
+            Assert.Equal(0, QingBiaoCommonHelper.getCheckItemResultCnt(null));
+        }
+
+        // Job 4: the intelligent check runs 008's evaluation on the tender and bid files; no tender file, no check.
+        [Fact]
+        public void IntellectQB_RunsTheEvaluation()
+        {
+            string zbDir = Path.Combine(dir, "zbzip");
+            Directory.CreateDirectory(zbDir);
+            File.WriteAllText(Path.Combine(zbDir, "ZBFile.xml"), "<document><评价工作记录区><经济标/><技术标/></评价工作记录区></document>");
+            new Alvorio.ZTBIntelligentEvaluation.Common.ZipFile().Zip(zbDir + ".zip", zbDir, 6, Path.Combine(zbDir, "ZBFile.xml"));
+            string zb = Path.Combine(dir, "zb.xml");
+            File.WriteAllText(zb, "<document><CTFNode>" + Convert.ToBase64String(File.ReadAllBytes(zbDir + ".zip")) + "</CTFNode></document>");
+            GlobalQingBiao.gUser.UserGuid = "u1";
+
+            Assert.True(QingBiaoCommonHelper.IntellectQB(zb, Path.Combine(dir, "tb.zip"), "衡阳市"));
+            Assert.NotNull(GlobalQingBiao.gDate.listPFD);
+            Assert.False(QingBiaoCommonHelper.IntellectQB(Path.Combine(dir, "none.xml"), "", "衡阳市"));
+        }
+
+        [Fact]
+        public void NewEngine_IdenticalBidHasNoErrors()
+        {
+            Assert.True(Check(Tender));
+            Assert.Empty(GlobalQingBiao.gDate.DicQDDataErrors["基础信息"]);
+        }
+    }
+}
