@@ -32,6 +32,7 @@ namespace Program.Tests
             form.Controls.AddRange(new System.Windows.Forms.Control[] { bar, msg, percent });
             GlobalQingBiao.InitQingBiao();
             GlobalQingBiao.gPro.AreaCode = "320299";
+            GlobalQingBiao.gPro.CityCode = "320200";
         }
 
         public void Dispose()
@@ -95,6 +96,35 @@ namespace Program.Tests
             Assert.True(QingBiaoCommonHelper.IntellectQB(zb, Path.Combine(dir, "tb.zip"), "衡阳市"));
             Assert.NotNull(GlobalQingBiao.gDate.listPFD);
             Assert.False(QingBiaoCommonHelper.IntellectQB(Path.Combine(dir, "none.xml"), "", "衡阳市"));
+        }
+
+        // The old engine imports both bills through its plug-in (stood in), then its clearing step needs 009's
+        // QingBiaoFactory, whose settings are read under hidden resource names: the run reports it unfinished.
+        [Fact]
+        public void OldEngine_ImportsThroughItsPlugIn_ThenStopsAtTheHiddenFactory()
+        {
+            // The plug-in's folder as the code names it (the program folder and the area's backslash path).
+            string plugDir = AppDomain.CurrentDomain.BaseDirectory + "320299\\清标配置\\清标发改委合一\\清标功能";
+            Directory.CreateDirectory(plugDir);
+            File.Copy(typeof(Alvorio.QB.QingBiaoPlug.BackService.ServiceCenter).Assembly.Location, plugDir + "\\Alvorio.QB.QingBiaoPlug.dll", true);
+            string zb = Path.Combine(dir, "zb.xml"), tb = Path.Combine(dir, "tb.xml"), db = new TempFileOperate().GetTempDB2Path();
+            File.WriteAllText(zb, Tender);
+            File.WriteAllText(tb, Tender);
+
+            OldQingDanPlug plug = new OldQingDanPlug(bar, msg, percent, form, db, "320299", zb, tb, "", "FJ", "", false);
+            bool done = true;
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                closer.Tick += (o, e) => { foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f != form).ToList()) f.Close(); };
+                closer.Start();
+                done = plug.StartQingBiao();
+            }
+            Assert.False(done);
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                Assert.Equal(6L, new System.Data.SQLite.SQLiteCommand("select count(*) from Qdxm", conn).ExecuteScalar());
+            }
         }
 
         [Fact]

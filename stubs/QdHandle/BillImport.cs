@@ -12,7 +12,12 @@ namespace QdHandle
         /// <summary>Imports every element of the file as a row marked with its side (ZB, TB, KZJ); deleteFirst clears that side first.</summary>
         public static void Import(DbConnection conn, string xmlPath, string side, bool deleteFirst)
         {
-            List<XElement> elements = XDocument.Load(xmlPath).Descendants().ToList();
+            Import(conn, XDocument.Load(xmlPath), side, deleteFirst);
+        }
+
+        public static void Import(DbConnection conn, XDocument bill, string side, bool deleteFirst)
+        {
+            List<XElement> elements = bill.Descendants().ToList();
             HashSet<string> cleared = new HashSet<string>();
             foreach (XElement e in elements)
             {
