@@ -43,6 +43,16 @@ namespace Alvorio.QB.AnBiaoBizlogic
         }
 
         /// <summary>
+        /// 取得投标文件的投标单位名称
+        /// </summary>
+        /// <param name="TBInfoPath"></param>
+        /// <returns></returns>
+        public string GetTBDWName(string TBInfoPath)
+        {
+            return GetTBQDDW(TBInfoPath);
+        }
+
+        /// <summary>
         /// 取得投标单位签到单位
         /// </summary>
         /// <param name="TBQDPath"></param>

@@ -11,6 +11,12 @@ namespace Alvorio.QB.QingBiaoHelper
 {
     public class AnBiaoHelper
     {
+        /// <summary>
+        /// 校验点：文件名称、图片水印（校验点列表中的键）
+        /// </summary>
+        public const string 文件名称 = "文件名称";
+        public const string 图片水印 = "图片水印";
+
         // 通用部分
         #region InvokeHelper方法
 

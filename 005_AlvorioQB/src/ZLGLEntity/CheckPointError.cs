@@ -11,5 +11,14 @@ namespace Alvorio.QB.ZLGLEntity
         public string PageNumber { get; set; }
         public string StandardValue { get; set; }
         public string Remark { get; set; }
+        // 单项检查结果界面（004 frmCheckView）的列
+        public string Id { get; set; }
+        public string SplitSectionName { get; set; }
+        public string SupplierName { get; set; }
+        public string CEName { get; set; }
+        public string CheckResult { get; set; }
+        public string FileName { get; set; }
+        public string PageRange { get; set; }
+        public string CheckDetail { get; set; }
     }
 }
