@@ -257,7 +257,7 @@ namespace DraleVik.AnBiaoOptimization
                 dynamic tbInfo = fileDcompress.SeparateTB(techFilePath, AppDomain.CurrentDomain.BaseDirectory + "\\CachePath");
 
                 Common common = new Common();
-                string retStr = common.GetTBDWName(tbInfo.XmlPath);
+                string retStr = common.GetTBDWName(tbInfo.TempXmlPath);
                 // Both names pass through FormatDanWeiName before comparison, so the match follows
                 // that helper's normalising rather than the raw strings.
                 if (!QingBiaoCommonHelper.FormatDanWeiName(retStr).Equals(QingBiaoCommonHelper.FormatDanWeiName(keyDW.DWName)))
@@ -325,6 +325,16 @@ namespace DraleVik.AnBiaoOptimization
             }
         }
 
+
+        /// <summary>
+        /// 只读时不能重新选择招标文件和技术标文件
+        /// </summary>
+        /// <param name="readOnly"></param>
+        public void setReadOnly(bool readOnly)
+        {
+            btnChooseZBFile.Enabled = !readOnly;
+            btnChooseTBFile.Enabled = !readOnly;
+        }
 
         /// <summary>
         /// 读取单位工程名称

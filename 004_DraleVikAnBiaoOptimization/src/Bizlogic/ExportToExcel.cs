@@ -154,15 +154,14 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 
                         string drValue = row[column].ToString();
 
-                        // Cells are chosen by matching the column type's ToString() text against
-                        // these labels. Any unmatched type falls to default and is written as an
-                        // empty string.
+                        // Cells are chosen by the column type's full name. Any other type falls to
+                        // default and is written as an empty string.
                         switch (column.DataType.ToString())
                         {
-                            case "交流采样":
+                            case "System.String":
                                 newCell.SetCellValue(drValue);
                                 break;
-                            case "开关变位":
+                            case "System.DateTime":
                                 DateTime day;
                                 // If parsing fails, day is DateTime.MinValue, and that value is
                                 // written.
@@ -172,27 +171,27 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
                                 // every cell using that style, not just this one.
                                 commonStyle.DataFormat = format.GetFormat("DATE_FORMAT");
                                 break;
-                            case "变压器分接头位置":
+                            case "System.Boolean":
                                 bool b0 = false;
                                 bool.TryParse(drValue, out b0);
                                 newCell.SetCellValue(b0);
                                 break;
-                            case "保护装置报文":
-                            case "保护装置日志":
-                            case "保护装置软压板":
-                            case "保护装置定值":
+                            case "System.Int16":
+                            case "System.Int32":
+                            case "System.Int64":
+                            case "System.Byte":
                                 int num01 = 0;
                                 // If parsing fails, the cell gets 0 instead of an error.
                                 int.TryParse(drValue, out num01);
                                 newCell.SetCellValue(num01);
                                 break;
-                            case "保护装置定值区号":
-                            case "保护装置告警":
+                            case "System.Decimal":
+                            case "System.Double":
                                 double ac0 = 0;
                                 double.TryParse(drValue, out ac0);
                                 newCell.SetCellValue(ac0);
                                 break;
-                            case "故障录波":
+                            case "System.DBNull":
                                 newCell.SetCellValue("");
                                 break;
                             default:

@@ -211,7 +211,7 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
             this.picResult.Size = new System.Drawing.Size(16, 16);
             this.picResult.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.picResult.TabIndex = 88;
-            this.picResult.Tag = "";
+            this.picResult.Tag = "OK";
             // 
             // lblWarm
             // 
