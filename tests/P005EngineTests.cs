@@ -127,6 +127,39 @@ namespace Program.Tests
             }
         }
 
+        // Job 5: the anonymous-bid self-check through its engine (stood in): the rules come from the rules file,
+        // the answers from the Word document in the tender's QBTechDoc\Word folder.
+        [Fact]
+        public void AnBiaoSelfCheck_CountsTheFailedRules()
+        {
+            object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
+            if (setup != null && !AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+            {
+                ((AppDomainSetup)setup).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            }
+            File.WriteAllText(Path.Combine(dir, "AnBiaoFormat.xml"), "<AnBiaoFormat><CheckPoint Key=\"名称\" Name=\"投标人名称检查\" Requirement=\"正文不得出现投标人名称\" Forbid=\"甲公司\" />"
+                + "<CheckPoint Key=\"页眉\" Name=\"页眉页脚检查\" Requirement=\"不得设置页眉页脚\" Forbid=\"[页眉]\" /></AnBiaoFormat>");
+            GlobalQingBiao.gPro.AnBiaoFormatPath = Path.Combine(dir, "AnBiaoFormat.xml");
+            GlobalQingBiao.gPro.TechDocFilePath = dir + "/";
+            Assert.False(AnBiaoHelper.GetAnBiaoFilePath().isSuccess);
+
+            string word = Path.Combine(dir, "QBTechDoc", "Word");
+            Directory.CreateDirectory(word);
+            using (var zip = System.IO.Compression.ZipFile.Open(Path.Combine(word, "技术标.docx"), System.IO.Compression.ZipArchiveMode.Create))
+            using (var w = new StreamWriter(zip.CreateEntry("word/document.xml").Open()))
+            {
+                w.Write("<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body><w:p><w:r><w:t>施工方案 甲公司</w:t></w:r></w:p></w:body></w:document>");
+            }
+            Assert.Equal(word, AnBiaoHelper.GetAnBiaoFilePath().anBiaoFilePath.Replace('\\', '/'));
+            Assert.Equal("2", AnBiaoHelper.GetCheckListCount());
+            Assert.Equal("正文不得出现投标人名称", AnBiaoHelper.GetCheckListRequirement()["投标人名称检查"]);
+
+            GlobalQingBiao.gDate = new QingBiao_Date();
+            AnBiaoHelper.GetAnBiaoErrCnt();
+            Assert.Equal(1, GlobalQingBiao.gDate.AnBiaoInfo.ErrCnt);
+            Assert.Equal("名称", GlobalQingBiao.gDate.listAnBiaoErrDetail.Single().ErrType);
+        }
+
         [Fact]
         public void NewEngine_IdenticalBidHasNoErrors()
         {

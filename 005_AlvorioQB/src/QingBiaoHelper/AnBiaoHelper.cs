@@ -255,10 +255,10 @@ namespace Alvorio.QB.QingBiaoHelper
                     // type, then filtered by that type's key, so each entry holds only rows whose
                     // CheckPointType equals the key.
                     var CheckPointError = new Alvorio.QB.AnBiaoBizlogic.DBOperate(new AnBiaoBizlogic.Common().GetNewDBPath()).GetShowErrorInfo();
-                    // An entry is added only when the checker returned an empty value for this key
+                    // An entry is added only when the checker answered "0" (failed) for this key
                     // and the store has at least one error. The entry is added even if no stored
                     // row matches the key, so it may hold an empty list.
-                    if (kvp.Value == "" && CheckPointError.Count > 0)
+                    if (kvp.Value == "0" && CheckPointError.Count > 0)
                     {
                         // 获取对应的key的检查项目
                         Alvorio.QB.QingBiaoModel.QingBiao_Data_AnBiaoErrDetail qingBiao_Data_AnBiaoErrDetail = new Alvorio.QB.QingBiaoModel.QingBiao_Data_AnBiaoErrDetail();
@@ -285,7 +285,7 @@ namespace Alvorio.QB.QingBiaoHelper
             AnBiaoReturnInfo returnInfo = GetAnBiaoFilePath();
             if (returnInfo.isSuccess)
             {
-                files = System.IO.Directory.GetFiles(returnInfo.anBiaoFilePath, "");
+                files = System.IO.Directory.GetFiles(returnInfo.anBiaoFilePath, "*");
             }
             else
             {
