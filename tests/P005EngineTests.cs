@@ -41,12 +41,16 @@ namespace Program.Tests
             Directory.Delete(dir, true);
         }
 
-        private bool Check(string bid)
+        private bool Check(string bid, string kzj = "")
         {
             string zb = Path.Combine(dir, "zb.xml"), tb = Path.Combine(dir, "tb.xml");
             File.WriteAllText(zb, Tender);
             File.WriteAllText(tb, bid);
-            NewQingDanPlug plug = new NewQingDanPlug(bar, msg, percent, form, "Data Source=" + new TempFileOperate().GetTempDBPath(), "320299", dir, zb, tb, "", "FJ");
+            if (kzj != "")
+            {
+                File.WriteAllText(kzj = Path.Combine(dir, "kzj.xml"), Tender);
+            }
+            NewQingDanPlug plug = new NewQingDanPlug(bar, msg, percent, form, "Data Source=" + new TempFileOperate().GetTempDBPath(), "320299", dir, zb, tb, kzj, "FJ");
             plug.InitFunsDB(DbProviderType.SQLite);
             return plug.StartQingBiao();
         }
@@ -158,6 +162,17 @@ namespace Program.Tests
             AnBiaoHelper.GetAnBiaoErrCnt();
             Assert.Equal(1, GlobalQingBiao.gDate.AnBiaoInfo.ErrCnt);
             Assert.Equal("名称", GlobalQingBiao.gDate.listAnBiaoErrDetail.Single().ErrType);
+        }
+
+        // Job 2: with a control-price file, each unit price and the total are compared with the control price's.
+        [Fact]
+        public void NewEngine_ComparesWithTheControlPrice()
+        {
+            Assert.True(Check(Tender.Replace("Zhdj=\"10\" Zhhj=\"500\"", "Zhdj=\"12\" Zhhj=\"600\""), "kzj"));
+            Assert.True(GlobalQingBiao.gPro.IsKzj);
+            Assert.Equal(new[] { "950", "850", "0.12" }, GlobalQingBiao.gDate.listKzjBj_TbZj);
+            Assert.Equal("0.20", GlobalQingBiao.gDate.listKzjBj_TbDj.Single(d => d.QingDanNO == "010101002001").ShowUnitPercent);
+            Assert.Equal("0.00", GlobalQingBiao.gDate.listKzjBj_TbDj.Single(d => d.QingDanNO == "010101001001").ShowUnitPercent);
         }
 
         [Fact]
