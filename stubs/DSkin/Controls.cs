@@ -17,14 +17,14 @@ namespace DSkin.Controls
 
     public class DSkinPictureBox : PictureBox
     {
-        public List<Image> Images { get; set; }
+        public Image[] Images { get; set; }
     }
 
-    public class DSkinToolTip : ToolTip
+    public partial class DSkinToolTip : ToolTip
     {
     }
 
-    public class DSkinButton : Button
+    public partial class DSkinButton : Button
     {
         public bool AdaptImage { get; set; }
         public Color BaseColor { get; set; }
@@ -42,7 +42,7 @@ namespace DSkin.Controls
         public DSkinBorders Borders { get; } = new DSkinBorders();
     }
 
-    public class DSkinBorders
+    public partial class DSkinBorders
     {
         public Color AllColor { get; set; }
         public Color BottomColor { get; set; }
@@ -51,7 +51,7 @@ namespace DSkin.Controls
         public Color TopColor { get; set; }
     }
 
-    public class DSkinProgressBar : ProgressBar
+    public partial class DSkinProgressBar : ProgressBar
     {
         public Color[] ForeColors { get; set; }
         public float ForeColorsAngle { get; set; }
@@ -61,11 +61,11 @@ namespace DSkin.Controls
 namespace DSkin.Controls
 {
     /// <summary>A skinned grid: the WinForms grid whose columns bind to the row objects' properties.</summary>
-    public class DSkinGridList : DataGridView
+    public partial class DSkinGridList : DataGridView
     {
     }
 
-    public class DSkinGridListColumn : DataGridViewTextBoxColumn
+    public partial class DSkinGridListColumn : DataGridViewTextBoxColumn
     {
     }
 }

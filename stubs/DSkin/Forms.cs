@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DSkin.Forms
 {
-    public class DSkinForm : Form
+    public partial class DSkinForm : Form
     {
         public DSkinForm()
         {
