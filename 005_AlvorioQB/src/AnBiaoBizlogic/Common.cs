@@ -43,6 +43,26 @@ namespace Alvorio.QB.AnBiaoBizlogic
         }
 
         /// <summary>
+        /// 取得投标文件的投标单位名称
+        /// </summary>
+        /// <param name="TBInfoPath"></param>
+        /// <returns></returns>
+        public string GetTBDWName(string TBInfoPath)
+        {
+            return GetTBQDDW(TBInfoPath);
+        }
+
+        /// <summary>
+        /// 取得商务标的投标单位名称
+        /// </summary>
+        /// <param name="SWInfoPath"></param>
+        /// <returns></returns>
+        public string GetSWDW(string SWInfoPath)
+        {
+            return GetTBQDDW(SWInfoPath);
+        }
+
+        /// <summary>
         /// 取得投标单位签到单位
         /// </summary>
         /// <param name="TBQDPath"></param>

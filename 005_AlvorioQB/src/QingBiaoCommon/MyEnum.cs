@@ -31,6 +31,17 @@ namespace Alvorio.QB.QingBiaoCommon
         }
 
         /// <summary>
+        /// 清标请求来源（QingBiaoProcess 的 qbFrom 参数）
+        /// </summary>
+        public class QBFrom
+        {
+            /// <summary>
+            /// 客户端：清标完成后显示检查汇总
+            /// </summary>
+            public const string client = "1";
+        }
+
+        /// <summary>
         /// 用户类型
         /// </summary>
         public enum UserType

@@ -1,0 +1,21 @@
+namespace Alvorio.QB.ZLGLEntity
+{
+    /// <summary>
+    /// 读取加密锁单位名称的结果
+    /// </summary>
+    public class KeyDWEntity
+    {
+        /// <summary>
+        /// 是否读取成功
+        /// </summary>
+        public bool IfReadSuccess { get; set; }
+        /// <summary>
+        /// 错误信息
+        /// </summary>
+        public string ErrorMsg { get; set; }
+        /// <summary>
+        /// 单位名称
+        /// </summary>
+        public string DWName { get; set; }
+    }
+}
