@@ -4,7 +4,7 @@ using DSkin.Forms;
 using Alvorio.CommonUI.Forms;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.QB.QingBiaoFormHelper;
-using Alvorio.QB.QingBiaoCommon.MyEnum;
+using static Alvorio.QB.QingBiaoCommon.MyEnum;
 
 namespace TalmeLia.QingBiao.Control.App
 {
@@ -101,13 +101,13 @@ namespace TalmeLia.QingBiao.Control.App
                     {
                         // The result page opens modally over the parent form with mode 1. The
                         // detail icon uses mode 2.
-                        QingBiaoResult qingBiaoUserTbInfo = new QingBiaoResult(FromPage.船舶, _baseForm, 1);
+                        QingBiaoResult qingBiaoUserTbInfo = new QingBiaoResult(FromPage.标书检查, _baseForm, 1);
                         qingBiaoUserTbInfo.ShowDialog(_baseForm);
                     }
                 }
                 else
                 {
-                    QingBiaoResult qingBiaoUserTbInfo = new QingBiaoResult(FromPage.船舶, _baseForm, 1);
+                    QingBiaoResult qingBiaoUserTbInfo = new QingBiaoResult(FromPage.标书检查, _baseForm, 1);
                     qingBiaoUserTbInfo.ShowDialog(_baseForm);
                 }
             }
@@ -138,7 +138,7 @@ namespace TalmeLia.QingBiao.Control.App
         {
             if (e.Button == MouseButtons.Left)
             {
-                QingBiaoResult qingBiaoUserTbInfo = new QingBiaoResult(FromPage.船舶, _baseForm,2);
+                QingBiaoResult qingBiaoUserTbInfo = new QingBiaoResult(FromPage.标书检查, _baseForm,2);
                 qingBiaoUserTbInfo.ShowDialog(_baseForm);
             }
         }

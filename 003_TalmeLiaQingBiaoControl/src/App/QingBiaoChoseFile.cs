@@ -116,7 +116,7 @@ namespace TalmeLia.QingBiao.Control.App
                     return;
                 }
 
-                Common common = new Common();
+                Alvorio.QB.AnBiaoBizlogic.Common common = new Alvorio.QB.AnBiaoBizlogic.Common();
                 string tbDWName = "";
                 string swDWName = "";
                 bool dwMatched = true;
@@ -125,8 +125,8 @@ namespace TalmeLia.QingBiao.Control.App
                 {
                     QBFileDecompressHelper decomHeler = new QBFileDecompressHelper();
                     dynamic separated = decomHeler.SeparateTB(tbFilePath, AppDomain.CurrentDomain.BaseDirectory + "TBDecompressTemp\\");
-                    swDWName = common.GetSWDW(separated.SWFilePath);
-                    tbDWName = common.GetTBDWName(separated.QDFilePath);
+                    swDWName = common.GetSWDW(separated.TempXmlPath);
+                    tbDWName = common.GetTBDWName(separated.ClearLrPath);
                     // A .qtbsk bid is split into a business part and a bid list. Both unit names
                     // must equal the key's unit name after FormatDanWeiName normalisation. .tbsk
                     // and .etbsk files check only the bid-list unit. Any other extension leaves
@@ -157,7 +157,7 @@ namespace TalmeLia.QingBiao.Control.App
                 // apart from earlier runs.
                 zbInfo.tmpPath = Application.StartupPath + "\\QingBiaoTemp\\" + Guid.NewGuid();
                 DirectoryOpi.Exists(zbInfo.tmpPath, true);
-                string QD_Result = zbInfo.GetEcoXml(zbFilePath);
+                string QD_Result = zbInfo.SeparateZBFile(zbFilePath);
                 // The AnBiaoFormat folder is placed beside the extracted tender XML. This means it
                 // depends on the path GetEcoXml returns.
                 GlobalQingBiao.gPro.AnBiaoFormatPath = Path.GetDirectoryName(QD_Result) + "\\AnBiaoFormat\\";

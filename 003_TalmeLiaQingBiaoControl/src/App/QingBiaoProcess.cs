@@ -64,7 +64,7 @@ namespace TalmeLia.QingBiao.Control.App
             _kzjFilePath = kzjFilePath;
             // With no network, the progress controls stay hidden and the window shows only its
             // background.
-            if (!SystemHelper.NetWorkStatus())
+            if (!Alvorio.QB.QingBiaoCommon.SysManage.NetWorkStatus())
             {
                 QBCheckPercentLabel.Visible = false;
                 QBCheckProgressBar.Visible = false;
@@ -156,7 +156,7 @@ namespace TalmeLia.QingBiao.Control.App
             }
             else
             {
-                QingBiaoResult QBEndForm1 = new QingBiaoResult(MyEnum.FromPage.qingbiao, _baseForm, 1);
+                QingBiaoResult QBEndForm1 = new QingBiaoResult(MyEnum.FromPage.标书检查, _baseForm, 1);
                 QBEndForm1.ShowDialog(_baseForm);
             }
         }

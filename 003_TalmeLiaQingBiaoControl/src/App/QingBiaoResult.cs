@@ -46,7 +46,7 @@ namespace TalmeLia.QingBiao.Control.App
             QBResultUnderPel.Controls.Clear();
             switch (pageType)
             {
-                case MyEnum.FromPage.BSJC:
+                case MyEnum.FromPage.标书检查:
                     QBResultUnderPel.Controls.Add(qbResultBSJC);
                     break;
 

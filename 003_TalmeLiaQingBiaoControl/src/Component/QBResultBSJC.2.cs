@@ -61,67 +61,23 @@ namespace TalmeLia.QingBiao.Control.Component
         private DSkin.Controls.DSkinTreeViewNode getTreeViewChildNode(DSkin.Controls.DSkinTreeViewNode wjjyNode)
         {
             // 获取所有的子节点;
-            List<QingBiao_Set_DQCheckInfoMx> mX = Alvorio.QB.Helper.QingBiaoSetHelper.THIS_SET.showDQCheckInfo.Where(o => o.show_type == "0").ToList();
-            string dltype = "";
-            string dlname = "";
-            int nummodel = 0;
+            // Each settings item is one node: its name (Mc), the error count of its result table
+            // (Table) with the error or right row, and its check type (CheckType) naming the grid
+            // that ShowWJJYResult fills when the node is clicked.
+            List<QingBiao_Set_DQCheckInfoMx> mX = GlobalQingBiao.gSet.showDQCheckInfo.Where(o => o.show_type == "0").ToList();
             for (int j = 0; j < mX.Count; j++)
             {
-                TableDic = new Dictionary<string, string>();
                 var mx = mX[j];
-                // A pid of "0" marks a top-level category. Its type and name become the current
-                // category for the items that follow it.
-                if (mx.pid == "0") // 一级大类结点
-                {
-                    dltype = mx.type;
-                    dlname = mx.Name;
-
-                    // A top-level category node always uses the right-light template, whatever its
-                    // items contain.
-                    wjjyNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode(dlname)
-                    {
-                        Level = 1,
-                        RowTemplate = typeof(Template.BSJCTViewNodeRightLightTemplate)
-                    });
-                    // In check style 1, the loop stops after the first top-level category, so no
-                    // later items are visited.
-                    if (formHelper.ischeckStyle == 1)
-                    {
-                        break;
-                    }
-                    continue;
-                }
-                // This count is never reset when a new category starts, so the number shown in a
-                // node is a running total across all categories so far.
-                nummodel++;
+                int nummodel = QingBiaoCommonHelper.getCheckItemResultCnt(mx.Table);
                 // 计算biaoti的信息
-                string key = mx.type_name == null ? "" : mx.type_name.ToString();
-                string name_Dl = dlname.ToString();
-                if (TableDic.ContainsKey(name_Dl))
+                string key = mx.CheckType == null ? "" : mx.CheckType.ToString();
+                string name_Dl = mx.Mc;
+                wjjyNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode(name_Dl + string.Format("（{0}项）", nummodel))
                 {
-                    if (key.Length < 1)
-                    {
-                        wjjyNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode(name_Dl+ string.Format("（{0}项）", nummodel ))
-                        {
-                            Level = 1,
-                            RowTemplate = typeof(Template.BSJCTViewNodeErrorLightTemplate)
-                        });
-                    }
-                    else
-                    {
-                        if (key.Length > 0)
-                        {
-                            wjjyNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode(name_Dl + string.Format("（{0}项）", nummodel))
-                            {
-                                Level = 1,
-                                RowTemplate = typeof(Template.BSJCTViewNodeErrorDarkTemplate)
-                            });
-                        }
-                    }
-                    continue;
-                }
-                TableDic.Add(name_Dl, key);
-
+                    Level = 1,
+                    RowTemplate = nummodel > 0 ? typeof(Template.BSJCTViewNodeErrorLightTemplate) : typeof(Template.BSJCTViewNodeRightLightTemplate)
+                });
+                TableDic[name_Dl] = key;
             }
             
             return wjjyNode;
@@ -136,13 +92,13 @@ namespace TalmeLia.QingBiao.Control.Component
         /// <returns></returns>
         private DSkin.Controls.DSkinTreeViewNode getAnBiaoTreeViewChildNode(DSkin.Controls.DSkinTreeViewNode abyhNode)
         {
-            int errorCount = Alvorio.QB.Helper.AnBiaoCheckHelper.THIS_CHECK.errorList.Count;
+            int errorCount = GlobalQingBiao.gDate.AnBiaoInfo.ErrCnt;
             if (errorCount > 0)
             {
                 // The modified state is tested before the checked state, so a modified result
                 // always gets the dark template even when it was also checked. If neither flag is
                 // set, no node is added at all.
-                if (Alvorio.QB.Helper.AnBiaoCheckHelper.CheckState.isModified)
+                if (IsNeedFormat)
                 {
                     //有错误，且修改
                     abyhNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode("共发现" + errorCount + "处错误")
@@ -151,7 +107,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         RowTemplate = typeof(Template.BSJCTViewNodeErrorDarkTemplate)
                     });
                 }
-                else if (Alvorio.QB.Helper.AnBiaoCheckHelper.CheckState.isChecked)
+                else if (GlobalQingBiao.gPro.IsTecCheck)
                 {
                     //有错误，没有修改
                     abyhNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode("共发现" + errorCount + "处错误")
@@ -165,7 +121,7 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 // The no-error branch uses the same order: the modified state wins over the
                 // checked state, and nothing is added when neither flag is set.
-                if (Alvorio.QB.Helper.AnBiaoCheckHelper.CheckState.isModified)
+                if (IsNeedFormat)
                 {
                     abyhNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode("未发现错误")
                     {
@@ -173,7 +129,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         RowTemplate = typeof(Template.BSJCTViewNodeRightDarkTemplate)
                     });
                 }
-                else if (Alvorio.QB.Helper.AnBiaoCheckHelper.CheckState.isChecked)
+                else if (GlobalQingBiao.gPro.IsTecCheck)
                 {
                     //正常检查
                     abyhNode.Nodes.Add(new DSkin.Controls.DSkinTreeViewNode("未发现错误")

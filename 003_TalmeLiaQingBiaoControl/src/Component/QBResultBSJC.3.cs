@@ -21,11 +21,11 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 if (!String.IsNullOrEmpty(tzStr) && tzStr == "")
                 {
-                    XMMCTextLbl.Text = Program.qingBiao_Date.qingBiao_Data_TbTz.XMMC;
-                    ZBDLTextLbl.Text = Program.qingBiao_Date.qingBiao_Data_TbTz.ZBDL;
-                    BDBMTextLbl.Text = Program.qingBiao_Date.qingBiao_Data_TbTz.BDBM;
-                    TBDWTextLbl.Text = Program.qingBiao_Date.qingBiao_Data_TbTz.TBDW;
-                    TBZJTextLbl.Text = Program.qingBiao_Date.qingBiao_Data_TbTz.TBZJ;
+                    XMMCTextLbl.Text = GlobalQingBiao.gDate.gTbtz_Qdxx.qdxmmc;
+                    ZBDLTextLbl.Text = GlobalQingBiao.gDate.gTbtz_Qdxx.qdzbdl;
+                    BDBMTextLbl.Text = GlobalQingBiao.gDate.gTbtz_Qdxx.qdbdbm;
+                    TBDWTextLbl.Text = GlobalQingBiao.gDate.gTbtz_Qdxx.qdtbdw;
+                    TBZJTextLbl.Text = GlobalQingBiao.gDate.gTbtz_Qdxx.qdtbzj;
                     // An empty project name hides its row and moves the bill-of-quantities list up
                     // to fill the space.
                     if (XMMCTextLbl.Text == "")
@@ -49,7 +49,7 @@ namespace TalmeLia.QingBiao.Control.Component
                         QDXXGridList.Location = new Point(9, 19);
                     }
 
-                    GridListHelper.SetGridListInfo(QDXXGridList, ((Alvorio.QB.QingBiaoModel.QingBiao_Data_TbTz_Qdxx)Program.qingBiao_Date.qingBiao_Data_TbTz).listTbTz_QingDanMessage);
+                    GridListHelper.SetGridListInfo(QDXXGridList, GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage);
                     QDXXGridList = (DSkin.Controls.DSkinGridList)formHelper.ResizeDSkinControl(QDXXGridList, false);
                     formHelper.ChangeBackColor(QDXXTabPage, BSJCRightTabCtr.Skin.Border.Normal.Left, BSJCRightTabCtr);
                 }
@@ -57,18 +57,18 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     // With no bid features the labels are cleared, so no text from an earlier bid
                     // stays on screen.
-                    if (((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature.Count > 0)
+                    if (GlobalQingBiao.gDate.listBidFeature.Count > 0)
                     {
                         // Only the first bid feature is shown.
-                        BSBDBMLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].BDBM;
-                        BSBDMCLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].BDMC;
-                        BSJQTZMLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].JQTZM;
-                        BSJSDWLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].JSDW;
-                        BSSCSJLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].SCSJ;
-                        BSTBDWLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].TBDW;
-                        BSWYBSFLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].WYBSF;
-                        BSXMMCLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].XMMC;
-                        BSZBDLLblText.Text = ((Alvorio.QB.QingBiaoModel.QingBiao_Date)Program.qingBiao_Date).listBidFeature[0].ZBDL;
+                        BSBDBMLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].BiaoDuanNo;
+                        BSBDMCLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].BiaoDuanName;
+                        BSJQTZMLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].TBMakeMacAddress;
+                        BSJSDWLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].JianSheDanWei;
+                        BSSCSJLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].EndBiaoShuDate;
+                        BSTBDWLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].DanWeiName;
+                        BSWYBSFLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].CreateGuid;
+                        BSXMMCLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].PrjName;
+                        BSZBDLLblText.Text = GlobalQingBiao.gDate.listBidFeature[0].DaiLiName;
                     }
                     else
                     {
@@ -97,24 +97,24 @@ namespace TalmeLia.QingBiao.Control.Component
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChangeWJJYResult(object sender, DSkin.DirectUI.DuiMouseEventArgs e)
         {
-            // The selected row's Name is read as text, so a null value becomes an empty string and
-            // the click is ignored.
-            string clickName = WJJYGridList.GetSelectedRowPropertyValue("Name") + "";
+            // The clicked part of the node is read as text (the node's label shows the node's text);
+            // a part without text is ignored.
+            string clickName = ((System.Windows.Forms.Control)e.OriginalSource).Text + "";
             if (String.IsNullOrEmpty(clickName))
             {
                 return;
             }
             int num = 0;
-            if (clickName.IndexOf("_") > -1)
+            if (clickName.IndexOf("（") > -1)
             {
-                num = clickName.IndexOf("_");
+                num = clickName.IndexOf("（");
             }
             else
             {
                 num = clickName.Length;
             }
-            // Only the part before the first underscore is kept as the key, so "A_2" looks up "A";
-            // a name with no underscore is used whole.
+            // Only the part before the count is kept as the key, so "A（2项）" looks up "A"; a name
+            // without a count is used whole.
             clickName = clickName.Substring(0, num);
             // TableDic must hold every key produced above, or the dictionary lookup throws
             // KeyNotFoundException.
@@ -159,7 +159,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 WJJYGridList.Columns.Add(gridColum);
             }
             WJJYGridList.Sortable = true;
-            GridListHelper.SetGridListInfo(WJJYGridList, summaryList.listData);
+            GridListHelper.SetGridListInfo(WJJYGridList, summaryList.dList);
             // The resize helper returns the control, and the field is reassigned so later calls
             // use what it returned.
             WJJYGridList = (DSkin.Controls.DSkinGridList)formHelper.ResizeDSkinControl(WJJYGridList, false);
@@ -192,7 +192,7 @@ namespace TalmeLia.QingBiao.Control.Component
             string remark = "补水书校核";
             if (String.IsNullOrEmpty(remark))
             {
-                new Alvorio.CommonUI.Forms.MessageForm("请至少选择一个检查项", Alvorio.CommonUI.Forms.MessageForm.Button.Ok);
+                new Alvorio.CommonUI.Forms.MessageForm("请至少选择一个检查项", Alvorio.CommonUI.Forms.MessageBoxType.OK);
                 return;
             }
             Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
@@ -212,7 +212,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     resultPath = saveFileDialog.FileName.ToString();
                     if (!string.IsNullOrEmpty(resultPath))
-                        importExcel.ExportSGTWFile(resultPath, 0);
+                        importExcel.ImportAll(resultPath, 0);
 
                 }
             }
@@ -220,7 +220,7 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 // An export failure shows a message and is logged with its stack trace, so the
                 // click handler never throws.
-                new Alvorio.CommonUI.Forms.MessageForm("导出沟通文件失败", Alvorio.CommonUI.Forms.MessageForm.Button.Ok);
+                new Alvorio.CommonUI.Forms.MessageForm("导出沟通文件失败", Alvorio.CommonUI.Forms.MessageBoxType.OK);
                 Alvorio.Vue.Common.Logs.ErrLog.writeLog("导出沟通文件失败：" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
@@ -230,12 +230,12 @@ namespace TalmeLia.QingBiao.Control.Component
         {
             // The list's scrollbar is styled with translucent black at different alphas for the
             // normal, hover and pressed states.
-            lbCheckList.InnerScrollBar.ArrowShow = false;
+            lbCheckList.InnerScrollBar.ShowArrow = false;
             lbCheckList.InnerScrollBar.BackColor = Color.Transparent;
             lbCheckList.InnerScrollBar.Fillet = true;
-            lbCheckList.InnerScrollBar.Color = Color.FromArgb(50, 0, 0, 0);
-            lbCheckList.InnerScrollBar.HoverColor = Color.FromArgb(100, 0, 0, 0);
-            lbCheckList.InnerScrollBar.DownColor = Color.FromArgb(120, 0, 0, 0);
+            lbCheckList.InnerScrollBar.ScrollBarNormalColor = Color.FromArgb(50, 0, 0, 0);
+            lbCheckList.InnerScrollBar.ScrollBarHoverColor = Color.FromArgb(100, 0, 0, 0);
+            lbCheckList.InnerScrollBar.ScrollBarPressColor = Color.FromArgb(120, 0, 0, 0);
             Dictionary<string, string> dictionary = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckList();
             Dictionary<string, string> checkListRequirement = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckListRequirement();
             // Checkpoints alternate between default and non-default starting with the first, which
@@ -247,13 +247,13 @@ namespace TalmeLia.QingBiao.Control.Component
                 // Every checkpoint gets the same requirement dictionary, so it can look up the
                 // requirement for its own checklist text.
                 DraleVik.AnBiaoOptimization.CheckControl.CheckPoint item = new DraleVik.AnBiaoOptimization.CheckControl.CheckPoint(checkListRequirement);
-                item.FlgText = kvp.Value;
-                item.ChecklistText = kvp.Key;
+                item.CheckName = kvp.Value;
+                item.CheckTag = kvp.Key;
                 // Each item docks to the top, and the items are added in the order the checklist
                 // dictionary yields its entries.
                 item.Dock = DockStyle.Top;
-                item.IsDefault = isDefault;
-                item.Initialize();
+                item.isDrawPanelBackColor = isDefault;
+                item.Init();
                 lbCheckList.Items.Add(item);
                 isDefault = !isDefault;
             }

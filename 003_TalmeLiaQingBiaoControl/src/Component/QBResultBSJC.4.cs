@@ -41,23 +41,23 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     foreach (CheckPoint cp in this.lbCheckList.Items)
                     {
-                        string results = cp.ToString();
+                        string results = Convert.ToString(cp.Tag);
                         if (results != null)
                         {
-                            // Substring match, so one checkName can mark several items whose text
-                            // contains it.
-                            if ((cp.ToString()).Contains(checkName))
+                            // Substring match on the item's check key (its Tag), so one checkName
+                            // can mark several items whose key contains it.
+                            if (results.Contains(checkName))
                             {
                                 if (isFit == true)
                                 {
-                                    SetCheckPointResult(cp, 2);
+                                    cp.SetImage(2);
                                 }
                                 else
                                 {
-                                    SetCheckPointResult(cp, 1);
-                                    // The problem count and summary change only when picResult's
-                                    // text equals this string after the item has been set to 1.
-                                    if (cp.picResult.ToString().Equals("开始检查"))
+                                    cp.SetImage(1);
+                                    // The problem count and summary change only while picResult's tag
+                                    // is still the unmarked "OK" after the item has been set to 1.
+                                    if (cp.picResult.Tag.Equals("OK"))
                                     {
                                         this.errorCount++;//不符合的条数加一
                                         // With checkCount 12 and errorCount 3, this shows "检查 12
@@ -100,13 +100,13 @@ namespace TalmeLia.QingBiao.Control.Component
                 {
                     foreach (CheckPoint cp in this.lbCheckList.Items)
                     {
-                        if (cp.ToString() != null)
+                        if (cp.Tag != null)
                         {
-                            // Only items whose picResult text equals this string are set to 2; all
+                            // Only items whose picResult tag is the unmarked "OK" are set to 2; all
                             // other items keep their result.
-                            if (cp.picResult.ToString().Equals("开始检查"))
+                            if (cp.picResult.Tag.Equals("OK"))
                             {
-                                SetCheckPointResult(cp, 2);
+                                cp.SetImage(2);
                             }
                         }
                     }

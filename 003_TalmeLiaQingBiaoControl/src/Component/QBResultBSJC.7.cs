@@ -19,7 +19,6 @@ using System.Drawing.Drawing2D;
 using System.Security.Policy;
 using System.Windows.Forms;
 using TalmeLia.QingBiao.Control.Component;
-using static TalmeLia.QingBiao.Control.QBResultSJJC;
 using static TalmeLia.QingBiao.Control.Component.QBResultBSJC;
 using static System.Net.Mime.MediaTypeNames;
 using Alvorio.QB;
@@ -30,22 +29,6 @@ namespace TalmeLia.QingBiao.Control.Component
 { 
     public partial class QBResultBSJC : DSkinUserControl
     {
-        #region 委托
-        /// <summary>
-        /// 自检结果窗体回调时的委托
-        /// </summary>
-        /// <param name="lbl">文字</param>
-        /// <param name="isFit">是否符合</param>
-        public delegate void SetCheckResultDelegate(string lbl, bool isFit);
-
-        /// <summary>
-        /// The handler gets no arguments, so it has to reset state without any input from the
-        /// caller.
-        /// </summary>
-        public delegate void InitCheckResultDelegate();
-
-        #endregion
-
         #region 属性设置
         /// <summary>
         /// Every helper here takes object and casts it to the concrete skin or WinForms type. A

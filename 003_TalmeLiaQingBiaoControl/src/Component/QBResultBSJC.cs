@@ -129,11 +129,11 @@ namespace TalmeLia.QingBiao.Control.Component
             // The license file is looked up by a relative path, so it is resolved against the
             // process's current directory.
             asposeLicense.SetLicense(@"License.lic");
-            WJJYGridList.ScrollBarV.Width = 10;
-            WJJYGridList.ScrollBarV.BarColor = Color.FromArgb(22, 159, 244);
-            WJJYGridList.ScrollBarV.BarPressColor = WJJYGridList.ScrollBarV.BarHoverColor = Color.FromArgb(37, 129, 240);
-            WJJYGridList.ScrollBarV.ArrowColor = Color.FromArgb(22, 159, 244);
-            WJJYGridList.ScrollBarV.ArrowPressColor = WJJYGridList.ScrollBarV.ArrowHoverColor = Color.FromArgb(37, 129, 240);
+            WJJYGridList.VScrollBar.Width = 10;
+            WJJYGridList.VScrollBar.ScrollBarNormalColor = Color.FromArgb(22, 159, 244);
+            WJJYGridList.VScrollBar.ScrollBarPressColor = WJJYGridList.VScrollBar.ScrollBarHoverColor = Color.FromArgb(37, 129, 240);
+            WJJYGridList.VScrollBar.ArrowNormalColor = Color.FromArgb(22, 159, 244);
+            WJJYGridList.VScrollBar.ArrowPressColor = WJJYGridList.VScrollBar.ArrowHoverColor = Color.FromArgb(37, 129, 240);
             DSkinTreeViewNode treeViewNode = null;
             DSkinTreeViewNode tNodes = null;
 
@@ -245,7 +245,7 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 DoAnBiaoCheck();
                 lblNote.Visible = true;
-                TreeViewNodeHelper.ClearQBDrawingNode();
+                RecordHelper.RecordAnBiao();
             }
 
         }
@@ -260,7 +260,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
             try
             {
-                string tbFilePath1 = OpenHelper.GetFilePath();
+                string tbFilePath1 = AnBiaoHelper.GetAnBiaoFormatPath();
                 if (!File.Exists(tbFilePath1))
                 {
                     MessageForm messageForm = new MessageForm(Strings._502, 2);
@@ -270,7 +270,7 @@ namespace TalmeLia.QingBiao.Control.Component
 
                 // The total is fetched before the list is cleared and the default view is set, so
                 // the header shows the new item count for this run.
-                checkCount = AnBiaoHelper.GetTotalCount();
+                checkCount = AnBiaoHelper.GetCheckListCount();
                 lbCheckList.Items.Clear();
                 SetDefaultView(0);
 
@@ -283,9 +283,8 @@ namespace TalmeLia.QingBiao.Control.Component
                     return;
                 }
 
-                // The cast assumes the tag is either an AnBiaoReturnInfo or null. A tag of any
-                // other type throws, and the catch below only logs it.
-                AnBiaoReturnInfo reInfo = (AnBiaoReturnInfo)OpenHelper.GetTag();
+                // The anonymous-bid folder of the bid; a null result stops here.
+                AnBiaoReturnInfo reInfo = (AnBiaoReturnInfo)AnBiaoHelper.GetAnBiaoFilePath();
                 if (reInfo == null)
                 {
                     MessageForm infoMessageForm = new MessageForm("未获取到暗标检查信息！", 2);
@@ -304,7 +303,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 thread.Start();
                 // The result tab is shown right away while the check is still running, so the page
                 // first shows the in-progress state.
-                formHelper.ShowTabPage(ABYHTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
+                formHelper.InitPage(ABYHTabPage, BSJCRightTabCtr.TabPages, BSJCRightTabCtr);
             }
             catch (Exception ex)
             {
@@ -319,31 +318,31 @@ namespace TalmeLia.QingBiao.Control.Component
         public void CheckFormat()
         {
 
-            // The progress text and the UpdateIndex call only happen when IsNeedFormat is set.
+            // The progress text and the formatting call only happen when IsNeedFormat is set.
             // Otherwise the check goes straight to the not-finished view and then to the result
             // list.
             if (IsNeedFormat)
             {
-                formControlShow.SetCheckInfo(lblFinish, lblCheckInfo, "暗标文件格式校验", "正在检查，请稍候...");
-                tbFilePath = UpdateIndex(tbFilePath);
+                formControlShow.SetFormatView(lblFinish, lblCheckInfo, "暗标文件格式校验", "正在检查，请稍候...");
+                tbFilePath = AnBiaoHelper.YHWordFormat(tbFilePath);
             }
-            formControlShow.SetCheckFinish(lblFinish, picSearch, lblCheckInfo, lblErrorCount, false, errorCount);
+            formControlShow.SetFinishLabelContrl(lblFinish, picSearch, lblCheckInfo, lblErrorCount, false, errorCount);
             // Resets the check list before any item is marked, so results from an earlier run do
             // not carry over.
             InitCheckResult();
             //得到检查结果
             try
             {
-                // The tag is read again here rather than passed in from DoAnBiaoCheck. A null tag
-                // skips the marking step, and the finished view then shows the errorCount as it
-                // stands.
-                AnBiaoReturnInfo reInfo = (AnBiaoReturnInfo)OpenHelper.GetTag();
+                // The folder is read again here rather than passed in from DoAnBiaoCheck. A null
+                // result skips the marking step, and the finished view then shows the errorCount as
+                // it stands.
+                AnBiaoReturnInfo reInfo = (AnBiaoReturnInfo)AnBiaoHelper.GetAnBiaoFilePath();
                 if (reInfo != null)
                 {
-                    // CheckList is split on commas before the lookup. Only entries whose value is
+                    // Every file of the folder is checked. Only entries whose value is
                     // exactly "0" count as failed. Any other value, or a key that is missing,
                     // leaves that item as it is.
-                    Dictionary<string, string> dicList = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckListResult(Regex.Split(reInfo.CheckList, ","));
+                    Dictionary<string, string> dicList = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckListResult(Directory.GetFiles(reInfo.anBiaoFilePath));
                     foreach (string key in dicList.Keys)
                     {
                         if (dicList[key] == "0")
@@ -362,7 +361,15 @@ namespace TalmeLia.QingBiao.Control.Component
             }
             // The true flag switches the header to the finished state. errorCount is whatever the
             // marking step left in it, starting from the 0 set before the thread started.
-            formControlShow.SetCheckFinish(lblFinish, picSearch, lblCheckInfo, lblErrorCount, true, errorCount);
+            formControlShow.SetFinishLabelContrl(lblFinish, picSearch, lblCheckInfo, lblErrorCount, true, errorCount);
+        }
+
+        /// <summary>
+        /// 写错误日志
+        /// </summary>
+        private void WriteErro(string msg)
+        {
+            Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles(msg);
         }
     }
 }
