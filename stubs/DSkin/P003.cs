@@ -26,6 +26,16 @@ namespace DSkin.Forms
         public bool DrawIcon { get; set; }
         public Color ShadowColor { get; set; }
         public bool ShowShadow { get; set; }
+
+        /// <summary>The skinned form draws its caption text inside its own top area.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (CaptionFont != null && !string.IsNullOrEmpty(Text))
+            {
+                TextRenderer.DrawText(e.Graphics, Text, CaptionFont, CaptionOffset, CaptionColor);
+            }
+        }
     }
 }
 
@@ -60,6 +70,21 @@ namespace DSkin.Controls
 
         public TextRenderingHint TextRenderingHint { get; set; }
         public Color Border { get; set; }
+    }
+
+    public partial class DSkinButton
+    {
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            // A pure-colour skin button is filled with its base colour.
+            if (IsPureColor && BaseColor.A == 255)
+            {
+                FlatStyle = FlatStyle.Flat;
+                FlatAppearance.BorderSize = 0;
+                BackColor = BaseColor;
+            }
+        }
     }
 
     public partial class DSkinBorders
@@ -159,6 +184,16 @@ namespace DSkin.Controls
 
     public class DSkinGridListRow : DataGridViewRow
     {
+    }
+
+    public partial class DSkinGridListColumn
+    {
+        /// <summary>A skinned column takes any width; the WinForms column under it is at least its minimum wide.</summary>
+        public new int Width
+        {
+            get { return base.Width; }
+            set { base.Width = Math.Max(value, MinimumWidth); }
+        }
     }
 
     public partial class DSkinGridList
