@@ -175,7 +175,7 @@ namespace TalmeLia.QingBiao.Control.App
         {
             List<String> suffix = new List<string>();
             // Union with an empty list removes repeated suffixes. For example,
-            // ".tbsk,.etbsk,.tbsk" gives "*.tbsk|*.etbsk".
+            // ".tbsk,.etbsk,.tbsk" gives "*.tbsk;*.etbsk".
             suffix = suffix.Union(suffixStr.Split(',')).ToList();
             // An empty suffix string splits into one empty entry, which yields an empty filter.
             if (suffix.Count == 1 && suffix.Single() == "")
@@ -183,7 +183,7 @@ namespace TalmeLia.QingBiao.Control.App
                 return "";
             }
             // Entries containing "加密文件" are left out of the file filter.
-            return String.Join("|", suffix.Where(d => !d.ToLower().Contains("加密文件")).Select(d => $"*{d}"));
+            return String.Join(";", suffix.Where(d => !d.ToLower().Contains("加密文件")).Select(d => $"*{d}"));
         }
 
         private void btnTBScan_MouseClick(object sender, MouseEventArgs e)
