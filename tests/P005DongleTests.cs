@@ -49,6 +49,9 @@ public class P005DongleTests
         var chosen = new ZLGL_Set_LicenseID { QingBiaoServiceCode = "12", AnBiaoServiceCode = "13", AnBiaoSLServiceCode = "14", ChengXiKuServiceCode = "15" };
         GlobalQingBiao.gPro = new QingBiao_Pro { CityCode = "320299" };
         GlobalQingBiao.gSet = new QingBiao_Set { listLicenseID = new List<ZLGL_Set_LicenseID> { chosen, new ZLGL_Set_LicenseID { ZaoJiaServiceCode = "11" } }, LicenseID = chosen };
+        // Sense5 reads the licence settings once, in its type initializer: run it again on these settings, in case an
+        // earlier test (P003's launcher reads the dongle) used Sense5 first.
+        typeof(Sense5).TypeInitializer.Invoke(null, null);
 
         Assert.Equal(0u, Sense5.IsS5ServiceOK());
         Assert.Equal(4, Sense5.GetSense5Key(null));
