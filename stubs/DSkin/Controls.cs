@@ -51,7 +51,7 @@ namespace DSkin.Controls
         public Color TopColor { get; set; }
     }
 
-    public class DSkinProgressBar : ProgressBar
+    public partial class DSkinProgressBar : ProgressBar
     {
         public Color[] ForeColors { get; set; }
         public float ForeColorsAngle { get; set; }

@@ -10,68 +10,17 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
-namespace DSkin.Forms
-{
-    public partial class DSkinForm
-    {
-        public Color CaptionColor { get; set; }
-        public Font CaptionFont { get; set; }
-        public Point CaptionOffset { get; set; }
-        public bool DrawIcon { get; set; }
-        public Color ShadowColor { get; set; }
-        public bool ShowShadow { get; set; }
-    }
-}
-
 namespace DSkin.Controls
 {
-    public partial class DSkinToolTip
-    {
-        public DSkinToolTip(IContainer container) : this()
-        {
-            container.Add(this);
-        }
-
-        public DSkinToolTip()
-        {
-            // An owner-drawn tip draws itself: background, border and text.
-            Draw += (s, e) => { e.DrawBackground(); e.DrawBorder(); e.DrawText(); };
-        }
-
-        public TextRenderingHint TextRenderingHint { get; set; }
-    }
-
     public partial class DSkinButton
     {
         public TextRenderingHint TextRenderMode { get; set; }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            // A pure-colour skin button is filled with its base colour.
-            if (IsPureColor && BaseColor.A == 255)
-            {
-                FlatStyle = FlatStyle.Flat;
-                FlatAppearance.BorderSize = 0;
-                BackColor = BaseColor;
-            }
-        }
     }
 
     public partial class DSkinBorders
     {
-        public int AllWidth { get; set; }
-        public int BottomWidth { get; set; }
         public int LeftWidth { get; set; }
         public int RightWidth { get; set; }
-        public int TopWidth { get; set; }
-    }
-
-    public class DuiBackgroundRender
-    {
-        public Color BorderColor { get; set; }
-        public int Radius { get; set; }
-        public bool RenderBorders { get; set; }
     }
 
     public class DSkinBaseControl : Control
@@ -97,94 +46,12 @@ namespace DSkin.Controls
         }
     }
 
-    public class DSkinPanel : Panel
+    public partial class DSkinLinearGradientBrush
     {
-        public Image RightBottom { get; set; }
-    }
-
-    public class DSkinUserControl : UserControl
-    {
-    }
-
-    /// <summary>A skinned scroll bar's settings; the WinForms control it sits on scrolls by itself.</summary>
-    public class DSkinScrollBar : Control
-    {
-        public DSkinScrollBar()
+        public DSkin.Common.Collection<BlendColor> Colors
         {
-            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            get { return BlendColors; }
         }
-
-        public bool BitmapCache { get; set; }
-        public bool Fillet { get; set; }
-        public int LargeChange { get; set; }
-        public int Maximum { get; set; }
-        public int SmallChange { get; set; }
-        public Orientation Orientation { get; set; }
-        public Padding ScrollBarPartitionWidth { get; set; }
-        public bool ShowArrow { get; set; }
-        public Color ScrollBarNormalColor { get; set; }
-        public Color ScrollBarHoverColor { get; set; }
-        public Color ScrollBarPressColor { get; set; }
-    }
-
-    /// <summary>A skinned list box: a scrolling panel that stacks its item controls from the top, in order.</summary>
-    public class DSkinListBox : Panel, ISupportInitialize
-    {
-        public DSkinListBox()
-        {
-            AutoScroll = true;
-            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            Items = new DSkinListItems(this);
-        }
-
-        public DSkinListItems Items { get; }
-        public DSkinScrollBar InnerScrollBar { get; } = new DSkinScrollBar();
-        public int ScrollBarWidth { get; set; }
-        public bool SmoothScroll { get; set; }
-        public double Value { get; set; }
-
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
-
-    public class DSkinListItems : Collection<Control>
-    {
-        private readonly DSkinListBox owner;
-
-        public DSkinListItems(DSkinListBox owner)
-        {
-            this.owner = owner;
-        }
-
-        protected override void InsertItem(int index, Control item)
-        {
-            base.InsertItem(index, item);
-            owner.Controls.Add(item);
-            // Docked controls are laid out from the back of the z-order, so the newest goes to the front to sit last.
-            item.BringToFront();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            owner.Controls.Remove(this[index]);
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            owner.Controls.Clear();
-            base.ClearItems();
-        }
-    }
-
-    public class BlendColor
-    {
-        public Color Color { get; set; }
-    }
-
-    public class DSkinLinearGradientBrush
-    {
-        public List<BlendColor> Colors { get; } = new List<BlendColor>();
     }
 
     public enum GridLineShowModes
@@ -214,19 +81,14 @@ namespace DSkin.Controls
 
         public DSkinBorders Borders { get; } = new DSkinBorders();
         public DSkinListBox InnerListBox { get; } = new DSkinListBox();
-        public DSkinScrollBar HScrollBar { get; } = new DSkinScrollBar();
-        public DSkinScrollBar VScrollBar { get; } = new DSkinScrollBar();
         public DSkinButton FirstPageButton { get; } = new DSkinButton();
         public DSkinButton BackPageButton { get; } = new DSkinButton();
-        public DSkinButton NextPageButton { get; } = new DSkinButton();
-        public DSkinButton LastPageButton { get; } = new DSkinButton();
         public DSkinButton GoPageButton { get; } = new DSkinButton();
         public bool EnablePage { get; set; }
         public bool EnabledOrder { get; set; }
         public Color DoubleItemsBackColor { get; set; }
         public Color HoverItemsBackColor { get; set; }
         public Color GridLineColor { get; set; }
-        public object SelectedItem { get; set; }
 
         public DSkinLinearGradientBrush ColumnHeaderBrush
         {
@@ -234,9 +96,9 @@ namespace DSkin.Controls
             set
             {
                 columnHeaderBrush = value;
-                if (value != null && value.Colors.Count > 0)
+                if (value != null && value.BlendColors.Count > 0)
                 {
-                    ColumnHeadersDefaultCellStyle.BackColor = value.Colors[0].Color;
+                    ColumnHeadersDefaultCellStyle.BackColor = value.BlendColors[0].Color;
                 }
             }
         }
@@ -260,12 +122,6 @@ namespace DSkin.Controls
         {
             get { return ColumnHeadersDefaultCellStyle.Font; }
             set { ColumnHeadersDefaultCellStyle.Font = value; }
-        }
-
-        public Color HeaderForeColor
-        {
-            get { return ColumnHeadersDefaultCellStyle.ForeColor; }
-            set { ColumnHeadersDefaultCellStyle.ForeColor = value; }
         }
 
         public Color SingleItemsBackColor
@@ -374,36 +230,9 @@ namespace DSkin.Controls
 
 namespace DSkin.DirectUI
 {
-    /// <summary>A DirectUI control: a plain WinForms control that hosts its DirectUI children.</summary>
-    public class DuiBaseControl : Control
-    {
-        public DuiBaseControl()
-        {
-            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-        }
-    }
-
-    public class DuiMouseEventArgs : MouseEventArgs
-    {
-        public DuiMouseEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
-        {
-        }
-    }
-
     internal static class DuiToolTip
     {
         internal static readonly ToolTip Tip = new ToolTip();
-    }
-
-    public class DuiLabel : Label
-    {
-        private string toolTip;
-
-        public string ToolTip
-        {
-            get { return toolTip; }
-            set { toolTip = value; DuiToolTip.Tip.SetToolTip(this, value); }
-        }
     }
 
     public class DuiPictureBox : PictureBox
@@ -424,7 +253,7 @@ namespace DSkin.DirectUI
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            MouseClick?.Invoke(this, new DuiMouseEventArgs(e));
+            MouseClick?.Invoke(this, new DuiMouseEventArgs(e, this));
         }
     }
 }
