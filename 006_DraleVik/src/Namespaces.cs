@@ -29,3 +29,4 @@ namespace DraleVik.Forms.ZiLiao { }
 namespace DraleVik.Forms.ControlsPlus { }
 namespace DraleVik.Forms.XMYZ { }
 namespace DraleVik.Forms.JCSZ.TenderClarify { }
+namespace TalmeLia.QingBiao.Logic { }

@@ -42,7 +42,7 @@ namespace DSkin.Controls
         public DSkinBorders Borders { get; } = new DSkinBorders();
     }
 
-    public class DSkinBorders
+    public partial class DSkinBorders
     {
         public Color AllColor { get; set; }
         public Color BottomColor { get; set; }
@@ -51,7 +51,7 @@ namespace DSkin.Controls
         public Color TopColor { get; set; }
     }
 
-    public class DSkinProgressBar : ProgressBar
+    public partial class DSkinProgressBar : ProgressBar
     {
         public Color[] ForeColors { get; set; }
         public float ForeColorsAngle { get; set; }

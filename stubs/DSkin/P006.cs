@@ -1,12 +1,11 @@
-// Stand-in for the DSkin members that the main program (part 006) uses: each skinned control is the WinForms
-// control it imitates plus the skin settings the code sets (the settings only change how DSkin would draw it).
-// DirectUI elements (DuiBaseControl and the elements derived from it) are drawn by DSkin inside a host control;
-// here they keep their settings and are not drawn.
+// Stand-in for the DSkin members that the main program (part 006) uses beyond 003's and 004's: each skinned control is
+// the WinForms control it imitates plus the skin settings the code sets (the settings only change how DSkin would
+// draw it). The picture grid's rows go by unbinding their list, and a press in a cell of a column drawn by a cell
+// template reaches the grid's AcceptTask as EVENTBUBBLE_MOUSEDOWN with the row, as the press on the template's
+// element bubbles up in DSkin (the template's elements are not drawn here).
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Text;
 using System.Windows.Forms;
 using DSkin.DirectUI;
 
@@ -45,16 +44,9 @@ namespace DSkin.Forms
     {
         public Color BorderColor { get; set; }
         public int BorderWidth { get; set; }
-        public Color CaptionColor { get; set; }
-        public Font CaptionFont { get; set; }
-        public int CaptionHeight { get; set; }
-        public Point CaptionOffset { get; set; }
         public TextShowModes CaptionShowMode { get; set; }
-        public bool DrawIcon { get; set; } = true;
         public int Radius { get; set; }
-        public Color ShadowColor { get; set; }
         public int ShadowWidth { get; set; }
-        public bool ShowShadow { get; set; }
         public bool ShowSystemMenu { get; set; }
         public Point SystemButtonsOffset { get; set; }
         public DuiButton CloseBox { get; } = new DuiButton();
@@ -71,14 +63,6 @@ namespace DSkin.Controls
         Bottom
     }
 
-    public enum GridLineShowModes
-    {
-        None,
-        Horizontal,
-        Vertical,
-        Both
-    }
-
     public partial class DSkinLabel
     {
         public Color EffectColor { get; set; }
@@ -87,20 +71,9 @@ namespace DSkin.Controls
 
     public partial class DSkinToolTip
     {
-        public Color BackColor { get; set; }
-        public Color Border { get; set; }
         public double Opacity { get; set; }
-        public TextRenderingHint TextRenderingHint { get; set; }
         public Color TipFore { get; set; }
         public Color TitleColor { get; set; }
-
-        public DSkinToolTip()
-        {
-        }
-
-        public DSkinToolTip(System.ComponentModel.IContainer container) : base(container)
-        {
-        }
     }
 
     public partial class DSkinButton
@@ -111,25 +84,13 @@ namespace DSkin.Controls
         public Point ImageOffset { get; set; }
     }
 
-    /// <summary>The widths of a panel's borders.</summary>
-    public class Borders
+    public partial class DuiBackgroundRender
     {
-        public int AllWidth { get; set; }
-        public int BottomWidth { get; set; }
-        public int LeftWidth { get; set; }
-        public int RightWidth { get; set; }
-        public int TopWidth { get; set; }
+        public int BorderWidth { get; set; }
     }
 
-    public class DSkinBaseControl : Control
+    public partial class DSkinPanel
     {
-        public DSkinBorders Borders { get; } = new DSkinBorders();
-    }
-
-    public class DSkinPanel : Panel
-    {
-        public Image RightBottom { get; set; }
-        public Borders Borders { get; } = new Borders();
         public DuiBackgroundRender DuiBackgroundRender { get; } = new DuiBackgroundRender();
         public DropShadow DropShadow { get; } = new DropShadow();
     }
@@ -150,13 +111,20 @@ namespace DSkin.Controls
         public DSkinScrollBar DSkinHScrollBar { get { return HScrollBar; } }
     }
 
+    public class DSkinScrollBar : DuiScrollBar
+    {
+        public Color ArrowBackColor { get; set; }
+        public Color ThumbHoverColor { get; set; }
+        public Color ThumbNormalColor { get; set; }
+    }
+
     public class DSkinTableLayoutPanel : TableLayoutPanel
     {
         public bool BitmapCache { get; set; }
         public Image RightBottom { get; set; }
     }
 
-    public class DSkinTabControl : TabControl
+    public partial class DSkinTabControl
     {
         public bool BitmapCache { get; set; }
         public Color[] HoverBackColors { get; set; }
@@ -172,7 +140,7 @@ namespace DSkin.Controls
         public Color UpdownBtnBorderColor { get; set; }
     }
 
-    public class DSkinTabPage : TabPage
+    public partial class DSkinTabPage
     {
         public Image TabItemImage { get; set; }
     }
@@ -183,52 +151,8 @@ namespace DSkin.Controls
         public Color TransparencyKey { get; set; }
     }
 
-    public class DSkinUserControl : UserControl
-    {
-    }
-
-    /// <summary>A skinned scroll bar's settings.</summary>
-    public class DSkinScrollBar : DuiBaseControl
-    {
-        public Color ArrowBackColor { get; set; }
-        public Color ArrowHoverColor { get; set; }
-        public Color ArrowNormalColor { get; set; }
-        public Color ArrowPressColor { get; set; }
-        public bool BitmapCache { get; set; }
-        public bool Fillet { get; set; }
-        public int LargeChange { get; set; }
-        public int Maximum { get; set; }
-        public Orientation Orientation { get; set; }
-        public Padding ScrollBarPartitionWidth { get; set; }
-        public Color ScrollBarHoverColor { get; set; }
-        public Color ScrollBarNormalColor { get; set; }
-        public Color ScrollBarPressColor { get; set; }
-        public int SmallChange { get; set; }
-        public Color ThumbHoverColor { get; set; }
-        public Color ThumbNormalColor { get; set; }
-    }
-
-    /// <summary>
-    /// The grid: rows are DSkinGridListRow, cells DSkinGridListCell; only the columns it is given are shown. A press
-    /// in a cell of a column drawn by a cell template reaches AcceptTask as EVENTBUBBLE_MOUSEDOWN with the row, as
-    /// the press on the template's element bubbles up in DSkin.
-    /// </summary>
     public partial class DSkinGridList
     {
-        public DSkinGridList()
-        {
-            AutoGenerateColumns = false;
-            AllowUserToAddRows = false;
-            RowHeadersVisible = false;
-            BackgroundColor = Color.White;
-            RowTemplate = new DSkinGridListRow();
-            CellMouseDown += (s, e) =>
-            {
-                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex] is DSkinGridListColumn column && column.CellTemplate != null)
-                    RaiseTask("EVENTBUBBLE_MOUSEDOWN", base.Rows[e.RowIndex]);
-            };
-        }
-
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
         public new DSkinGridListRowCollection Rows { get { return new DSkinGridListRowCollection(this); } }
@@ -238,25 +162,12 @@ namespace DSkin.Controls
             AcceptTask?.Invoke(this, new AcceptTaskEventArgs { TaskName = taskName, Data = data });
         }
 
-        public DuiButton BackPageButton { get; } = new DuiButton();
-        public DuiButton FirstPageButton { get; } = new DuiButton();
-        public DuiButton GoPageButton { get; } = new DuiButton();
-        public DuiButton LastPageButton { get; } = new DuiButton();
-        public DuiButton NextPageButton { get; } = new DuiButton();
-        public DSkinScrollBar HScrollBar { get; } = new DSkinScrollBar();
-        public DSkinScrollBar VScrollBar { get; } = new DSkinScrollBar();
-        public int ColumnHeight { get; set; }
-        public Color DoubleItemsBackColor { get; set; }
-        public bool EnabledOrder { get; set; }
-        public bool EnablePage { get; set; }
-        public Color GridLineColor { get; set; }
-        public GridLineShowModes GridLineShowMode { get; set; }
-        public Font HeaderFont { get; set; }
-        public Color HoverItemsBackColor { get; set; }
-        public int RowHeight { get; set; }
-        public object SelectedItem { get; set; }
-        public Color SelectedItemsBackColor { get; set; }
-        public Color SingleItemsBackColor { get; set; }
+        protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnCellMouseDown(e);
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex] is DSkinGridListColumn column && column.CellTemplate != null)
+                RaiseTask("EVENTBUBBLE_MOUSEDOWN", base.Rows[e.RowIndex]);
+        }
     }
 
     public class DSkinGridListRowCollection : IEnumerable
@@ -290,26 +201,24 @@ namespace DSkin.Controls
         }
     }
 
-    public class DSkinGridListRow : DataGridViewRow
+    public partial class DSkinGridListCells : IEnumerable
     {
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+                yield return this[i];
+        }
     }
 
-    public class DSkinGridListCell : DataGridViewTextBoxCell
+    public partial class DSkinGridListCell
     {
-        public DuiBaseControl CellControl { get; } = new DuiBaseControl();
+        public string Text { get { return Convert.ToString(cell.FormattedValue); } }
 
-        public string Text { get { return Convert.ToString(FormattedValue); } }
-
-        public DSkinGridListRow DSkinGridListRow { get { return (DSkinGridListRow)OwningRow; } }
+        public DSkinGridListRow DSkinGridListRow { get { return (DSkinGridListRow)cell.OwningRow; } }
     }
 
     public partial class DSkinGridListColumn
     {
-        public DSkinGridListColumn()
-        {
-            base.CellTemplate = new DSkinGridListCell();
-        }
-
         /// <summary>The element type that draws this column's cells (a DSkinGridListCellTemplate), else null.</summary>
         public new Type CellTemplate { get; set; }
 
@@ -323,7 +232,7 @@ namespace DSkin.Controls
 
         public void SendTask(string taskName, object data)
         {
-            (Cell?.DataGridView as DSkinGridList)?.RaiseTask(taskName, data);
+            (Cell?.DSkinGridListRow?.DataGridView as DSkinGridList)?.RaiseTask(taskName, data);
         }
     }
 }
@@ -336,67 +245,16 @@ namespace DSkin.DirectUI
         public object Data { get; set; }
     }
 
-    public class DuiMouseEventArgs : MouseEventArgs
+    public partial class Borders
     {
-        public DuiMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
-        {
-        }
-    }
-
-    public class DuiBackgroundRender
-    {
-        public Color BorderColor { get; set; }
-        public int BorderWidth { get; set; }
-        public int Radius { get; set; }
-        public bool RenderBorders { get; set; }
-    }
-
-    /// <summary>A DirectUI element: its settings, its child elements and its mouse clicks.</summary>
-    public class DuiBaseControl : IDisposable
-    {
-        public bool AutoSize { get; set; }
-        public Color BackColor { get; set; }
-        public Image BackgroundImage { get; set; }
-        public ImageLayout BackgroundImageLayout { get; set; }
-        public DuiBackgroundRender BackgroundRender { get; } = new DuiBackgroundRender();
-        public List<DuiBaseControl> Controls { get; } = new List<DuiBaseControl>();
-        public Cursor Cursor { get; set; }
-        public bool Enabled { get; set; } = true;
-        public Font Font { get; set; }
-        public Point Location { get; set; }
-        public Padding Margin { get; set; }
-        public string Name { get; set; }
-        public Size Size { get; set; }
-        public string Text { get; set; }
-        public ContentAlignment TextAlign { get; set; }
-        public TextRenderingHint TextRenderMode { get; set; }
-        public string ToolTip { get; set; }
-        public bool Visible { get; set; } = true;
-        public int Width { get { return Size.Width; } set { Size = new Size(value, Size.Height); } }
-
-        public event EventHandler<DuiMouseEventArgs> MouseClick;
-
-        public void PerformClick(MouseButtons button)
-        {
-            MouseClick?.Invoke(this, new DuiMouseEventArgs(button, 1, 0, 0, 0));
-        }
-
-        protected virtual void OnPaint(PaintEventArgs e)
-        {
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-        }
-
-        protected virtual void Dispose(bool disposing)
-        {
-        }
+        public int LeftWidth { get; set; }
+        public int RightWidth { get; set; }
+        public int TopWidth { get; set; }
     }
 
     public class DuiButton : DuiBaseControl
     {
+        public DSkin.Controls.DuiBackgroundRender BackgroundRender { get; } = new DSkin.Controls.DuiBackgroundRender();
         public Color BaseColor { get; set; }
         public Color ButtonBorderColor { get; set; }
         public int ButtonBorderWidth { get; set; }
@@ -406,5 +264,7 @@ namespace DSkin.DirectUI
         public bool IsPureColor { get; set; }
         public Color PressColor { get; set; }
         public int Radius { get; set; }
+        public ContentAlignment TextAlign { get; set; }
+        public string ToolTip { get; set; }
     }
 }

@@ -22,17 +22,11 @@ namespace YC8OC9ybnMTkLRMSm4
     }
 }
 
-namespace Alvorio.KF11b.Bizlogic
+/// <summary>
+/// The obfuscator's string table Strings (003 reads Strings._502 ... from it; 006 the settings key LastLoginTime):
+/// nothing is decoded.
+/// </summary>
+public static partial class Strings
 {
-    /// <summary>
-    /// The obfuscator's string table Strings (003 reads Strings._502 ... from it; 006 the settings key
-    /// LastLoginTime): nothing is decoded.
-    /// </summary>
-    public static partial class Strings
-    {
-        public static string LastLoginTime
-        {
-            get { return string.Empty; }
-        }
-    }
+    public static string LastLoginTime { get { return string.Empty; } }
 }

@@ -11,6 +11,12 @@ namespace Alvorio.QB.QingBiaoHelper
 {
     public class AnBiaoHelper
     {
+        /// <summary>
+        /// 校验点：文件名称、图片水印（校验点列表中的键）
+        /// </summary>
+        public const string 文件名称 = "文件名称";
+        public const string 图片水印 = "图片水印";
+
         // 通用部分
         #region InvokeHelper方法
 
@@ -249,10 +255,10 @@ namespace Alvorio.QB.QingBiaoHelper
                     // type, then filtered by that type's key, so each entry holds only rows whose
                     // CheckPointType equals the key.
                     var CheckPointError = new Alvorio.QB.AnBiaoBizlogic.DBOperate(new AnBiaoBizlogic.Common().GetNewDBPath()).GetShowErrorInfo();
-                    // An entry is added only when the checker returned an empty value for this key
+                    // An entry is added only when the checker answered "0" (failed) for this key
                     // and the store has at least one error. The entry is added even if no stored
                     // row matches the key, so it may hold an empty list.
-                    if (kvp.Value == "" && CheckPointError.Count > 0)
+                    if (kvp.Value == "0" && CheckPointError.Count > 0)
                     {
                         // 获取对应的key的检查项目
                         Alvorio.QB.QingBiaoModel.QingBiao_Data_AnBiaoErrDetail qingBiao_Data_AnBiaoErrDetail = new Alvorio.QB.QingBiaoModel.QingBiao_Data_AnBiaoErrDetail();
@@ -279,7 +285,7 @@ namespace Alvorio.QB.QingBiaoHelper
             AnBiaoReturnInfo returnInfo = GetAnBiaoFilePath();
             if (returnInfo.isSuccess)
             {
-                files = System.IO.Directory.GetFiles(returnInfo.anBiaoFilePath, "");
+                files = System.IO.Directory.GetFiles(returnInfo.anBiaoFilePath, "*");
             }
             else
             {
