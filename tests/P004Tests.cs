@@ -247,7 +247,7 @@ public class P004Tests
         var main = new Form();
         // Without the network, or without the updater beside the program, no update starts.
         Answer(() => thread.SoftUpdate(true, main));
-        Assert.False(File.Exists(Path.Combine(Application.StartupPath, "DraleVik.AnBiaoOptimization.exe")));
+        Assert.False(File.Exists(Path.Combine(Application.StartupPath, "DraleVik.Update.exe")));
         main.Dispose();
     }
 }

@@ -23,8 +23,10 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 			{
 				return;
 			}
-			text = Application.StartupPath + "\\DraleVik.AnBiaoOptimization.exe";
-			text2 = Application.StartupPath + "\\DraleVik.AnBiaoOptimization.exe";
+			// The suite's updater (002) and the program it starts again after the update (006). Joined with the
+			// platform's separator: the started program's folder is read from its path (MONO_IOMAP maps no such path).
+			text = Path.Combine(Application.StartupPath, "DraleVik.Update.exe");
+			text2 = Path.Combine(Application.StartupPath, "DraleVik.exe");
 			if (!File.Exists(text))
 			{
 				if (ShowDialog)
@@ -45,17 +47,17 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 			{
 				// ShowDialog selects upgrade mode, otherwise download mode; both pass the main
 				// form's handle and the configured version.
-				process = Process.Start(text, "--upgradewithcurrentversion " + mainfrm.Handle.ToString() + " --version " + this.GetVersion() + " --autostart " + text2);
+				process = Process.Start(text, "MainHandle=" + mainfrm.Handle.ToString() + " CurrentVersion=" + this.GetVersion() + " UpExePath=" + text2);
 			}
 			else
 			{
 				process = Process.Start(text, string.Concat(new string[]
 				{
-					"--downloadwithcurrentversion ",
+					"MainHandle=",
 					mainfrm.Handle.ToString(),
-					" --version ",
+					" CurrentVersion=",
 					this.GetVersion(),
-					" --autostart ",
+					" UpExePath=",
 					text2
 				}));
 			}
