@@ -67,13 +67,15 @@ public class P004Tests
         return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
+    // A left click of the mouse: pressed over the control, which captures the mouse, and released over it.
     static void Click(Control c)
     {
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        c.Capture = true;
+        typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
     }
 
-    // Runs a call while answering its dialogs the way a user would: messages are read and closed, confirmations
-    // accepted, the folder dialog given `folder`.
+    // Runs a call while answering its dialogs the way a user would: messages are read and closed (other windows'
+    // titles are noted), confirmations accepted, the folder dialog given `folder`.
     void Answer(Action call, string folder = null)
     {
         using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -83,7 +85,7 @@ public class P004Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
                     Label label = f.Controls.OfType<Label>().FirstOrDefault();
-                    if (f is MessageForm || f is ConfirmDialogForm) messages.Add(label.Text);
+                    messages.Add(f is MessageForm || f is ConfirmDialogForm ? label.Text : f.Text);
                     FieldInfo owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (owner != null && owner.GetValue(f) is FolderBrowserDialog browser) browser.SelectedPath = folder;
                     f.DialogResult = f is MessageForm ? DialogResult.Cancel : DialogResult.OK;
@@ -142,6 +144,23 @@ public class P004Tests
     }
 
     [Fact]
+    public void ChooseFile_InTheProgram_FiltersTheTenderFilesByTheConfiguredExtension()
+    {
+        string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+        var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(baseDir, "DraleVik.exe.config") };
+        AppDomain program = AppDomain.CreateDomain("DraleVik", null, setup);
+        try
+        {
+            program.DoCallBack(() => AppDomain.CurrentDomain.SetData("filter", new frmChooseFile().Filter));
+            Assert.Equal("zbf", program.GetData("filter"));
+        }
+        finally
+        {
+            AppDomain.Unload(program);
+        }
+    }
+
+    [Fact]
     public void CheckNew_MarksEachRule_ReformatsOnRuleChange_AndExportsTheCorrectDocuments()
     {
         var form = new frmCheckNew(null) { filePath = new[] { docA, docB } };
@@ -152,6 +171,13 @@ public class P004Tests
         Func<string> tags = () => string.Join(",", Field<DSkin.Controls.DSkinListBox>(result, "lbCheckList").Items.Cast<CheckPoint>().Select(p => p.CheckTag + ":" + p.picResult.Tag));
         Assert.Equal("文件名称:OK,投标人名称:NO,页眉页脚:OK", tags());
         Assert.Equal(1, result.errorCount);
+        // The failed rule's view icon sits in its row, and a click on it opens the rule's error detail.
+        CheckPoint failed = Field<DSkin.Controls.DSkinListBox>(result, "lbCheckList").Items.Cast<CheckPoint>().Single(p => p.CheckTag == "投标人名称");
+        Control view = Field<Control>(failed, "picView");
+        Assert.True(failed.ClientRectangle.Contains(view.Bounds));
+        Answer(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) }));
+        Assert.Equal("投标人名称检查", messages.Single());
+        messages.Clear();
 
         // A document held open elsewhere stops the rule change.
         using (new FileStream(docB, FileMode.Open, FileAccess.Read, FileShare.None))

@@ -42,7 +42,7 @@ public class P006Tests
     static readonly MouseEventArgs Left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
 
     // Answers the dialogs the call opens, as a user would: message and confirmation texts are collected (a
-    // confirmation is answered with confirm), a file dialog gets fileName and is accepted, a PDF preview (onPdf) is
+    // confirmation is answered with confirm), a file or folder dialog gets fileName and is accepted, a PDF preview (onPdf) is
     // handed to the test. Returns the texts.
     static List<string> Answer(Action call, DialogResult confirm = DialogResult.Cancel, string fileName = null, Action<ShowPDFForm> onPdf = null)
     {
@@ -59,6 +59,11 @@ public class P006Tests
                     {
                         texts.Add(string.Join("", f.Controls.OfType<Label>().Select(l => l.Text)));
                         f.DialogResult = f is MessageForm ? DialogResult.OK : confirm;
+                    }
+                    else if (f.GetType().GetField("owner", Any)?.GetValue(f) is FolderBrowserDialog browser)
+                    {
+                        browser.SelectedPath = fileName;
+                        f.DialogResult = DialogResult.OK;
                     }
                     else if (f.GetType().FullName.StartsWith("System.Windows.Forms.CommonDialog"))
                     {
@@ -210,6 +215,43 @@ public class P006Tests
         {
             Environment.CurrentDirectory = started;
             form.Close();
+        }
+    }
+
+    [Fact]
+    public void PicsConvert_SeveralImages_AreCompressedIntoTheChosenFoldersSubfolder()
+    {
+        var form = new PicsConvertForm(1);
+        form.Show();
+        string started = Environment.CurrentDirectory, folder = Path.Combine(Root, "several");
+        Directory.CreateDirectory(folder);
+        Environment.CurrentDirectory = BaseDir;
+        try
+        {
+            Drop(form, Picture("s1.jpg", 2400, 300), Picture("s2.jpg", 2400, 300));
+            Assert.Equal(new[] { "图片压缩成功！" }, Answer(() => Call(form, "ConvertToPic"), fileName: folder));
+            foreach (string name in new[] { "s1.jpg", "s2.jpg" })
+                using (Image image = Image.FromFile(Path.Combine(folder, "压缩图片", name)))
+                    Assert.Equal(1654, image.Width);
+        }
+        finally
+        {
+            Environment.CurrentDirectory = started;
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void CloseLabels_OfTheAboutBoxAndThePictureTool_TakeTheClickAndClose()
+    {
+        foreach (Form form in new Form[] { new AboutForm(), new PicsConvertForm(1) })
+        {
+            form.Show();
+            Label close = Field<Label>(form, "lblClose");
+            Point centre = new Point(close.Left + close.Width / 2, close.Top + close.Height / 2);
+            Assert.Same(close, close.Parent.GetChildAtPoint(centre));
+            Call(form, "lblClose_MouseClick", close, Left);
+            Assert.True(form.IsDisposed);
         }
     }
 

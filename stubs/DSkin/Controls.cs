@@ -13,6 +13,12 @@ namespace DSkin.Controls
             // A skin label sizes itself to its text.
             AutoSize = true;
         }
+
+        /// <summary>One with no text to size to (only a background image) keeps the size its designer gives it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Text.Length == 0 ? Size : base.GetPreferredSize(proposedSize);
+        }
     }
 
     public class DSkinPictureBox : PictureBox
@@ -40,6 +46,21 @@ namespace DSkin.Controls
         public bool ShowButtonBorder { get; set; }
         public int TextPadding { get; set; }
         public DSkinBorders Borders { get; } = new DSkinBorders();
+
+        private MouseEventArgs mouseUp;
+
+        /// <summary>A click by the mouse carries the mouse's MouseEventArgs, as the handlers read it.</summary>
+        protected override void OnMouseUp(MouseEventArgs mevent)
+        {
+            mouseUp = mevent;
+            base.OnMouseUp(mevent);
+            mouseUp = null;
+        }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(mouseUp ?? e);
+        }
     }
 
     public partial class DSkinBorders

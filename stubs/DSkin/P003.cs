@@ -458,6 +458,25 @@ namespace DSkin.DirectUI
             Load?.Invoke(this, EventArgs.Empty);
         }
 
+        private bool laidOut;
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            // It starts with no size: its anchored children take their distances to its edges once it has one,
+            // so they stay where the designer puts them.
+            if (!laidOut && !Size.IsEmpty)
+            {
+                laidOut = true;
+                foreach (Control child in Controls)
+                {
+                    AnchorStyles anchor = child.Anchor;
+                    child.Anchor = AnchorStyles.None;
+                    child.Anchor = anchor;
+                }
+            }
+            base.OnLayout(levent);
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);

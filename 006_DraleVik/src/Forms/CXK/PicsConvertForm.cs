@@ -372,6 +372,7 @@ namespace DraleVik.Forms.CXK
                     {
                         dire_2 = fileDialog.SelectedPath;
                         fileDialog.Dispose();
+                        System.IO.Directory.CreateDirectory(dire_2 + @"\压缩图片");
                         foreach (DSkin.Controls.DSkinGridListRow row in gridFileList.Rows)
                         {
                             string strPicPath = row.Cells[1].Value.ToString();
