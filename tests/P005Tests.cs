@@ -91,6 +91,27 @@ namespace Program.Tests
             Assert.Equal(tb, (string)parts.FilePath);
         }
 
+        // Issue 18: a zip and a zlib bill, each with the type code JudgeQBFile gives it ("2" Zip, "3" Zlib), come back unpacked.
+        [Fact]
+        public void DecompressFilePath_UnpacksByTheFileTypeCode()
+        {
+            string zip = Path.Combine(dir, "qd.zip"), zlib = Path.Combine(dir, "qd.zlib");
+            using (ZipOutputStream zos = new ZipOutputStream(File.Create(zip)))
+            {
+                zos.PutNextEntry(new ZipEntry("qd.xml"));
+                zos.Write(Encoding.UTF8.GetBytes("<QD />"), 0, 6);
+            }
+            using (FileStream fs = File.Create(zlib))
+            {
+                fs.Write(new byte[] { 0x78, 0x9C }, 0, 2);
+                using (var deflate = new System.IO.Compression.DeflateStream(fs, System.IO.Compression.CompressionMode.Compress))
+                    deflate.Write(Encoding.UTF8.GetBytes("<QD />"), 0, 6);
+            }
+            QBFileDecompressHelper helper = new QBFileDecompressHelper();
+            Assert.Equal("<QD />", File.ReadAllText(helper.GetDecompressFilePath("2", zip, Path.Combine(dir, "unzip"), "")));
+            Assert.Equal("<QD />", File.ReadAllText(helper.GetDecompressFilePath("3", zlib, "", Path.Combine(dir, "qd.db3"))));
+        }
+
         // Job 6: a control-price file carries its section files as a base64 zip holding BDFilesTempPath.xml.
         [Fact]
         public void SeparateBDFile_TakesTheSectionBill()

@@ -29,22 +29,22 @@ namespace Alvorio.QB.QingBiaoHelper
 		{
 			string result = null;
 			Dictionary<string, string> filePathList = null;
-			if (fileType == "预算工程量清单Forword")
+			if (fileType == Convert.ToString((int)QBFileTypeHelper.清标文件类型.xmlCjz文件))
 			{
 				result = this.XMLCjzDecompress(tmpQDFile, decompressedPath);
 			}
-			else if (fileType == "XML+Zip预算工程量清单")
+			else if (fileType == Convert.ToString((int)QBFileTypeHelper.清标文件类型.xmlZip文件))
 			{
 				filePathList = this.XMLZipDecompress(tmpQDFile);
 				// The zip case returns several files, so they are flattened into one string of
 				// "key@$@value$THETA$" pairs for the caller to split again.
 				result = this.MergeDicQD(filePathList);
 			}
-			else if (fileType == "Zlib预算工程量清单Excel")
+			else if (fileType == Convert.ToString((int)QBFileTypeHelper.清标文件类型.Zlip文件))
 			{
 				result = this.ZlibDecompress(tmpQDFile, decompressedPath);
 			}
-			else if (fileType == "Zip预算工程量清单")
+			else if (fileType == Convert.ToString((int)QBFileTypeHelper.清标文件类型.Zip文件))
 			{
 				result = this.ZipDecompress(tmpQDFile, unZipPath);
 			}
@@ -233,7 +233,7 @@ namespace Alvorio.QB.QingBiaoHelper
 					ZipFile.UnZipFile(tmpQDFile, unZipPath, "");
 					// Returns only the first file in the target folder, which may predate this
 					// extraction if the folder already held files.
-					result = unZipPath + "\\" + directoryInfo.GetFiles().FirstOrDefault<FileInfo>().ToString();
+					result = unZipPath + "\\" + directoryInfo.GetFiles().FirstOrDefault<FileInfo>().Name;
 				}
 				else
 				{
