@@ -32,6 +32,13 @@ namespace Program.Tests
             GlobalQingBiao.InitQingBiao();
             GlobalQingBiao.gInfo.listQingBiaoInfo = new List<QingBiaoInfo> { area };
             GlobalQingBiao.InitQBProInfo(area);
+            // The code appends names to AppDomain.BaseDirectory, which in a program ends with a separator; in xunit's
+            // test domain under Mono it does not, so add it.
+            object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
+            if (setup != null && !AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+            {
+                ((AppDomainSetup)setup).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            }
         }
 
         public void Dispose()
@@ -90,16 +97,16 @@ namespace Program.Tests
             Assert.Null(GlobalQingBiao.gPro.DWName);
         }
 
-        // Job 2: the check runs QBPrepare on its worker thread; it cannot finish here (the file-type step reads hidden
-        // strings), so the window shows the reason it stopped and closes.
+        // Job 2: the check runs QBPrepare on its worker thread. The file-type step reads hidden strings, so no file is
+        // unpacked; past the library folder (empty) the old engine, loaded from its plug-in, gets no tender bill: it says
+        // so and the window closes.
         [Fact]
         public void Process_RunsTheCheck_AndShowsWhyItStopped()
         {
             DSkinForm host = new DSkinForm();
             QingBiaoProcess process = new QingBiaoProcess(Path.Combine(dir, "tb.xml"), Path.Combine(dir, "zb.xml"), "320299", host, host);
             List<string> said = Dialogs(() => process.ShowDialog(), process);
-            Assert.NotEmpty(GlobalQingBiao.gPro.BackXsdMsg);
-            Assert.Equal(new[] { "MessageForm:" + GlobalQingBiao.gPro.BackXsdMsg }, said);
+            Assert.StartsWith("MessageForm:导入招标清单异常！！错误信息：Empty file name is not legal.", said.Single());
             Assert.False(process.Visible);
         }
 

@@ -33,6 +33,13 @@ namespace Program.Tests
             GlobalQingBiao.InitQingBiao();
             GlobalQingBiao.gPro.AreaCode = "320299";
             GlobalQingBiao.gPro.CityCode = "320200";
+            // The code appends names to AppDomain.BaseDirectory, which in a program ends with a separator; in xunit's
+            // test domain under Mono it does not, so add it.
+            object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
+            if (setup != null && !AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+            {
+                ((AppDomainSetup)setup).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            }
         }
 
         public void Dispose()
@@ -107,10 +114,6 @@ namespace Program.Tests
         [Fact]
         public void OldEngine_ImportsThroughItsPlugIn_ThenStopsAtTheHiddenFactory()
         {
-            // The plug-in's folder as the code names it (the program folder and the area's backslash path).
-            string plugDir = AppDomain.CurrentDomain.BaseDirectory + "320299\\清标配置\\清标发改委合一\\清标功能";
-            Directory.CreateDirectory(plugDir);
-            File.Copy(typeof(Alvorio.QB.QingBiaoPlug.BackService.ServiceCenter).Assembly.Location, plugDir + "\\Alvorio.QB.QingBiaoPlug.dll", true);
             string zb = Path.Combine(dir, "zb.xml"), tb = Path.Combine(dir, "tb.xml"), db = new TempFileOperate().GetTempDB2Path();
             File.WriteAllText(zb, Tender);
             File.WriteAllText(tb, Tender);
@@ -136,11 +139,6 @@ namespace Program.Tests
         [Fact]
         public void AnBiaoSelfCheck_CountsTheFailedRules()
         {
-            object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
-            if (setup != null && !AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
-            {
-                ((AppDomainSetup)setup).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
-            }
             File.WriteAllText(Path.Combine(dir, "AnBiaoFormat.xml"), "<AnBiaoFormat><CheckPoint Key=\"名称\" Name=\"投标人名称检查\" Requirement=\"正文不得出现投标人名称\" Forbid=\"甲公司\" />"
                 + "<CheckPoint Key=\"页眉\" Name=\"页眉页脚检查\" Requirement=\"不得设置页眉页脚\" Forbid=\"[页眉]\" /></AnBiaoFormat>");
             GlobalQingBiao.gPro.AnBiaoFormatPath = Path.Combine(dir, "AnBiaoFormat.xml");
