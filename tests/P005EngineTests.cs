@@ -173,6 +173,25 @@ namespace Program.Tests
             Assert.Equal("0.00", GlobalQingBiao.gDate.listKzjBj_TbDj.Single(d => d.QingDanNO == "010101001001").ShowUnitPercent);
         }
 
+        // Issue 18: 导出沟通文件 (ImportAll, as 003's button calls it after its save dialog) after the new engine's run, with
+        // the export switches the settings ship: the check summary (its check-type labels are not in the project, so it
+        // holds its header) and the bid's bill information, one row per unit project of the bid (the export reads other
+        // fields of a row than the engines set, so those rows are blank).
+        [Fact]
+        public void ImportAll_AfterTheRun_WritesTheSummaryAndTheBidsBills()
+        {
+            Assert.True(Check(Tender.Replace("</Dwgc>", "</Dwgc><Dwgc Bm=\"02\" Mc=\"安装\" />")));
+            string file = Path.Combine(dir, "沟通文件.xls");
+            new ImportExcel().ImportAll(file, 2);
+            NPOI.SS.UserModel.IWorkbook book;
+            using (FileStream fs = File.OpenRead(file)) book = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+            Assert.Equal(new[] { "QBJG", "清单信息" }, Enumerable.Range(0, book.NumberOfSheets).Select(book.GetSheetName));
+            Assert.Equal("评标指数", book.GetSheet("QBJG").GetRow(1).GetCell(1).StringCellValue);
+            NPOI.SS.UserModel.ISheet bills = book.GetSheet("清单信息");
+            Assert.Equal("工程量清单编号", bills.GetRow(2).GetCell(1).StringCellValue);
+            Assert.Equal(4, bills.LastRowNum); // the bid's two unit projects below three header rows
+        }
+
         [Fact]
         public void NewEngine_IdenticalBidHasNoErrors()
         {

@@ -1,7 +1,7 @@
 namespace Alvorio.QB.QingBiaoBizlogic
 {
     /// <summary>
-    /// 导出设置：ImportExcel 按这些开关决定导出哪些表
+    /// 导出设置（程序目录 QingBiaoConfig\QingBiaoSet.xml，InitQingBiao 读入）：ImportExcel 按这些开关决定导出哪些表
     /// </summary>
     public class QingBiaoExportSet
     {

@@ -41,6 +41,11 @@ namespace Alvorio.QB.QingBiaoHelper
             return Read<ZLGL_Set_LicenseID>(Settings("QingBiaoSet.xml"), "LicenseID");
         }
 
+        public static QingBiaoBizlogic.QingBiaoExportSet GetExportSet()
+        {
+            return Read<QingBiaoBizlogic.QingBiaoExportSet>(Settings("QingBiaoSet.xml"), "QingBiaoExportSet")[0];
+        }
+
         internal static XElement Settings(string fileName)
         {
             return XDocument.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QingBiaoConfig", fileName)).Root;

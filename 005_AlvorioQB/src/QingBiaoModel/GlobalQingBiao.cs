@@ -106,6 +106,7 @@ namespace Alvorio.QB.QingBiaoModel
                 ((QingBiao_Set)gSet).listDQDecompress = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQDecompressInfo();
                 ((QingBiao_Set)gSet).listDQXsdCheck = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetXsdCode();
                 ((QingBiao_Set)gSet).listLicenseID = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetLicenseID();
+                QingBiaoBizlogic.QingBiaoExportSet.Current = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetExportSet();
                 ((QingBiao_Sql)gSql).oldCheckSql = Alvorio.QB.QingBiaoHelper.DQCheckSearchItemHelper.GetOldDQCheckSql();
                 ((QingBiao_Sql)gSql).newCheckSql = Alvorio.QB.QingBiaoHelper.DQCheckSearchItemHelper.GetNewDQCheckSql();
             }
