@@ -33,6 +33,13 @@ namespace Program.Tests
             GlobalQingBiao.InitQingBiao();
             GlobalQingBiao.gPro.AreaCode = "320299";
             GlobalQingBiao.gPro.CityCode = "320200";
+            // The code appends names to AppDomain.BaseDirectory, which in a program ends with a separator; in xunit's
+            // test domain under Mono it does not, so add it.
+            object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
+            if (setup != null && !AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+            {
+                ((AppDomainSetup)setup).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            }
         }
 
         public void Dispose()
@@ -107,10 +114,6 @@ namespace Program.Tests
         [Fact]
         public void OldEngine_ImportsThroughItsPlugIn_ThenStopsAtTheHiddenFactory()
         {
-            // The plug-in's folder as the code names it (the program folder and the area's backslash path).
-            string plugDir = AppDomain.CurrentDomain.BaseDirectory + "320299\\清标配置\\清标发改委合一\\清标功能";
-            Directory.CreateDirectory(plugDir);
-            File.Copy(typeof(Alvorio.QB.QingBiaoPlug.BackService.ServiceCenter).Assembly.Location, plugDir + "\\Alvorio.QB.QingBiaoPlug.dll", true);
             string zb = Path.Combine(dir, "zb.xml"), tb = Path.Combine(dir, "tb.xml"), db = new TempFileOperate().GetTempDB2Path();
             File.WriteAllText(zb, Tender);
             File.WriteAllText(tb, Tender);
@@ -136,11 +139,6 @@ namespace Program.Tests
         [Fact]
         public void AnBiaoSelfCheck_CountsTheFailedRules()
         {
-            object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
-            if (setup != null && !AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
-            {
-                ((AppDomainSetup)setup).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
-            }
             File.WriteAllText(Path.Combine(dir, "AnBiaoFormat.xml"), "<AnBiaoFormat><CheckPoint Key=\"名称\" Name=\"投标人名称检查\" Requirement=\"正文不得出现投标人名称\" Forbid=\"甲公司\" />"
                 + "<CheckPoint Key=\"页眉\" Name=\"页眉页脚检查\" Requirement=\"不得设置页眉页脚\" Forbid=\"[页眉]\" /></AnBiaoFormat>");
             GlobalQingBiao.gPro.AnBiaoFormatPath = Path.Combine(dir, "AnBiaoFormat.xml");
@@ -173,6 +171,25 @@ namespace Program.Tests
             Assert.Equal(new[] { "950", "850", "0.12" }, GlobalQingBiao.gDate.listKzjBj_TbZj);
             Assert.Equal("0.20", GlobalQingBiao.gDate.listKzjBj_TbDj.Single(d => d.QingDanNO == "010101002001").ShowUnitPercent);
             Assert.Equal("0.00", GlobalQingBiao.gDate.listKzjBj_TbDj.Single(d => d.QingDanNO == "010101001001").ShowUnitPercent);
+        }
+
+        // Issue 18: 导出沟通文件 (ImportAll, as 003's button calls it after its save dialog) after the new engine's run, with
+        // the export switches the settings ship: the check summary (its check-type labels are not in the project, so it
+        // holds its header) and the bid's bill information, one row per unit project of the bid (the export reads other
+        // fields of a row than the engines set, so those rows are blank).
+        [Fact]
+        public void ImportAll_AfterTheRun_WritesTheSummaryAndTheBidsBills()
+        {
+            Assert.True(Check(Tender.Replace("</Dwgc>", "</Dwgc><Dwgc Bm=\"02\" Mc=\"安装\" />")));
+            string file = Path.Combine(dir, "沟通文件.xls");
+            new ImportExcel().ImportAll(file, 2);
+            NPOI.SS.UserModel.IWorkbook book;
+            using (FileStream fs = File.OpenRead(file)) book = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+            Assert.Equal(new[] { "QBJG", "清单信息" }, Enumerable.Range(0, book.NumberOfSheets).Select(book.GetSheetName));
+            Assert.Equal("评标指数", book.GetSheet("QBJG").GetRow(1).GetCell(1).StringCellValue);
+            NPOI.SS.UserModel.ISheet bills = book.GetSheet("清单信息");
+            Assert.Equal("工程量清单编号", bills.GetRow(2).GetCell(1).StringCellValue);
+            Assert.Equal(4, bills.LastRowNum); // the bid's two unit projects below three header rows
         }
 
         [Fact]
