@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Windows.Forms;
 using DraleVik.Update;
 using DraleVik.Update.Bizlogic;
@@ -115,16 +116,45 @@ namespace Program.Tests
             UpConfig.Instance.CurrentVersion = "1.0.0";
             var form = new DownloadForm();
             Assert.True(form.CheckHasUpdate());
-            Process caller = Process.Start("sleep", "1");
-            UpConfig.Instance.TargetName = "sleep";
-            UpConfig.Instance.MainHandle = "4242";
+            // The caller: a program under a name no other process has, whose window ends it on the updater's WM_CLOSE.
+            string name = "p002c" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            File.Copy("/bin/sleep", Path.Combine(dataDir, name));
+            Process caller = Process.Start(Path.Combine(dataDir, name), "60");
+            var window = new CallerWindow { Caller = caller };
+            var shown = new ManualResetEvent(false);
+            window.Shown += delegate { window.Id = window.Handle; shown.Set(); };
+            new Thread(() => Application.Run(window)) { IsBackground = true }.Start();
+            Assert.True(shown.WaitOne(10000));
+            // A process just started carries its parent's name until it has loaded its program.
+            for (int i = 0; i < 100 && Process.GetProcessesByName(name).Length == 0; i++)
+                Thread.Sleep(100);
+            UpConfig.Instance.TargetName = name;
+            UpConfig.Instance.MainHandle = window.Id.ToString();
 
             form.DownloadNewest(new Http().GetUpdateList()[0]);
 
-            Assert.True(caller.HasExited);
+            Assert.True(window.Closed);
+            Assert.True(caller.WaitForExit(10000));
             string zip = Path.Combine(Application.StartupPath, "DownloadFiles", "2.1.0", "2.1.0.zip");
             Assert.Equal(package, File.ReadAllBytes(zip));
             Directory.Delete(Path.Combine(Application.StartupPath, "DownloadFiles"), true);
+        }
+
+        private class CallerWindow : Form
+        {
+            public Process Caller;
+            public IntPtr Id;
+            public bool Closed;
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == 0x10 && m.LParam == (IntPtr)194571952 && !Closed)
+                {
+                    Closed = true;
+                    Caller.Kill();
+                }
+                base.WndProc(ref m);
+            }
         }
 
         private class DownloadForm : MainForm

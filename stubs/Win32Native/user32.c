@@ -2,9 +2,12 @@
    program (006) calls to bring its running copy forward. Under Mono a window handle is the X window of the form:
    SendMessageA hands the message to that window through the X server, as a ClientMessage of the type Mono's
    WinForms reads as a window message (_SWF_PostMessageAtom: handle, message, wParam, lParam), so that the other
-   program's WndProc gets it. Bringing a window forward is left to the window manager: plain answers. libX11 is
-   opened when first needed (no build-time X headers). */
+   program's WndProc gets it. It speaks to the X server over a connection of its own through libxcb, opened when
+   first needed (no build-time X headers): an error, such as a handle that names no window, comes back to this call
+   and is dropped, where through Xlib it would reach the error handler of the process's WinForms. Bringing a window
+   forward is left to the window manager: plain answers. */
 #include <stdint.h>
+#include <stdlib.h>
 #include <string.h>
 #include <dlfcn.h>
 
@@ -14,60 +17,67 @@ int SetForegroundWindow(intptr_t hwnd)
     return 0;
 }
 
-/* Xlib's XClientMessageEvent (format 32) inside an XEvent. */
+/* The X protocol's ClientMessage event (format 32), as sent on the wire. */
 typedef struct
 {
-    int type;
-    unsigned long serial;
-    int send_event;
-    void *display;
-    unsigned long window;
-    unsigned long message_type;
-    int format;
-    long l[5];
+    uint8_t type;
+    uint8_t format;
+    uint16_t sequence;
+    uint32_t window;
+    uint32_t message_type;
+    uint32_t data[5];
 } client_message;
 
-typedef union
-{
-    int type;
-    client_message xclient;
-    long pad[24];
-} x_event;
+/* libxcb's cookies and the head of its atom reply. */
+typedef struct { unsigned int sequence; } xcb_cookie;
+typedef struct { uint8_t type, pad; uint16_t sequence; uint32_t length, atom; } atom_reply;
 
 /* LRESULT SendMessageA(HWND, UINT, WPARAM, LPARAM): posted, so it answers 0 (0 also when there is no display). */
 intptr_t SendMessageA(intptr_t hwnd, unsigned int msg, intptr_t wparam, intptr_t lparam)
 {
-    static void *x11, *display;
-    static unsigned long atom;
-    static int (*send_event)(void *, unsigned long, int, long, x_event *);
-    static int (*flush)(void *);
-    x_event e;
-    if (!display)
+    static void *xcb, *connection;
+    static uint32_t atom;
+    static xcb_cookie (*send_event)(void *, uint8_t, uint32_t, uint32_t, const char *);
+    static void *(*request_check)(void *, xcb_cookie);
+    client_message e;
+    if (!connection)
     {
-        void *(*open_display)(const char *);
-        unsigned long (*intern_atom)(void *, const char *, int);
-        if (!x11 && !(x11 = dlopen("libX11.so.6", RTLD_NOW)))
+        void *(*connect)(const char *, int *);
+        int (*has_error)(void *);
+        xcb_cookie (*intern_atom)(void *, uint8_t, uint16_t, const char *);
+        atom_reply *(*atom_reply_of)(void *, xcb_cookie, void **);
+        atom_reply *reply;
+        void *c;
+        if (!xcb && !(xcb = dlopen("libxcb.so.1", RTLD_NOW)))
             return 0;
-        open_display = (void *(*)(const char *))dlsym(x11, "XOpenDisplay");
-        intern_atom = (unsigned long (*)(void *, const char *, int))dlsym(x11, "XInternAtom");
-        send_event = (int (*)(void *, unsigned long, int, long, x_event *))dlsym(x11, "XSendEvent");
-        flush = (int (*)(void *))dlsym(x11, "XFlush");
-        if (!open_display || !intern_atom || !send_event || !flush || !(display = open_display(NULL)))
+        connect = (void *(*)(const char *, int *))dlsym(xcb, "xcb_connect");
+        has_error = (int (*)(void *))dlsym(xcb, "xcb_connection_has_error");
+        intern_atom = (xcb_cookie (*)(void *, uint8_t, uint16_t, const char *))dlsym(xcb, "xcb_intern_atom");
+        atom_reply_of = (atom_reply *(*)(void *, xcb_cookie, void **))dlsym(xcb, "xcb_intern_atom_reply");
+        send_event = (xcb_cookie (*)(void *, uint8_t, uint32_t, uint32_t, const char *))dlsym(xcb, "xcb_send_event_checked");
+        request_check = (void *(*)(void *, xcb_cookie))dlsym(xcb, "xcb_request_check");
+        if (!connect || !has_error || !intern_atom || !atom_reply_of || !send_event || !request_check)
             return 0;
-        atom = intern_atom(display, "_SWF_PostMessageAtom", 0);
+        c = connect(NULL, NULL);
+        if (has_error(c))
+            return 0;
+        reply = atom_reply_of(c, intern_atom(c, 0, strlen("_SWF_PostMessageAtom"), "_SWF_PostMessageAtom"), NULL);
+        if (!reply)
+            return 0;
+        atom = reply->atom;
+        free(reply);
+        connection = c;
     }
     memset(&e, 0, sizeof e);
-    e.xclient.type = 33; /* ClientMessage */
-    e.xclient.display = display;
-    e.xclient.window = (unsigned long)hwnd;
-    e.xclient.message_type = atom;
-    e.xclient.format = 32;
-    e.xclient.l[0] = (long)hwnd;
-    e.xclient.l[1] = (long)msg;
-    e.xclient.l[2] = (long)wparam;
-    e.xclient.l[3] = (long)lparam;
-    send_event(display, (unsigned long)hwnd, 0, 0, &e);
-    flush(display);
+    e.type = 33; /* ClientMessage */
+    e.format = 32;
+    e.window = (uint32_t)hwnd;
+    e.message_type = atom;
+    e.data[0] = (uint32_t)hwnd;
+    e.data[1] = (uint32_t)msg;
+    e.data[2] = (uint32_t)wparam;
+    e.data[3] = (uint32_t)lparam;
+    free(request_check(connection, send_event(connection, 0, (uint32_t)hwnd, 0, (const char *)&e)));
     return 0;
 }
 
