@@ -91,25 +91,36 @@ namespace Program.Tests
             Assert.Equal(tb, (string)parts.FilePath);
         }
 
-        // Issue 18: a zip and a zlib bill, each with the type code JudgeQBFile gives it ("2" Zip, "3" Zlib), come back unpacked.
+        // Issues 18 and 22: a zip, a zlib and an xml-zip bill, each with the type code JudgeQBFile gives it ("2" Zip,
+        // "3" Zlib: 4 bytes before the zlib header, as the type test detects it; "5" xml zip), come back unpacked.
         [Fact]
         public void DecompressFilePath_UnpacksByTheFileTypeCode()
         {
             string zip = Path.Combine(dir, "qd.zip"), zlib = Path.Combine(dir, "qd.zlib");
+            MemoryStream package = new MemoryStream();
             using (ZipOutputStream zos = new ZipOutputStream(File.Create(zip)))
+            using (ZipOutputStream pos = new ZipOutputStream(package))
             {
                 zos.PutNextEntry(new ZipEntry("qd.xml"));
                 zos.Write(Encoding.UTF8.GetBytes("<QD />"), 0, 6);
+                pos.PutNextEntry(new ZipEntry("qd.xml"));
+                pos.Write(Encoding.UTF8.GetBytes("<QD />"), 0, 6);
+                pos.PutNextEntry(new ZipEntry("Catalog.xml"));
+                pos.Write(Encoding.UTF8.GetBytes("<C><Item identify=\"HuiZongBiao\" filePath=\"qd.xml\" /></C>"), 0, 56);
             }
             using (FileStream fs = File.Create(zlib))
             {
-                fs.Write(new byte[] { 0x78, 0x9C }, 0, 2);
+                fs.Write(new byte[] { 6, 0, 0, 0, 0x78, 0x9C }, 0, 6);
                 using (var deflate = new System.IO.Compression.DeflateStream(fs, System.IO.Compression.CompressionMode.Compress))
                     deflate.Write(Encoding.UTF8.GetBytes("<QD />"), 0, 6);
             }
+            string xmlZip = Write("qd.xml", "<QingBiaoS commodityName=\"zip\">" + Convert.ToBase64String(package.ToArray()) + "</QingBiaoS>");
             QBFileDecompressHelper helper = new QBFileDecompressHelper();
+            Assert.True(new QBFileTypeHelper().IsZlibFile(File.ReadAllBytes(zlib)));
             Assert.Equal("<QD />", File.ReadAllText(helper.GetDecompressFilePath("2", zip, Path.Combine(dir, "unzip"), "")));
             Assert.Equal("<QD />", File.ReadAllText(helper.GetDecompressFilePath("3", zlib, "", Path.Combine(dir, "qd.db3"))));
+            string huiZongBiao = helper.GetDecompressFilePath("5", xmlZip, "", "").Split(new[] { "$THETA$" }, StringSplitOptions.None)[0];
+            Assert.Equal("<QD />", File.ReadAllText(huiZongBiao.Substring("HuiZongBiao@$@".Length)));
         }
 
         // Job 6: a control-price file carries its section files as a base64 zip holding BDFilesTempPath.xml.

@@ -212,7 +212,7 @@ namespace Alvorio.QB.QingBiaoHelper
 			{
 				// The trailing separator stops a sibling such as "C:\\temp2" from matching the
 				// base "C:\\temp"; an empty base means the current directory.
-				string fullBase = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder).TrimEnd('\\', '/') + "\\";
+				string fullBase = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
 				string fullPath = Path.GetFullPath(path);
 				return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
 			}
