@@ -181,7 +181,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             Database db = qingBiaoBase.Db;
             // The provider factory's type name picks the SQL dialect. OleDb takes positional "?"
             // markers, so the parameters must be added in the order the markers appear.
-            string sqlText = db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory" ? "Select [Xh],[Mc],[Dw],[ZdSl],[Zhdj],[Zhhj],[VarInt1] From [PingBiao_ZB_JiRiGMX] Where [BiaoDuanGuid]=? AND [DanWeiGCNO] = ?" : "Select Xh,Mc,Dw,ZdSl,Zhdj,Zhhj From PingBiao_ZB_JiRiGMX Where BiaoDuanGuid=@BiaoDuanGuid AND DanWeiGCNO = @DanWeiGCNO";
+            string sqlText = db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory" ? "Select [Xh],[Mc],[Dw],[ZdSl],[Zhdj],[Zhhj],[VarInt1],[BiaoDuanGuid],[DanWeiGCNO],[DanWeiGCName],[GCType] From [PingBiao_ZB_JiRiGMX] Where [BiaoDuanGuid]=? AND [DanWeiGCNO] = ?" : "Select Xh,Mc,Dw,ZdSl,Zhdj,Zhhj,BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType From PingBiao_ZB_JiRiGMX Where BiaoDuanGuid=@BiaoDuanGuid AND DanWeiGCNO = @DanWeiGCNO";
             DbCommand dbCommand = db.GetSqlStringCommand(sqlText);
             // Zero means the command waits with no time limit.
             dbCommand.CommandTimeout = 0;
