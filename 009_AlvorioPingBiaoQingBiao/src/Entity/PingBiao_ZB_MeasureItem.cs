@@ -207,9 +207,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 		{
 			Dictionary<string, PingBiao_ZB_MeasureItem> list = new Dictionary<string, PingBiao_ZB_MeasureItem>();
 			Database db = qingbiaoBase.Db;
-			// Only the OLE DB provider gets its own parameter syntax in the SQL text; every other
-			// provider uses the @ form. The parameter names added below stay the same either way.
-			string sql = db.DbProviderFactory.ToString() != "System.Data.OleDb.OleDbFactory" ? "SELECT * FROM PingBiao_ZB_MeasureItem WHERE BiaoDuanGuid=@BiaoDuanGuid and DanWeiGCNO=@DANWEIGCNO order by OrderNum" : "SELECT * FROM PingBiao_ZB_MeasureItem WHERE BiaoDuanGuid=@BiaoDuanGuid(1,1) and DanWeiGCNO=@DANWEIGCNO(1,4) order by OrderNum";
+			// SqlClient uses the @ form, OLE DB gets its own parameter syntax, and any other
+			// provider, such as Oracle, gets the colon prefix. The parameter names added below
+			// stay the same either way.
+			string sql = db.DbProviderFactory.ToString() == "System.Data.SqlClient.SqlClientFactory" ? "SELECT * FROM PingBiao_ZB_MeasureItem WHERE BiaoDuanGuid=@BiaoDuanGuid and DanWeiGCNO=@DANWEIGCNO order by OrderNum" : db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory" ? "SELECT * FROM PingBiao_ZB_MeasureItem WHERE BiaoDuanGuid=@BiaoDuanGuid(1,1) and DanWeiGCNO=@DANWEIGCNO(1,4) order by OrderNum" : "SELECT * FROM PingBiao_ZB_MeasureItem WHERE BiaoDuanGuid=:BiaoDuanGuid and DanWeiGCNO=:DANWEIGCNO order by OrderNum";
 			DbCommand dc = db.GetSqlStringCommand(sql);
 			// A timeout of 0 makes ADO.NET wait for the query with no limit.
 			dc.CommandTimeout = 0;
