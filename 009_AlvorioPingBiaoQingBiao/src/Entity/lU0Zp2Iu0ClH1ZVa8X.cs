@@ -487,7 +487,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					}
 					if (!System.Convert.IsDBNull(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174702)]))
 					{
-						entity.DanWeiGCName = System.Convert.ToString(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174718)]);
+						entity.GCType = System.Convert.ToString(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174718)]);
 					}
 					
 					try
@@ -587,7 +587,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					}
 					if (!System.Convert.IsDBNull(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176640)]))
 					{
-						entity.DanWeiGCName = System.Convert.ToString(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176656)]);
+						entity.GCType = System.Convert.ToString(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176656)]);
 					}
 					try
 					{
