@@ -411,8 +411,8 @@ namespace Alvorio.PingBiao.QingBiao
             // A timeout of 0 means the command waits indefinitely.
             cmd.CommandTimeout = 0;
             // OLE DB results are copied by hand, taking the column types from the provider type
-            // names. Unknown type names become string columns, which assumes every value of such a
-            // column is convertible to a string.
+            // names. Unknown type names become string columns unless the provider reports binary
+            // data, which assumes every other value of such a column is convertible to a string.
             if (Connection.GetType().Name.Equals("OleDbConnection"))
             {
                 DataTable dt = new DataTable();
@@ -445,7 +445,7 @@ namespace Alvorio.PingBiao.QingBiao
                     }
                     else
                     {
-                        dc.DataType = typeof(string);
+                        dc.DataType = reader.GetFieldType(i) == typeof(byte[]) ? typeof(byte[]) : typeof(string);
                     }
                     dt.Columns.Add(dc);
                 }
@@ -458,6 +458,7 @@ namespace Alvorio.PingBiao.QingBiao
                     }
                     dt.Rows.Add(dr);
                 }
+                reader.Close();
                 dt.AcceptChanges();
                 return dt.DefaultView;
             }
@@ -806,10 +807,8 @@ WHERE A.BiaoDuanGuid=@BiaoDuanGuid AND A.ExtendA=0 and IsBaoMiBiao=1 AND (A.DanW
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataView SelectPassRecord(string BiaoDuanGuid, string IsFeiBiao)
         {
-            // This puts the flag inside the same quoted literal as the GUID, after a space, so the
-            // query compares BiaoDuanGuid with "guid flag" and IsFeiBiao is never a separate
-            // condition.
-            return ExecuteDataView("SELECT B.BiaoDuanGuid,A.DanWeiGuid FROM QingBiao_BiaoJiaTable A,QingBiao_BiaoDuan B where A.BiaoDuanGuid=B.BiaoDuanGuid and A.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + " " + SqlValue(IsFeiBiao) + "' ");
+            // The flag is compared with the bidder's ExtendB column as a separate condition.
+            return ExecuteDataView("SELECT B.BiaoDuanGuid,A.DanWeiGuid FROM QingBiao_BiaoJiaTable A,QingBiao_BiaoDuan B where A.BiaoDuanGuid=B.BiaoDuanGuid and A.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + "' and A.ExtendB='" + SqlValue(IsFeiBiao) + "' ");
         }
 
         /// <summary>
@@ -964,14 +963,14 @@ AND DanWeiGuid='" + SqlValue(DanWeiGuid) + @"'
         {
             Dictionary<string, Dictionary<string, Hashtable>> resourceClairaoPriceList = new Dictionary<string, Dictionary<string, Hashtable>>();
 
-            string sql = "Select Count(0) From QingBiao_JisuanResult";
+            string sql = "Select Count(0) From QingBiao_JisuanResult WHERE BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + "'";
             string ResultCount = ExecuteToString(sql);
             // Access, Oracle and SQLite store the quoted prices as an XML blob, so each row is
             // parsed into /PricesConfig/Resource nodes.
             if (IsAccess() || IsOracle() || IsSqlite())
             {
-                // The global row count decides the source: once any calculation result exists, the
-                // results table is read, otherwise the raw price supplements are read.
+                // The section's row count decides the source: once a calculation result exists for
+                // this section, the results table is read, otherwise the raw price supplements are read.
                 if (ResultCount != "0")
                 {
                     string sql1 = "SELECT DanWeiGuid, ResourceCLPriceConfig FROM QingBiao_JisuanResult WHERE BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' AND ResourceCLPriceConfig IS NOT NULL";
@@ -1099,7 +1098,7 @@ WHERE qr.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' AND ResourceCLPriceConfi
                 string sql1 = "";
                 if (ResultCount != "0")
                 {
-                    sql1 = "SELECT DanWeiGuid, ResourceCLPriceConfig FROM QingBiao_JisuanResult WHERE BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"'";
+                    sql1 = "SELECT qr.DanWeiGuid, bjt.ExtendA, ResourceCLPriceConfig FROM QingBiao_JisuanResult AS qr LEFT JOIN QingBiao_BiaoJiaTable AS bjt ON qr.DanWeiGuid=bjt.DanWeiGuid WHERE qr.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"'";
 
                 }
                 else
