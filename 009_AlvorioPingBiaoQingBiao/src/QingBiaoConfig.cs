@@ -767,10 +767,10 @@ namespace Alvorio.PingBiao.QingBiao
                     string basePath = System.Web.HttpRuntime.BinDirectory;
                     if (File.Exists(basePath + "/QingBiaoConfig.config"))
                     {
-                        doc = new XmlDocument();
-                        doc.XmlResolver = null;
-                        doc.Load(basePath + "/QingBiaoConfig.config");
-                        XmlNode xn = doc.SelectSingleNode(key);
+                        XmlDocument cfgDoc = new XmlDocument();
+                        cfgDoc.XmlResolver = null;
+                        cfgDoc.Load(basePath + "/QingBiaoConfig.config");
+                        XmlNode xn = cfgDoc.SelectSingleNode(key);
                         if (xn != null)
                         {
                             // If the node exists but lacks the attribute, Attributes[...] is null
@@ -786,10 +786,10 @@ namespace Alvorio.PingBiao.QingBiao
                     string basePath = Environment.CurrentDirectory;
                     if (File.Exists(basePath + "/QingBiaoConfig.config"))
                     {
-                        doc = new XmlDocument();
-                        doc.XmlResolver = null;
-                        doc.Load(basePath + "/QingBiaoConfig.config");
-                        XmlNode xn = doc.SelectSingleNode(key);
+                        XmlDocument cfgDoc = new XmlDocument();
+                        cfgDoc.XmlResolver = null;
+                        cfgDoc.Load(basePath + "/QingBiaoConfig.config");
+                        XmlNode xn = cfgDoc.SelectSingleNode(key);
                         if (xn != null)
                         {
                             returnValue = xn.Attributes[AttribName].Value;
@@ -831,12 +831,12 @@ namespace Alvorio.PingBiao.QingBiao
             string xmlText = "";
             dicConfig = new Dictionary<string, string>();
             string path = string.Empty;
-            // Under ASP.NET the resource assembly is looked up in the site's /bin folder.
+            // Under ASP.NET the resource assembly is looked up in the application's bin folder.
             // Otherwise it is looked for next to this assembly first, then at the path given to
             // the constructor.
             if (HttpContext.Current != null)
             {
-                path = HttpContext.Current.Server.MapPath("/bin/") + "QingBiaoConfig.dll";
+                path = HttpContext.Current.Server.MapPath("~/bin/") + "QingBiaoConfig.dll";
             }
             else
             {
