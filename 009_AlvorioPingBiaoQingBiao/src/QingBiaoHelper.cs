@@ -71,32 +71,38 @@ namespace Alvorio.PingBiao.QingBiao
             Database db = DatabaseFactory.CreateDatabase(ConnStr, "Sql");
 
             conn = db.CreateConnection();
-            conn.Open();
-
-            QingBiaoFactory db_qingbiao = new QingBiaoFactory(BiaoDuanGuid, db, conn, DQInfo, ProjectType);
-            this.CallProcess("初始化", "", "", 10);
-
-            if (db_qingbiao.QingBiaoCfg.JscwValidCheck)
+            try
             {
-                ticks = QingBiaoBase.GetStartTick();
-                this.CallProcess("计算错误", "", "", 96);
-                db_qingbiao.DB_PingBiao_Eval_MathErrors.CheckItem(BiaoDuanGuid);
-                DealTimeInfo += "计算错误:" + QingBiaoBase.GetSpanSecond(ticks) + ";";
-                // When the math-error check runs, a total-time entry is appended here and again
-                // after the conformity check. The text then holds two 处理用时 values, and the second
-                // is the larger.
-                DealTimeInfo += "处理用时:" + QingBiaoBase.GetSpanSecond(ticksAll) + ";";
-                this.CallProcess("计算错误", "", "", 100);
-            }
+                conn.Open();
 
-            ticks = QingBiaoBase.GetStartTick();
-            this.CallProcess("子项符合性", "", "", 96);
-            db_qingbiao.DB_PingBiao_Eval_ExternCheck.CheckItem(BiaoDuanGuid);
-            DealTimeInfo += "子项符合性:" + QingBiaoBase.GetSpanSecond(ticks) + ";";
-            DealTimeInfo += "处理用时:" + QingBiaoBase.GetSpanSecond(ticksAll) + ";";
-            this.CallProcess("子项符合性", "", "", 100);
-            if (conn != null)
-                conn.Close();
+                QingBiaoFactory db_qingbiao = new QingBiaoFactory(BiaoDuanGuid, db, conn, DQInfo, ProjectType);
+                this.CallProcess("初始化", "", "", 10);
+
+                if (db_qingbiao.QingBiaoCfg.JscwValidCheck)
+                {
+                    ticks = QingBiaoBase.GetStartTick();
+                    this.CallProcess("计算错误", "", "", 96);
+                    db_qingbiao.DB_PingBiao_Eval_MathErrors.CheckItem(BiaoDuanGuid);
+                    DealTimeInfo += "计算错误:" + QingBiaoBase.GetSpanSecond(ticks) + ";";
+                    // When the math-error check runs, a total-time entry is appended here and again
+                    // after the conformity check. The text then holds two 处理用时 values, and the second
+                    // is the larger.
+                    DealTimeInfo += "处理用时:" + QingBiaoBase.GetSpanSecond(ticksAll) + ";";
+                    this.CallProcess("计算错误", "", "", 100);
+                }
+
+                ticks = QingBiaoBase.GetStartTick();
+                this.CallProcess("子项符合性", "", "", 96);
+                db_qingbiao.DB_PingBiao_Eval_ExternCheck.CheckItem(BiaoDuanGuid);
+                DealTimeInfo += "子项符合性:" + QingBiaoBase.GetSpanSecond(ticks) + ";";
+                DealTimeInfo += "处理用时:" + QingBiaoBase.GetSpanSecond(ticksAll) + ";";
+                this.CallProcess("子项符合性", "", "", 100);
+            }
+            finally
+            {
+                if (conn != null)
+                    conn.Close();
+            }
         }
 
         /// <summary>
@@ -116,12 +122,17 @@ namespace Alvorio.PingBiao.QingBiao
             // This overload owns the connection. It opens the connection here and closes it after
             // the checks.
             DbConnection conn = db.CreateConnection();
-            conn.Open();
+            try
+            {
+                conn.Open();
 
-            // The overload called here uses the caller's connection and never opens or closes it.
-            CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName, db, conn, DQInfo, ProjectType);
-
-            conn.Close();
+                // The overload called here uses the caller's connection and never opens or closes it.
+                CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName, db, conn, DQInfo, ProjectType);
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -319,13 +330,17 @@ namespace Alvorio.PingBiao.QingBiao
                 db = DatabaseFactory.CreateDatabase(ConnStr, "Sql");
             else
                 db = DatabaseFactory.CreateDatabase(ConnStr, "Oracle");
-            var conn = db.CreateConnection();
-            conn.Open();
-            // The command takes no parameters, because all values are already inlined in the text.
-            DbCommand dbcmd = conn.CreateCommand();
-            dbcmd.CommandText = cmdText;
-            dbcmd.ExecuteNonQuery();
-            conn.Close();
+            using (var conn = db.CreateConnection())
+            {
+                conn.Open();
+                // The command takes no parameters, because all values are already inlined in the text.
+                using (DbCommand dbcmd = conn.CreateCommand())
+                {
+                    dbcmd.CommandText = cmdText;
+                    dbcmd.ExecuteNonQuery();
+                }
+                conn.Close();
+            }
         }
 
         /// <summary>
