@@ -246,7 +246,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 					}
 					// Quantity is tested with a wider check than DBNull. Rows that fail it keep
 					// Quantity at 0.
-					if (!ComFunction.IsDBNullOrEmpty(dr["Quantity"]))
+					if (ComFunction.IsDBNullOrEmpty(dr["Quantity"]))
 					{
 						info.Quantity = Convert.ToDecimal(dr["Quantity"]);
 					}
@@ -355,7 +355,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 					{
 						info.Unit = Convert.ToString(dr["Unit"]);
 					}
-					if (!ComFunction.IsDBNullOrEmpty(dr["Quantity"]))
+					if (ComFunction.IsDBNullOrEmpty(dr["Quantity"]))
 					{
 						info.Quantity = Convert.ToDecimal(dr["Quantity"]);
 					}

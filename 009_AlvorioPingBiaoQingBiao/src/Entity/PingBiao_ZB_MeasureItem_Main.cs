@@ -187,7 +187,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     // The factor is read only when the value is neither DBNull nor empty;
                     // otherwise it stays at the decimal default of zero, so zero can mean either a
                     // stored zero or a missing value.
-                    if (!ComFunction.IsDBNullOrEmpty(dr[ComFunction.Str2SQL(@"Ew==")])) { m.Factor = Convert.ToDecimal(dr[ComFunction.Str2SQL(@"Ew==")]); }
+                    if (ComFunction.IsDBNullOrEmpty(dr[ComFunction.Str2SQL(@"Ew==")])) { m.Factor = Convert.ToDecimal(dr[ComFunction.Str2SQL(@"Ew==")]); }
                     if (!Convert.IsDBNull(dr[ComFunction.Str2SQL(@"Fh9OBEUi")])) { m.ItemCategory = Convert.ToString(dr[ComFunction.Str2SQL(@"Fh9OBEUi")]); }
 
                     // A duplicate serial number throws on Add and is swallowed here, so the first
@@ -269,7 +269,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     if (!Convert.IsDBNull(dr[ComFunction.Str2SQL(@"EBJLAEUXWR0a")])) { m.UnitProjectNo = Convert.ToString(dr[ComFunction.Str2SQL(@"EBJLAEUXWR0a")]); }
                     if (!Convert.IsDBNull(dr[ComFunction.Str2SQL(@"EBJLAEUXWRoHCA4=")])) { m.DanWeiGCName = Convert.ToString(dr[ComFunction.Str2SQL(@"EBJLAEUXWRoHCA4=")]); }
                     if (!Convert.IsDBNull(dr[ComFunction.Str2SQL(@"ExVOHRw=")])) { m.ConstructionAbbr = Convert.ToString(dr[ComFunction.Str2SQL(@"ExVOHRw=")]); }
-                    if (!ComFunction.IsDBNullOrEmpty(dr[ComFunction.Str2SQL(@"Ew==")])) { m.Factor = Convert.ToDecimal(dr[ComFunction.Str2SQL(@"Ew==")]); }
+                    if (ComFunction.IsDBNullOrEmpty(dr[ComFunction.Str2SQL(@"Ew==")])) { m.Factor = Convert.ToDecimal(dr[ComFunction.Str2SQL(@"Ew==")]); }
                     // ItemCategory is set separately from the grouping key, so for a DBNull
                     // category it stays null even though the item sits under the empty-string
                     // group.

@@ -150,7 +150,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     if (!Convert.IsDBNull(dr["Dw"])) { bd.Unit = Convert.ToString(dr["Dw"]); }
                     // Amount keeps its default of 0 when ZdJe is null or empty. For example, a row
                     // with an empty ZdJe yields Amount = 0, not an error.
-                    if (!ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
+                    if (ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
                     if (!Convert.IsDBNull(dr["Bz"])) { bd.Remark = Convert.ToString(dr["Bz"]); }
 
                     if (!Convert.IsDBNull(dr["BiaoDuanGuid"])) { bd.BiaoDuanGuid = Convert.ToString(dr["BiaoDuanGuid"]); }
@@ -224,7 +224,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     if (!Convert.IsDBNull(dr["Mc"])) { bd.ItemName = Convert.ToString(dr["Mc"]); }
                     if (!Convert.IsDBNull(dr["Dw"])) { bd.Unit = Convert.ToString(dr["Dw"]); }
                     // A null or empty ZdJe leaves Amount at 0.
-                    if (!ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
+                    if (ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
                     if (!Convert.IsDBNull(dr["Bz"])) { bd.Remark = Convert.ToString(dr["Bz"]); }
 
                     // The section comes from the argument rather than the row, because the inner

@@ -170,7 +170,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     }
                     // Amount uses the helper that also treats an empty value as absent, so
                     // Convert.ToDecimal is skipped for it and Amount stays 0.
-                    if (!ComFunction.IsDBNullOrEmpty(reader["Je"]))
+                    if (ComFunction.IsDBNullOrEmpty(reader["Je"]))
                     {
                         pingBiao_ZB_ZhuanYeGCZGJ.Amount = Convert.ToDecimal(reader["Je"]);
                     }
@@ -273,7 +273,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     {
                         pingBiao_ZB_ZhuanYeGCZGJ.ProjectContent = Convert.ToString(reader["GcNr"]);
                     }
-                    if (!ComFunction.IsDBNullOrEmpty(reader["Je"]))
+                    if (ComFunction.IsDBNullOrEmpty(reader["Je"]))
                     {
                         pingBiao_ZB_ZhuanYeGCZGJ.Amount = Convert.ToDecimal(reader["Je"]);
                     }

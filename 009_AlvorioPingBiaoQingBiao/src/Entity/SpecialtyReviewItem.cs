@@ -381,7 +381,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     }
                     // JINE_OK is also skipped when empty, not only when null, because
                     // Convert.ToDecimal would throw on it. A skipped amount stays 0.
-                    if (!ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
+                    if (ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
                     {
                         data.Amount = Convert.ToDecimal(reader["JINE_OK"]);
                     }
@@ -510,7 +510,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     {
                         data.ItemName = Convert.ToString(reader["MINGCHEN_OK"]);
                     }
-                    if (!ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
+                    if (ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
                     {
                         data.Amount = Convert.ToDecimal(reader["JINE_OK"]);
                     }

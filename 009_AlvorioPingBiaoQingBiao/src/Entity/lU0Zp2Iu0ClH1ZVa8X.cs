@@ -452,7 +452,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 						entity.OtherItemType = System.Convert.ToString(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174376)]);
 					}
 
-					if (!ComFunction.IsDBNullOrEmpty(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174406)]))
+					if (ComFunction.IsDBNullOrEmpty(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174406)]))
 					{
 						entity.TotalPrice = System.Convert.ToDecimal(reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174430)]);
 					}
@@ -552,7 +552,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 						entity.OtherItemType = System.Convert.ToString(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176314)]);
 					}
 
-					if (!ComFunction.IsDBNullOrEmpty(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176344)]))
+					if (ComFunction.IsDBNullOrEmpty(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176344)]))
 					{
 						entity.TotalPrice = System.Convert.ToDecimal(row[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(176368)]);
 					}
