@@ -180,8 +180,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             Dictionary<string, PingBiao_ZB_JiRiGMX> items = new Dictionary<string, PingBiao_ZB_JiRiGMX>();
             Database db = qingBiaoBase.Db;
             // The provider factory's type name picks the SQL dialect. OleDb takes positional "?"
-            // markers, so the parameters must be added in the order the markers appear.
-            string sqlText = db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory" ? "Select [Xh],[Mc],[Dw],[ZdSl],[Zhdj],[Zhhj],[VarInt1],[BiaoDuanGuid],[DanWeiGCNO],[DanWeiGCName],[GCType] From [PingBiao_ZB_JiRiGMX] Where [BiaoDuanGuid]=? AND [DanWeiGCNO] = ?" : "Select Xh,Mc,Dw,ZdSl,Zhdj,Zhhj,BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType From PingBiao_ZB_JiRiGMX Where BiaoDuanGuid=@BiaoDuanGuid AND DanWeiGCNO = @DanWeiGCNO";
+            // markers, so the parameters must be added in the order the markers appear; Oracle
+            // binds by ":name" and the other providers by "@name", as in the section-wide query.
+            string sqlText = db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory" ? "Select [Xh],[Mc],[Dw],[ZdSl],[Zhdj],[Zhhj],[VarInt1],[BiaoDuanGuid],[DanWeiGCNO],[DanWeiGCName],[GCType] From [PingBiao_ZB_JiRiGMX] Where [BiaoDuanGuid]=? AND [DanWeiGCNO] = ?" : db.DbProviderFactory.ToString() == "System.Data.OracleClient.OracleClientFactory" ? "Select Xh,Mc,Dw,ZdSl,Zhdj,Zhhj,BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType From PingBiao_ZB_JiRiGMX Where BiaoDuanGuid=:BiaoDuanGuid AND DanWeiGCNO = :DanWeiGCNO" : "Select Xh,Mc,Dw,ZdSl,Zhdj,Zhhj,BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType From PingBiao_ZB_JiRiGMX Where BiaoDuanGuid=@BiaoDuanGuid AND DanWeiGCNO = @DanWeiGCNO";
             DbCommand dbCommand = db.GetSqlStringCommand(sqlText);
             // Zero means the command waits with no time limit.
             dbCommand.CommandTimeout = 0;

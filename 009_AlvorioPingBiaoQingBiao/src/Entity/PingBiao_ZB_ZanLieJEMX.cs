@@ -131,9 +131,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             Dictionary<string, PingBiao_ZB_ZanLieJEMX> dic = new Dictionary<string, PingBiao_ZB_ZanLieJEMX>();
             Database db = this.QBBase.Db;
             // OleDb binds parameters by position, so its text uses "?" and the parameters below
-            // must be added in the same order as the placeholders. Any other provider gets the
-            // named "@" form.
-            string sql = (db.DbProviderFactory.ToString() != "System.Data.OleDb.OleDbFactory") ? "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=@BiaoDuanGuid AND b.DanWeiGCNO=@DanWeiGCNO" : "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=? AND b.DanWeiGCNO=?";
+            // must be added in the same order as the placeholders. SqlClient gets the named "@"
+            // form, and any other provider, such as Oracle, the ":" form.
+            string sql = (db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory") ? "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=? AND b.DanWeiGCNO=?" : (db.DbProviderFactory.ToString() == "System.Data.SqlClient.SqlClientFactory") ? "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=@BiaoDuanGuid AND b.DanWeiGCNO=@DanWeiGCNO" : "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=:BiaoDuanGuid AND b.DanWeiGCNO=:DanWeiGCNO";
             DbCommand cmd = db.GetSqlStringCommand(sql);
             // Zero means no timeout, so a slow query waits instead of failing.
             cmd.CommandTimeout = 0;
