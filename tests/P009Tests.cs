@@ -199,6 +199,61 @@ namespace Program.Tests
             Assert.Equal("发包人供应材料", dv[3]["ErrorType"]);
         }
 
+        // The tender lists the checks compare against: a stored amount or quantity is read and a missing one stays 0,
+        // in the section-wide and in the unit-project form, which also carries the unit project's name.
+        [Fact]
+        public void TenderListsReadStoredValuesAndLeaveMissingOnesAtZero()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            Rows(conn, "BUILD_ENGINEERING", "BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType", "BD", "01", "土建", "1");
+            Rows(conn, "majoritem", "BiaoDuanGuid,DanWeiGCNO,Xh,Mc,Dw,ZdJe", "BD", "01", "1", "暂列金额", "项", 50000);
+            Rows(conn, "majoritem", "BiaoDuanGuid,DanWeiGCNO,Xh,Mc,Dw,ZdJe", "BD", "01", "2", "预留金", "项", DBNull.Value);
+            const string cs = "BiaoDuanGuid,MeasureItemID,OrderNum,MeasureItemName,Unit,Quantity,DanWeiGcNO,DanWeiGCName";
+            Rows(conn, "PingBiao_ZB_MeasureItem", cs, "BD", "M", "1", "脚手架", "m2", 12.5, "01", "土建");
+            Rows(conn, "PingBiao_ZB_MeasureItem", cs, "BD", "M", "2", "模板", "m2", DBNull.Value, "01", "土建");
+            Rows(conn, "PingBiao_ZB_JiRiGMX", "BiaoDuanGuid,DanWeiGCNO,DanWeiGCName,GCType,Xh,Mc,Dw,ZdSl", "BD", "01", "土建", "1", "1", "普工", "工日", 10);
+            QingBiaoBase check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKZanLieJEMX>(db, conn);
+
+            var sums = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_ZanLieJEMX(check);
+            var section = sums.GetItems("BD")["01"];
+            var unit = sums.GetItems("BD", "01");
+            Assert.Equal(new[] { 50000m, 0m, 50000m, 0m }, new[] { section["1"].Amount, section["2"].Amount, unit["1"].Amount, unit["2"].Amount });
+            Assert.Equal("土建", unit["1"].DanWeiGCName);
+
+            var measures = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_MeasureItem(check);
+            var all = measures.GetItems("BD")["M"];
+            var ofUnit = measures.GetItems("BD", "01");
+            Assert.Equal(new[] { 12.5m, 0m, 12.5m, 0m }, new[] { all["1"].Quantity, all["2"].Quantity, ofUnit["1"].Quantity, ofUnit["2"].Quantity });
+
+            var dayWork = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_JiRiGMX(check).GetItems("BD", "01")["1"];
+            Assert.Equal(10m, dayWork.TenderQuantity);
+            Assert.Equal("土建", dayWork.DanWeiGCName);
+        }
+
+        // Specialty works (专业工程暂估价), as the repeat check reloads them: one bidder's lines of one unit project,
+        // a repeated serial number set aside, a stored amount read.
+        [Fact]
+        public void SpecialtyWorksRepeatCheckLoadsOneBiddersUnitProject()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            const string tb = "BIAODUANGUID,DANWEIGUID,DANWEINAME,DANWEIGCNO,DANWEIGCNAME,XUHAO,MINGCHEN_OK,JINE_OK";
+            Rows(conn, "TB_ZHUANYEGCZGJE", tb, "BD", "DW1", "甲", "01", "土建", "1", "幕墙", 80000);
+            Rows(conn, "TB_ZHUANYEGCZGJE", tb, "BD", "DW1", "甲", "01", "土建", "1", "幕墙", DBNull.Value);
+            Rows(conn, "TB_ZHUANYEGCZGJE", tb, "BD", "DW1", "甲", "02", "安装", "1", "电梯", 60000);
+            Rows(conn, "TB_ZHUANYEGCZGJE", tb, "BD", "DW2", "乙", "01", "土建", "1", "幕墙", 70000);
+            QingBiaoBase check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKZhuanYeGCZGJMX>(db, conn);
+
+            var lines = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_TB_ZhuanYeGCZGJMX(check);
+            var items = lines.GetItems("BD", "01", "DW1");
+            Assert.Equal(new[] { "1" }, new System.Collections.Generic.List<string>(items.Keys).ToArray());
+            Assert.Equal(80000m, items["1"].Amount);
+            Assert.Equal("甲", items["1"].DanWeiName);
+            Assert.Single(lines.GetRepeatQD());
+            Assert.Equal(0m, lines.GetRepeatQD()[0].Amount);
+        }
+
         // The checks split GetErrorType's answer on '~' into the error type and the error count.
         [Fact]
         public void ErrorTypeGivesTheCodesAndTheirCount()
