@@ -131,9 +131,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             Dictionary<string, PingBiao_ZB_ZanLieJEMX> dic = new Dictionary<string, PingBiao_ZB_ZanLieJEMX>();
             Database db = this.QBBase.Db;
             // OleDb binds parameters by position, so its text uses "?" and the parameters below
-            // must be added in the same order as the placeholders. Any other provider gets the
-            // named "@" form.
-            string sql = (db.DbProviderFactory.ToString() != "System.Data.OleDb.OleDbFactory") ? "SELECT Xh,Mc,Dw,ZdJe,Bz from majoritem where BiaoDuanGuid=@BiaoDuanGuid AND DanWeiGCNO=@DanWeiGCNO" : "SELECT Xh,Mc,Dw,ZdJe,Bz from majoritem where BiaoDuanGuid=? AND DanWeiGCNO=?";
+            // must be added in the same order as the placeholders. SqlClient gets the named "@"
+            // form, and any other provider, such as Oracle, the ":" form.
+            string sql = (db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory") ? "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=? AND b.DanWeiGCNO=?" : (db.DbProviderFactory.ToString() == "System.Data.SqlClient.SqlClientFactory") ? "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=@BiaoDuanGuid AND b.DanWeiGCNO=@DanWeiGCNO" : "SELECT b.Xh,b.Mc,b.Dw,b.ZdJe,b.Bz,b.BiaoDuanGuid,b.DanWeiGCNO,a.DanWeiGCName,a.GCType from majoritem b left join BUILD_ENGINEERING a on a.DanWeiGCNO=b.DanWeiGCNO and a.BiaoDuanGuid=b.BiaoDuanGuid where b.BiaoDuanGuid=:BiaoDuanGuid AND b.DanWeiGCNO=:DanWeiGCNO";
             DbCommand cmd = db.GetSqlStringCommand(sql);
             // Zero means no timeout, so a slow query waits instead of failing.
             cmd.CommandTimeout = 0;
@@ -150,7 +150,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     if (!Convert.IsDBNull(dr["Dw"])) { bd.Unit = Convert.ToString(dr["Dw"]); }
                     // Amount keeps its default of 0 when ZdJe is null or empty. For example, a row
                     // with an empty ZdJe yields Amount = 0, not an error.
-                    if (!ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
+                    if (ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
                     if (!Convert.IsDBNull(dr["Bz"])) { bd.Remark = Convert.ToString(dr["Bz"]); }
 
                     if (!Convert.IsDBNull(dr["BiaoDuanGuid"])) { bd.BiaoDuanGuid = Convert.ToString(dr["BiaoDuanGuid"]); }
@@ -224,7 +224,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     if (!Convert.IsDBNull(dr["Mc"])) { bd.ItemName = Convert.ToString(dr["Mc"]); }
                     if (!Convert.IsDBNull(dr["Dw"])) { bd.Unit = Convert.ToString(dr["Dw"]); }
                     // A null or empty ZdJe leaves Amount at 0.
-                    if (!ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
+                    if (ComFunction.IsDBNullOrEmpty(dr["ZdJe"])) { bd.Amount = Convert.ToDecimal(dr["ZdJe"]); }
                     if (!Convert.IsDBNull(dr["Bz"])) { bd.Remark = Convert.ToString(dr["Bz"]); }
 
                     // The section comes from the argument rather than the row, because the inner

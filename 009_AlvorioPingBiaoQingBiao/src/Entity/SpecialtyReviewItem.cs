@@ -360,8 +360,8 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             // so the same query is kept in both forms. A new provider type falls into the :name
             // branch.
             string strSql = db.DbProviderFactory.ToString().Equals("Alvorio.QingBiao.Data.OdbcDbFactory")
-                ? @"SELECT DNWEI_OK, MINGCHEN_OK,JINE_OK FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = ?BIAODUANGUID"
-                : @"SELECT DNWEI_OK, MINGCHEN_OK,JINE_OK FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = :BIAODUANGUID";
+                ? @"SELECT DNWEI_OK, MINGCHEN_OK,JINE_OK,YZ_18,BIAODUANGUID,DANWEIGUID,DANWEINAME,DANWEIGCNO,DANWEIGCNAME,XUHAO,GCNR,GCTYPE,YZ_DNWEI,YZ_GCNR,YZ_JINE,ISBIAODI,ISVALIDCHECKTZ,DUOQUEX FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = ?BIAODUANGUID AND DANWEIGCNO = ?DANWEIGCNO AND DANWEIGUID = ?DANWEIGUID"
+                : @"SELECT DNWEI_OK, MINGCHEN_OK,JINE_OK,YZ_18,BIAODUANGUID,DANWEIGUID,DANWEINAME,DANWEIGCNO,DANWEIGCNAME,XUHAO,GCNR,GCTYPE,YZ_DNWEI,YZ_GCNR,YZ_JINE,ISBIAODI,ISVALIDCHECKTZ,DUOQUEX FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = :BIAODUANGUID AND DANWEIGCNO = :DANWEIGCNO AND DANWEIGUID = :DANWEIGUID";
             DbCommand dbCmd = db.GetSqlStringCommand(strSql);
             //防止数据庞大时grid验证超时
             dbCmd.CommandTimeout = 0;
@@ -381,7 +381,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     }
                     // JINE_OK is also skipped when empty, not only when null, because
                     // Convert.ToDecimal would throw on it. A skipped amount stays 0.
-                    if (!ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
+                    if (ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
                     {
                         data.Amount = Convert.ToDecimal(reader["JINE_OK"]);
                     }
@@ -478,8 +478,8 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             // Rows with GONGYING equal to '1' are left out. Under SQL comparison rules, rows where
             // GONGYING is null are left out too.
             string strSql = db.DbProviderFactory.ToString().Equals("Alvorio.QingBiao.Data.OdbcDbFactory")
-                ? "SELECT Danweiguid,XUHAO,MINGCHEN_OK,JINE_OK,YZ_18 FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = ?BIAODUANGUID AND GONGYING <> '1' AND DANWEIGUID=?DANWEIGUID"
-                : "SELECT Danweiguid,XUHAO,MINGCHEN_OK,JINE_OK,YZ_18 FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = :BIAODUANGUID AND GONGYING <> '1' AND DANWEIGUID=:DANWEIGUID";
+                ? "SELECT Danweiguid,XUHAO,MINGCHEN_OK,JINE_OK,YZ_18,DANWEINAME,DANWEIGCNO,DANWEIGCNAME,GCNR,GCTYPE,YZ_DNWEI,YZ_GCNR,YZ_JINE,ISBIAODI,ISVALIDCHECKTZ,DUOQUEX FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = ?BIAODUANGUID AND GONGYING <> '1' AND DANWEIGUID=?DANWEIGUID"
+                : "SELECT Danweiguid,XUHAO,MINGCHEN_OK,JINE_OK,YZ_18,DANWEINAME,DANWEIGCNO,DANWEIGCNAME,GCNR,GCTYPE,YZ_DNWEI,YZ_GCNR,YZ_JINE,ISBIAODI,ISVALIDCHECKTZ,DUOQUEX FROM TB_ZHUANYEGCZGJE WHERE BIAODUANGUID = :BIAODUANGUID AND GONGYING <> '1' AND DANWEIGUID=:DANWEIGUID";
             DbCommand dbCmd = db.GetSqlStringCommand(strSql);
             //防止数据庞大时grid验证超时
             dbCmd.CommandTimeout = 0;
@@ -510,7 +510,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     {
                         data.ItemName = Convert.ToString(reader["MINGCHEN_OK"]);
                     }
-                    if (!ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
+                    if (ComFunction.IsDBNullOrEmpty(reader["JINE_OK"]))
                     {
                         data.Amount = Convert.ToDecimal(reader["JINE_OK"]);
                     }
