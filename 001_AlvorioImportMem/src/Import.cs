@@ -245,7 +245,7 @@ namespace Alvorio.ImportMem
             Log.WriteLog("文件流加载完成,耗费:" + stopwatch.ElapsedMilliseconds);
 
             XmData data = ReadDataFromXml(fstream);
-            if (RootAttrValue714 == "1")
+            if (RootAttrValue714 == "1" && data != null)
             {
                 //如果为分区域导入则继续处理其余区域数据
                 foreach (Dwgc dwgc in new List<Dwgc>(data.gGcList))
@@ -270,10 +270,17 @@ namespace Alvorio.ImportMem
                             fstream = new FileStream(partPath,
                           FileMode.Open, FileAccess.Read);
 
+                            int count = data.gGcList.Count;
                             XmData appendData = ReadDataFromXml(fstream);
 
                             // Each part file's unit lands as the last entry of the shared list.
                             // Its lists are copied onto the placeholder entry from the main file.
+                            // A part that fails to parse or holds no unit leaves the placeholder as it was.
+                            if (appendData == null || data.gGcList.Count == count)
+                            {
+                                data.gGcList.RemoveRange(count, data.gGcList.Count - count);
+                                continue;
+                            }
                             Dwgc appendDwgc = appendData.gGcList.LastOrDefault();
                             dwgc.ListFbfx = appendDwgc.ListFbfx;
                             dwgc.ListCsxm = appendDwgc.ListCsxm;
@@ -575,8 +582,8 @@ namespace Alvorio.ImportMem
             Log.WriteLog("文档解析完成,耗费:" + stopwatch.ElapsedMilliseconds);
 
             // The XSD settings are recorded on the project info so that later steps can locate the
-            // schema and table. This throws if the parse returned null.
-            if (!string.IsNullOrEmpty(RootAttrValue714))
+            // schema and table. This is skipped if the parse returned null.
+            if (data != null && !string.IsNullOrEmpty(RootAttrValue714))
             {
                 data.Xmxx.DicData.Add("XsdRootPath", RootAttrValue714);
                 data.Xmxx.DicData.Add("XsdSchemaName", RootAttrValue748);
