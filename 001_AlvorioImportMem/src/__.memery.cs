@@ -32,14 +32,16 @@ namespace Alvorio.ImportMem
             // side effects but do not replace it.
             if (Lb.Contains(','))
             {
+                IDicData first = null;
                 foreach (var Lbx in Lb.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     var o = SetAttrToData_Infinite(rdr, cfgdata, Lbx);
-                    if (DicDataSource == null)
+                    if (first == null)
                     {
-                        DicDataSource = o;
+                        first = o;
                     }
                 }
+                DicDataSource = first;
                 return DicDataSource;
             }
             // The unit project is resolved from the element stack before dispatch so cases that
