@@ -81,10 +81,10 @@ namespace DraleVik.Update.Bizlogic
                 // network failure lands in the catch below and yields null.
                 List<CompleteInfo> infoList = new Serialize().DeserializeXmlString<List<CompleteInfo>>(Get(url, out Exception));
                 // Version strings must parse as System.Version; one malformed entry throws and the
-                // whole list becomes null. Ordering is by string, so "1.10" sorts before "1.9".
+                // whole list becomes null. Ordering is by parsed version, so "1.10" sorts after "1.9".
                 return (from t in infoList
                         where new Version(t.Version) > new Version(UpConfig.Instance.CurrentVersion) && t.AreaCode == UpConfig.Instance.AreaCode && t.SoftType == UpConfig.Instance.SoftType
-                        orderby t.Version descending
+                        orderby new Version(t.Version) descending
                         select t).ToList();
             }
             catch (Exception ex)
