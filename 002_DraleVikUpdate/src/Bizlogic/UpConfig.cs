@@ -50,8 +50,7 @@ namespace DraleVik.Update.Bizlogic
             // This assignment overrides the field initializer, so every instance starts with
             // IsUpdate set to true.
             this.IsUpdate = true;
-            // The configuration is loaded once, when the single instance is first created.
-            this.Init();
+            // The configuration is loaded by Init, which each caller runs after setting ConfigPath.
         }
 
         public static UpConfig Instance
