@@ -93,8 +93,11 @@ namespace TalmeLia.QingBiao.Control.Component
                 return;
             }
 
-            // The confirmation is shown before the mouse button is checked, so a left click also
-            // asks it.
+            // The confirmation is only shown for a right click.
+            if (e.Button != MouseButtons.Right)
+            {
+                return;
+            }
             var confirm = Alvorio.QB.QingBiao.Common.QBHelper.ShowConfirmCancel("此操作不可还原，是否确认应用错误示例？");
             if (confirm == Alvorio.QB.QingBiao.Common.enumDialogResult.Cancel)
             {
@@ -104,6 +107,10 @@ namespace TalmeLia.QingBiao.Control.Component
             if (e.Button == MouseButtons.Right)
             {
                 int dgv = tc.SelectedIndex;
+                if (dgv < 0 || dgv >= dataGridView.Length)
+                {
+                    return;
+                }
                 {
                     if (tc.SelectedIndex == dgv)
                     {
@@ -160,11 +167,6 @@ namespace TalmeLia.QingBiao.Control.Component
             dialog.FileName = "";
             dialog.RestoreDirectory = true;
             dialog.Filter = "文档(*.xlsx)|*.xlsx;";
-            //清空原有数据
-            foreach (DSkinGridList dataGrid in dataGridView)
-            {
-                dataGrid.Init();
-            }
             if (dialog.ShowDialog() == true)
             {
                 string fileFullPath = dialog.FileName;
@@ -174,6 +176,7 @@ namespace TalmeLia.QingBiao.Control.Component
                     return;
                 }
 
+                //清空原有数据
                 foreach (DSkinGridList dataGrid in dataGridView)
                 {
                     if (dataGrid != null)
