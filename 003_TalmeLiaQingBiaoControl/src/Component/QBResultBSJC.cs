@@ -355,9 +355,12 @@ namespace TalmeLia.QingBiao.Control.Component
             catch (Exception ex)
             {
                 WriteErro(string.Format("暗标文件格式校验失败,{0},{1},{2}", LogNoHelper.GetErrMsg(ex), MethodBase.GetCurrentMethod(), LogNoHelper.GetTraceInfo(ex)));
-                // This dialog is opened from the worker thread with this control as its owner.
-                MessageForm messageForm = new MessageForm("暗标格式检查失败，请检查系统网络！", 2);
-                messageForm.ShowDialog(this);
+                // This dialog is opened on the UI thread with this control as its owner.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    MessageForm messageForm = new MessageForm("暗标格式检查失败，请检查系统网络！", 2);
+                    messageForm.ShowDialog(this);
+                }));
             }
             // The true flag switches the header to the finished state. errorCount is whatever the
             // marking step left in it, starting from the 0 set before the thread started.
