@@ -181,9 +181,8 @@ namespace TalmeLia.QingBiao.Control.Template
                             {
                                 continue;
                             }
-                            // Only labels named "TemplateBtn" are hidden; this template has none,
-                            // so other template types must supply them.
-                            if (label.Name != "TemplateBtn")
+                            // Only the side bar, named "BordenLbl" in every row template, is hidden.
+                            if (label.Name != "BordenLbl")
                             {
                                 continue;
                             }
