@@ -63,11 +63,11 @@ namespace TalmeLia.QingBiao.Control.Template
                             {
                                 if (item3 is DuiLabel)
                                 {
-                                    // Only labels named "DragableBorderLabel" are hidden on the
-                                    // other steps. This template's highlight bar is named
-                                    // BordenLbl, so a highlight shown on another step stays
-                                    // visible unless the names match.
-                                    if (((DuiLabel)item3).Name != "DragableBorderLabel")
+                                    // Only labels named "DragableBorderLabel" or "BordenLbl" are
+                                    // hidden on the other steps. This template's highlight bar is
+                                    // named BordenLbl, so a highlight shown on another step is
+                                    // hidden as well.
+                                    if (((DuiLabel)item3).Name != "DragableBorderLabel" && ((DuiLabel)item3).Name != "BordenLbl")
                                     {
                                         continue;
                                     }
