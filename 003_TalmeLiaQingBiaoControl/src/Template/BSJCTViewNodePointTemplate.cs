@@ -163,9 +163,9 @@ namespace TalmeLia.QingBiao.Control.Template
                             {
                                 z = label;
 
-                                // Only labels named "CX" are hidden; this template's own labels
-                                // carry other names and are left untouched.
-                                if (z.Name == "CX")
+                                // Only labels named "CX" or "BordenLbl" (the side bar) are hidden;
+                                // other labels are left untouched.
+                                if (z.Name == "CX" || z.Name == "BordenLbl")
                                 {
                                     z.Visible = false;
                                 }
