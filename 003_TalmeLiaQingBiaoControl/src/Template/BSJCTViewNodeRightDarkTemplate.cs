@@ -175,9 +175,9 @@ namespace TalmeLia.QingBiao.Control.Template
                         {
                             if (oTemplate is DuiLabel oLabel)
                             {
-                                // Load sets this label's Name to the node's Name, so this check
-                                // depends on the node names.
-                                if (oLabel.Name == "BSJCRightLbl")
+                                // The side bar keeps its designer Name, unlike the result label
+                                // that Load renames.
+                                if (oLabel.Name == "BordenLbl")
                                 {
                                     oLabel.Visible = false;
                                 }
