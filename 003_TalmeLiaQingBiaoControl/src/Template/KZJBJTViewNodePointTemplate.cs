@@ -161,7 +161,7 @@ namespace TalmeLia.QingBiao.Control.Template
                         DuiLabel dl = control as DuiLabel;
                         if (dl != null)
                         {
-                            if (dl.Name != "NormalLbl")
+                            if (dl.Name != "BordenLbl")
                             {
                                 continue;
                             }
