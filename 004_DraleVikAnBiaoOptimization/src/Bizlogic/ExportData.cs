@@ -15,8 +15,8 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
     public class ExportData
     {
         /// <summary>
-        /// Shared across calls: a second getDataSet call adds another table to the same DataSet,
-        /// and a repeated tablename makes Tables.Add throw.
+        /// Holds the DataSet built by the latest getDataSet call; each call starts a new one
+        /// containing only its own table.
         /// </summary>
         DataSet ds = new DataSet();
 
@@ -60,6 +60,7 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
                 dr["invalidPercentage"] = Convert.ToString(table.Rows[i]["invalidPercentage"]);
                 dt.Rows.Add(dr);
             }
+            ds = new DataSet();
             ds.Tables.Add(dt);
             return ds;
         }
