@@ -101,8 +101,8 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
         /// <summary>
         /// Runs on a worker thread; every UI change goes through the Invoke-based setters. When
         /// IsNeedFormat is set, each file is reformatted first and filePath and fileName are
-        /// pointed at the results, so the check that follows reads the new files. If an exception
-        /// closes the parent form, the method still goes on to the check.
+        /// pointed at the results, so the check that follows reads the new files. An exception
+        /// closes the parent form (if it is still open) and ends the method.
         /// </summary>
         public void CheckFormat()
         {
@@ -145,7 +145,10 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
                 {
                     Log.Write2LogFiles("强标模式格式化异常" + ex.Message + Environment.NewLine + ex.StackTrace);
                     ShowMessageForm("强标模式文件格式化出现异常" + ex.Message);
-                    Invoke(new Action(ParentForm.Close));
+                    Form parent = ParentForm;
+                    if (parent != null && !IsDisposed)
+                        Invoke(new Action(parent.Close));
+                    return;
                 }
             }
             // Passing false only shows the in-progress text and hides both buttons until the check
@@ -169,7 +172,10 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
             {
                 Log.Write2LogFiles("安标优化附件校验异常" + ex.Message + Environment.NewLine + ex.StackTrace);
                 ShowMessageForm("安标优化附件校验出现异常" + ex.Message);
-                Invoke(new Action(ParentForm.Close));
+                Form parent = ParentForm;
+                if (parent != null && !IsDisposed)
+                    Invoke(new Action(parent.Close));
+                return;
             }
 
             SetFinalCheckList();
