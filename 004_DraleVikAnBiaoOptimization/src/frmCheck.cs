@@ -131,18 +131,27 @@ namespace DraleVik.AnBiaoOptimization
             {
                 Log.Write2LogFiles("修正标题中目录所引起的错误:" + ex.Message + Environment.NewLine + ex.StackTrace);
                 this.ShowMessageForm("内部错误：" + ex.Message);
-                // Closes the window on the UI thread. The code after this block still runs with an
-                // empty folderPath.
+                // Closes the window on the UI thread and ends the check.
                 this.Invoke(new Action(this.Close));
+                return;
             }
-            foreach (CheckPoint point in lbCheckList.Items)
+            try
             {
-                if (point.Tag == null)
-                    continue;
-                if (point.picResult.Tag.Equals("NG"))
+                this.Invoke(new Action(() =>
                 {
-                    point.SetImage(2);
-                }
+                    foreach (CheckPoint point in lbCheckList.Items)
+                    {
+                        if (point.Tag == null)
+                            continue;
+                        if (point.picResult.Tag.Equals("NG"))
+                        {
+                            point.SetImage(2);
+                        }
+                    }
+                }));
+            }
+            catch
+            {
             }
             this.SetlblFinish(true);
             if (isCatalogNotice && IsNeedFormat)
@@ -535,11 +544,11 @@ namespace DraleVik.AnBiaoOptimization
                 picSearch.Image = Resources.search;
                 foreach (CheckPoint point in this.lbCheckList.Items)
                 {
-                    // Failed points are re-tagged "Verified" and their icon is reset. They are no
-                    // longer "OK", so a failure on re-check does not raise errorCount for them.
+                    // Failed points are re-tagged "OK" and their icon is reset, so a failure on
+                    // re-check raises errorCount for them again.
                     if (point.picResult.Tag.Equals("NG"))
                     {
-                        point.picResult.Tag = "Verified";
+                        point.picResult.Tag = FitTag;
                         point.SetImage(0);
                     }
                     else if (point.picResult.Tag.Equals("Yesr"))
