@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 
 namespace Alvorio.QB.QingBiaoBizlogic
 {
-    public class ImportExcel
+    public partial class ImportExcel
     {
         /// <summary>
         /// 工程经济标-清单项目量复核表-审查表1
