@@ -8,7 +8,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
     using System;
     using System.Data;
 
-    public class ImportExcel
+    public partial class ImportExcel
     {
         //Sheet 签发检查
         public DataTable Sheet_qfjc()
