@@ -93,16 +93,15 @@ namespace Alvorio.QB.QingBiaoBizlogic
             bool isImported = true;
             try
             {
-                // Any exception in the economic-check block is logged and swallowed, so execution
-                // still falls through to the anonymous-bid count and StartQingBiao returns true;
-                // only the explicit false returns below report failure.
+                // Any exception in the economic-check block is logged and StartQingBiao returns
+                // false, as do the explicit false returns below.
                 if (GlobalQingBiao.gPro.IsEcoCheck)
                 {
                     ImportProgressBar("省厅处理", 30, "");
                     isImported = ImportZB(_zbQDFile);
                     Log.Write2LogFiles("招标清单导入结束");
                     ImportProgressBar("导入投标清单", 40, "");
-                    isImported = ImportTB(_tbQDFile);
+                    isImported = ImportTB(_tbQDFile) && isImported;
                     Log.Write2LogFiles("投标清单导入结束");
                     // The control-price flag is true only when a path is given and the file exists
                     // on disk; a missing file silently skips that import and evaluates without a
@@ -111,13 +110,12 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     if (!string.IsNullOrEmpty(_kzjQDFile) && File.Exists(_kzjQDFile))
                     {
                         ImportProgressBar("计算评标基准", 50, "");
-                        isImported = ImportKZJ(_kzjQDFile);
+                        isImported = ImportKZJ(_kzjQDFile) && isImported;
                         isHasKZZK = true;
                         Log.Write2LogFiles("控制价清单导入结束");
                     }
-                    // isImported holds only the result of the last import attempted: the
-                    // control-price import when that file exists, otherwise the bid import. A
-                    // failed tender import on its own does not stop the run here.
+                    // isImported is true only when every import attempted succeeded, so a
+                    // failed tender import stops the run here.
                     if (!isImported)
                     {
                         return false;
@@ -146,6 +144,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             catch (Exception err)
             {
                 Log.Write2LogFiles("清标过程异常：" + err.Message + Environment.NewLine + err.StackTrace);
+                return false;
             }
 
             // The anonymous-bid error count is reset to zero on every run, whether or not the
@@ -164,8 +163,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 Log.Write2LogFiles("暗标检查异常：" + err.Message + Environment.NewLine + err.StackTrace);
             }
 
-            // This is reached after either check block throws, so the progress bar shows 100% and
-            // the form is switched even when a step failed with an exception.
+            // This is reached after the anonymous-bid check block throws, so the progress bar shows
+            // 100% and the form is switched even when that step failed with an exception.
             ImportProgressBar("投标清单解析完成", 100, "");
             formControlShow.SetFormShow(_showForm, 1);
             return true;
