@@ -213,10 +213,9 @@ namespace Alvorio.QB.QingBiaoBizlogic
             }
             catch (Exception ex)
             {
-                // An exception anywhere above is only logged. The method then continues to the
-                // collusion count and returns true, so the caller cannot tell a failed run from a
-                // good one.
+                // An exception anywhere above is logged and the run is reported as failed.
                 Log.Write2LogFiles("清标异常:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                return false;
             }
             // The error count is zeroed before the technical check so that a skipped or failed
             // count leaves 0, not the previous run's figure.
@@ -369,6 +368,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             catch (Exception ex)
             {
                 Log.Write2LogFiles("汇总表清标异常:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                return false;
             }
             GlobalQingBiao.gDate.AnBiaoInfo.ErrCnt = 0;
             try
