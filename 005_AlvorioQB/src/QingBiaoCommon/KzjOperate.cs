@@ -136,10 +136,10 @@ namespace Alvorio.QB.QingBiaoCommon
                 byte[] file_content = drv["fileContent"] as byte[];
                 chapterFileName = drv["fileName"].ToString();
                 // Every "vbs" in the name is replaced, not just the extension. The .xml test below
-                // still checks the unreplaced name.
+                // checks the replaced name.
                 chapterFileName = chapterFileName.Replace("vbs", "xml");
 
-                if (Path.GetExtension(drv["fileName"].ToString()) == ".xml")
+                if (Path.GetExtension(chapterFileName) == ".xml")
                 {
                     chapterFileName = tempPath + "\\" + chapterFileName;
                     if (!IsInsideFolder(tempPath, chapterFileName))
