@@ -163,10 +163,8 @@ namespace Alvorio.QB.QingBiaoCommon
             MatchCollection matchCollection = regex.Matches(text);
             if (matchCollection.Count != 0)
             {
-                // The pattern has no group named "code", so Groups["code"] resolves to an
-                // unmatched group whose Value is an empty string; the captured text is in
-                // Groups[1].
-                return matchCollection[0].Groups["code"].Value;
+                // The captured text is in Groups[1].
+                return matchCollection[0].Groups[1].Value;
             }
             return "";
         }
@@ -296,6 +294,10 @@ namespace Alvorio.QB.QingBiaoCommon
                 conn.Open();
             }
             catch (InvalidOperationException)
+            {
+                return false;
+            }
+            catch (System.Data.OleDb.OleDbException)
             {
                 return false;
             }
