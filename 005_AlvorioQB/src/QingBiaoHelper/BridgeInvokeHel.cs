@@ -334,7 +334,7 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             string result;
             Service_GetCurrentTimeStamp service = new Service_GetCurrentTimeStamp(new Dictionary<string, object>());
-            if (service.GetTask().Result)
+            if (service.GetTask().Result || string.IsNullOrEmpty(service.TimeStamp))
             {
                 TimeSpan span = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 long milliseconds = Convert.ToInt64(span.TotalMilliseconds);
