@@ -102,9 +102,9 @@ namespace Alvorio.QB.QingBiaoHelper
                 for (int i = 0; i < dataView.Table.Rows.Count; i++)
                 {
                     object[] tempS = dataView.Table.Rows[i].ItemArray;
-                    // Dictionary.Add throws on a repeated T_Name; the catch below then logs it and
+                    // Dictionary.Add throws on a repeated T_Code; the catch below then logs it and
                     // the whole load returns false.
-                    dicErrorTypeCode.Add(tempS[1].ToString(), tempS[0].ToString());
+                    dicErrorTypeCode.Add(tempS[0].ToString(), tempS[1].ToString());
                 }
 
                 //获取清标-查询模块
@@ -353,14 +353,13 @@ namespace Alvorio.QB.QingBiaoHelper
         public static void GetQingBiaoCsfHj(Database db, DbConnection conn, string AreaCode)
         {
             string gfStr = GetZj(QingBiaoCommonHelper.GetZjcs(AreaCode, "CSFYJSFF", "JS0002", db, conn), db, "准入费_GF");
-            // Convert.ToDecimal throws on the empty string that GetCSFHJ returns for a null or
-            // empty result.
-            decimal gfDecimal = Convert.ToDecimal(gfStr);
+            // The empty string that GetCSFHJ returns for a null or empty result is read as 0.
+            decimal gfDecimal = string.IsNullOrEmpty(gfStr) ? 0 : Convert.ToDecimal(gfStr);
             // The display list gets the GF value, the ZF value, then the deviation, in that order.
             GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(gfStr);
 
             string zfStr = GetZj(QingBiaoCommonHelper.GetZjcs(AreaCode, "CSFYJSFF", "JS0002", db, conn), db, "准入费_ZF");
-            decimal zfdecimal = Convert.ToDecimal(zfStr);
+            decimal zfdecimal = string.IsNullOrEmpty(zfStr) ? 0 : Convert.ToDecimal(zfStr);
             GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(zfStr);
 
             if (zfdecimal != 0)
@@ -654,7 +653,7 @@ namespace Alvorio.QB.QingBiaoHelper
         {
             try
             {
-                string sql = "select distinct MeasureItemId,DanWeiGCNO from Alvorio_KzjBj_DanjiaFandaB where type='PrjSummary' and Copyfrom='2'";
+                string sql = "select distinct MeasureItemId,DanWeiGCNO,DanWeiGCName,MeasureItemName,Xmtz,ZongHeUnitPrice from Alvorio_KzjBj_DanjiaFandaB where type='PrjSummary' and Copyfrom='2'";
                 var ds = GetDataTable(db, sql);
                 // Measure rows are numbered from 1 in query order.
                 int row_ID = 1;
