@@ -98,15 +98,14 @@ namespace Program.Tests
         }
 
         // Job 2: the check runs QBPrepare on its worker thread. The file-type step reads hidden strings, so no file is
-        // unpacked; past the library folder (empty) the old engine, loaded from its plug-in, gets no tender bill: it says
-        // so and the window closes.
+        // unpacked and the check stops there: it says so and the window closes.
         [Fact]
         public void Process_RunsTheCheck_AndShowsWhyItStopped()
         {
             DSkinForm host = new DSkinForm();
             QingBiaoProcess process = new QingBiaoProcess(Path.Combine(dir, "tb.xml"), Path.Combine(dir, "zb.xml"), "320299", host, host);
             List<string> said = Dialogs(() => process.ShowDialog(), process);
-            Assert.StartsWith("MessageForm:导入招标清单异常！！错误信息：Empty file name is not legal.", said.Single());
+            Assert.Equal("MessageForm:准备招投标文件失败！", said.Single());
             Assert.False(process.Visible);
         }
 

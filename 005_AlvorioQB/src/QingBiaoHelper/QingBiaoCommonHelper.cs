@@ -86,8 +86,12 @@ namespace Alvorio.QB.QingBiaoHelper
             {
                 //准备招投标文件
                 Dictionary<string, string> prepareRlt = PrepareZBTBBDFile(_zbFilePath, _tbFilePath, _kzjFilePath, _projectType, true);
-                // The prepare result is not checked for success. On failure these three entries
-                // are still present but empty, so the indexers do not throw.
+                // On failure the three path entries are empty, so the run stops here.
+                if (prepareRlt[QBConfigHelper.Is_Success_Key] != QBConfigHelper.Is_Success_True)
+                {
+                    ShowMessage("准备招投标文件失败！");
+                    return false;
+                }
                 zbFilePath = prepareRlt[QBConfigHelper.ZBFilePath];
                 tbFilePath = prepareRlt[QBConfigHelper.TBFilePath];
                 kzjFilePath = prepareRlt[QBConfigHelper.KZJFilePath];
