@@ -117,6 +117,7 @@ namespace Alvorio.QB.ZLGLCommon
             {
                 Image returnImage = Image.FromStream(ms);
                 ms.Flush();
+                ms = null; //图片存续期间需保持流打开
 
                 return returnImage;
             }
@@ -386,8 +387,8 @@ namespace Alvorio.QB.ZLGLCommon
             {
                 HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(Url);
                 WebResponse httpResponse = (WebResponse)httpRequest.GetResponse();
-                SaveBinaryFile(httpResponse, FileName);    //存储为二进制文件
-                ContentLength = httpResponse.ContentLength;
+                if (SaveBinaryFile(httpResponse, FileName))    //存储为二进制文件
+                    ContentLength = httpResponse.ContentLength;
             }
             catch (Exception)
             {
