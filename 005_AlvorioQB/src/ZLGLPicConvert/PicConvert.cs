@@ -95,9 +95,11 @@ namespace Alvorio.QB.ZLGLPicConvert
                         else
                         {
                             // bzPicsFolder is joined as a plain string, so it must end with a path
-                            // separator. Two sources with the same file name map to the same temp
-                            // path, and the later one overwrites the earlier.
+                            // separator. A source sharing an earlier one's file name also gets its
+                            // index, so its temp copy does not overwrite the earlier one.
                             p2 = bzPicsFolder + "tmp_" + Path.GetFileName(dFile);
+                            if (Array.IndexOf(files, p2, 0, i) >= 0)
+                                p2 = bzPicsFolder + "tmp_" + i + "_" + Path.GetFileName(dFile);
                             CompressImageToSameWidth(img, p2, dWidth, dHeight);
                             files[i] = p2;
                         }
