@@ -99,8 +99,8 @@ namespace DraleVik.Forms.CXK
             result[5] = "&token=";
 
             result[0] = url;
-            result[2] = dwName;
-            result[4] = shellNo;
+            result[2] = shellNo;
+            result[4] = dwName;
             result[6] = token;
 
             string result2022 = String.Concat(result);
