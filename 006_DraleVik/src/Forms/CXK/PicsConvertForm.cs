@@ -314,9 +314,20 @@ namespace DraleVik.Forms.CXK
             foreach (DSkin.Controls.DSkinGridListRow row in gridFileList.Rows)
             {
                 string thispic = row.Cells[1].Value.ToString();
+                System.Drawing.Image loaded;
+                try
+                {
+                    loaded = System.Drawing.Image.FromFile(thispic);
+                }
+                catch (Exception Ex)
+                {
+                    new Alvorio.CommonUI.Forms.MessageForm("转换过程出现异常！", 3).ShowDialog();
+                    Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("转换过程出现异常：" + Ex.Message + Environment.NewLine + Ex.StackTrace);
+                    return;
+                }
                 // The using block disposes each image so the file is not held open while the
                 // converter reads it afterwards.
-                using (System.Drawing.Image img = System.Drawing.Image.FromFile(thispic))
+                using (System.Drawing.Image img = loaded)
                 {
                     if (img.HorizontalResolution < minDpi || img.VerticalResolution < minDpi)
                     {
@@ -445,7 +456,18 @@ namespace DraleVik.Forms.CXK
             foreach (DSkin.Controls.DSkinGridListRow row in gridFileList.Rows)
             {
                 string thispic = row.Cells[1].Value.ToString();
-                using (System.Drawing.Image img = System.Drawing.Image.FromFile(thispic))
+                System.Drawing.Image loaded;
+                try
+                {
+                    loaded = System.Drawing.Image.FromFile(thispic);
+                }
+                catch (Exception Ex)
+                {
+                    new Alvorio.CommonUI.Forms.MessageForm("转换过程出现异常！", 3).ShowDialog();
+                    Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("转换过程出现异常：" + Ex.Message + Environment.NewLine + Ex.StackTrace);
+                    return;
+                }
+                using (System.Drawing.Image img = loaded)
                 {
                     if (img.HorizontalResolution < minDpi || img.VerticalResolution < minDpi)
                     {
