@@ -215,9 +215,10 @@ namespace DraleVik.Forms.Common
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // The cast assumes a mouse-raised click; a keyboard-triggered Click would pass a plain
-            // EventArgs and throw InvalidCastException.
-            if (((MouseEventArgs)e).Button == MouseButtons.Left)
+            // A keyboard-triggered Click passes a plain EventArgs and closes as well; a mouse click
+            // closes only with the left button.
+            MouseEventArgs me = e as MouseEventArgs;
+            if (me == null || me.Button == MouseButtons.Left)
             {
                 this.Close();
             }
