@@ -153,10 +153,10 @@ public class P006Tests
         string command = Path.Combine(key, "shell", "open", "command", "values.xml");
 
         Assert.Equal(0, RunProgram("install", registry));
-        Assert.Contains("DraleVik.exe %1", File.ReadAllText(command));
-        File.WriteAllText(command, File.ReadAllText(command).Replace("DraleVik.exe %1", "Old.exe %1"));
+        Assert.Contains("DraleVik.exe\" \"%1\"", WebUtility.HtmlDecode(File.ReadAllText(command)));
+        File.WriteAllText(command, File.ReadAllText(command).Replace("DraleVik.exe", "Old.exe"));
         Assert.Equal(0, RunProgram("install", registry));
-        Assert.Contains("Old.exe %1", File.ReadAllText(command));
+        Assert.Contains("Old.exe\" \"%1\"", WebUtility.HtmlDecode(File.ReadAllText(command)));
         Assert.Equal(0, RunProgram("uninstall", registry));
         Assert.False(Directory.Exists(key));
     }

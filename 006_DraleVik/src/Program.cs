@@ -62,9 +62,9 @@ namespace DraleVik
                     key = key.CreateSubKey("shell");
                     key = key.CreateSubKey("open");
                     key = key.CreateSubKey("command");
-                    // The executable path is not quoted. The "%1" placeholder passes the opened
+                    // The executable path and the "%1" placeholder are quoted. The placeholder passes the opened
                     // item to Main as args.
-                    key.SetValue("", ((string)ExePath + " %1"));
+                    key.SetValue("", ("\"" + (string)ExePath + "\" \"%1\""));
                 }
             }
             catch (Exception exception)
