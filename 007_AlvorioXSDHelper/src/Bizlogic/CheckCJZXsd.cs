@@ -106,8 +106,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            errorMsg += ex.Message + "；";
                         }
                         finally
                         {
@@ -139,8 +140,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            errorMsg += ex.Message + "；";
                         }
                         finally
                         {
@@ -188,8 +190,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            errorMsg += ex.Message + "；";
                         }
                         finally
                         {
@@ -221,8 +224,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            errorMsg += ex.Message + "；";
                         }
                         finally
                         {
