@@ -129,9 +129,8 @@ namespace Alvorio.XSDHelper.Bizlogic
                 }
                 catch
                 {
-                    // Files that cannot be opened, for example because they are locked, are
-                    // skipped without notice.
-                    continue;
+                    zipOutputStream.Close();
+                    throw;
                 }
                 try
                 {
@@ -160,6 +159,14 @@ namespace Alvorio.XSDHelper.Bizlogic
                 }
                 catch
                 {
+                    try
+                    {
+                        zipOutputStream.Close();
+                    }
+                    catch
+                    {
+                    }
+                    throw;
                 }
                 finally
                 {
@@ -322,6 +329,10 @@ namespace Alvorio.XSDHelper.Bizlogic
                             {
                                 Directory.CreateDirectory(directoryName);
                             }
+                            if (Path.GetFileName(text2) == string.Empty)
+                            {
+                                continue;
+                            }
                             FileStream fileStream = File.Create(text2);
                             try
                             {
@@ -344,6 +355,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                             }
                             catch
                             {
+                                throw;
                             }
                             finally
                             {
@@ -508,9 +520,10 @@ namespace Alvorio.XSDHelper.Bizlogic
             zipClass.License("XCEED-LICENSE-KEY-PLACEHOLDER");
             zipClass.ZipFilename = ZipFile;
             zipClass.FilesToProcess = "";
-            // The contents are listed with an empty file filter before the real filter is set; the
-            // result is not checked.
+            // The contents are listed with an empty file filter before the real filter is set.
             xcdError listResult = zipClass.ListZipContents();
+            if (listResult != xcdError.xerSuccess)
+                throw new IOException(listResult.ToString());
             zipClass.UnzipToFolder = PathTo;
             zipClass.FilesToProcess = FileName;
             zipClass.ProcessSubfolders = false;
@@ -524,9 +537,9 @@ namespace Alvorio.XSDHelper.Bizlogic
             zipClass.SkipIfOlderVersion = false;
             zipClass.EncryptionPassword = password;
 
-            // The error code returned by Unzip is not checked, so a wrong password or a missing
-            // file is not reported to the caller.
             xcdError e = zipClass.Unzip();
+            if (e != xcdError.xerSuccess)
+                throw new IOException(e.ToString());
         }
         #endregion
     }
