@@ -61,6 +61,13 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 // the subtraction operator, so "2*-3" is not read as a negative number.
                 if (char.IsNumber(c) || (Pocl == 0 && c == '-') || (Pocl > 0 && c == '-' && Expression[Pocl - 1] == '('))
                 {
+                    if (c == '-' && (Pocl + 1 >= Expression.Length || (!char.IsNumber(Expression[Pocl + 1]) && Expression[Pocl + 1] != '.')))
+                    {
+                        postfix = postfix + "0|";
+                        mStack.Push("-");
+                        Pocl++;
+                        continue;
+                    }
                     postfix = postfix + GetNum(Expression, ref Pocl) + "|";
                     continue;
                 }
@@ -99,12 +106,13 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 // A named term runs up to the next tab, newline, comma, semicolon, full stop or
                 // '-' from this set; '+', '*', '/' and ')' do not end it.
                 Regex reg = new Regex("[-\u0009\u3002\u002C\u000a\u000d\uff0c\uff1b]");
-                string tempstr = reg.Match(Expression, Pocl).Value;
+                Match delim = reg.Match(Expression, Pocl);
+                string tempstr = delim.Success ? Expression.Substring(Pocl, delim.Index - Pocl + 1) : "";
                 if (string.IsNullOrEmpty(tempstr))
                 {
                     // With no delimiter ahead, the term runs to the end; the padding space is
                     // removed again by the trailing-character trim below.
-                    tempstr = Expression + " ";
+                    tempstr = Expression.Substring(Pocl) + " ";
                 }
                 // If the span up to the delimiter holds '(', the term is taken through its
                 // matching ')' so a bracketed argument list stays one token.
