@@ -124,7 +124,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                         gzipOutputStream.Write(buffer, 0, buffer.Length);
                     }
                 }
-                catch { }
+                catch { throw; }
                 position++;
             }
             // 清空缓冲区、关闭流
@@ -287,7 +287,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                                         }
                                     }
                                 }
-                                catch { }
+                                catch { throw; }
                             }
                         }
 
@@ -462,6 +462,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
             objUnzip.FilesToProcess = "";
             // 获取zip档的一些信息(获取zip文档列表)     
             XceedZipLib.xcdError y = objUnzip.ListZipContents();
+            if (y != XceedZipLib.xcdError.xerSuccess)
+                throw new IOException(y.ToString());
             // 设定要解压缩到的路径
             objUnzip.UnzipToFolder = PathTo;
             //解压单个文件FilesToProcess配置
@@ -483,6 +485,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
 
             //开始解压
             XceedZipLib.xcdError x = objUnzip.Unzip();
+            if (x != XceedZipLib.xcdError.xerSuccess)
+                throw new IOException(x.ToString());
         }
         #endregion
     }
