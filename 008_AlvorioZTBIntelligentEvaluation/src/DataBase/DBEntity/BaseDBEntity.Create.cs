@@ -242,9 +242,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             {
                 stringBuilder.Append(" where ");
                 stringBuilder.Append(sSqlWhere);
-                // The trailing " and " expects at least one parameter to follow. With a filter and
-                // no parameters the text ends in " and ", which is not valid SQL.
-                stringBuilder.Append(" and ");
+                // The trailing " and " is added only when at least one parameter follows.
+                if (p_lstCmdParameter.Length > 0)
+                {
+                    stringBuilder.Append(" and ");
+                }
             }
             // The parameters are copied into a local dictionary so that the record's own changed
             // fields are not touched.
