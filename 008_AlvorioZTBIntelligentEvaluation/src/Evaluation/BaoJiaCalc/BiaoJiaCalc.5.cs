@@ -125,9 +125,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                     countRow += 2;
                 }
                 dValue = countRow == 0 ? 0 : countAverage / countRow;
-                // Divides by the average, so this throws DivideByZeroException when the average is
-                // zero.
-                dValue = dValue / average;
+                // Divides by the average; a zero average yields 0 without dividing.
+                dValue = average == 0 ? 0 : dValue / average;
             }
             else if (IsEqual(fname, "ZhuanYongPingBiaoHan"))
             {
