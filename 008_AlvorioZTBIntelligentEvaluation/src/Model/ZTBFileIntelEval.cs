@@ -110,11 +110,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Model
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    // Rethrowing with "throw ex" resets the stack trace. Any failure, such as a
-                    // missing temp root, reaches the caller after the imports have already run.
-                    throw ex;
+                    // The cleanup is optional. Any failure, such as a missing temp root, is
+                    // ignored so the evaluation still completes after the imports have run.
                 }
    
         }
