@@ -24,7 +24,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         {
             // Selects bidders of every section whose workflow code is '004'; no filter by the
             // current section is applied.
-            string sql = "select DanweiGuid,DanWeiName,EndBiaoShuDate,TBMakeMacAddress,CreateGuid from QB_T_ShenBaoInfo where BiaoDuanGuid in (select distinct BiaoDuanGuid from QB_T_WorkFlowStart where WorkFlowCode='004')";
+            string sql = "select DanweiGuid,DanWeiName,EndBiaoShuDate,TBMakeMacAddress,CreateGuid,BiaoDuanGuid from QB_T_ShenBaoInfo where BiaoDuanGuid in (select distinct BiaoDuanGuid from QB_T_WorkFlowStart where WorkFlowCode='004')";
             DataView dv = ztbHelper.DBOptBase.ExecuteDataView(sql);
             return dv;
         }
@@ -37,7 +37,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         {
             // Distinct rows per owner, section and agency; when several remain, only the first is
             // used below.
-            string sql = "select distinct JianSheDanWei,BiaoDuanName,BiaoDuanNo,DaiLiName,PrjName from QB_T_WorkFlowStart where WorkFlowCode='004'";
+            string sql = "select distinct JianSheDanWei,BiaoDuanName,BiaoDuanNo,DaiLiName,PrjName,BiaoDuanGuid from QB_T_WorkFlowStart where WorkFlowCode='004'";
             DataView dv = ztbHelper.DBOptBase.ExecuteDataView(sql);
             return dv;
         }
@@ -62,8 +62,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 entity.CreateGuid = dv1[0]["CreateGuid"].ToString();
             }
             DataView dv2 = GetBidFeatureDataView2();
-            // Owner and agency fields come from a separate query, so they need not belong to the
-            // same section as the bidder above.
+            if (dv1.Count > 0)
+            {
+                dv2.RowFilter = "BiaoDuanGuid = '" + dv1[0]["BiaoDuanGuid"].ToString().Replace("'", "''") + "'";
+            }
+            // Owner and agency fields come from a separate query, limited to the section of the
+            // bidder above when one was found.
             if (dv2.Count > 0)
             {
                 entity.JianSheDanWei = dv2[0]["JianSheDanWei"].ToString();
