@@ -48,11 +48,14 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 }
             });
 
-            // Only the first bidder returned is queried; with no bidders the result is an empty
+            // Every bidder returned is queried; with no bidders the result is an empty
             // list and no request is sent.
             if (allEnterprises.Count > 0)
             {
-                badBehaviorInfo = this.GetBadBehaviorInfo(allEnterprises[0].DanWeiName);
+                foreach (var enterprise in allEnterprises)
+                {
+                    badBehaviorInfo.AddRange(this.GetBadBehaviorInfo(enterprise.DanWeiName));
+                }
                 // Numbers start at 1 in service order, so three records get 1, 2 and 3.
                 for (int i = 0; i < badBehaviorInfo.Count; i++)
                 {
