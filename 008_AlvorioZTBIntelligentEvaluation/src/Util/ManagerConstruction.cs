@@ -84,7 +84,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 if (pmName != "")
                     r = GetPMProjectsInfo(companyName, pmName);
             }
-            catch { }
+            catch { throw; }
             // Xu is numbered from 1 in the order the service returned the projects, counting only
             // the ones kept.
             for (int i = 0; i < r.Count; i++)
