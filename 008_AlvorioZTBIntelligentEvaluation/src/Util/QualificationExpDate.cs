@@ -252,8 +252,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 }
             }
 
-            // With no date match, expDate stays at DateTime's default, so the result is 0001-01-01
-            // and IfOutDate becomes true.
+            // With no date match, the expiry date is left empty so the entry is filtered out.
+            if (m.Count == 0)
+            {
+                qualificationInfo.ZiZhiExpDate = "";
+                return qualificationInfo;
+            }
             qualificationInfo.ZiZhiExpDate = expDate.ToString("yyyy-MM-dd");
             // The date is compared at day precision against the current local time, so a
             // certificate expiring today already counts as expired.
