@@ -168,9 +168,9 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
             //建筑费-人工费+材料费+机械费
             if (QingBiaoCfgTL.JscwJRGXMFYZJError)
             {
-                // Only the labour column is summed here. The rows counted depend entirely on
+                // The labour, material and machine columns are summed here. The rows counted depend entirely on
                 // JscwJRGXMFYZJErrorConfig1.
-                SumTotalPrice = ToDecimal(ExecuteToString("select isnull(sum(LaborUnitPrice*FWHJ),0) from T_PingBiao_Eval_ECData where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "'" + " and " + JscwJRGXMFYZJErrorConfig1), 0);
+                SumTotalPrice = ToDecimal(ExecuteToString("select isnull(sum((LaborUnitPrice+MaterialUnitPrice+MachineUnitPrice)*FWHJ),0) from T_PingBiao_Eval_ECData where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "'" + " and " + JscwJRGXMFYZJErrorConfig1), 0);
                 TotalPrice = ToDecimal(ExecuteToString("select isnull(SUM(HJ),0) from T_PingBiao_Evla_JSCW_JZZGC where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' and " + JscwJRGXMFYZJErrorConfig2), 0);
                 //总费用 与清单的差值 大于 误差值
                 if (IsPriceError(SumTotalPrice, TotalPrice))
@@ -251,11 +251,11 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
             if (QingBiaoCfgTL.JscwQDZJ)
             {
                 StringBuilder sbZJ = new StringBuilder();
-                // The aggregates are mixed with ungrouped columns in a query that has no GROUP BY.
-                // The server returns at most one row, or rejects the query, depending on the
-                // database.
+                // The aggregates are grouped by the remaining selected columns, so one row is
+                // returned per group.
                 sbZJ.Append("select sum(TotalPrice) as TotalPrice1,sum(UnitPrice*QDSL) as TotalPrice2, BID, RowFilter ,Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,sum(Quantity) as Quantity ,UnitPrice,LaborUnitPrice,MaterialUnitPrice,MachineUnitPrice,OverheadUnitPrice,Profit");
                 sbZJ.Append(" from T_PingBiao_Eval_GongCheng where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='"+SqlText(DanWeiGCNo)+"'");
+                sbZJ.Append(" group by BID,RowFilter,Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,UnitPrice,LaborUnitPrice,MaterialUnitPrice,MachineUnitPrice,OverheadUnitPrice,Profit");
                 MathErrorDV = ExecuteDataView(sbZJ.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
                 {
@@ -274,6 +274,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 StringBuilder sbCSXM1JE = new StringBuilder();
                 sbCSXM1JE.Append("select sum(LaborMaterialMachineTotalPrice) as TotalPrice1, BID, RowFilter , Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,sum(Quantity) as Quantity,CLF,ZZF,JXF,QTF");
                 sbCSXM1JE.Append(" from T_PingBiao_Eval_GongCheng where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' and "+JscwCSXM1JEConfig);
+                sbCSXM1JE.Append(" group by BID,RowFilter,Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,CLF,ZZF,JXF,QTF");
 
                 MathErrorDV = ExecuteDataView(sbCSXM1JE.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
@@ -292,6 +293,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 StringBuilder sbCSXM2HJ = new StringBuilder();
                 sbCSXM2HJ.Append("select sum(LaborMaterialMachineTotalPrice) as TotalPrice1,sum(Quantity)*(CLF+ZZF+JXF+QTF) as TotalPrice2, BID, RowFilter , Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,sum(Quantity) as Quantity,CLF,ZZF,JXF,QTF");
                 sbCSXM2HJ.Append(" from T_PingBiao_Eval_GongCheng where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' ");
+                sbCSXM2HJ.Append(" group by BID,RowFilter,Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,CLF,ZZF,JXF,QTF");
                 MathErrorDV = ExecuteDataView(sbCSXM2HJ.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
                 {
@@ -309,6 +311,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 StringBuilder sbJRGXMHJ = new StringBuilder();
                 sbJRGXMHJ.Append("select sum(LaborMaterialMachineTotalPrice) as TotalPrice1,CLF*sum(Quantity) as TotalPrice2, BID, RowFilter , Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,sum(Quantity) as Quantity,CLF,ZZF,JXF,QTF");
                 sbJRGXMHJ.Append("  from T_PingBiao_Eval_Ecdata where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' ");
+                sbJRGXMHJ.Append(" group by BID,RowFilter,Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,CLF,ZZF,JXF,QTF");
                 
                 MathErrorDV = ExecuteDataView(sbJRGXMHJ.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
@@ -332,6 +335,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 sbZGJCLHJ.Append(" from T_PingBiao_Eval_ClBb as cb ");
                 sbZGJCLHJ.Append(" left join T_PingBiao_Evla_JSCW_ZB as zb on zb.bduan=cb.biaoduanguid and zb.dwguid=cb.danweiguid and zb.dwgcno=cb.danweigcno");
                 sbZGJCLHJ.Append(" where cb.BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and cb.DanWeiGuid='" + SqlText(DanWeiGuid) + "' and cb.DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' ");
+                sbZGJCLHJ.Append(" group by cb.BID,cb.RowFilter,cb.Formula,cb.TSXX,cb.ErrorDW,cb.CalTotalPrice,cb.ISTiaoZheng,cb.ErrorType,cb.TiaoZhengPrice,cb.Name,cb.Unit");
                 
                 MathErrorDV = ExecuteDataView(sbZGJCLHJ.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
@@ -356,6 +360,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 sbJGCLHJ.Append(" from T_PingBiao_Eval_ClBb as cb ");
                 sbJGCLHJ.Append(" left join T_PingBiao_Evla_JSCW_JZZGCHJ as zb on zb.bduan=cb.biaoduanguid and zb.dwguid=cb.danweiguid and zb.dwgcno=cb.danweigcno");
                 sbJGCLHJ.Append(" where cb.BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and cb.DanWeiGuid='" + SqlText(DanWeiGuid) + "' and cb.DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' ");
+                sbJGCLHJ.Append(" group by cb.BID,cb.RowFilter,cb.Formula,cb.TSXX,cb.ErrorDW,cb.CalTotalPrice,cb.ISTiaoZheng,cb.ErrorType,cb.TiaoZhengPrice,cb.Name,cb.Unit");
                 
                 MathErrorDV = ExecuteDataView(sbJGCLHJ.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
