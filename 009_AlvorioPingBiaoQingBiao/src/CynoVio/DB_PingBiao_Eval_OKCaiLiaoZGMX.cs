@@ -195,11 +195,12 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 string RightContent = "";//正确值
                 string ErrorCount = "";
                 //形，2.名称检查 - 增加或删除的清单
-                if (QingBiaoCfgTL.ZgclDuoXiang && !lstZBItemGC.ContainsKey(kv.Key))
+                if (!lstZBItemGC.ContainsKey(kv.Key))
                 {
                     //插入报错表
-                    InsertError_OtherItem(ref dtError, BiaoDuanGuid, kv.Value.DanWeiGCNO, kv.Value.DanWeiGCName, DanWeiGuid, DanWeiName, kv.Value.Clbh,
-                       kv.Value.Mc, "", "", 1, 0.00M, "限时30分钟内修改完成，逾期按" + (int)QingBiaoCfgTL.FanHeZGMXKouJin + "%倍数扣款", "投材料平台未跟踪", "TAIZHANG_WEIGENZONG", kv.Value.Row_ID);
+                    if (QingBiaoCfgTL.ZgclDuoXiang)
+                        InsertError_OtherItem(ref dtError, BiaoDuanGuid, kv.Value.DanWeiGCNO, kv.Value.DanWeiGCName, DanWeiGuid, DanWeiName, kv.Value.Clbh,
+                           kv.Value.Mc, "", "", 1, 0.00M, "限时30分钟内修改完成，逾期按" + (int)QingBiaoCfgTL.FanHeZGMXKouJin + "%倍数扣款", "投材料平台未跟踪", "TAIZHANG_WEIGENZONG", kv.Value.Row_ID);
                     // An extra item has no tender row to compare against, so the field checks
                     // below are skipped; without this, lstZBItemGC[kv.Key] would throw.
                     continue;
@@ -238,9 +239,8 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                     ErrorCount += "[\"" + ComFunction.FormatXiaoShuCount(Dj, 2) + "\"],";
                 }
 
-                // Six characters are cut off the end whenever the text ends with a comma, so a
-                // field name shorter than five characters is also partly removed.
-                if (ErrorContent.EndsWith(",")) ErrorContent = ErrorContent.Substring(0, ErrorContent.Length - 6);
+                // The trailing comma is cut off the end whenever the text ends with one.
+                if (ErrorContent.EndsWith(",")) ErrorContent = ErrorContent.Substring(0, ErrorContent.Length - 1);
 
                 // ErrorNum counts the pieces after splitting on commas, so "材料名称,单位" counts as 2.
                 if (ErrorContent != "")
