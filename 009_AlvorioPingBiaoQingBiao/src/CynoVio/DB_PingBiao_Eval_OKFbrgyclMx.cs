@@ -76,11 +76,14 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				itemMsg = "";
 				editItemMsg = "";
 				editItemValue = "";
-				// When the extra-item check is switched off, an unmatched key falls into the else
-				// branch and the tender lookup there throws KeyNotFoundException.
-				if (QingBiaoCfgTL.JgclDuoXiang && !items_ZB.ContainsKey(current2.Key))
+				// When the extra-item check is switched off, an unmatched key is skipped and is
+				// not compared field by field.
+				if (!items_ZB.ContainsKey(current2.Key))
 				{
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, current2.Value.Mc, "", 1, default(decimal), "多", "加工材料多项", "多项错误", current2.Value.Row_ID);
+					if (QingBiaoCfgTL.JgclDuoXiang)
+					{
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, current2.Value.Mc, "", 1, default(decimal), "多", "加工材料多项", "多项错误", current2.Value.Row_ID);
+					}
 				}
 				else
 				{
@@ -112,17 +115,15 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 						editItemMsg = editItemMsg + "【单价错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[current2.Key].Dj), 2) + "；错写：";
 						editItemValue = editItemValue + "单价,清单写" + ComFunction.FormatXiaoShuCount(Dj, 2) + ";";
 					}
-					// itemMsg only ever ends in a comma, so this branch never runs and the
-					// trailing comma is kept.
-					if (itemMsg.EndsWith(";"))
+					// itemMsg only ever ends in a comma, which is stripped here.
+					if (itemMsg.EndsWith(","))
 					{
 						itemMsg = itemMsg.Substring(0, itemMsg.Length - 1);
 					}
 					if (itemMsg != "")
 					{
-						// Because of the trailing comma the split yields one empty entry more than
-						// there are fields: a name and a price error give "名称,单价," and an error
-						// count of 3.
+						// The split yields one entry per field: a name and a price error give
+						// "名称,单价" and an error count of 2.
 						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
 						{
 							','
