@@ -105,11 +105,10 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 						editItemMsg = editItemMsg + "【暂定数量错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[current3.Key].ZdSl), 2) + "；错写：";
 						editItemValue = editItemValue + "暂定数量,清单写" + ComFunction.FormatXiaoShuCount(dZdSl, 2) + ";";
 					}
-					// itemMsg ends in a comma, never a semicolon, so this cut of two characters
-					// does not run.
-					if (itemMsg.EndsWith(";"))
+					// itemMsg ends in a comma, and this cut of one character removes it.
+					if (itemMsg.EndsWith(","))
 					{
-						itemMsg = itemMsg.Substring(0, itemMsg.Length - 2);
+						itemMsg = itemMsg.Substring(0, itemMsg.Length - 1);
 					}
 					if (!(itemMsg == ""))
 					{
@@ -121,8 +120,8 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 						{
 							TiaoZhengJinE = dZhdj * (Convert.ToDecimal(items_ZB[current3.Key].ZdSl) - dZdSl);
 						}
-						// The error count includes one empty entry from the trailing comma, so a
-						// lone quantity error gives 2.
+						// The error count is the number of comma-separated entries, so a lone
+						// quantity error gives 1.
 						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.Value.DanWeiGCNO, current3.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
 						{
 							','
