@@ -271,7 +271,6 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 RightContent,
                 ErrorNum,
                 TiaoZhengTotal,
-                "",
                 TiaoZhengType,
                 "",
                 ErrorDescription,
