@@ -119,7 +119,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                         // The adjustment is the section figure minus the bidder figure. For
                         // example, a bidder total of 1000 against a section total of 1200 gives
                         // 200. ErrorType "23" is one of the codes the reset methods delete.
-                        this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, dvLabel_TB_LD_Ltem[0]["DanWeiGCNo"].ToString(), dvLabel_TB_LD_Ltem[0]["DanWeiGCName"].ToString(), DanWeiGuid, DanWeiName, dvLabel_TB_LD_Ltem[0]["ItemNo"].ToString(), dvLabel_TB_LD_Ltem[0]["ItemName"].ToString(), "暂估价:" + ComFunction.FormatXiaoShuCount(RightContentJE, 2), "暂估价:" + ComFunction.FormatXiaoShuCount(ErrorContentJE, 2), 1, ErrorContentJE - RightContentJE, "追加", "已扣", "23", Convert.ToInt32(dvLabel_TB_LD_Ltem[0]["RowID"]));
+                        this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, "", "", "暂估价:" + ComFunction.FormatXiaoShuCount(RightContentJE, 2), "暂估价:" + ComFunction.FormatXiaoShuCount(ErrorContentJE, 2), 1, ErrorContentJE - RightContentJE, "追加", "已扣", "23", 0);
 
                     }
                 }
@@ -137,7 +137,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                     {
                         // ErrorType "24" marks the professional-type provisional-sum finding, and
                         // the reset methods remove it along with "23".
-                        this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, dvLabel_TB_YD_Ltem[0]["DanWeiGCNo"].ToString(), dvLabel_TB_YD_Ltem[0]["DanWeiGCName"].ToString(), DanWeiGuid, DanWeiName, dvLabel_TB_YD_Ltem[0]["ItemNo"].ToString(), dvLabel_TB_YD_Ltem[0]["ItemName"].ToString(), "暂估价:" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(RightContentJE), 2), "暂估价:" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(ErrorContentJE), 2), 1, Convert.ToDecimal(ErrorContentJE) - Convert.ToDecimal(RightContentJE), "追加", "已扣", "24", Convert.ToInt32(dvLabel_TB_LD_Ltem[0]["RowID"]));
+                        this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, "", "", "暂估价:" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(RightContentJE), 2), "暂估价:" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(ErrorContentJE), 2), 1, Convert.ToDecimal(ErrorContentJE) - Convert.ToDecimal(RightContentJE), "追加", "已扣", "24", 0);
 
                     }
                 }
