@@ -103,7 +103,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 DataRow[] drs = dvQD.Table.Select(@"xh='" + EscapeQuote(xh) + "'");
                 if (drs.Length > 1)
                 { 
-                    return;
+                    continue;
                 }
                 //检查清单不对应错误
                 if(QingBiaoCfgTL.ZljeDXError)
@@ -117,6 +117,8 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                         continue;
                     }
                 }
+                if (!Zbs.ContainsKey(kv.Key))
+                    continue;
                
                 //检查名称错误
                 if(QingBiaoCfgTL.ZljeMcError)
@@ -209,7 +211,6 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                                     TiaoZhengTotal,
                                     TiaoZhengType ,
 									"强制调整差值",
-									"",
 									ErrorDescription,
 									ErrorType
 								};
