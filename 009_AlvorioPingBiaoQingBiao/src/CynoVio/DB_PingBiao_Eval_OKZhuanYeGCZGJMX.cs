@@ -118,7 +118,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 DataRow[] sss = dvQingDan.Table.Select(@"ItemCode='" + SqlStr(xh) + "'");
                 if (sss.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -127,9 +127,9 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                     // with the bidder's own name, and its row id is kept.
                     if (QingBiaoCfgTL.ZygczgjDuoXiang && !lstZhuanYeMX.ContainsKey(kvp.Key))
                     {
-                        InsertError_OtherItem(ref dtErrorInsert, BiaoDuanGuid, kvp.Value.DanWeiGCNO, kvp.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, kvp.Value.Mc, "", 1, GetTiaoZhengJE(xh, kvp.Value.DanWeiGCNO, DanWeiGuid, "2"), "2", "ZGJMX_DXZYGCZGJ", "多项专项工程暂估项清单", kvp.Value.Row_ID);
+                        InsertError_OtherItem(ref dtErrorInsert, BiaoDuanGuid, kvp.Value.DanWeiGCNO, kvp.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, kvp.Value.Mc, "", 1, GetTiaoZhengJE(xh, kvp.Value.DanWeiGCNO, DanWeiGuid, "3"), "2", "ZGJMX_DXZYGCZGJ", "多项专项工程暂估项清单", kvp.Value.Row_ID);
                     }
-                    else
+                    else if (lstZhuanYeMX.ContainsKey(kvp.Key))
                     {
                         // Names are compared after FormatSpecialStr, so only differences that
                         // survive that formatting count as errors.
@@ -155,13 +155,13 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                         }
                         if (ErrorContent.EndsWith("；"))
                         {
-                            ErrorContent = ErrorContent.Substring(0, ErrorContent.Length - 6);
+                            ErrorContent = ErrorContent.Substring(0, ErrorContent.Length - 1);
                         }
                         // A single record is written for each entry, whatever combination of name,
                         // content and amount errors it has.
                         if (ErrorContent != "")
                         {
-                            InsertError_OtherItem(ref dtErrorInsert, BiaoDuanGuid, kvp.Value.DanWeiGCNO, kvp.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, ErrorDescription, RightContent, ErrorContent.Split(',').Length, GetTiaoZhengJE(xh, kvp.Value.DanWeiGCNO, DanWeiGuid, ErrorContent), "3", "ZGJMX_CWZYGCZGJ", ErrorContent, kvp.Value.Row_ID);
+                            InsertError_OtherItem(ref dtErrorInsert, BiaoDuanGuid, kvp.Value.DanWeiGCNO, kvp.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, ErrorDescription, RightContent, ErrorContent.Split(',').Length, GetTiaoZhengJE(xh, kvp.Value.DanWeiGCNO, DanWeiGuid, "2"), "3", "ZGJMX_CWZYGCZGJ", ErrorContent, kvp.Value.Row_ID);
                         }
                     }
                     #endregion
@@ -207,7 +207,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
         {
             // Values are added by position, so their order must follow the columns BeginInsert set
             // up from fieldList. ApplyUserName is always "系统" and ApplyTime is left empty.
-            object[] objs = { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum, TiaoZhengTotal, TiaoZhengType, "系统", "", ErrorDescription, ErrorType };
+            object[] objs = { Guid.NewGuid().ToString(), BiaoDuanGuid, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum, TiaoZhengTotal, TiaoZhengType, "系统", "", ErrorDescription, ErrorType };
             //把错误插入到错误列表里面
             dtError.Rows.Add(objs);
         }
