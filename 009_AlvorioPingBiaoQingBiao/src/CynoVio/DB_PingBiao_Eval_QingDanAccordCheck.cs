@@ -365,7 +365,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                     // Server and double-quoted upper-case names for Oracle.
                     if (!IsOracle())
                     {
-                        view = ExecuteDataView("select SUGGESTION from (select  [20102] as '1' ,1 as 'GroupID' from  ErrorEvidence where ErrorType=5 and [20101]<>'')t");
+                        view = ExecuteDataView("select SUGGESTION from (select  [20102] as 'SUGGESTION' ,1 as 'GroupID' from  ErrorEvidence where ErrorType=5 and [20101]<>'')t");
                     }
                     else
                     {
@@ -375,7 +375,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                 case 8:
                     if (!IsOracle())
                     {
-                        view = ExecuteDataView("select SUGGESTION from ()t");
+                        view = ExecuteDataView("select SUGGESTION from (select  [20102] as 'SUGGESTION' ,1 as 'GroupID' from  ErrorEvidence where ErrorType=5 and [20101]<>'')t");
                     }
                     else
                     {
@@ -386,7 +386,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                     if (!IsOracle())
                     {
                         view = ExecuteDataView("select SUGGESTION from (select  [20082] as '1','认为错误' as '2',null as '3',null as '4',null as '5',null as '6',null as '7',null as '8',null as '9',null as '10',null as '11',null as '12' ,6 as 'GroupID' from  ErrorEvidence where ErrorType=4 and [20081]<>'' union all select  [20102] as '1','清单错漏项' as '2',null as '3',null as '4',null as '5',null as '6',null as '7',null as '8',null as '9',null as '10',null as '11',null as '12' ,1 as 'GroupID' from  ErrorEvidence where ErrorType=5 and [20101]<>'' union all select suggestion as '1',TYPEDESC as '2',E.tbdwgcunitname as '3',C.DanWeiGCName as '4',tb.QingDanNo as '5',QingDanName as '6',KuoZhanZiDuan1 as '7',zwhtotalprice as '8',A.RowGuid as '9',A.tbunitguid as '10',A.tbprojguid as '11',tb.QingDanNo as '12' from rule A left join dictionary D on A.ERROR_NAME=D.VALUE and D.TABLE_NAME='rule' and D.COLUMN_NAME='ERROR_NAME' inner join PingBiao_Eval_QingDanAccordCheck B on A.Row_ID=B.Id and B.Row_ID =B.ErrorNum left join PingBiao_TB_QingDanItem tb on A.sectionname=tb.biaoduanguid and A.tbunitguid =tb.DanWeiGuid and A.tenderguid=tb.QingDanNo inner join PingBiao_Project_TB_GongCheng C on tb.DanWeiGCNo=C.DanWeiGCNo and tb.BiaoDuanGuid=C.BiaoDuanGuid inner join PingBiao_Project_TB_DanWeiGC E on tb.DanWeiGCUid=E.TBDanWeiGCGuid where B.TiaoZhengType=4 and A.sectionname='" +
-                                                 "')t where t.10='' order by GroupID");
+                                                 (BiaoDuanGuid ?? "").Replace("'", "''") + "')t where t.10='' order by GroupID");
                     }
                     else
                     {
