@@ -124,11 +124,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					// empty, the reverse of a missing item.
 					this.InsertError_OtherItem(ref dataTable, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current2.Value.Clbh, current2.Value.Mc, current2.Value.Mc, "", 1, (decimal)0, "", "", "", current2.Value.Row_ID);
 				}
-				else
+				else if (dictionary.ContainsKey(current2.Key))
 				{
-					// This branch is reached whenever the bid item's key exists in the tender, or
-					// when ZgclDuoXiang is off; in the second case a bid item missing from the
-					// tender makes dictionary[current2.Key] throw KeyNotFoundException.
+					// This branch is reached whenever the bid item's key exists in the tender; a
+					// bid item missing from the tender is skipped when ZgclDuoXiang is off.
 					if (QingBiaoCfg.ZgclMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc))
 					{
 						errorType += "ClbhMc~1";
@@ -195,8 +194,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void InsertError_OtherItem(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string ItemName, string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType, int RowID_QingDanItem)
 		{
-			// The order must match fieldList column for column. ClbhErrorType and the 14th column
-			// are always empty, and RowID_QingDanItem is not stored because fieldList has no
+			// The order must match fieldList column for column. ClbhErrorType, the 14th column,
+			// is always empty, and RowID_QingDanItem is not stored because fieldList has no
 			// column for it.
 			object[] values = new object[]
 			{
@@ -213,7 +212,6 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				ErrorNum,
 				TiaoZhengTotal,
 				TiaoZhengType,
-				"",
 				"",
 				ErrorDescription,
 				ErrorType
