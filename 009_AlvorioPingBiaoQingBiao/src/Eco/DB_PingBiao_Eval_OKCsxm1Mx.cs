@@ -59,6 +59,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			}
 			// lstTBs is only loaded when it is null, so if this instance is reused for a second
 			// bidder it keeps the first bidder's items unless the field is cleared.
+			this.lstTBs = null;
 			if (this.lstTBs == null)
 			{
 				this.lstTBs = new PingBiao_TB_Csxm1Mx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
@@ -234,7 +235,6 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				TiaoZhengTotal,
 				"",
 				TiaoZhengType,
-				"",
 				ErrorDescription,
 				ErrorType,
 				RowID_QingDanItem
