@@ -78,12 +78,9 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             {
                 lstZBs = new PingBiao_ZB_MeasureItem(this).GetItems(BiaoDuanGuid);
             }
-            // The bidder's list is loaded only while it is null and is kept for later calls on
-            // this instance.
-            if (lstTBs == null)
-            {
-                lstTBs = new PingBiao_TB_MeasureItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
-            } 
+            // The bidder's list is loaded for each bidder and is kept for the unit checks of
+            // that bidder.
+            lstTBs = new PingBiao_TB_MeasureItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
             // Each bidder starts with a fresh error table.
             dtError_Csxm2Item = BeginInsert(tableName, fieldList);
             base.CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName);
@@ -266,7 +263,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 {
                     // The fallback looks up the order number in the OrderNum4L1 column rather than
                     // OrderNum.
-                    string a = ExecuteToString("select ZongHePrice from dbo.PingBiao_ZB_MaxZongHePrice where OrderNum4L1 = '" + SqlText(OrderNum) + "' and BiaoDuanGuid  = '" + SqlText(BiaoDuanGuid) + "' and DANWEIGCNO = '" + SqlText(DanWeiGCNo) + "' and MeasureItemStr = '1'");
+                    string a = ExecuteToString("select ZongHePrice from " + (IsOracle() ? "" : "dbo.") + "PingBiao_ZB_MaxZongHePrice where OrderNum4L1 = '" + SqlText(OrderNum) + "' and BiaoDuanGuid  = '" + SqlText(BiaoDuanGuid) + "' and DANWEIGCNO = '" + SqlText(DanWeiGCNo) + "' and MeasureItemStr = '1'");
                     // An empty result means there is no ceiling price, and the adjustment stays 0.
                     if (a != "")
                     {
@@ -294,7 +291,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 }
                 else
                 {
-                    string a = ExecuteToString("select ZongHeTotalPrice from dbo.PingBiao_TB_MeasureItem where ORDERCODE = '" + SqlText(OrderNum)
+                    string a = ExecuteToString("select ZongHeTotalPrice from " + (IsOracle() ? "" : "dbo.") + "PingBiao_TB_MeasureItem where ORDERCODE = '" + SqlText(OrderNum)
                         + "' and BiaoDuanGuid  = '" + SqlText(BiaoDuanGuid) + "' and DANWEIGCNO = '"
                         + SqlText(DanWeiGCNo) + "' and DANWEIGUID='" + SqlText(DanWeiGuid) + "'");
                     if (a != "")
