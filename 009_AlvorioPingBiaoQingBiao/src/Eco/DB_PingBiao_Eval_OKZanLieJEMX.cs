@@ -19,8 +19,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco
         /// </summary>
         public Dictionary<string, Dictionary<string, PingBiao_ZB_ZanLieJEMX>> lstZBs;
         /// <summary>
-        /// Same shape as lstZBs, but holds one bidder's items; it is loaded once, so it belongs to
-        /// the first DanWeiGuid seen.
+        /// Same shape as lstZBs, but holds one bidder's items; it is reloaded on each bidder-level
+        /// call, so it belongs to the current DanWeiGuid.
         /// </summary>
         public Dictionary<string, Dictionary<string, PingBiao_TB_ZanLieJEMX>> lstTBs;
         protected DataTable dtError_OtherItem;
@@ -52,6 +52,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             // Reloads the tender items on every section-level call, so they never come from an
             // earlier section.
             this.lstZBs = new PingBiao_ZB_ZanLieJEMX(this).GetItems(BiaoDuanGuid);
+            this.dicZBZanLieJEMXDv = null;
             base.CheckItem(BiaoDuanGuid);
         }
 
@@ -62,6 +63,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             {
                 this.lstZBs = new PingBiao_ZB_ZanLieJEMX(this).GetItems(BiaoDuanGuid);
             }
+            this.lstTBs = null;
             if (this.lstTBs == null)
             {
                 this.lstTBs = new PingBiao_TB_ZanLieJEMX(this).GetItems(BiaoDuanGuid, DanWeiGuid);
@@ -148,11 +150,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 string str4 = "";
                 string rightContent = "";
                 string str6 = "";
-                // A bound item (bindcount above 1) ends this whole method here. Later items, the
-                // duplicate check and the save are not run for this unit project.
+                // A bound item (bindcount above 1) is skipped here. Later items, the duplicate
+                // check and the save still run for this unit project.
                 if (((this.dicZBZanLieJEMXDv != null) && this.dicZBZanLieJEMXDv.ContainsKey(DanWeiGCNo)) && (this.dicZBZanLieJEMXDv[DanWeiGCNo].ContainsKey(xh) && this.dicZBZanLieJEMXDv[DanWeiGCNo][xh]))
                 {
-                    return;
+                    continue;
                 }
                 // Bidder items not in the tender are type "2"; the adjustment is minus the bidder
                 // amount.
@@ -185,7 +187,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                     }
                     if (str4.EndsWith(","))
                     {
-                        str4 = str4.Substring(0, str4.Length - 6);
+                        str4 = str4.Substring(0, str4.Length - 1);
                     }
                     if (!string.IsNullOrEmpty(str4))
                     {
