@@ -45,21 +45,17 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
 
 
-            // Bidder items are cached on the first call only. The DanWeiGuid given then decides
-            // which bidder's items later calls see while this field stays set.
-            if (lstTBs == null)
-            {
-                lstTBs = new PingBiao_TB_ZhuanYeGCZGJMX(this).GetItems(BiaoDuanGuid, DanWeiGuid);
-            }
+            // Bidder items are reloaded on every call for the DanWeiGuid given, so each bidder
+            // is checked against its own items.
+            lstTBs = new PingBiao_TB_ZhuanYeGCZGJMX(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 
             if (dicZBZhuanYeGCZGJMXDv == null)
             {
                 dicZBZhuanYeGCZGJMXDv = new Dictionary<string, Dictionary<string, bool>>();
                 // Built once per instance and reused for every bidder and unit project. The value
                 // for each sequence number is true when the tender lists that number more than
-                // once under the unit project, since the grouping also counts rows with the same
-                // name.
-                DataView dv = ExecuteDataView("SELECT  zb.DanWeiGCNO,zb.XH,zb.ItemName,count(*) AS CountNum FROM dbo.PingBiao_ZB_ZhuanYeGCZGJMX zb INNER JOIN dbo.BD_DanWeiGCInfo gcinfo on zb.DanWeiGCNo=gcinfo.DanWeiGCNo and zb.BiaoDuanGuid=gcinfo.BiaoDuanGuid WHERE zb.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' GROUP BY zb.DanWeiGCNO,zb.XH,zb.ItemName");
+                // once under the unit project, whatever the item names.
+                DataView dv = ExecuteDataView("SELECT  zb.DanWeiGCNO,zb.XH,count(*) AS CountNum FROM dbo.PingBiao_ZB_ZhuanYeGCZGJMX zb INNER JOIN dbo.BD_DanWeiGCInfo gcinfo on zb.DanWeiGCNo=gcinfo.DanWeiGCNo and zb.BiaoDuanGuid=gcinfo.BiaoDuanGuid WHERE zb.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' GROUP BY zb.DanWeiGCNO,zb.XH");
                 foreach (DataRowView drv in dv)
                 {
                     if (!dicZBZhuanYeGCZGJMXDv.ContainsKey(drv["DanWeiGCNO"].ToString()))
@@ -154,13 +150,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 errorContents = ""; rightContents = "";
 
                 // The bidder item's sequence number is looked up in the tender duplicate map. When
-                // the tender repeats that number, the method returns at once, so the rest of this
-                // unit project is not checked and nothing is saved for it.
+                // the tender repeats that number, this item is skipped and the rest of this unit
+                // project is still checked and saved.
                 if (dicZBZhuanYeGCZGJMXDv != null && dicZBZhuanYeGCZGJMXDv.ContainsKey(DanWeiGCNo))
                 {
                     if (dicZBZhuanYeGCZGJMXDv[DanWeiGCNo].ContainsKey(Xh) && dicZBZhuanYeGCZGJMXDv[DanWeiGCNo][Xh])
                     {
-                        return;
+                        continue;
                     }
                 }
 
@@ -205,7 +201,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
                 if (errorContent.EndsWith("/"))
                 {
-                    errorContent = errorContent.Substring(0, errorContent.Length - 6);
+                    errorContent = errorContent.Substring(0, errorContent.Length - 1);
                 }
                 if (!string.IsNullOrEmpty(errorContent))
                 {
@@ -217,7 +213,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 {
                     InsertError_OtherItem(ref dtError_OtherItem, BiaoDuanGuid, kvpTb.Value.DanWeiGCNO,
                         kvpTb.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, ItemName, errorContents, rightContents, errorContent.Split(new char[] { ',' }).Length,
-                        GetTiaoZhengJE(Xh, kvpTb.Value.DanWeiGCNO, DanWeiGuid, errorContent),
+                        GetTiaoZhengJE(Xh, kvpTb.Value.DanWeiGCNO, DanWeiGuid, 错误类型.格式.ToString()),
                         错误类型.格式.ToString(), "", errorContent, kvpTb.Value.Row_ID);
                 }
             }
@@ -271,8 +267,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco
         {
             // Values are added by position, so their order must follow the columns of the table
             // returned by BeginInsert.
-            object[] objItem = {Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName,
-                    XH, ItemName, ErrorContent, RightContent,ErrorNum, TiaoZhengTotal,TiaoZhengType,"","", ErrorDescription,ErrorType };
+            object[] objItem = {BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName,
+                    XH, ItemName, ErrorContent, RightContent,RowID_QingDanItem, ErrorNum, TiaoZhengTotal,TiaoZhengType,"","", ErrorDescription,ErrorType };
             dtError.Rows.Add(objItem);
         }
 
