@@ -113,11 +113,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco_H
 
                 // The values are compared by their string forms, so any difference in formatting
                 // also counts as a change.
-                if (c1 != lstZB[item.Key].CanShuData.ToString())
+                if (lstZB.ContainsKey(item.Key) && c1 != lstZB[item.Key].CanShuData.ToString())
                 {
                     c2 = c2 + "参数计算部分值被修改;";
-                    c3 = c3 + "投标人报值" + lstZB[item.Key].CanShuData.ToString() + ";";
-                    s = s + "正确核算值" + c1 + ";";
+                    c3 = c3 + "正确核算值" + lstZB[item.Key].CanShuData.ToString() + ";";
+                    s = s + "投标人报值" + c1 + ";";
                 }
 
                 // An error row is written only when a difference was recorded in c2.
