@@ -32,7 +32,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                 // This assumes the summary query returns at least one row. An empty result throws
                 // here, and the rows already buffered for this unit are never saved.
                 decimal fromfetch = Convert.ToDecimal(dvZ[0]["F_28"]);
-                DataView dv = ExecuteDataView("SELECT QDNo,Name,xmdesc FROM PingBiao_Eval_QD WHERE BiaoDuanGuid='" +
+                DataView dv = ExecuteDataView("SELECT * FROM PingBiao_Eval_QD WHERE BiaoDuanGuid='" +
                     EscapeSql(BiaoDuanGuid) + "' AND DanweiGuid='" + EscapeSql(DanWeiGuid) + "' AND DanWeiGCNo='" + EscapeSql(DanWeiGCNo) +
                     "' AND IsXMHeJi<>'1' ");
                 // A blank filter selects every row of the view, so this first total compares the
@@ -65,9 +65,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                 {
                     QD_QD = Convert.ToDecimal(drQD[i]["TotalPrice"]);
 
-                    // This filter references QD_ParentID and Row_ID, but the query above selects
-                    // only QDNo, Name and xmdesc. The filter depends on those columns being
-                    // present in the returned table.
+                    // This filter references QD_ParentID and Row_ID, which the query above returns
+                    // along with every other column of the table.
                     DataRow[] drXmqd = dv.Table.Select("(QD_ParentID='" + drQD[i]["Row_ID"] + "')");
                     if (drXmqd.Length != 0)
                     {
@@ -92,14 +91,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                 //分部合计
                 QD_QD = 0;
                 // Top-level rows are those whose parent id is the string '0'. Each one is compared
-                // with the sum over every row that shares its sortnumber, and that sum includes
-                // the row itself.
+                // with the sum over the other rows that share its sortnumber.
                 drQD = dv.Table.Select("(QD_ParentID='0')");
                 for (int i = 0; i < drQD.Length; i++)
                 {
                     QD_QD = Convert.ToDecimal(drQD[i]["CBPC_YSBSTotalPrice"]);
 
-                    DataRow[] drQd = dv.Table.Select("(sortnumber='" + drQD[i]["sortnumber"] + "')");
+                    DataRow[] drQd = dv.Table.Select("(sortnumber='" + drQD[i]["sortnumber"] + "') AND (Row_ID<>'" + drQD[i]["Row_ID"] + "')");
                     if (drQd.Length != 0)
                     {
                         QD_XM = 0;
@@ -128,7 +126,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                 {
                     QD_QD = Convert.ToDecimal(drQD[i]["CBPC_YSBSTotalPrice"]);
 
-                    DataRow[] drQd = dv.Table.Select("(fb='" + drQD[i]["fb"] + "')");
+                    DataRow[] drQd = dv.Table.Select("(fb='" + drQD[i]["fb"] + "') AND (Row_ID<>'" + drQD[i]["Row_ID"] + "')");
                     if (drQd.Length != 0)
                     {
                         QD_XM = 0;
@@ -182,7 +180,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                     // Missing or unparsable prices count as 0. A zero quoted unit price then
                     // disables the relative check for that row.
                     QD_YSBSTotalPrice = ToDecimal(dv3[i]["报出合价"], 0);
-                    QD_QDTotalPrice = ToDecimal(dv3[i]["报出基准价"], 0);
+                    QD_QDTotalPrice = ToDecimal(dv3[i]["报出基准价"], 0) * ToDecimal(dv3[i]["清单工程量"], 0);
                     if (IsPriceError(QD_YSBSTotalPrice, QD_QDTotalPrice))
                     {
                         InsertError_MathError(ref MethErrorItem, BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCName,
