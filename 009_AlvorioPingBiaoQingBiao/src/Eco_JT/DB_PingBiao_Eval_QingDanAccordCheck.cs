@@ -58,8 +58,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                 foreach (DataRow item in dvZB.Table.Select("ParentQingDanNO='" + ParentQingDanNo + "'"))
                 {
                     string qingDanNo = item["QingDanNO"].ToString();
-                    // Setting RowFilter here changes dvTB itself; it stays set after the loop, so
-                    // the row-by-row pass below sees only the tender rows matching this filter.
+                    // Setting RowFilter here changes dvTB itself; the row-by-row pass below sets
+                    // its own filter for the current parent.
                     dvTB.RowFilter = "ParentScchema='" + ParentQingDanNo + "' AND SortCode='" + qingDanNo + "'";
                     if (dvTB.Count == 0)
                     {
@@ -72,8 +72,9 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
             }
 
             // dvTB.Count is read again on every pass, and the recursive call below resets
-            // RowFilter on the same view, so the rows seen after a return depend on the filter the
-            // child call left behind.
+            // RowFilter on the same view, so the filter for this parent is set again after each
+            // return.
+            dvTB.RowFilter = "ParentScchema='" + ParentQingDanNo + "'";
             for (int i = 0; i < dvTB.Count; i++)
             {
                 string qingDanNo = dvTB[i]["SortCode"].ToString();
@@ -87,9 +88,9 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                     // QingBiaoCfgJT.
                     if (QingBiaoCfg.DuoQingDan) //如果勾选多清单则错误
                     {
-                        // Unlike the other error rows, this one stores ProjectGuid and
-                        // ParentScchema in the sub-project number and name columns.
-                        InsertError_QingDanItem(ref dtError, BiaoDuanGuid, dvTB[i]["ProjectGuid"].ToString(), dvTB[i]["ParentScchema"].ToString(), DanWeiGuid, DanWeiName, qingDanNo, dvTB[i]["ScchemaName"].ToString(), dvTB[i]["ScchemaName"].ToString(), "", ComFunction.GetErrorType("DMORE").Split('~')[1], ComFunction.GetErrorType("DMORE").Split('~')[0]);
+                        // Like the other error rows, this one stores the sub-project number and
+                        // name in the sub-project columns.
+                        InsertError_QingDanItem(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNo, dvTB[i]["ScchemaName"].ToString(), dvTB[i]["ScchemaName"].ToString(), "", ComFunction.GetErrorType("DMORE").Split('~')[1], ComFunction.GetErrorType("DMORE").Split('~')[0]);
                     }
                     // An item with no match has no children checked, so anything beneath it is
                     // never reached.
@@ -143,15 +144,16 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
                 // Recursion keys children on the tender row's ProjectGuid, so bidder rows need
                 // ParentQingDanNO equal to that Guid to be matched.
                 StartCheck(dvZB, dvTB, BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName, dvTB[i]["ProjectGuid"].ToString());
+                dvTB.RowFilter = "ParentScchema='" + ParentQingDanNo + "'";
 
             }
 
             //清单重复
 
-            if (QingBiaoCfgJT.QingDanCFError)
+            if (QingBiaoCfgJT.QingDanCFError && ParentQingDanNo == "")
             {
                 // The duplicate check covers the whole sub-project, not just the current parent,
-                // and it runs again at every level of recursion.
+                // so it runs only at the top level.
                 PingBiao_TB_QingDanItem qDItem = new PingBiao_TB_QingDanItem(this);
                 qDItem.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
                 foreach (PingBiao_TB_QingDanItem item in qDItem.GetRepeatQD())
