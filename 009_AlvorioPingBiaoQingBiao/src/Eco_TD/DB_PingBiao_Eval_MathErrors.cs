@@ -89,6 +89,9 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 MethErrorItem.Rows.Clear();
             }
 
+            // The sub-project list is reloaded for each bidder.
+            DanWeiGCNODv = null;
+
             // MathCheck5 and CheckQingDanDuiZhao add a row only when no row for this bidder exists
             // yet, so checks 1 to 4 must run before them.
             MathCheck1(BiaoDuanGuid, DanWeiGuid, DanWeiName);
