@@ -140,7 +140,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
                                 itemtb.DANWEIGCNO, itemtb.DanWeiGCName, itemtb.DanWeiGuid, itemtb.DanWeiName, itemtb.Xh,
                                 itemtb.Mc, "", "",
                                 1,
-                                new decimal(0), Entity.PingBiao_Eval_Zonghe_Result.TiaoZhengType_Csxm1CQM,
+                                GetTiaoZhengJE(itemtb.Xh, DanWeiGCNo, DanWeiGuid,
+                                    Entity.PingBiao_Eval_Zonghe_Result.TiaoZhengType_Csxm1CQM,
+                                    Entity.PingBiao_Eval_Zonghe_Result.ErrorType_AccordItemRepeat),
+                                Entity.PingBiao_Eval_Zonghe_Result.TiaoZhengType_Csxm1CQM,
                                 "",
                                 Entity.PingBiao_Eval_Zonghe_Result.ErrorType_AccordItemRepeat, itemtb.Row_ID);
                     }
