@@ -84,10 +84,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 string errorContent = "";
                 // Extra-item check. The continue matters: the field checks below index zbItems by
                 // this key, which would throw for an unmatched row. When JgclDuoXiang is off, an
-                // unmatched row still reaches those lookups.
-                if (QingBiaoCfgTD.JgclDuoXiang && !zbItems.ContainsKey(tbItem.Key))
+                // unmatched row is skipped without an error row.
+                if (!zbItems.ContainsKey(tbItem.Key))
                 {
-                    InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, clbh, mc, tbItem.Value.Mc, "", 1, 0m, Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(27928), Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(27938), Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(27950), tbItem.Value.Row_ID);
+                    if (QingBiaoCfgTD.JgclDuoXiang) InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, clbh, mc, tbItem.Value.Mc, "", 1, 0m, Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(27928), Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(27938), Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(27950), tbItem.Value.Row_ID);
                     continue;
                 }
                 // Names, specifications and units are compared after FormatSpecialStr on both
