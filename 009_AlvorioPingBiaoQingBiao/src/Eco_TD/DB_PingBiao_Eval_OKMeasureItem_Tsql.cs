@@ -253,12 +253,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
 		/// <param name="RowID_QingDanItem">防止清单相同，是措施项个数</param>
         public void InsertError_Csxm2Item(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string MeasureItemName, string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType, int RowID_QingDanItem)
         {
-            // The values follow fieldList: ErrorItem_Guid is a fresh Guid, TiaoZhengType gets the
-            // constant "00", OperateMan is empty, and TiaoZhengType is stored in the OperateDate
-            // position. The parameter named ErrorDescription fills the ErrorDescription column.
+            // The values follow fieldList: ErrorItem_Guid is a fresh Guid, QingDanGuid is empty,
+            // OperateMan gets "00" and OperateDate is empty. The parameter named ErrorDescription
+            // fills the ErrorDescription column.
             object[] values = new object[]{
                 System.Guid.NewGuid().ToString()
                 , BiaoDuanGuid
+                , ""
                 , DanWeiGCNo
                 , DanWeiGCName
                 , DanWeiGuid
@@ -269,8 +270,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 , RightContent
                 , ErrorNum
                 , TiaoZhengTotal
-                , "00"
                 , TiaoZhengType
+                , "00"
                 , ""
                 , ErrorDescription
                 , ErrorType
@@ -332,12 +333,12 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 // A null or empty fee is read as 0 before comparing, so a blank reference and a
                 // zero bid match.
                 decimal dZLJE = string.IsNullOrEmpty(Convert.ToString(dv_ZLdata[0]["Vc_JiJianFee"])) ? 0 : Convert.ToDecimal(dv_ZLdata[0]["Vc_JiJianFee"]);
-                decimal dTBJE = string.IsNullOrEmpty(Convert.ToString(dv_ZLGCZGJdata[0]["Vc_TotalPrice"])) ? 0 : Convert.ToDecimal(dv_ZLGCZGJdata[0]["Vc_TotalPrice"]);
+                decimal dTBJE = string.IsNullOrEmpty(Convert.ToString(dv_ZLGCZGJdata[0]["Vc_JiJianFee"])) ? 0 : Convert.ToDecimal(dv_ZLGCZGJdata[0]["Vc_JiJianFee"]);
                 // The adjustment is bid minus reference. For example, reference 100.00 and bid
                 // 120.00 give +20.00.
                 if (dZLJE != dTBJE)
                 {
-                    this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, dv_ZLdata[0]["dwgcno"].ToString(), dv_ZLdata[0]["gcname"].ToString(), DanWeiGuid, DanWeiName, dv_ZLdata[0]["XH"].ToString(), dv_ZLdata[0]["ItemName"].ToString(), "应缴金额：" + ComFunction.FormatXiaoShuCount ( dZLJE ,2), "实际缴费金额：" + ComFunction.FormatXiaoShuCount ( dTBJE ,2), 1, dTBJE - dZLJE, "依规调整", "", "其他项目错误", Convert.ToInt32(dv_ZLdata[0]["Row_ID"]));
+                    this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, "", dv_ZLdata[0]["vc_ItemName"].ToString(), "应缴金额：" + ComFunction.FormatXiaoShuCount ( dZLJE ,2), "实际缴费金额：" + ComFunction.FormatXiaoShuCount ( dTBJE ,2), 1, dTBJE - dZLJE, "依规调整", "", "其他项目错误", Convert.ToInt32(dv_ZLdata[0]["Row_ID"]));
                 }
             }
 
@@ -346,13 +347,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             {
                 // A blank value becomes "0.00" or "0" before conversion, so both sides compare as
                 // decimal zero.
-                string dZLJE = string.IsNullOrEmpty(dv_ZYdata[0]["Vc_TotalPrice"].ToString()) ? "0.00" : dv_ZYdata[0]["Vc_TotalPrice"].ToString();
-                string dTBJE = string.IsNullOrEmpty(dv_ZYGCZGJdata[0]["Vc_TotalPrice"].ToString()) ? "0" : dv_ZYGCZGJdata[0]["Vc_TotalPrice"].ToString();
+                string dZLJE = string.IsNullOrEmpty(dv_ZYdata[0]["Vc_TotalPrice_1"].ToString()) ? "0.00" : dv_ZYdata[0]["Vc_TotalPrice_1"].ToString();
+                string dTBJE = string.IsNullOrEmpty(dv_ZYGCZGJdata[0]["Vc_TotalPrice_1"].ToString()) ? "0" : dv_ZYGCZGJdata[0]["Vc_TotalPrice_1"].ToString();
                 // The comparison is done as decimals, not as strings, so "0.00" and "0" count as
                 // equal.
                 if (Convert.ToDecimal(dZLJE) != Convert.ToDecimal(dTBJE))
                 {
-                    this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, dv_ZYdata[0]["dwgcno"].ToString(), dv_ZYdata[0]["gcname"].ToString(), DanWeiGuid, DanWeiName, dv_ZYdata[0]["XH"].ToString(), dv_ZYdata[0]["ItemName"].ToString(), "合计"+ComFunction.FormatXiaoShuCount(Convert.ToDecimal(dZLJE),2), "合计"+ComFunction.FormatXiaoShuCount(Convert.ToDecimal(dTBJE),2), 1, Convert.ToDecimal(dTBJE) - Convert.ToDecimal(dZLJE), "依规调整", "", "其他项目错误", Convert.ToInt32(dv_ZYdata[0]["Row_ID"]));
+                    this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, "", dv_ZYdata[0]["Vc_ItemName"].ToString(), "合计"+ComFunction.FormatXiaoShuCount(Convert.ToDecimal(dZLJE),2), "合计"+ComFunction.FormatXiaoShuCount(Convert.ToDecimal(dTBJE),2), 1, Convert.ToDecimal(dTBJE) - Convert.ToDecimal(dZLJE), "依规调整", "", "其他项目错误", Convert.ToInt32(dv_ZYdata[0]["Row_ID"]));
                 }
             }
 
