@@ -75,12 +75,15 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 rows = dvTempTBItems.Table.Select("ZB_Row_ID='" + XH + "'");
                 if (rows.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 //检查多项
-                if (QingBiaoCfgTD.ZljeDXError && !lstZBItems.ContainsKey(item.Key))
+                if (!lstZBItems.ContainsKey(item.Key))
                 {
-                    InsertError_OtherItem(ref dtError, BiaoDuanGuid, item.Value.DanWeiGCNO, item.Value.DanWeiGCName, DanWeiGuid, DanWeiName, item.Value.Xh, item.Value.Mc, item.Value.Mc, "", 1, GetTiaoZhengJE(item.Value.Xh, item.Value.DanWeiGCNO, DanWeiGuid, "多项"), "多项", "多项", "不能多项", item.Value.Row_ID);
+                    if (QingBiaoCfgTD.ZljeDXError)
+                    {
+                        InsertError_OtherItem(ref dtError, BiaoDuanGuid, item.Value.DanWeiGCNO, item.Value.DanWeiGCName, DanWeiGuid, DanWeiName, item.Value.Xh, item.Value.Mc, item.Value.Mc, "", 1, GetTiaoZhengJE(item.Value.Xh, item.Value.DanWeiGCNO, DanWeiGuid, "多项"), "多项", "多项", "不能多项", item.Value.Row_ID);
+                    }
                     // An extra item has no entry in the reference list. Skipping the checks below
                     // keeps them from indexing lstZBItems with a key it does not hold.
                     continue;
@@ -118,7 +121,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 }
                 if (ErrorType.EndsWith(";"))
                 {
-                    ErrorType = ErrorType.Substring(0, ErrorType.Length - 6);
+                    ErrorType = ErrorType.Substring(0, ErrorType.Length - 1);
                 }
                 if (ErrorType != "")
                 {
@@ -149,7 +152,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
         {
             // The values are placed in the same order as fieldList. Row_ID gets a new GUID for
             // each finding.
-            object[] obj = new object[] { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum, TiaoZhengTotal, TiaoZhengType, "0", "", ErrorDescription, ErrorType };
+            object[] obj = new object[] { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum, TiaoZhengTotal, "0", ErrorDescription, ErrorType, RowID_QingDanItem };
             dtError.Rows.Add(obj);
         }
         public decimal GetTiaoZhengJE(string XH, string DanWeiGCNo, string DanWeiGuid, string ErrorType)
