@@ -87,10 +87,10 @@ RowID_QingDanItem";
             Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> lstZBs = new PingBiao_ZB_ZhuanYeGCZGJ(this).GetItems(BiaoDuanGuid, DanWeiGCNo);
 
             #region 清单保存
-            // This view holds every bid row of the unit project, sorted by XH. It is used only to
+            // This view holds every bid row of this bidder's unit project, sorted by XH. It is used only to
             // count rows that share the same XH.
             DataView dvTbQD = ExecuteDataView(@"select * from PingBiao_TB_ZhuanYeGCZGJMX a 
-where BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' and DanWeiGCNo='" + SqlValue(DanWeiGCNo) + @"' 
+where BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' and DanWeiGCNo='" + SqlValue(DanWeiGCNo) + @"' and DanWeiGuid='" + SqlValue(DanWeiGuid) + @"' 
 order by XH");
 
             #endregion
@@ -126,18 +126,18 @@ order by XH");
                 string strRightContent = "";
                 
                 // This counts the non-deleted rows that carry this XH. If there is more than one,
-                // the method returns at once: no further items are checked, the duplicate check is
-                // skipped, and none of the error rows gathered so far are saved.
+                // this item is skipped and left to the duplicate check.
                 DataRow[] dr02 = dvTbQD.Table.Select("xh='" + strXh + "' and isdelete<>1");
                 if (dr02.Length > 1)
                 {
-                    return;
+                    continue;
                 }
 
                 // Extra items are bid keys with no tender counterpart. Their adjustment is the
                 // bidder's own amount for that XH.
-                if (QingBiaoCfgTD.ZygczgjDuoXiang && !lstZBs.ContainsKey(item.Key))
+                if (!lstZBs.ContainsKey(item.Key))
                 {
+                    if (QingBiaoCfgTD.ZygczgjDuoXiang)
                     InsertError_OtherItem(ref dtError, BiaoDuanGuid, item.Value.DanWeiGCNO, 
                         item.Value.DanWeiGCName, DanWeiGuid, DanWeiName, strXh, strMc, item.Value.Mc,
                         "", 1, GetTiaoZhengJE(strXh, item.Value.DanWeiGCNO, DanWeiGuid, "DUOXIANG"),
@@ -179,7 +179,7 @@ order by XH");
 
                     if (strErrorType.EndsWith(","))
                     {
-                        strErrorType = strErrorType.Substring(0, strErrorType.Length - 6);
+                        strErrorType = strErrorType.Substring(0, strErrorType.Length - 1);
                     }
 
                     // A row is written only when at least one enabled comparison found a
@@ -254,16 +254,16 @@ order by XH");
                 DanWeiGuid,
                 DanWeiName,
                 XH,
+                "",
                 ItemName,
                 ErrorContent,
                 RightContent,
                 ErrorNum,
                 TiaoZhengTotal,
                 TiaoZhengType,
-                "0",
-                "",
                 ErrorDescription,
                 ErrorType,
+                RowID_QingDanItem,
             };
             // Rows are only added to the table in memory here. Nothing reaches the database until
             // the bulk save at the end of the scan.
@@ -295,7 +295,8 @@ order by XH");
 select ifnull(gsjshj,jehj) as Je,gclxh,row_id,ssdwgc_guid from pingbiao_tb_baojiadan union all
 select ifnull(gsjshj,jehj) as Je,gclxh,row_id,ssdwgc_guid from pingbiao_tb_jindudan
 ) a
-where a.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' and a.DanWeiGCNo='" + SqlValue(DanWeiGCNo) + @"' and a.XH='" + SqlValue(XH) + "'");
+where a.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' and a.DanWeiGCNo='" + SqlValue(DanWeiGCNo) + @"' and a.XH='" + SqlValue(XH) + @"'
+and ssdwgc_guid='" + SqlValue(DanWeiGuid) + "'");
                 // An empty query result leaves the total at zero.
                 if (strV != "")
                 {
