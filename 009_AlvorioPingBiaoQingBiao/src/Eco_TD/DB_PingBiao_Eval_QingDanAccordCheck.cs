@@ -75,8 +75,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
         {
             this.tableName = "";
             this.fieldList = "";
-            this.IsCheckQingDanMC = "是否检查过当前投标单位";
-            this.IsCheckQingDanTZ = "是否检查过当前投标单位的项目特征";
+            this.IsCheckQingDanMC = "是";
+            this.IsCheckQingDanTZ = "是";
             this.ischecked = new Collection<string>();
         }
 
@@ -583,7 +583,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             {
                 // The filter narrows the bidder's rows to those matching the current reference
                 // row. No match means the bidder lacks that unit project.
-                dvd.RowFilter = "danweiguid='" + d["danweiguid"] + "'";
+                dvd.RowFilter = "danweigcno='" + Convert.ToString(d["danweigcno"]).Replace("'", "''") + "'";
                 if (dvd.Count == 0)
                 {
                     this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, d["danweigcno"].ToString(), d["danweigc"].ToString(), DanWeiGuid, DanWeiName,
