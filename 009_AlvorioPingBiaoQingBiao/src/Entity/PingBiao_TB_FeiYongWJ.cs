@@ -337,7 +337,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     // only into the repeat list.
                     try
                     {
-                        arr.Add(Qd.FeiYongXType, Qd);
+                        arr.Add(Qd.FeiYongXType ?? string.Empty, Qd);
                     }
                     catch
                     {
@@ -349,7 +349,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                         // every copy of the repeated fee type. For example, with three rows of
                         // type "A", the first is kept and flagged, and the other two go to the
                         // repeat list and are flagged.
-                        arr[Qd.FeiYongXType].Isduplicate = true;
+                        arr[Qd.FeiYongXType ?? string.Empty].Isduplicate = true;
                         Qd.Isduplicate = true;
                     }
                 }
