@@ -185,7 +185,7 @@ namespace TalmeLia.QingBiao.Control.Template
                         foreach (object item3 in template.Controls)
                         {
                             DuiLabel label = item3 as DuiLabel;
-                            if (label != null && label.Name == "BSJCBorderPictureBox")
+                            if (label != null && label.Name == "BordenLbl")
                             {
                                 label.Visible = false;
                             }
