@@ -245,8 +245,8 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
         protected void InsertError_Csxm1Item(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string MeasureItemName,
        string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType, int RowID_QingDanItem)
         {
-            // This array holds 18 values, one more than the 17 columns in fieldList, and from the
-            // TiaoZhengType position on it has a different order from InsertError_OtherItem.
+            // This array holds the 17 columns of fieldList; from the TiaoZhengType position on it
+            // has a different order from InsertError_OtherItem.
             object[] row = { Guid.NewGuid().ToString(),
                    BiaoDuanGuid,
                    DanWeiGCNo,
@@ -263,8 +263,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
                    TiaoZhengType,
                    "",
                    ErrorDescription,
-                   ErrorType,
-                   RowID_QingDanItem
+                   ErrorType
             };
             //向报错表插入数据
             dtError.Rows.Add(row);
