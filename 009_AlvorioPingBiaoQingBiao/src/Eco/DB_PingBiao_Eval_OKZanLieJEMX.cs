@@ -162,7 +162,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 {
                     this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, pair2.Value.DanWeiGCNO, pair2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, pair2.Value.Xh, pair2.Value.Mc, pair2.Value.Mc, "", 1, this.GetTiaoZhengJE(pair2.Value.Xh, pair2.Value.DanWeiGCNO, DanWeiGuid, "2"), "2", "账面项与清单不一致", "Error", pair2.Value.Row_ID);
                 }
-                else
+                else if (dictionary.ContainsKey(pair2.Key))
                 {
                     // Names and units are compared after FormatSpecialStr on both sides, so only
                     // differences left after that formatting count.

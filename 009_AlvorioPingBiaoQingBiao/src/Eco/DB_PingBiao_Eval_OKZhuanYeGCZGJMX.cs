@@ -172,6 +172,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
                     continue;
                 }
+                if (!dicZbs.ContainsKey(kvpTb.Key))
+                {
+                    continue;
+                }
                 // Names and work content are compared after FormatSpecialStr is applied to both
                 // sides, so only differences that survive that formatting count.
                 if (QingBiaoCfg.ZygczgjMCError && ComFunction.FormatSpecialStr(ItemName) != ComFunction.FormatSpecialStr(dicZbs[kvpTb.Key].Mc))
