@@ -453,7 +453,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     }
                     catch
                     {
-                        returnDictionary[eo.Xh].Isduplicate = true;
+                        if (eo.Xh != null)
+                        {
+                            returnDictionary[eo.Xh].Isduplicate = true;
+                        }
                         eo.Isduplicate = true;
                         mRepeatQD.Add(eo);
                     }
@@ -606,7 +609,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     catch
                     {
                         mRepeatQD.Add(eo);
-                        childInfo[eo.Xh].Isduplicate = true;
+                        if (eo.Xh != null)
+                        {
+                            childInfo[eo.Xh].Isduplicate = true;
+                        }
                         eo.Isduplicate = true;
                     }
 

@@ -418,9 +418,12 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     catch
                     {
                         DuplicateRowList.Add(item);
-                        // This looks up the item already stored under the same key. It relies on
-                        // the failed Add having been caused by a repeated key.
-                        items[item.OrderNum].Isduplicate = true;
+                        // This looks up the item already stored under the same key. A null OrderNum
+                        // never got into the dictionary, so only the current row is flagged.
+                        if (item.OrderNum != null)
+                        {
+                            items[item.OrderNum].Isduplicate = true;
+                        }
                         item.Isduplicate = true;
                     }
                 }
@@ -626,7 +629,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                         DuplicateRowList.Add(item);
                         // This marks the copy kept in this group. A row with the same OrderNum in
                         // another group is not touched.
-                        dicGCNO_ITEMS[item.OrderNum].Isduplicate = true;
+                        if (item.OrderNum != null)
+                        {
+                            dicGCNO_ITEMS[item.OrderNum].Isduplicate = true;
+                        }
                         item.Isduplicate = true;
                     }
                 }

@@ -238,7 +238,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                         // The item already stored is flagged too, so a reader of the dictionary
                         // can see its serial number also appeared on a dropped row. Only later
                         // rows go into repeatItems. The first one stays in the dictionary.
-                        stringPingBiaoTBQingDanBTItemDictionary[qingDanBtItem1.SerialNumber].Isduplicate = true;
+                        if (qingDanBtItem1.SerialNumber != null)
+                        {
+                            stringPingBiaoTBQingDanBTItemDictionary[qingDanBtItem1.SerialNumber].Isduplicate = true;
+                        }
                         qingDanBtItem1.Isduplicate = true;
                         repeatItems.Add(qingDanBtItem1);
                     }
@@ -303,7 +306,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     {
                         // Flags the row already stored as well as the new one, so both sides of a
                         // repeated serial number carry Isduplicate.
-                        stringPingBiaoTBQingDanBTItemDictionary[qingDanBtItem.SerialNumber].Isduplicate = true;
+                        if (qingDanBtItem.SerialNumber != null)
+                        {
+                            stringPingBiaoTBQingDanBTItemDictionary[qingDanBtItem.SerialNumber].Isduplicate = true;
+                        }
                         qingDanBtItem.Isduplicate = true;
                         repeatItems.Add(qingDanBtItem);
                     }

@@ -496,7 +496,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					}
 					catch
 					{
-						dic[entity.OrderNum].Isduplicate = true;
+						if (entity.OrderNum != null)
+						{
+							dic[entity.OrderNum].Isduplicate = true;
+						}
 						entity.Isduplicate = true;
 					}
 					
@@ -595,7 +598,10 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					}
 					catch
 					{
-						list[entity.OrderNum].Isduplicate = true;
+						if (entity.OrderNum != null)
+						{
+							list[entity.OrderNum].Isduplicate = true;
+						}
 						entity.Isduplicate = true;
 					}
 			}
