@@ -140,10 +140,13 @@ namespace Program.Tests
         public void ReadDataFromXmlMergesThePartFilesOfAFolder()
         {
             Write("main.xml", "<Xmxx Xmmc=\"测试项目\"><Ztbxx Zbr=\"招标人乙\" /><Dwgc Mc=\"土建\" FilePath=\"dw1.xml\" />"
-                + "<Dwgc Mc=\"外部\" FilePath=\"../dw1.xml\" /></Xmxx>");
+                + "<Dwgc Mc=\"外部\" FilePath=\"../dw1.xml\" /><Dwgc Mc=\"坏\" FilePath=\"bad.xml\" /></Xmxx>");
             Write("dw1.xml", UnitXml);
+            Write("bad.xml", "<Dwgc Mc=\"坏\"><Fbxx></Dwgc>");
             var data = Init("XsdRootPath=1 XsdExistFile=main.xml").ReadDataFromXml(dir);
-            Assert.Equal(2, data.gGcList.Count);
+            Assert.Equal(3, data.gGcList.Count);
+            // a part file that does not parse leaves its entry as the main file had it
+            Assert.Empty(data.gGcList[2].ListFbfx);
             AssertUnit(data.gGcList[0]);
             // a part path outside the folder is not read
             Assert.Empty(data.gGcList[1].ListFbfx);

@@ -56,8 +56,11 @@ namespace Program.Tests
         public void CheckFindsTheNewestPackageOfItsAreaAndSoftType()
         {
             UpConfig.Instance.CurrentVersion = "1.0.0";
+            // versions are ordered by number: 1.10.0 is newer than 1.9.0
+            File.WriteAllBytes(Path.Combine(dataDir, "update", "340000", "1", "1.9.0.zip"), MakePackage("1.9.0"));
+            File.WriteAllBytes(Path.Combine(dataDir, "update", "340000", "1", "1.10.0.zip"), MakePackage("1.10.0"));
             List<CompleteInfo> list = new Http().GetUpdateList();
-            Assert.Equal(new[] { "2.1.0", "1.5.0" }, list.ConvertAll(i => i.Version));
+            Assert.Equal(new[] { "2.1.0", "1.10.0", "1.9.0", "1.5.0" }, list.ConvertAll(i => i.Version));
             Assert.Equal(package.Length, list[0].Size);
             Assert.StartsWith("http://[ip]", list[0].Path);
             Assert.True(new MainForm().CheckHasUpdate());

@@ -88,6 +88,14 @@ public class P005DongleTests
         }
         Assert.True(File.Exists(Path.Combine(Root, "tmp_wide.png")));
         Assert.False(File.Exists(Path.Combine(Root, "tmp_fit.jpg")));
+
+        // two sources of one file name keep their own scaled copies
+        Directory.CreateDirectory(Path.Combine(Root, "x"));
+        Directory.CreateDirectory(Path.Combine(Root, "y"));
+        string[] same = { MakeImage(Path.Combine("x", "a.png"), 400, 200, ImageFormat.Png), MakeImage(Path.Combine("y", "a.png"), 400, 400, ImageFormat.Png) };
+        new PicConvert().ConvertToPDF(same, Root + Path.DirectorySeparatorChar, 200, 0, pdf);
+        using (var reader = new iTextSharp.text.pdf.PdfReader(pdf))
+            Assert.Equal(new[] { 75f, 150f }, new[] { reader.GetPageSize(1).Height, reader.GetPageSize(2).Height });
     }
 
     [Fact]

@@ -123,6 +123,8 @@ public class P008Tests
         Assert.Equal(-4m, ScriptCalc.CalcStr("-2*(1+1)"));
         ScriptCalc.VariableEventHandler vars = (ref string name, ref decimal value, ref short accept) => { if (name == "X") { value = 7m; accept = 1; } };
         Assert.Equal(7m, ScriptCalc.CalcStr("X", vars));
+        Assert.Equal(14m, ScriptCalc.CalcStr("2*X", vars));
+        Assert.Equal(-3m, ScriptCalc.CalcStr("-(1+2)"));
         Assert.Throws<Exception>(() => ScriptCalc.CalcStr("Y", vars));
 
         var basic = new BasicInterpreter("s = 0\r\nfor i = 1 to 4\r\ns = s + i\r\nnext\r\nprint s\r\n");
@@ -270,5 +272,14 @@ public class P008Tests
         string root = Root + "\\Temp\\u1\\" + cache.BiaoDuanGuid;
         Assert.DoesNotContain("经济标", File.ReadAllText(root + "\\ZB\\技术标.xml"));
         Assert.Equal("No bid bond", db.ExecuteToString("select FeiBiaoReason from PingBiao_ZB_FBTK where BiaoDuanGuid='" + cache.BiaoDuanGuid + "'"));
+    }
+
+    // Outside 衡阳市 the import makes no temp folder for the user, and the evaluation still ends without an error.
+    [Fact]
+    public void Evaluation_WithoutTheUsersTempFolder_Finishes()
+    {
+        Directory.CreateDirectory(Root);
+        var helper = new ZTBIntelEvalHelper("u" + Guid.NewGuid().ToString("N"), "Acme Build", "127.0.0.1", "local", "linux", "1.0", "00-11", "420000", Root);
+        Assert.Null(Record.Exception(() => helper.ZTBFileIntelEvalModel.ExecValuation("", "", "")));
     }
 }

@@ -254,6 +254,23 @@ namespace Program.Tests
             Assert.Equal(0m, lines.GetRepeatQD()[0].Amount);
         }
 
+        // A bidder's measure line (措施项目) without a serial number is set aside with the repeats; the load goes on.
+        [Fact]
+        public void MeasureLinesSetALineWithoutSerialNumberAside()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            Rows(conn, "TB_Csxm1Mx", "BiaoDuanGuid,DanWeiGuid,DanWeiGCNO,Xh,Je", "BD", "DW1", "01", "1", 1200);
+            Rows(conn, "TB_Csxm1Mx", "BiaoDuanGuid,DanWeiGuid,DanWeiGCNO,Xh,Je", "BD", "DW1", "01", DBNull.Value, 300);
+            QingBiaoBase check = Check<Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKCsxm1Mx>(db, conn);
+
+            var lines = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_TB_Csxm1Mx(check);
+            var items = lines.GetItems("BD", "01", "DW1");
+            Assert.Equal(1200m, items["1"].Je);
+            Assert.Single(items);
+            Assert.Single(lines.GetRepeatQD());
+        }
+
         // The checks split GetErrorType's answer on '~' into the error type and the error count.
         [Fact]
         public void ErrorTypeGivesTheCodesAndTheirCount()
