@@ -1,5 +1,5 @@
 // Stand-ins for the obfuscator's string decoder, string table and runtime-init call as part 006 calls them
-// (b.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(n) in ShowPDFForm, Strings.LastLoginTime in BaseForm.4, YC8OC9ybnMTkLRMSm4.f.LwtewNczHDb12() in BaseForm.7).
+// (b.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(n) in ShowPDFForm, Strings.LastLoginTime in BaseForm.Buttons, YC8OC9ybnMTkLRMSm4.f.LwtewNczHDb12() in BaseForm.Helpers).
 // The real decoder and its data are not in this repository: nothing is decoded (""), the init does nothing.
 namespace b
 {

@@ -819,7 +819,7 @@ namespace DraleVik.Properties {
             }
         }
 
-        // The names BaseForm.4/.5/.6 give the images above (BaseForm.8 uses the names above).
+        // The names BaseForm.Buttons/.Hover/.Designer give the images above (BaseForm.CallProxies uses the names above).
         internal static System.Drawing.Bitmap ABYH { get { return homeABYH; } }
         internal static System.Drawing.Bitmap ABYH_MouseHover { get { return homeABYH_hover; } }
         internal static System.Drawing.Bitmap BSJC { get { return homeBSJC; } }

@@ -9,7 +9,7 @@ namespace DraleVik.Forms.Common
 {
     public partial class BaseForm : DSkinForm
     {
-        // The call proxies that the area and licence matches of BaseForm.7 go through.
+        // The call proxies that the area and licence matches of BaseForm.Helpers go through.
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object eg(object qbInfo) { return ((QingBiaoInfo)qbInfo).AreaCode; }
         [MethodImpl(MethodImplOptions.NoInlining)]
