@@ -1,5 +1,5 @@
 // DataBaseInterFace: the maker's interface library, missing from the repository. Written from its callers
-// (001_AlvorioImportMem, 005_AlvorioQB) with only the members they use.
+// (Alvorio.ImportMem, Alvorio.QB) with only the members they use.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,5 +1,5 @@
 // DataBaseInterFace.Model: the in-memory model of a cost XML file (project, unit projects, bill rows) and the
-// import mapping, missing from the repository; written from the callers in 001_AlvorioImportMem.
+// import mapping, missing from the repository; written from the callers in Alvorio.ImportMem.
 using System;
 using System.Collections.Generic;
 
