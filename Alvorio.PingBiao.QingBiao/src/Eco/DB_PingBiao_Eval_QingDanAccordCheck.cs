@@ -43,8 +43,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		public override void Init(string BiaoDuanGuid, Database db, DbConnection conn)
 		{
 			base.Init(BiaoDuanGuid, db, conn);
-			bool flag = this.IsOracle();
-			if (flag)
+			if (this.IsOracle())
 			{
 				// Oracle uses the table name without the "contract_" prefix. The settings queries
 				// in GetErrorType follow the same split.
@@ -72,13 +71,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
 		public override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName)
 		{
-			bool flag = this.lstZBs == null;
-			if (flag)
+			if (this.lstZBs == null)
 			{
 				this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
 			}
-			bool flag2 = this.lstTBs == null;
-			if (flag2)
+			if (this.lstTBs == null)
 			{
 				// The bidder list is loaded only when it is null, so later calls on this instance
 				// reuse the list already loaded.
@@ -87,8 +84,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
 			if (qingDanBTValidCheck)
 			{
-				bool flag3 = this.lstZBBTs == null;
-				if (flag3)
+				if (this.lstZBBTs == null)
 				{
 					this.lstZBBTs = new PingBiao_ZB_QingDanBTItem(this).GetItems(BiaoDuanGuid);
 				}
@@ -103,8 +99,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
 		protected override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
 		{
-			bool flag = this.dtError_QingDanItem == null;
-			if (flag)
+			if (this.dtError_QingDanItem == null)
 			{
 				this.dtError_QingDanItem = base.BeginInsert(this.tableName, this.fieldList);
 			}
@@ -116,13 +111,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				this.dtError_QingDanItem.Clear();
 			}
 			Dictionary<string, PingBiao_ZB_QingDanItem> dictionary = null;
-			bool flag2 = this.lstZBs == null;
-			if (flag2)
+			if (this.lstZBs == null)
 			{
 				this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
 			}
-			bool flag3 = this.lstZBs.ContainsKey(DanWeiGCNo);
-			if (flag3)
+			if (this.lstZBs.ContainsKey(DanWeiGCNo))
 			{
 				dictionary = this.lstZBs[DanWeiGCNo];
 			}
@@ -131,13 +124,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				dictionary = new Dictionary<string, PingBiao_ZB_QingDanItem>();
 			}
 			Dictionary<string, PingBiao_TB_QingDanItem> dictionary2 = null;
-			bool flag4 = this.lstTBs == null;
-			if (flag4)
+			if (this.lstTBs == null)
 			{
 				this.lstTBs = new PingBiao_TB_QingDanItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 			}
-			bool flag5 = this.lstTBs.ContainsKey(DanWeiGCNo);
-			if (flag5)
+			if (this.lstTBs.ContainsKey(DanWeiGCNo))
 			{
 				dictionary2 = this.lstTBs[DanWeiGCNo];
 			}
@@ -150,8 +141,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			{
 				foreach (KeyValuePair<string, PingBiao_ZB_QingDanItem> current in dictionary)
 				{
-					bool flag6 = !dictionary2.ContainsKey(current.Key);
-					if (flag6)
+					if (!dictionary2.ContainsKey(current.Key))
 					{
 						// A missing item has no bidder row, so RowID_QingDanItem is 0 and ErrorNum
 						// is 1.
@@ -170,8 +160,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				string tztype = "";
 				string text = "";
 				string text2 = "";
-				bool flag7 = !dictionary.ContainsKey(current2.Key);
-				if (flag7)
+				if (!dictionary.ContainsKey(current2.Key))
 				{
 					bool duoQingDan = QingBiaoCfg.DuoQingDan;
 					if (duoQingDan)
@@ -184,22 +173,19 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				{
 					// The constructor sets IsCheckQingDanMC to "/MC/", so only the config flag
 					// gates this test unless the field is changed.
-					bool flag8 = this.IsCheckQingDanMC == "/MC/" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(qingDanName) != ComFunction.FormatSpecialStr(dictionary[current2.Key].QingDanName);
-					if (flag8)
+					if (this.IsCheckQingDanMC == "/MC/" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(qingDanName) != ComFunction.FormatSpecialStr(dictionary[current2.Key].QingDanName))
 					{
 						tztype += "MC/";
 						text = text + "项目名称：" + dictionary[current2.Key].QingDanName + ";";
 						text2 = text2 + "项目名称：" + qingDanName + ";";
 					}
-					bool flag9 = this.IsCheckQingDanTZ == "/TZ/" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(xiangMuTZ) != ComFunction.FormatSpecialStr(dictionary[current2.Key].XiangMuTZ);
-					if (flag9)
+					if (this.IsCheckQingDanTZ == "/TZ/" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(xiangMuTZ) != ComFunction.FormatSpecialStr(dictionary[current2.Key].XiangMuTZ))
 					{
 						tztype += "TZ/";
 						text = text + "项目特征：" + dictionary[current2.Key].XiangMuTZ + ";";
 						text2 = text2 + "项目特征：" + xiangMuTZ + ";";
 					}
-					bool flag10 = QingBiaoCfg.QingDanDwError && ComFunction.FormatSpecialStr(unit) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit);
-					if (flag10)
+					if (QingBiaoCfg.QingDanDwError && ComFunction.FormatSpecialStr(unit) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit))
 					{
 						tztype += "Unit/";
 						text = text + "清单计量单位：" + dictionary[current2.Key].Unit + ";";
@@ -208,15 +194,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					// Quantities are compared as text after ComFunction.GetQuantity formatting, so
 					// values that format the same are not reported. The subitem check at 318
 					// compares the raw decimals instead.
-					bool flag11 = QingBiaoCfg.QingDanSlError && quantity != ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString());
-					if (flag11)
+					if (QingBiaoCfg.QingDanSlError && quantity != ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()))
 					{
 						tztype += "Quantity/";
 						text = text + "清单工程量：" + ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()) + ";";
 						text2 = text2 + "清单工程量：" + quantity + ";";
 					}
-					bool flag12 = tztype != "";
-					if (flag12)
+					if (tztype != "")
 					{
 						// tztype builds up as, for example, "MC/Quantity/".
 						// ComFunction.GetErrorType turns it into a "type~number" string. Part [0]
@@ -241,8 +225,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				}
 			}
 			// The table is saved only when this sub-project produced rows.
-			bool flag13 = this.dtError_QingDanItem.Rows.Count > 0;
-			if (flag13)
+			if (this.dtError_QingDanItem.Rows.Count > 0)
 			{
 				base.ExecDBSaveTable_SqlBulkCopy(this.dtError_QingDanItem, this.tableName, 500, this.fieldList);
 			}
@@ -274,8 +257,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		{
 			DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
 			Dictionary<string, PingBiao_ZB_QingDanBTItem> dictionary = null;
-			bool flag = this.lstZBBTs != null && this.lstZBBTs.ContainsKey(DanWeiGCNo);
-			if (flag)
+			if (this.lstZBBTs != null && this.lstZBBTs.ContainsKey(DanWeiGCNo))
 			{
 				dictionary = this.lstZBBTs[DanWeiGCNo];
 			}
@@ -284,8 +266,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				dictionary = new Dictionary<string, PingBiao_ZB_QingDanBTItem>();
 			}
 			Dictionary<string, PingBiao_TB_QingDanBTItem> dictionary2 = null;
-			bool flag2 = this.lstTBBTs != null && this.lstTBBTs.ContainsKey(DanWeiGCNo);
-			if (flag2)
+			if (this.lstTBBTs != null && this.lstTBBTs.ContainsKey(DanWeiGCNo))
 			{
 				dictionary2 = this.lstTBBTs[DanWeiGCNo];
 			}
@@ -298,8 +279,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			{
 				foreach (KeyValuePair<string, PingBiao_ZB_QingDanBTItem> current in dictionary)
 				{
-					bool flag3 = !dictionary2.ContainsKey(current.Key);
-					if (flag3)
+					if (!dictionary2.ContainsKey(current.Key))
 					{
 						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current.Value.DanWeiGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.QingDanNo, current.Value.Mc, "", current.Value.Mc, 1, 0m, "漏填", "BTValidError", 0);
 					}
@@ -314,8 +294,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				string tztype = "";
 				string text = "";
 				string text2 = "";
-				bool flag4 = !dictionary.ContainsKey(current2.Key);
-				if (flag4)
+				if (!dictionary.ContainsKey(current2.Key))
 				{
 					bool duoQingDanBT = QingBiaoCfg.DuoQingDanBT;
 					if (duoQingDanBT)
@@ -325,22 +304,19 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				}
 				else
 				{
-					bool flag5 = QingBiaoCfg.QingDanBTMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc);
-					if (flag5)
+					if (QingBiaoCfg.QingDanBTMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc))
 					{
 						tztype += ",Mc";
 						text = text + "选项名称：" + dictionary[current2.Key].Mc + ";";
 						text2 = text2 + "选项名称：" + mc + ";";
 					}
-					bool flag6 = QingBiaoCfg.QingDanBTDwError && ComFunction.FormatSpecialStr(unit2) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit);
-					if (flag6)
+					if (QingBiaoCfg.QingDanBTDwError && ComFunction.FormatSpecialStr(unit2) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit))
 					{
 						tztype += ",Unit";
 						text = text + "清单计量单位：" + dictionary[current2.Key].Unit + ";";
 						text2 = text2 + "清单计量单位：" + unit2 + ";";
 					}
-					bool flag7 = QingBiaoCfg.QingDanBTSlError && quantity != dictionary[current2.Key].Quantity;
-					if (flag7)
+					if (QingBiaoCfg.QingDanBTSlError && quantity != dictionary[current2.Key].Quantity)
 					{
 						tztype += ",Quantity";
 						text = text + "选项工程量：" + ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()) + ";";
@@ -348,21 +324,18 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					}
 					// Subitem codes are joined with commas and prefixed "UE", so Mc plus Unit
 					// gives "UE,Mc,Unit". The result is used as ErrorType as it stands.
-					bool flag8 = !string.IsNullOrEmpty(tztype.TrimEnd(new char[]{','}));
-					if (flag8)
+					if (!string.IsNullOrEmpty(tztype.TrimEnd(new char[]{','})))
 					{
 						tztype = "UE" + tztype.TrimEnd(new char[]{','});
 					}
-					bool flag9 = tztype != "";
-					if (flag9)
+					if (tztype != "")
 					{
 						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, DanWeiGCNo, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, text2, text, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), 0m, "错填", tztype, current2.Value.Row_ID);
 					}
 				}
 			}
 			bool qingDanBTCFError = QingBiaoCfg.QingDanBTCFError;
-			bool flag10 = qingDanBTCFError;
-			if (flag10)
+			if (qingDanBTCFError)
 			{
 				// Duplicates come from a separate load limited to this sub-project and this
 				// bidder, read through GetRepeatQD.
@@ -382,8 +355,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			// This check is called once per sub-project but only needs to run once per bidder. The
 			// key is the bidder guid. The other two structure checks add ",Dx" or "Parent" to the
 			// guid so the three keys never collide in the shared set.
-			bool flag = this.ischecked.Contains(DanWeiGuid);
-			if (!flag)
+			if (!this.ischecked.Contains(DanWeiGuid))
 			{
 				this.ischecked.Add(DanWeiGuid);
 				DataView dataView = this.SelectDWGC(BiaoDuanGuid, "");
@@ -394,8 +366,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					// The reference view is narrowed to sub-project rows of DWtype 1 or 2 for this
 					// code. Only the name of the first match is compared.
 					dataView.RowFilter = "ChildNo " + dataRowView["ChildNo"] + " and DWtype in (1,2)";
-					bool flag2 = dataView.Count != 0 && dataView[0]["ChildName"].ToString() != dataRowView["ChildName"].ToString();
-					if (flag2)
+					if (dataView.Count != 0 && dataView[0]["ChildName"].ToString() != dataRowView["ChildName"].ToString())
 					{
 						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataView[0]["ChildNo"].ToString(), dataView[0]["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView["ChildName"].ToString(), dataView[0]["ChildName"].ToString(), 1, 0m, "", "FuHaoError", 0);
 					}
@@ -405,8 +376,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				foreach (DataRowView dataRowView2 in dataView)
 				{
 					dataView2.RowFilter = "ChildNo " + dataRowView2["ChildNo"] + "";
-					bool flag3 = dataView2.Count == 0;
-					if (flag3)
+					if (dataView2.Count == 0)
 					{
 						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView2["ChildNo"].ToString(), dataRowView2["Childname"].ToString(), DanWeiGuid, DanWeiName, "", "", "", dataRowView2["ChildName"].ToString(), 1, 0m, "", "LouTianError", 0);
 					}
@@ -433,8 +403,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
 		protected virtual void CheckDanXiangGC(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
 		{
-			bool flag = this.ischecked.Contains(DanWeiGuid + ",Dx");
-			if (!flag)
+			if (!this.ischecked.Contains(DanWeiGuid + ",Dx"))
 			{
 				this.ischecked.Add(DanWeiGuid + ",Dx");
 				DataView dataView = this.SelectZhaoBiaoDWGC(BiaoDuanGuid, "");
@@ -443,8 +412,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				foreach (DataRowView dataRowView in dataView)
 				{
 					dataView2.RowFilter = "ChildNo " + dataRowView["childno"] + "";
-					bool flag2 = dataView2.Count == 0;
-					if (flag2)
+					if (dataView2.Count == 0)
 					{
 						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView["childNo"].ToString(), dataRowView["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", "", dataRowView["childName"].ToString(), 1, 0m, "", "LouDanXianError", 0);
 					}
@@ -468,8 +436,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
 		protected virtual void CheckDanWeiGC_ParentNo(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
 		{
-			bool flag = this.ischecked.Contains(DanWeiGuid + "Parent");
-			if (!flag)
+			if (!this.ischecked.Contains(DanWeiGuid + "Parent"))
 			{
 				this.ischecked.Add(DanWeiGuid + "Parent");
 				DataView dataView = this.SelectDWGC(BiaoDuanGuid, "");
@@ -481,8 +448,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					// ParentNo equals this bidder row's ChildNo. If there is no such row, the
 					// value is "".
 					string dvValue = this.GetDvValue(dataView, "ParentNo='" + dataRowView["ChildNo"].ToString() + "'", "ParentNo");
-					bool flag2 = dataRowView["ParentNo"].ToString() != dvValue;
-					if (flag2)
+					if (dataRowView["ParentNo"].ToString() != dvValue)
 					{
 						// The error type embeds the sub-project code, for example
 						// "X|ParentNoError", so each row keeps its own type.
@@ -500,9 +466,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		protected string GetDvValue(DataView dv, string RowFilter, string Field)
 		{
 			dv.RowFilter = RowFilter;
-			bool flag = dv.Count == 0;
 			string result;
-			if (flag)
+			if (dv.Count == 0)
 			{
 				result = "";
 			}
@@ -524,24 +489,20 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			decimal d = 0m;
 			decimal d2 = 0m;
 			decimal d3 = 0m;
-			bool flag = lstTB.ContainsKey(QingDanNo);
-			if (flag)
+			if (lstTB.ContainsKey(QingDanNo))
 			{
 				d = lstTB[QingDanNo].ZongHeUnitPrice;
 			}
-			bool flag2 = lstZB.ContainsKey(QingDanNo);
-			if (flag2)
+			if (lstZB.ContainsKey(QingDanNo))
 			{
 				d2 = lstZB[QingDanNo].Quantity;
 			}
-			bool flag3 = lstTB.ContainsKey(QingDanNo);
-			if (flag3)
+			if (lstTB.ContainsKey(QingDanNo))
 			{
 				d3 = lstTB[QingDanNo].Quantity;
 			}
-			bool flag4 = TiaoZhengType == "QueQingDan";
 			decimal result;
-			if (flag4)
+			if (TiaoZhengType == "QueQingDan")
 			{
 				// In this class "QueQingDan" is only passed for codes missing from the bidder's
 				// list, so d stays 0 and this branch gives 0.
@@ -549,42 +510,36 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			}
 			else
 			{
-				bool flag5 = TiaoZhengType == "DuoQingDan";
-				if (flag5)
+				if (TiaoZhengType == "DuoQingDan")
 				{
 					result = 0m;
 				}
 				else
 				{
-					bool flag6 = TiaoZhengType == "Quantity";
-					if (flag6)
+					if (TiaoZhengType == "Quantity")
 					{
 						result = 0m;
 					}
 					else
 					{
-						bool flag7 = TiaoZhengType == "Muti";
-						if (flag7)
+						if (TiaoZhengType == "Muti")
 						{
 							result = -d;
 						}
 						else
 						{
-							bool flag8 = TiaoZhengType == "UnitPriceError";
-							if (flag8)
+							if (TiaoZhengType == "UnitPriceError")
 							{
 								result = 0m;
 							}
 							else
 							{
-								bool flag9 = TiaoZhengType == "错填";
-								if (flag9)
+								if (TiaoZhengType == "错填")
 								{
 									// ErrorType is part [0] of ComFunction.GetErrorType. Only
 									// these exact strings produce a nonzero amount. Any other
 									// ordering or combination gives 0.
-									bool flag10 = ErrorType == "UE/Quantity" || ErrorType == "TZ/Quantity" || ErrorType == "MC/Quantity" || ErrorType == "MC/TZ/Quantity" || ErrorType == "UE/MC/TZ/Quantity" || ErrorType == "TZ/UE/Quantity" || ErrorType == "MC/UE/Quantity" || ErrorType == "UE/TZ/MC/Quantity";
-									if (flag10)
+									if (ErrorType == "UE/Quantity" || ErrorType == "TZ/Quantity" || ErrorType == "MC/Quantity" || ErrorType == "MC/TZ/Quantity" || ErrorType == "UE/MC/TZ/Quantity" || ErrorType == "TZ/UE/Quantity" || ErrorType == "MC/UE/Quantity" || ErrorType == "UE/TZ/MC/Quantity")
 									{
 										result = d * (d2 - d3);
 									}
@@ -662,8 +617,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			switch (Convert.ToInt16(ErrorType))
 			{
 			case 9:
-				bool flag = this.IsOracle();
-				if (flag)
+				if (this.IsOracle())
 				{
 					result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
 					return result;
@@ -671,8 +625,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
 				return result;
 			case 8:
-				bool flag2 = this.IsOracle();
-				if (flag2)
+				if (this.IsOracle())
 				{
 					result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
 					return result;
@@ -680,8 +633,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
 				return result;
 			}
-			bool flag3 = this.IsOracle();
-			if (flag3)
+			if (this.IsOracle())
 			{
 				result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem='" + ErrorType + "'");
 			}

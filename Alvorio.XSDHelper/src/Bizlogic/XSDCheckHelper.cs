@@ -21,8 +21,7 @@ namespace Alvorio.XSDHelper.Bizlogic
         {            
             bool flag2 = false;
             string errorInfo = "";
-            bool flag = !string.IsNullOrEmpty(xsdCode);
-            if (flag)
+            if (!string.IsNullOrEmpty(xsdCode))
             {
                 if (!string.IsNullOrEmpty(qdType) && !string.IsNullOrEmpty(qdFile) && File.Exists(qdFile))
                 {
@@ -162,8 +161,7 @@ namespace Alvorio.XSDHelper.Bizlogic
             {
                 dynamic arg = Activator.CreateInstance(type);
                 MethodInfo method = type.GetMethod("XSDCheck", new Type[] { typeof(string), typeof(string) });
-                bool flag = method != null;
-                if (flag)
+                if (method != null)
                 {
                     str = method.Invoke(arg, new object[]
                     {

@@ -32,21 +32,18 @@ namespace Alvorio.XSDHelper.Bizlogic
         public void Zip(int zipLevel, params string[] fileOrDirectory)
         {
             // Null or empty input returns without doing anything, matching the other overloads.
-            bool flag = fileOrDirectory == null;
-            if (flag)
+            if (fileOrDirectory == null)
             {
                 return;
             }
-            bool flag2 = fileOrDirectory.Length < 1;
-            if (flag2)
+            if (fileOrDirectory.Length < 1)
             {
                 return;
             }
             string text = fileOrDirectory[0];
             // A single trailing character is trimmed before the archive name is built, so "dir\"
             // and "dir" give the same name.
-            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4380));
-            if (flag3)
+            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4380)))
             {
                 text = text.Substring(0, text.Length - 1);
             }
@@ -60,19 +57,16 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Zip(string zipedFileName, int zipLevel, params string[] fileOrDirectory)
         {
-            bool flag = fileOrDirectory == null;
-            if (flag)
+            if (fileOrDirectory == null)
             {
                 return;
             }
-            bool flag2 = fileOrDirectory.Length < 1;
-            if (flag2)
+            if (fileOrDirectory.Length < 1)
             {
                 return;
             }
             string text = fileOrDirectory[0];
-            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4398));
-            if (flag3)
+            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4398)))
             {
                 text = text.Substring(0, text.Length - 1);
             }
@@ -90,20 +84,17 @@ namespace Alvorio.XSDHelper.Bizlogic
         public void Zip(string zipedFileName, string currentDirectory, int zipLevel, params string[] fileOrDirectory)
         {
             ArrayList arrayList = new ArrayList();
-            bool flag = fileOrDirectory != null;
-            if (flag)
+            if (fileOrDirectory != null)
             {
                 foreach (string fileOrDirectory2 in fileOrDirectory)
                 {
-                    bool flag2 = File.Exists(fileOrDirectory2);
-                    if (flag2)
+                    if (File.Exists(fileOrDirectory2))
                     {
                         arrayList.Add(fileOrDirectory2);
                     }
                     else
                     {
-                        bool flag3 = Directory.Exists(fileOrDirectory2);
-                        if (flag3)
+                        if (Directory.Exists(fileOrDirectory2))
                         {
                             this.GetDirectoryFile(fileOrDirectory2, arrayList);
                         }
@@ -111,8 +102,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 }
             }
             // No archive is created when none of the given paths exists as a file or folder.
-            bool flag4 = arrayList.Count < 1;
-            if (flag4)
+            if (arrayList.Count < 1)
             {
                 return;
             }
@@ -142,8 +132,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     // replace, so any other occurrence of that text inside the path is removed
                     // too.
                     string name = text.Replace(currentDirectory, "");
-                    bool flag5 = name.StartsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4410));
-                    if (flag5)
+                    if (name.StartsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4410)))
                     {
                         name = name.Substring(1);
                     }
@@ -184,14 +173,12 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ZipDirectory(string curretnDirectory)
         {
-            bool flag = curretnDirectory == null;
-            if (flag)
+            if (curretnDirectory == null)
             {
                 return;
             }
             string text = curretnDirectory;
-            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4416));
-            if (flag3)
+            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4416)))
             {
                 text = text.Substring(0, text.Length - 1);
             }
@@ -208,14 +195,12 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ZipDirectory(string curretnDirectory, int zipLevel)
         {
-            bool flag = curretnDirectory == null;
-            if (flag)
+            if (curretnDirectory == null)
             {
                 return;
             }
             string text = curretnDirectory;
-            bool flag3 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4446));
-            if (flag3)
+            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4446)))
             {
                 text = text.Substring(0, text.Length - 1);
             }
@@ -277,8 +262,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 {
                     ZipEntry zipEntry;
                     string text = "";
-                    bool flag2 = (type == UnzipType.ToNewDirctory);
-                    if (flag2)
+                    if (type == UnzipType.ToNewDirctory)
                     {
                         // Both branches derive the target folder from the archive path; which one
                         // is used depends only on the chosen UnzipType.
@@ -290,23 +274,20 @@ namespace Alvorio.XSDHelper.Bizlogic
                     }
                     // The target folder is created up front, even when the archive turns out to
                     // hold no entries.
-                    bool flag4 = !Directory.Exists(text);
-                    if (flag4)
+                    if (!Directory.Exists(text))
                     {
                         Directory.CreateDirectory(text);
                     }
                     while (true)
                     {
                         zipEntry = zipInputStream.GetNextEntry();
-                        bool flag5 = zipEntry != null;
-                        if (!flag5)
+                        if (zipEntry == null)
                         {
                             break;
                         }
                         string str = zipEntry.Name;
-                        bool flag6 = text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4476));
                         string text2;
-                        if (flag6)
+                        if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4476)))
                         {
                             text2 = text.TrimEnd(new char[0]) + str;
                         }
@@ -324,8 +305,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                         if (flag7)
                         {
                             string directoryName = Path.GetDirectoryName(text2);
-                            bool flag8 = !Directory.Exists(directoryName);
-                            if (flag8)
+                            if (!Directory.Exists(directoryName))
                             {
                                 Directory.CreateDirectory(directoryName);
                             }
@@ -344,8 +324,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                                     num2 = zipInputStream.Read(array, 0, array.Length);
                                     // Reading stops at the first empty read or once the byte count
                                     // reaches the stream's Length, whichever comes first.
-                                    bool flag9 = num2 > 0 && num < zipInputStream.Length;
-                                    if (!flag9)
+                                    if (!(num2 > 0 && num < zipInputStream.Length))
                                     {
                                         break;
                                     }
@@ -408,13 +387,11 @@ namespace Alvorio.XSDHelper.Bizlogic
         public static void UnZipFile(string zipFile, string unzipPath, string[] allowFiles, string password)
         {
             ArrayList arrayList;
-            bool flag = !Directory.Exists(unzipPath);
-            if (flag)
+            if (!Directory.Exists(unzipPath))
             {
                 Directory.CreateDirectory(unzipPath);
             }
-            bool flag1 = allowFiles == null;
-            if (flag1)
+            if (allowFiles == null)
             {
                 arrayList = new ArrayList();
             }
@@ -427,8 +404,7 @@ namespace Alvorio.XSDHelper.Bizlogic
             // other zip read or written later in the same process.
             ZipConstants.DefaultCodePage = encoding.CodePage;
             ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFile));
-            bool flag2 = !string.IsNullOrEmpty(password);
-            if (flag2)
+            if (!string.IsNullOrEmpty(password))
             {
                 // An empty or null password leaves the stream's password unset rather than setting
                 // it to an empty string.
@@ -437,8 +413,7 @@ namespace Alvorio.XSDHelper.Bizlogic
             while (true)
             {
                 ZipEntry zipEntry = zipInputStream.GetNextEntry();
-                bool flag3 = zipEntry != null;
-                if (!flag3)
+                if (zipEntry == null)
                 {
                     break;
                 }
@@ -452,22 +427,19 @@ namespace Alvorio.XSDHelper.Bizlogic
                 string text2 = Path.GetDirectoryName(entryPath);
                 string fileName = Path.GetFileName(zipEntry.Name);
                 string extension = Path.GetExtension(zipEntry.Name);
-                bool flag6 = !Directory.Exists(text2);
-                if (flag6)
+                if (!Directory.Exists(text2))
                 {
                     Directory.CreateDirectory(text2);
                 }
                 // Entries with no file name part are directory entries; their folder has already
                 // been created above, so nothing more is written for them.
-                bool flag5 = fileName != string.Empty;
-                if (!flag5)
+                if (fileName == string.Empty)
                 {
                     continue;
                 }
                 // The leading dot is stripped, so allowFiles must hold extensions without the dot,
                 // and matching is case-sensitive because ArrayList.Contains uses plain equality.
-                bool flag4 = extension.Length > 0;
-                if (flag4)
+                if (extension.Length > 0)
                 {
                     extension = extension.Substring(1);
                 }
@@ -484,8 +456,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 while (true)
                 {
                     num2 = zipInputStream.Read(array, 0, array.Length);
-                    bool flag7 = num2 > 0;
-                    if (!flag7)
+                    if (num2 <= 0)
                     {
                         break;
                     }

@@ -116,8 +116,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             var sbSqlBuilder = new StringBuilder();
             // Select, update and insert all refuse to build when no field has been recorded.
-            bool flag = dicDataCmdParameter.Count == 0;
-            if (flag)
+            if (dicDataCmdParameter.Count == 0)
             {
                 throw new Exception("要查询的字段不能为空！");
             }
@@ -135,8 +134,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         protected virtual string GetUpdateSqlCommand()
         {
             var sbSqlBuilder = new StringBuilder();
-            bool flag = dicDataCmdParameter.Count == 0;
-            if (flag)
+            if (dicDataCmdParameter.Count == 0)
             {
                 throw new Exception("要更新的字段不能为空！");
             }
@@ -167,8 +165,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 
             // The check comes after the table name is written, but the exception discards the
             // builder, so nothing partial is returned.
-            bool flag = dicDataCmdParameter.Count == 0;
-            if (flag)
+            if (dicDataCmdParameter.Count == 0)
             {
                 throw new Exception("要插入的字段不能为空！");
             }
@@ -237,8 +234,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             stringBuilder.Append(GetTableFields());
             stringBuilder.Append(" from ");
             stringBuilder.Append(m_sTableName);
-            bool flag2 = !string.IsNullOrEmpty(sSqlWhere);
-            if (flag2)
+            if (!string.IsNullOrEmpty(sSqlWhere))
             {
                 stringBuilder.Append(" where ");
                 stringBuilder.Append(sSqlWhere);
@@ -258,8 +254,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
                 dicCmdParameter.Add(dBCmdParameter.FieldName, dBCmdParameter);
             }
             string sSelectSql = GetWhereSql(dicCmdParameter);
-            bool flag = !string.IsNullOrEmpty(sSelectSql);
-            if (flag)
+            if (!string.IsNullOrEmpty(sSelectSql))
             {
                 // The where keyword is added only when the filter text did not already add it.
                 // With no filter and no parameters the select has no where clause and reads every
@@ -311,13 +306,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             var stringBuilder = new StringBuilder();
             var flag = true;
-            bool flag2 = p_dicDataCmdParameter != null;
-            if (flag2)
+            if (p_dicDataCmdParameter != null)
             {
                 foreach (DBCmdParameter current in p_dicDataCmdParameter.Values)
                 {
-                    bool flag3 = flag;
-                    if (flag3)
+                    if (flag)
                     {
                         flag = false;
                     }
@@ -340,13 +333,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             var stringBuilder = new StringBuilder();
             var flag = true;
-            bool flag2 = p_dicWhereCmdParameter != null;
-            if (flag2)
+            if (p_dicWhereCmdParameter != null)
             {
                 foreach (DBCmdParameter current in p_dicWhereCmdParameter.Values)
                 {
-                    bool flag3 = flag;
-                    if (flag3)
+                    if (flag)
                     {
                         flag = false;
                     }
@@ -373,13 +364,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             var stringBuilder = new StringBuilder();
             var flag = true;
-            bool flag2 = p_dicDataCmdParameter != null;
-            if (flag2)
+            if (p_dicDataCmdParameter != null)
             {
                 foreach (DBCmdParameter current in p_dicDataCmdParameter.Values)
                 {
-                    bool flag3 = flag;
-                    if (flag3)
+                    if (flag)
                     {
                         flag = false;
                     }
@@ -403,13 +392,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             var stringBuilder = new StringBuilder();
             var flag = true;
-            bool flag2 = p_dicDataCmdParameter != null;
-            if (flag2)
+            if (p_dicDataCmdParameter != null)
             {
                 foreach (DBCmdParameter current in p_dicDataCmdParameter.Values)
                 {
-                    bool flag3 = flag;
-                    if (flag3)
+                    if (flag)
                     {
                         flag = false;
                     }

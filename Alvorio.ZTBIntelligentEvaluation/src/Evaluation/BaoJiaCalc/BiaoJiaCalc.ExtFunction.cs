@@ -15,8 +15,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
         {
             // dValue is passed by ref, so the handler writes the computed score straight back to
             // the caller.
-            bool flag = this.ExecDQAnHuiFunction(fname, parlist, ref dValue);
-            if (!flag)
+            if (!this.ExecDQAnHuiFunction(fname, parlist, ref dValue))
             {
                 return false;
             }

@@ -18,8 +18,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 			// values.
 			for (int num2 = 0; num2 < assignedRow; num2++)
 			{
-				bool flag = num > Convert.ToDecimal(dataview[num2][valueField]);
-				if (flag)
+				if (num > Convert.ToDecimal(dataview[num2][valueField]))
 				{
 					num = Convert.ToDecimal(dataview[num2][valueField]);
 				}
@@ -35,8 +34,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 			decimal num = default(decimal);
 			// Trimming only happens when at least one row would remain; otherwise all rows are
 			// averaged.
-			bool flag = dataview.Count > maxRemovedCount + minRemovedCount;
-			if (flag)
+			if (dataview.Count > maxRemovedCount + minRemovedCount)
 			{
 				for (int num2 = minRemovedCount; num2 < dataview.Count - maxRemovedCount; num2++)
 				{
@@ -49,8 +47,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 				num = num / (decimal)(dataview.Count - minRemovedCount - maxRemovedCount);
 				return num;
 			}
-			bool flag3 = dataview.Count > 0;
-			if (!flag3)
+			if (dataview.Count <= 0)
 			{
 				// An empty view averages to zero.
 				return num;
@@ -73,8 +70,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 			dataview.Sort = valueField + " " + sequenceDirection;
 			// The check counts the caller's view, but indexing uses the copy under the same
 			// filter; assignedRow is 1-based.
-			bool flag = dv.Count >= assignedRow;
-			if (!flag)
+			if (dv.Count < assignedRow)
 			{
 				return System.Decimal.Zero;
 			}
@@ -95,8 +91,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 			DataView dataview = new DataView(dv.Table);
 			dataview.RowFilter = dv.RowFilter;
 			dataview.Sort = valueField + " " + sequenceDirection;
-			bool flag = dv.Count >= assignedRow;
-			if (!flag)
+			if (dv.Count < assignedRow)
 			{
 				return null;
 			}

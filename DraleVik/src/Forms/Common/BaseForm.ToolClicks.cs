@@ -259,8 +259,7 @@ namespace DraleVik.Forms.Common
 
             // The optimisation screen requires at least one imported qingbiao record; with an
             // empty list the user is asked to import one first.
-            bool flag = ((Alvorio.QB.QingBiaoModel.QingBiao_Info)Alvorio.QB.QingBiaoModel.GlobalQingBiao.gInfo).listQingBiaoInfo.Count > 0 ;
-            if (flag)
+            if (Alvorio.QB.QingBiaoModel.GlobalQingBiao.gInfo.listQingBiaoInfo.Count > 0)
             {
                 if (e.Button == MouseButtons.Left)
                 {

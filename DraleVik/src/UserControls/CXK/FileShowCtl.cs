@@ -275,8 +275,7 @@ namespace DraleVik.UserControls.CXK
                 icount++;
             }
 
-            bool flag = !webCtr.IsDisposed && webCtr.Document != null && webCtr.Document.Body != null;
-            if (flag)
+            if (!webCtr.IsDisposed && webCtr.Document != null && webCtr.Document.Body != null)
             {
                 // The opened name is kept in strNewFileName, so with CopyNew it points at the
                 // GUID-named copy, not the caller's path.
@@ -290,8 +289,7 @@ namespace DraleVik.UserControls.CXK
         /// </summary>
         public void CloseFile()
         {
-            bool flag = !webCtr.IsDisposed && webCtr.Document != null && webCtr.Document.Body != null;
-            if (flag)
+            if (!webCtr.IsDisposed && webCtr.Document != null && webCtr.Document.Body != null)
             {
                 webCtr.Document.InvokeScript("GO_CLOSE");
             }
