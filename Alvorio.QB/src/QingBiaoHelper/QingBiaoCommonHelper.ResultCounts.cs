@@ -187,7 +187,7 @@ namespace Alvorio.QB.QingBiaoHelper
             if (File.Exists(FilePath))
             {
                 //步骤一：使用_lopen()函数，该函数用于取得指定文件(不能有打开权限)的句柄(地址)，接下来的函数会使用该句柄操作该文件，并且不能关闭
-                IntPtr vHandle = _lopen(FilePath, 2 | OF_SHARE_DENY_NONE); //使用读写共享属性打开文件
+                IntPtr vHandle = _lopen(FilePath, OF_READWRITE | OF_SHARE_DENY_NONE); //使用读写共享属性打开文件
                 //步骤二：检测文件句柄是否是检测文件是否打开，取值为HFILE_ERROR表示打开，否则关闭
                 if (vHandle == HFILE_ERROR)
                 {
