@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // The bid-check screens of part 003 (issue 12): the launcher, the check with progress, the summary and the
+    // The bid-check screens of part 003: the launcher, the check with progress, the summary and the
     // result window, each opened directly; every dialog they raise is answered by the test.
     public class P003Tests : IDisposable
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // The bid check (issue 10) through the new engine: the bills are imported by the QdHandle stand-in and
+    // The bid check through the new engine: the bills are imported by the QdHandle stand-in and
     // checked by the shipped settings' SQL; the results land in GlobalQingBiao.gDate.
     public class P005EngineTests : IDisposable
     {
@@ -173,7 +173,7 @@ namespace Program.Tests
             Assert.Equal("0.00", GlobalQingBiao.gDate.listKzjBj_TbDj.Single(d => d.QingDanNO == "010101001001").ShowUnitPercent);
         }
 
-        // Issue 18: 导出沟通文件 (ImportAll, as 003's button calls it after its save dialog) after the new engine's run, with
+        // 导出沟通文件 (ImportAll, as 003's button calls it after its save dialog) after the new engine's run, with
         // the export switches the settings ship: the check summary (its check-type labels are not in the project, so it
         // holds its header) and the bid's bill information, one row per unit project of the bid (the export reads other
         // fields of a row than the engines set, so those rows are blank).
