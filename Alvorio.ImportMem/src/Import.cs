@@ -197,28 +197,28 @@ namespace Alvorio.ImportMem
 
         public string GetXsdName(string type)
         {
-            string str = "";
+            string xsdName = "";
             // The lookup ignores case. An unknown type yields an empty string.
             switch (type.ToLower())
             {
                 case "xmxx":
                     {
-                        str = this.TextFileName;
+                        xsdName = this.TextFileName;
                         break;
                     }
                 case "dwxx":
                     {
-                        str = this.DecimalFileName;
+                        xsdName = this.DecimalFileName;
                         break;
                     }
                 case "unitproject":
                 case "projectunit":
                     {
-                        str = this.IntegerFileName;
+                        xsdName = this.IntegerFileName;
                         break;
                     }
             }
-            return str;
+            return xsdName;
         }
 
         public XmData ReadDataFromXml(string path)
@@ -353,11 +353,11 @@ namespace Alvorio.ImportMem
             {
                 // A non-numeric threshold throws here, before the try block, so no thread slot has
                 // been taken yet.
-                int num = int.Parse(SplitThresholdMb);
+                int thresholdMb = int.Parse(SplitThresholdMb);
                 // The stream length is converted to megabytes as a decimal, so fractions count.
                 // With a threshold of 50, a file of 52,428,801 bytes (just over 50 MB) switches to
                 // per-unit mode.
-                if (((decimal)fstream.Length / 1024 / 1024) > num)
+                if (((decimal)fstream.Length / 1024 / 1024) > thresholdMb)
                 {
                     xmData.isByDwgc = true;
                     Log.WriteLog("数据源超过阀值使用优化读取方式");
@@ -402,9 +402,9 @@ namespace Alvorio.ImportMem
                     System.Threading.Interlocked.Increment(ref ActiveThreadCount);
                 }
 
-                string str1 = "进入线程" + ActiveThreadCount;
-                Log.WriteLog(str1);
-                Console.WriteLine(str1);
+                string enterMsg = "进入线程" + ActiveThreadCount;
+                Log.WriteLog(enterMsg);
+                Console.WriteLine(enterMsg);
 
                 using (XmlTextReader reader = new XmlTextReader(fstream))
                 {
@@ -518,8 +518,8 @@ namespace Alvorio.ImportMem
             }
             catch (Exception err)
             {
-                string str2 = "出现异常" + err.Message;
-                Log.WriteLog(str2);
+                string errorMsg = "出现异常" + err.Message;
+                Log.WriteLog(errorMsg);
                 return null;
             }
             finally
@@ -528,8 +528,8 @@ namespace Alvorio.ImportMem
                 // slot taken above is always given back.
                 System.Threading.Interlocked.Decrement(ref ActiveThreadCount);
 
-                string str2 = "退出线程" + ActiveThreadCount;
-                Log.WriteLog(str2);
+                string exitMsg = "退出线程" + ActiveThreadCount;
+                Log.WriteLog(exitMsg);
                 Console.WriteLine("退出线程" + ActiveThreadCount);
             }
 
@@ -614,8 +614,8 @@ namespace Alvorio.ImportMem
 
             if (!string.IsNullOrEmpty(SplitThresholdMb))
             {
-                int num = int.Parse(SplitThresholdMb);
-                if (((decimal)fstream.Length / 1024 / 1024) > num)
+                int thresholdMb = int.Parse(SplitThresholdMb);
+                if (((decimal)fstream.Length / 1024 / 1024) > thresholdMb)
                 {
                     xmData.isByDwgc = true;
                     Log.WriteLog("数据源超过阀值使用优化读取方式");
@@ -651,9 +651,9 @@ namespace Alvorio.ImportMem
                     System.Threading.Interlocked.Increment(ref ActiveThreadCount);
                 }
 
-                string str1 = "进入线程" + ActiveThreadCount;
-                Log.WriteLog(str1);
-                Console.WriteLine(str1);
+                string enterMsg = "进入线程" + ActiveThreadCount;
+                Log.WriteLog(enterMsg);
+                Console.WriteLine(enterMsg);
 
                 using (XmlTextReader reader = new XmlTextReader(fstream))
                 {
@@ -739,8 +739,8 @@ namespace Alvorio.ImportMem
                             ModelNodes.ElementNode tag = FindPendingElement();
                             if (!(tag == null))
                             {
-                                ConfigData_Import mm = DicElement[tag.XName];
-                                foreach (KeyValuePair<string, string> item in mm.DicEleName)
+                                ConfigData_Import configData = DicElement[tag.XName];
+                                foreach (KeyValuePair<string, string> item in configData.DicEleName)
                                 {
                                     if (item.Value == textvalue)
                                     {
@@ -763,16 +763,16 @@ namespace Alvorio.ImportMem
             }
             catch (Exception err)
             {
-                string str2 = "出现异常" + err.Message;
-                Log.WriteLog(str2);
+                string errorMsg = "出现异常" + err.Message;
+                Log.WriteLog(errorMsg);
                 return null;
             }
             finally
             {
                 System.Threading.Interlocked.Decrement(ref ActiveThreadCount);
 
-                string str2 = "退出线程" + ActiveThreadCount;
-                Log.WriteLog(str2);
+                string exitMsg = "退出线程" + ActiveThreadCount;
+                Log.WriteLog(exitMsg);
                 Console.WriteLine("退出线程" + ActiveThreadCount);
             }
 

@@ -110,95 +110,95 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				// save again every row found for the ones before it.
 				this.dtError_QingDanItem.Clear();
 			}
-			Dictionary<string, PingBiao_ZB_QingDanItem> dictionary = null;
+			Dictionary<string, PingBiao_ZB_QingDanItem> lstZB = null;
 			if (this.lstZBs == null)
 			{
 				this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
 			}
 			if (this.lstZBs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary = this.lstZBs[DanWeiGCNo];
+				lstZB = this.lstZBs[DanWeiGCNo];
 			}
 			else
 			{
-				dictionary = new Dictionary<string, PingBiao_ZB_QingDanItem>();
+				lstZB = new Dictionary<string, PingBiao_ZB_QingDanItem>();
 			}
-			Dictionary<string, PingBiao_TB_QingDanItem> dictionary2 = null;
+			Dictionary<string, PingBiao_TB_QingDanItem> lstTB = null;
 			if (this.lstTBs == null)
 			{
 				this.lstTBs = new PingBiao_TB_QingDanItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 			}
 			if (this.lstTBs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary2 = this.lstTBs[DanWeiGCNo];
+				lstTB = this.lstTBs[DanWeiGCNo];
 			}
 			else
 			{
-				dictionary2 = new Dictionary<string, PingBiao_TB_QingDanItem>();
+				lstTB = new Dictionary<string, PingBiao_TB_QingDanItem>();
 			}
 			bool queQingDan = QingBiaoCfg.QueQingDan;
 			if (queQingDan)
 			{
-				foreach (KeyValuePair<string, PingBiao_ZB_QingDanItem> current in dictionary)
+				foreach (KeyValuePair<string, PingBiao_ZB_QingDanItem> zbItem in lstZB)
 				{
-					if (!dictionary2.ContainsKey(current.Key))
+					if (!lstTB.ContainsKey(zbItem.Key))
 					{
 						// A missing item has no bidder row, so RowID_QingDanItem is 0 and ErrorNum
 						// is 1.
-						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, current.Value.DANWEIGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.QingDanNO, current.Value.QingDanName, "", current.Value.QingDanName, 1, this.GetTiaoZhengJE(current.Value.QingDanNO, DanWeiGCNo, DanWeiGuid, "QueQingDan", "", BiaoDuanGuid, dictionary, dictionary2), "漏填", "QingDanValidError", 0);
+						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, zbItem.Value.DANWEIGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.QingDanNO, zbItem.Value.QingDanName, "", zbItem.Value.QingDanName, 1, this.GetTiaoZhengJE(zbItem.Value.QingDanNO, DanWeiGCNo, DanWeiGuid, "QueQingDan", "", BiaoDuanGuid, lstZB, lstTB), "漏填", "QingDanValidError", 0);
 					}
 				}
 			}
-			foreach (KeyValuePair<string, PingBiao_TB_QingDanItem> current2 in dictionary2)
+			foreach (KeyValuePair<string, PingBiao_TB_QingDanItem> tbItem in lstTB)
 			{
-				string qingDanNO = current2.Value.QingDanNO;
-				string qingDanName = current2.Value.QingDanName;
-				string xiangMuTZ = current2.Value.XiangMuTZ;
-				string unit = current2.Value.Unit;
-				decimal num = current2.Value.Quantity;
-				string quantity = ComFunction.GetQuantity(num.ToString());
+				string qingDanNO = tbItem.Value.QingDanNO;
+				string qingDanName = tbItem.Value.QingDanName;
+				string xiangMuTZ = tbItem.Value.XiangMuTZ;
+				string unit = tbItem.Value.Unit;
+				decimal rawQuantity = tbItem.Value.Quantity;
+				string quantity = ComFunction.GetQuantity(rawQuantity.ToString());
 				string tztype = "";
-				string text = "";
-				string text2 = "";
-				if (!dictionary.ContainsKey(current2.Key))
+				string rightContent = "";
+				string errorContent = "";
+				if (!lstZB.ContainsKey(tbItem.Key))
 				{
 					bool duoQingDan = QingBiaoCfg.DuoQingDan;
 					if (duoQingDan)
 					{
 						// An extra item adds nothing to the price: "DuoQingDan" always yields 0.
-						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, qingDanName, "", 1, this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "DuoQingDan", "", BiaoDuanGuid, dictionary, dictionary2), "多填", "QingDanValidError", current2.Value.Row_ID);
+						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, qingDanName, "", 1, this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "DuoQingDan", "", BiaoDuanGuid, lstZB, lstTB), "多填", "QingDanValidError", tbItem.Value.Row_ID);
 					}
 				}
 				else
 				{
 					// The constructor sets IsCheckQingDanMC to "/MC/", so only the config flag
 					// gates this test unless the field is changed.
-					if (this.IsCheckQingDanMC == "/MC/" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(qingDanName) != ComFunction.FormatSpecialStr(dictionary[current2.Key].QingDanName))
+					if (this.IsCheckQingDanMC == "/MC/" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(qingDanName) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].QingDanName))
 					{
 						tztype += "MC/";
-						text = text + "项目名称：" + dictionary[current2.Key].QingDanName + ";";
-						text2 = text2 + "项目名称：" + qingDanName + ";";
+						rightContent = rightContent + "项目名称：" + lstZB[tbItem.Key].QingDanName + ";";
+						errorContent = errorContent + "项目名称：" + qingDanName + ";";
 					}
-					if (this.IsCheckQingDanTZ == "/TZ/" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(xiangMuTZ) != ComFunction.FormatSpecialStr(dictionary[current2.Key].XiangMuTZ))
+					if (this.IsCheckQingDanTZ == "/TZ/" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(xiangMuTZ) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].XiangMuTZ))
 					{
 						tztype += "TZ/";
-						text = text + "项目特征：" + dictionary[current2.Key].XiangMuTZ + ";";
-						text2 = text2 + "项目特征：" + xiangMuTZ + ";";
+						rightContent = rightContent + "项目特征：" + lstZB[tbItem.Key].XiangMuTZ + ";";
+						errorContent = errorContent + "项目特征：" + xiangMuTZ + ";";
 					}
-					if (QingBiaoCfg.QingDanDwError && ComFunction.FormatSpecialStr(unit) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit))
+					if (QingBiaoCfg.QingDanDwError && ComFunction.FormatSpecialStr(unit) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Unit))
 					{
 						tztype += "Unit/";
-						text = text + "清单计量单位：" + dictionary[current2.Key].Unit + ";";
-						text2 = text2 + "清单计量单位：" + unit + ";";
+						rightContent = rightContent + "清单计量单位：" + lstZB[tbItem.Key].Unit + ";";
+						errorContent = errorContent + "清单计量单位：" + unit + ";";
 					}
 					// Quantities are compared as text after ComFunction.GetQuantity formatting, so
 					// values that format the same are not reported. The subitem check at 318
 					// compares the raw decimals instead.
-					if (QingBiaoCfg.QingDanSlError && quantity != ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()))
+					if (QingBiaoCfg.QingDanSlError && quantity != ComFunction.GetQuantity(lstZB[tbItem.Key].Quantity.ToString()))
 					{
 						tztype += "Quantity/";
-						text = text + "清单工程量：" + ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()) + ";";
-						text2 = text2 + "清单工程量：" + quantity + ";";
+						rightContent = rightContent + "清单工程量：" + ComFunction.GetQuantity(lstZB[tbItem.Key].Quantity.ToString()) + ";";
+						errorContent = errorContent + "清单工程量：" + quantity + ";";
 					}
 					if (tztype != "")
 					{
@@ -206,21 +206,21 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 						// ComFunction.GetErrorType turns it into a "type~number" string. Part [0]
 						// becomes ErrorType and drives the adjustment, and part [1] becomes
 						// ErrorNum.
-						InsertError_QingDanItem(ref dtError_QingDanItem, BiaoDuanGuid, DanWeiGCNo, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, text2, text, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "错填", ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[0], BiaoDuanGuid, dictionary, dictionary2), "错填", ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[0], current2.Value.Row_ID);
+						InsertError_QingDanItem(ref dtError_QingDanItem, BiaoDuanGuid, DanWeiGCNo, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, errorContent, rightContent, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "错填", ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[0], BiaoDuanGuid, lstZB, lstTB), "错填", ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[0], tbItem.Value.Row_ID);
 					}
 				}
 			}
 			bool qingDanCFError = QingBiaoCfg.QingDanCFError;
 			if (qingDanCFError)
 			{
-				foreach (PingBiao_TB_QingDanItem current3 in dictionary2.Values)
+				foreach (PingBiao_TB_QingDanItem tbItem in lstTB.Values)
 				{
-					bool isduplicate = current3.Isduplicate;
+					bool isduplicate = tbItem.Isduplicate;
 					if (isduplicate)
 					{
 						// Duplicates are reported with a zero adjustment. The error type comes
 						// from part [0] of the "DuoLianQingDanItem" lookup.
-						InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.QingDanNO, current3.QingDanName, "", "", 1, 0m, "重复填写", ComFunction.GetErrorType("DuoLianQingDanItem").Split(new char[]{'~'})[0], current3.Row_ID);
+						InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, tbItem.DanWeiGCNO, tbItem.DanWeiGCName, tbItem.DanWeiGuid, tbItem.DanWeiName, tbItem.QingDanNO, tbItem.QingDanName, "", "", 1, 0m, "重复填写", ComFunction.GetErrorType("DuoLianQingDanItem").Split(new char[]{'~'})[0], tbItem.Row_ID);
 					}
 				}
 			}
@@ -255,72 +255,72 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
 		protected virtual void CheckItemBT(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
 		{
-			DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
-			Dictionary<string, PingBiao_ZB_QingDanBTItem> dictionary = null;
+			DataTable dtError = base.BeginInsert(this.tableName, this.fieldList);
+			Dictionary<string, PingBiao_ZB_QingDanBTItem> lstZB = null;
 			if (this.lstZBBTs != null && this.lstZBBTs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary = this.lstZBBTs[DanWeiGCNo];
+				lstZB = this.lstZBBTs[DanWeiGCNo];
 			}
 			else
 			{
-				dictionary = new Dictionary<string, PingBiao_ZB_QingDanBTItem>();
+				lstZB = new Dictionary<string, PingBiao_ZB_QingDanBTItem>();
 			}
-			Dictionary<string, PingBiao_TB_QingDanBTItem> dictionary2 = null;
+			Dictionary<string, PingBiao_TB_QingDanBTItem> lstTB = null;
 			if (this.lstTBBTs != null && this.lstTBBTs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary2 = this.lstTBBTs[DanWeiGCNo];
+				lstTB = this.lstTBBTs[DanWeiGCNo];
 			}
 			else
 			{
-				dictionary2 = new Dictionary<string, PingBiao_TB_QingDanBTItem>();
+				lstTB = new Dictionary<string, PingBiao_TB_QingDanBTItem>();
 			}
 			bool queQingDanBT = QingBiaoCfg.QueQingDanBT;
 			if (queQingDanBT)
 			{
-				foreach (KeyValuePair<string, PingBiao_ZB_QingDanBTItem> current in dictionary)
+				foreach (KeyValuePair<string, PingBiao_ZB_QingDanBTItem> zbItem in lstZB)
 				{
-					if (!dictionary2.ContainsKey(current.Key))
+					if (!lstTB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current.Value.DanWeiGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.QingDanNo, current.Value.Mc, "", current.Value.Mc, 1, 0m, "漏填", "BTValidError", 0);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.QingDanNo, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, 0m, "漏填", "BTValidError", 0);
 					}
 				}
 			}
-			foreach (KeyValuePair<string, PingBiao_TB_QingDanBTItem> current2 in dictionary2)
+			foreach (KeyValuePair<string, PingBiao_TB_QingDanBTItem> tbItem in lstTB)
 			{
-				string xh = current2.Value.Xh;
-				string mc = current2.Value.Mc;
-				string unit2 = current2.Value.Unit;
-				decimal quantity = current2.Value.Quantity;
+				string xh = tbItem.Value.Xh;
+				string mc = tbItem.Value.Mc;
+				string unit = tbItem.Value.Unit;
+				decimal quantity = tbItem.Value.Quantity;
 				string tztype = "";
-				string text = "";
-				string text2 = "";
-				if (!dictionary.ContainsKey(current2.Key))
+				string rightContent = "";
+				string errorContent = "";
+				if (!lstZB.ContainsKey(tbItem.Key))
 				{
 					bool duoQingDanBT = QingBiaoCfg.DuoQingDanBT;
 					if (duoQingDanBT)
 					{
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, mc, "", 1, 0m, "多填", "BTValidError", current2.Value.Row_ID);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, mc, "", 1, 0m, "多填", "BTValidError", tbItem.Value.Row_ID);
 					}
 				}
 				else
 				{
-					if (QingBiaoCfg.QingDanBTMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc))
+					if (QingBiaoCfg.QingDanBTMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Mc))
 					{
 						tztype += ",Mc";
-						text = text + "选项名称：" + dictionary[current2.Key].Mc + ";";
-						text2 = text2 + "选项名称：" + mc + ";";
+						rightContent = rightContent + "选项名称：" + lstZB[tbItem.Key].Mc + ";";
+						errorContent = errorContent + "选项名称：" + mc + ";";
 					}
-					if (QingBiaoCfg.QingDanBTDwError && ComFunction.FormatSpecialStr(unit2) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Unit))
+					if (QingBiaoCfg.QingDanBTDwError && ComFunction.FormatSpecialStr(unit) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Unit))
 					{
 						tztype += ",Unit";
-						text = text + "清单计量单位：" + dictionary[current2.Key].Unit + ";";
-						text2 = text2 + "清单计量单位：" + unit2 + ";";
+						rightContent = rightContent + "清单计量单位：" + lstZB[tbItem.Key].Unit + ";";
+						errorContent = errorContent + "清单计量单位：" + unit + ";";
 					}
-					if (QingBiaoCfg.QingDanBTSlError && quantity != dictionary[current2.Key].Quantity)
+					if (QingBiaoCfg.QingDanBTSlError && quantity != lstZB[tbItem.Key].Quantity)
 					{
 						tztype += ",Quantity";
-						text = text + "选项工程量：" + ComFunction.GetQuantity(dictionary[current2.Key].Quantity.ToString()) + ";";
-						text2 = text2 + "选项工程量：" + ComFunction.GetQuantity(quantity.ToString()) + ";";
+						rightContent = rightContent + "选项工程量：" + ComFunction.GetQuantity(lstZB[tbItem.Key].Quantity.ToString()) + ";";
+						errorContent = errorContent + "选项工程量：" + ComFunction.GetQuantity(quantity.ToString()) + ";";
 					}
 					// Subitem codes are joined with commas and prefixed "UE", so Mc plus Unit
 					// gives "UE,Mc,Unit". The result is used as ErrorType as it stands.
@@ -330,7 +330,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					}
 					if (tztype != "")
 					{
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, DanWeiGCNo, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, text2, text, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), 0m, "错填", tztype, current2.Value.Row_ID);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, DanWeiGCNo, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, errorContent, rightContent, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]{'~'})[1]), 0m, "错填", tztype, tbItem.Value.Row_ID);
 					}
 				}
 			}
@@ -341,13 +341,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				// bidder, read through GetRepeatQD.
 				PingBiao_TB_QingDanBTItem pingBiao_TB_QingDanBTItem = new PingBiao_TB_QingDanBTItem(this);
 				pingBiao_TB_QingDanBTItem.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-				foreach (PingBiao_TB_QingDanBTItem current3 in pingBiao_TB_QingDanBTItem.GetRepeatQD())
+				foreach (PingBiao_TB_QingDanBTItem repeatItem in pingBiao_TB_QingDanBTItem.GetRepeatQD())
 				{
-					this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.Xh, current3.Mc, "", "", 1, 0m, "重复填写", "DuoLianQingDanBTItem", current3.Row_ID);
+					this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Xh, repeatItem.Mc, "", "", 1, 0m, "重复填写", "DuoLianQingDanBTItem", repeatItem.Row_ID);
 				}
 			}
 			// The subitem table is saved even when it holds no rows.
-			base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+			base.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
 		}
 
 		protected virtual void CheckDanWeiGC(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
@@ -358,46 +358,46 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			if (!this.ischecked.Contains(DanWeiGuid))
 			{
 				this.ischecked.Add(DanWeiGuid);
-				DataView dataView = this.SelectDWGC(BiaoDuanGuid, "");
-				DataView dataView2 = this.SelectDWGC(BiaoDuanGuid, DanWeiGuid);
-				DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
-				foreach (DataRowView dataRowView in dataView2)
+				DataView zbView = this.SelectDWGC(BiaoDuanGuid, "");
+				DataView tbView = this.SelectDWGC(BiaoDuanGuid, DanWeiGuid);
+				DataTable dtError = base.BeginInsert(this.tableName, this.fieldList);
+				foreach (DataRowView tbRow in tbView)
 				{
 					// The reference view is narrowed to sub-project rows of DWtype 1 or 2 for this
 					// code. Only the name of the first match is compared.
-					dataView.RowFilter = "ChildNo " + dataRowView["ChildNo"] + " and DWtype in (1,2)";
-					if (dataView.Count != 0 && dataView[0]["ChildName"].ToString() != dataRowView["ChildName"].ToString())
+					zbView.RowFilter = "ChildNo " + tbRow["ChildNo"] + " and DWtype in (1,2)";
+					if (zbView.Count != 0 && zbView[0]["ChildName"].ToString() != tbRow["ChildName"].ToString())
 					{
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataView[0]["ChildNo"].ToString(), dataView[0]["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView["ChildName"].ToString(), dataView[0]["ChildName"].ToString(), 1, 0m, "", "FuHaoError", 0);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, zbView[0]["ChildNo"].ToString(), zbView[0]["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", tbRow["ChildName"].ToString(), zbView[0]["ChildName"].ToString(), 1, 0m, "", "FuHaoError", 0);
 					}
 				}
 				// The filter is cleared so the loop below visits every reference row.
-				dataView.RowFilter = "";
-				foreach (DataRowView dataRowView2 in dataView)
+				zbView.RowFilter = "";
+				foreach (DataRowView zbRow in zbView)
 				{
-					dataView2.RowFilter = "ChildNo " + dataRowView2["ChildNo"] + "";
-					if (dataView2.Count == 0)
+					tbView.RowFilter = "ChildNo " + zbRow["ChildNo"] + "";
+					if (tbView.Count == 0)
 					{
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView2["ChildNo"].ToString(), dataRowView2["Childname"].ToString(), DanWeiGuid, DanWeiName, "", "", "", dataRowView2["ChildName"].ToString(), 1, 0m, "", "LouTianError", 0);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, zbRow["ChildNo"].ToString(), zbRow["Childname"].ToString(), DanWeiGuid, DanWeiName, "", "", "", zbRow["ChildName"].ToString(), 1, 0m, "", "LouTianError", 0);
 					}
 					else
 					{
 						// Each reference row consumes one matching bidder row. A bidder row that
 						// matches a reference code twice therefore survives, and the pass after
 						// this loop reports it as extra.
-						dataView2.Table.Rows.Remove(dataView2[0].Row);
+						tbView.Table.Rows.Remove(tbView[0].Row);
 					}
 				}
 				// AcceptChanges commits the removals, so after the filter is cleared the view
 				// holds only bidder rows that no reference row matched. The pass below reports
 				// each of them as "DuoTianError".
-				dataView2.Table.AcceptChanges();
-				dataView2.RowFilter = "";
-				foreach (DataRowView dataRowView3 in dataView2)
+				tbView.Table.AcceptChanges();
+				tbView.RowFilter = "";
+				foreach (DataRowView tbRow in tbView)
 				{
-					this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView3["childNo"].ToString(), dataRowView3["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView3["childName"].ToString(), "", 1, 0m, "", "DuoTianError", 0);
+					this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, tbRow["childNo"].ToString(), tbRow["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", tbRow["childName"].ToString(), "", 1, 0m, "", "DuoTianError", 0);
 				}
-				base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+				base.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
 			}
 		}
 
@@ -406,31 +406,31 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			if (!this.ischecked.Contains(DanWeiGuid + ",Dx"))
 			{
 				this.ischecked.Add(DanWeiGuid + ",Dx");
-				DataView dataView = this.SelectZhaoBiaoDWGC(BiaoDuanGuid, "");
-				DataView dataView2 = this.SelectDXGC(BiaoDuanGuid, DanWeiGuid);
-				DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
-				foreach (DataRowView dataRowView in dataView)
+				DataView zbView = this.SelectZhaoBiaoDWGC(BiaoDuanGuid, "");
+				DataView tbView = this.SelectDXGC(BiaoDuanGuid, DanWeiGuid);
+				DataTable dtError = base.BeginInsert(this.tableName, this.fieldList);
+				foreach (DataRowView zbRow in zbView)
 				{
-					dataView2.RowFilter = "ChildNo " + dataRowView["childno"] + "";
-					if (dataView2.Count == 0)
+					tbView.RowFilter = "ChildNo " + zbRow["childno"] + "";
+					if (tbView.Count == 0)
 					{
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView["childNo"].ToString(), dataRowView["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", "", dataRowView["childName"].ToString(), 1, 0m, "", "LouDanXianError", 0);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, zbRow["childNo"].ToString(), zbRow["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", "", zbRow["childName"].ToString(), 1, 0m, "", "LouDanXianError", 0);
 					}
 					else
 					{
 						// This works like the sub-project check: every matched bidder row is
 						// removed, so only unmatched bidder rows are left for the
 						// "DuoDanXianError" pass.
-						dataView2.Table.Rows.Remove(dataView2[0].Row);
+						tbView.Table.Rows.Remove(tbView[0].Row);
 					}
 				}
-				dataView2.Table.AcceptChanges();
-				dataView2.RowFilter = "";
-				foreach (DataRowView dataRowView2 in dataView2)
+				tbView.Table.AcceptChanges();
+				tbView.RowFilter = "";
+				foreach (DataRowView tbRow in tbView)
 				{
-					this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView2["childNo"].ToString(), dataRowView2["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView2["childName"].ToString(), "", 1, 0m, "", "DuoDanXianError", 0);
+					this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, tbRow["childNo"].ToString(), tbRow["childName"].ToString(), DanWeiGuid, DanWeiName, "", "", tbRow["childName"].ToString(), "", 1, 0m, "", "DuoDanXianError", 0);
 				}
-				base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+				base.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
 			}
 		}
 
@@ -439,23 +439,23 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			if (!this.ischecked.Contains(DanWeiGuid + "Parent"))
 			{
 				this.ischecked.Add(DanWeiGuid + "Parent");
-				DataView dataView = this.SelectDWGC(BiaoDuanGuid, "");
-				DataView dataView2 = this.SelectDWGC(BiaoDuanGuid, DanWeiGuid);
-				DataTable dataTable = base.BeginInsert(this.tableName, this.fieldList);
-				foreach (DataRowView dataRowView in dataView2)
+				DataView zbView = this.SelectDWGC(BiaoDuanGuid, "");
+				DataView tbView = this.SelectDWGC(BiaoDuanGuid, DanWeiGuid);
+				DataTable dtError = base.BeginInsert(this.tableName, this.fieldList);
+				foreach (DataRowView tbRow in tbView)
 				{
 					// The value looked up is the ParentNo of the first reference row whose
 					// ParentNo equals this bidder row's ChildNo. If there is no such row, the
 					// value is "".
-					string dvValue = this.GetDvValue(dataView, "ParentNo='" + dataRowView["ChildNo"].ToString() + "'", "ParentNo");
-					if (dataRowView["ParentNo"].ToString() != dvValue)
+					string dvValue = this.GetDvValue(zbView, "ParentNo='" + tbRow["ChildNo"].ToString() + "'", "ParentNo");
+					if (tbRow["ParentNo"].ToString() != dvValue)
 					{
 						// The error type embeds the sub-project code, for example
 						// "X|ParentNoError", so each row keeps its own type.
-						this.InsertError_QingDanItem(ref dataTable, BiaoDuanGuid, dataRowView["ChildNo"].ToString(), dataRowView["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", dataRowView["ParentNo"].ToString(), "", 1, 0m, "", dataRowView["ChildNo"].ToString() + "|ParentNoError", 0);
+						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, tbRow["ChildNo"].ToString(), tbRow["ChildName"].ToString(), DanWeiGuid, DanWeiName, "", "", tbRow["ParentNo"].ToString(), "", 1, 0m, "", tbRow["ChildNo"].ToString() + "|ParentNoError", 0);
 					}
 				}
-				base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+				base.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
 			}
 		}
 
@@ -479,34 +479,34 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		}
 
 		/// <summary>
-		/// This works out the price adjustment for one item from the bidder's unit price (d), the
-		/// reference quantity (d2) and the bidder quantity (d3). For "错填" with a quantity mismatch,
+		/// This works out the price adjustment for one item from the bidder's unit price (tbUnitPrice), the
+		/// reference quantity (zbQuantity) and the bidder quantity (tbQuantity). For "错填" with a quantity mismatch,
 		/// a price of 50 with reference quantity 10 and bid quantity 8 gives 50 × (10 − 8) = 100.
-		/// Every other type returns 0 here, except "Muti", which returns −d.
+		/// Every other type returns 0 here, except "Muti", which returns −tbUnitPrice.
 		/// </summary>
 		protected virtual decimal GetTiaoZhengJE(string QingDanNo, string DanWeiGCNo, string DanWeiGuid, string TiaoZhengType, string ErrorType, string BiaoDuanGuid, Dictionary<string, PingBiao_ZB_QingDanItem> lstZB, Dictionary<string, PingBiao_TB_QingDanItem> lstTB)
 		{
-			decimal d = 0m;
-			decimal d2 = 0m;
-			decimal d3 = 0m;
+			decimal tbUnitPrice = 0m;
+			decimal zbQuantity = 0m;
+			decimal tbQuantity = 0m;
 			if (lstTB.ContainsKey(QingDanNo))
 			{
-				d = lstTB[QingDanNo].ZongHeUnitPrice;
+				tbUnitPrice = lstTB[QingDanNo].ZongHeUnitPrice;
 			}
 			if (lstZB.ContainsKey(QingDanNo))
 			{
-				d2 = lstZB[QingDanNo].Quantity;
+				zbQuantity = lstZB[QingDanNo].Quantity;
 			}
 			if (lstTB.ContainsKey(QingDanNo))
 			{
-				d3 = lstTB[QingDanNo].Quantity;
+				tbQuantity = lstTB[QingDanNo].Quantity;
 			}
 			decimal result;
 			if (TiaoZhengType == "QueQingDan")
 			{
 				// In this class "QueQingDan" is only passed for codes missing from the bidder's
-				// list, so d stays 0 and this branch gives 0.
-				result = d * d2;
+				// list, so tbUnitPrice stays 0 and this branch gives 0.
+				result = tbUnitPrice * zbQuantity;
 			}
 			else
 			{
@@ -524,7 +524,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					{
 						if (TiaoZhengType == "Muti")
 						{
-							result = -d;
+							result = -tbUnitPrice;
 						}
 						else
 						{
@@ -541,7 +541,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 									// ordering or combination gives 0.
 									if (ErrorType == "UE/Quantity" || ErrorType == "TZ/Quantity" || ErrorType == "MC/Quantity" || ErrorType == "MC/TZ/Quantity" || ErrorType == "UE/MC/TZ/Quantity" || ErrorType == "TZ/UE/Quantity" || ErrorType == "MC/UE/Quantity" || ErrorType == "UE/TZ/MC/Quantity")
 									{
-										result = d * (d2 - d3);
+										result = tbUnitPrice * (zbQuantity - tbQuantity);
 									}
 									else
 									{

@@ -121,25 +121,25 @@ using static global::StringResources.StringResources;
 				// ToString on a DBNull gives an empty string, so rows with a null project code or
 				// name are grouped under the empty key and not dropped.
 				string gcno = dataReader[GetString(123890)].ToString();
-				Dictionary<string, Dictionary<string, PingBiao_TB_CaiLiaoZGMX>> current = null;
+				Dictionary<string, Dictionary<string, PingBiao_TB_CaiLiaoZGMX>> gcnoGroup = null;
 				if (retValue.ContainsKey(gcno))
 				{
-					current = retValue[gcno];
+					gcnoGroup = retValue[gcno];
 				}
 				else
 				{
-					current = new Dictionary<string, Dictionary<string, PingBiao_TB_CaiLiaoZGMX>>();
-					retValue.Add(gcno, current);
+					gcnoGroup = new Dictionary<string, Dictionary<string, PingBiao_TB_CaiLiaoZGMX>>();
+					retValue.Add(gcno, gcnoGroup);
 				}
-				Dictionary<string, PingBiao_TB_CaiLiaoZGMX> current2 = null;
-				if (current.ContainsKey(fenbuFXName))
+				Dictionary<string, PingBiao_TB_CaiLiaoZGMX> fenbuFXGroup = null;
+				if (gcnoGroup.ContainsKey(fenbuFXName))
 				{
-					current2 = current[fenbuFXName];
+					fenbuFXGroup = gcnoGroup[fenbuFXName];
 				}
 				else
 				{
-					current2 = new Dictionary<string, PingBiao_TB_CaiLiaoZGMX>();
-					current.Add(fenbuFXName, current2);
+					fenbuFXGroup = new Dictionary<string, PingBiao_TB_CaiLiaoZGMX>();
+					gcnoGroup.Add(fenbuFXName, fenbuFXGroup);
 				}
 				// Each row becomes a new item sharing this loader's QingBiaoBase. Fields whose
 				// column is null keep their defaults: null for strings and 0 for decimals.
@@ -252,7 +252,7 @@ using static global::StringResources.StringResources;
 				// repeatItems. Keys compare case-sensitively.
 				try
 				{
-					current2.Add(item.MaterialCode, item);
+					fenbuFXGroup.Add(item.MaterialCode, item);
 				}
 				catch
 				{
@@ -416,15 +416,15 @@ using static global::StringResources.StringResources;
 			{
 				// A null project code groups under the empty string.
 				string gcno = dataReader[GetString(127434)].ToString();
-				Dictionary<string, PingBiao_TB_CaiLiaoZGMX> current = null;
+				Dictionary<string, PingBiao_TB_CaiLiaoZGMX> gcnoGroup = null;
 				if (retValue.ContainsKey(gcno))
 				{
-					current = retValue[gcno];
+					gcnoGroup = retValue[gcno];
 				}
 				else
 				{
-					current = new Dictionary<string, PingBiao_TB_CaiLiaoZGMX>();
-					retValue.Add(gcno, current);
+					gcnoGroup = new Dictionary<string, PingBiao_TB_CaiLiaoZGMX>();
+					retValue.Add(gcno, gcnoGroup);
 				}
 				PingBiao_TB_CaiLiaoZGMX item = new PingBiao_TB_CaiLiaoZGMX(qingBiaoBase);
 				if (!Convert.IsDBNull(dataReader[GetString(127458)]))
@@ -529,7 +529,7 @@ using static global::StringResources.StringResources;
 				// not counted as a repeat.
 				try
 				{
-					current.Add(item.MaterialCode, item);
+					gcnoGroup.Add(item.MaterialCode, item);
 				}
 				catch
 				{

@@ -42,13 +42,13 @@ namespace Alvorio.QB.QingBiaoHelper
                          select o).ToList();
             if (query == null || query.Count == 0)
             {
-                var query1 = (from o in GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlBsjc
+                var fallbackQuery = (from o in GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlBsjc
                               where o.Table == tableName && o.XiaQu.Contains("")
                               select o).ToList();
 
-                if (query1 != null && query1.Count > 0)
+                if (fallbackQuery != null && fallbackQuery.Count > 0)
                 {
-                    return query1.First();
+                    return fallbackQuery.First();
                 }
 
                 return null;
@@ -77,13 +77,13 @@ namespace Alvorio.QB.QingBiaoHelper
 
             if (query == null || query.Count == 0)
             {
-                var query1 = (from o in GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlKzj
+                var fallbackQuery = (from o in GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlKzj
                               where o.Type == type && o.XiaQu.Contains("")
                               select o).ToList();
 
-                if (query1 != null && query1.Count > 0)
+                if (fallbackQuery != null && fallbackQuery.Count > 0)
                 {
-                    return query1.First();
+                    return fallbackQuery.First();
                 }
 
                 return null;
@@ -111,13 +111,13 @@ namespace Alvorio.QB.QingBiaoHelper
 
             if (query == null || query.Count == 0)
             {
-                var query1 = (from o in GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlTbtz
+                var fallbackQuery = (from o in GlobalQingBiao.gSql.newCheckSql.listNewCheckSqlTbtz
                               where o.Type == type && o.XiaQu.Contains("")
                               select o).ToList();
 
-                if (query1 != null && query1.Count > 0)
+                if (fallbackQuery != null && fallbackQuery.Count > 0)
                 {
-                    return query1.First();
+                    return fallbackQuery.First();
                 }
 
                 return null;
@@ -667,8 +667,8 @@ namespace Alvorio.QB.QingBiaoHelper
                     throw new Exception("配置fsScoreFHj未获取到结果，联系公司");
                 }
                 DataTable dt = (DataTable)GetDataTable(_db, BsjcSql.Sql);
-                double s1 = 0;//投标
-                double s = 0;//满分
+                double bidTotal = 0;//投标
+                double fullScore = 0;//满分
                 for (int i = 0; i <= dt.Rows.Count - 1; i++)
                 {
                     if (dt.Rows[i][0].ToString() == "投标")
@@ -676,24 +676,24 @@ namespace Alvorio.QB.QingBiaoHelper
                         // Values are summed per side, so several "投标" rows add up; every row with
                         // any other label counts toward the full score. Non-numeric text throws
                         // and is only logged.
-                        s1 += Convert.ToDouble(dt.Rows[i][1].ToString());
+                        bidTotal += Convert.ToDouble(dt.Rows[i][1].ToString());
                     }
                     else
                     {
-                        s += Convert.ToDouble(dt.Rows[i][1].ToString());
+                        fullScore += Convert.ToDouble(dt.Rows[i][1].ToString());
                     }
                 }
-                GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(s1.ToString());
-                GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(s.ToString());
+                GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(bidTotal.ToString());
+                GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(fullScore.ToString());
 
                 //百分比=（投标总分-满分）/满分
-                if (s == 0)
+                if (fullScore == 0)
                 {
                     GlobalQingBiao.gDate.listKzjBj_CsfHj.Add("0");
                 }
                 else
                 {
-                    double sbl = (s1 - s) / s;//正负百分比
+                    double sbl = (bidTotal - fullScore) / fullScore;//正负百分比
                     GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(sbl.ToString("0.00"));
                 }
             }

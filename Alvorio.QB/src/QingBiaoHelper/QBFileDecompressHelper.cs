@@ -65,8 +65,8 @@ namespace Alvorio.QB.QingBiaoHelper
 				if (xmlNode != null)
 				{
 					XmlElement xmlElement = (XmlElement)xmlNode;
-					string attribute = xmlElement.GetAttribute("commodityName");
-					if (string.IsNullOrEmpty(attribute) || attribute.ToLower() != "cjz")
+					string commodityName = xmlElement.GetAttribute("commodityName");
+					if (string.IsNullOrEmpty(commodityName) || commodityName.ToLower() != "cjz")
 					{
 						result = "";
 					}
@@ -75,10 +75,10 @@ namespace Alvorio.QB.QingBiaoHelper
 						FileInfo fileInfo = new FileInfo(tmpQDFile);
 						// A fixed name beside the source file means a second call in the same
 						// folder overwrites the previous output.
-						string text2 = fileInfo.Directory.ToString() + "\\_deciphermented.cjz";
+						string outputPath = fileInfo.Directory.ToString() + "\\_deciphermented.cjz";
 						byte[] bytes = Convert.FromBase64String(xmlElement.InnerText);
-						System.IO.File.WriteAllBytes(text2, bytes);
-						result = text2;
+						System.IO.File.WriteAllBytes(outputPath, bytes);
+						result = outputPath;
 					}
 				}
 				else
@@ -104,16 +104,16 @@ namespace Alvorio.QB.QingBiaoHelper
 				if (xmlNode != null)
 				{
 					XmlElement xmlElement = (XmlElement)xmlNode;
-					string attribute = xmlElement.GetAttribute("commodityName");
-					if (!string.IsNullOrEmpty(attribute) && attribute.ToLower() == "zip")
+					string commodityName = xmlElement.GetAttribute("commodityName");
+					if (!string.IsNullOrEmpty(commodityName) && commodityName.ToLower() == "zip")
 					{
 						FileInfo fileInfo = new FileInfo(tmpQDFile);
-						string text2 = fileInfo.Directory.ToString() + "\\_decompressed.zip";
+						string zipFilePath = fileInfo.Directory.ToString() + "\\_decompressed.zip";
 						byte[] bytes = Convert.FromBase64String(xmlElement.InnerText);
-						System.IO.File.WriteAllBytes(text2, bytes);
+						System.IO.File.WriteAllBytes(zipFilePath, bytes);
 						// The zip written from the Base64 payload is then unpacked into a "temp"
 						// folder next to the source and read through its Catalog.xml.
-						return this.GetHuiZongBiaoQD(Path.GetDirectoryName(tmpQDFile) + "\\temp", text2, "Zip预算工程量清单");
+						return this.GetHuiZongBiaoQD(Path.GetDirectoryName(tmpQDFile) + "\\temp", zipFilePath, "Zip预算工程量清单");
 					}
 				}
 				result = new Dictionary<string, string>();
@@ -128,82 +128,82 @@ namespace Alvorio.QB.QingBiaoHelper
 
 		private string MergeDicQD(Dictionary<string, string> mergeDic)
 		{
-			string text = "";
+			string merged = "";
 			foreach (KeyValuePair<string, string> keyValuePair in mergeDic)
 			{
-				text = text + keyValuePair.Key + "@$@" + keyValuePair.Value + "$THETA$";
+				merged = merged + keyValuePair.Key + "@$@" + keyValuePair.Value + "$THETA$";
 			}
-			return text;
+			return merged;
 		}
 
 		public Dictionary<string, string> GetHuiZongBiaoQD(string tempPath, string ztbFilePath, string fileType)
 		{
-			Dictionary<string, string> dictionary = new Dictionary<string, string>();
+			Dictionary<string, string> filePathDic = new Dictionary<string, string>();
 			// Preset keys guarantee callers can index HuiZongBiao, JiHe, BiaoZhunWenJian and LR
 			// without checking, even when the catalog lacks them.
-			dictionary.Add("HuiZongBiao", "");
-			dictionary.Add("JiHe", "");
-			dictionary.Add("BiaoZhunWenJian", "");
-			dictionary.Add("LR", "");
+			filePathDic.Add("HuiZongBiao", "");
+			filePathDic.Add("JiHe", "");
+			filePathDic.Add("BiaoZhunWenJian", "");
+			filePathDic.Add("LR", "");
 			new QBFileDecompressHelper().ZipDecompress(ztbFilePath, tempPath);
-			string text = "";
+			string catalogPath = "";
 			if (fileType == "Zip投标文件")
 			{
-				text = tempPath + "\\投标文件索引.xml";
+				catalogPath = tempPath + "\\投标文件索引.xml";
 			}
 			else if (fileType == "Zip预算工程量清单")
 			{
-				text = tempPath + "\\Catalog.xml";
+				catalogPath = tempPath + "\\Catalog.xml";
 			}
-			string text2 = "";
-			if (System.IO.File.Exists(text))
+			string itemFilePath = "";
+			if (System.IO.File.Exists(catalogPath))
 			{
-				XmlReader xmlReader = XmlReader.Create(text);
+				XmlReader xmlReader = XmlReader.Create(catalogPath);
 				while (xmlReader.Read())
 				{
 					if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "Item")
 					{
-						string attribute = xmlReader.GetAttribute("identify");
-						string attribute2;
+						string identify = xmlReader.GetAttribute("identify");
+						string relativePath;
 						if (fileType == "Zip预算工程量清单")
 						{
-							attribute2 = xmlReader.GetAttribute("filePath");
+							relativePath = xmlReader.GetAttribute("filePath");
 						}
 						else
 						{
-							attribute2 = xmlReader.GetAttribute("relativeFilePath");
+							relativePath = xmlReader.GetAttribute("relativeFilePath");
 						}
 						// Item paths come from the archive's own catalog, so each one is checked
 						// against tempPath and blanked if it resolves outside it, for example
 						// "..\\x.xml".
-						text2 = tempPath + "\\" + attribute2;
-						if (!IsPathInsideFolder(tempPath, text2))
+						itemFilePath = tempPath + "\\" + relativePath;
+						if (!IsPathInsideFolder(tempPath, itemFilePath))
 						{
-							text2 = "";
+							itemFilePath = "";
 						}
-						if (attribute != null)
+						if (identify != null)
 						{
-							if (attribute == "HuiZongBiao")
+							if (identify == "HuiZongBiao")
 							{
-								dictionary["HuiZongBiao"] = text2;
+								filePathDic["HuiZongBiao"] = itemFilePath;
 							}
-							else if (attribute == "JiHe")
+							else if (identify == "JiHe")
 							{
-								dictionary["JiHe"] = text2;
+								filePathDic["JiHe"] = itemFilePath;
 							}
-							else if (attribute == "BiaoZhunWenJian")
+							else if (identify == "BiaoZhunWenJian")
 							{
-								dictionary["BiaoZhunWenJian"] = text2;
+								filePathDic["BiaoZhunWenJian"] = itemFilePath;
 							}
 						}
 					}
 				}
 				// ZipDic marks that a catalog was actually found and read, as distinct from the
 				// preset empty entries.
-				dictionary["ZipDic"] = "true";
+				filePathDic["ZipDic"] = "true";
 				xmlReader.Close();
 			}
-			return dictionary;
+			return filePathDic;
 		}
 
 		private static bool IsPathInsideFolder(string baseFolder, string path)
@@ -273,7 +273,7 @@ namespace Alvorio.QB.QingBiaoHelper
 		public string UnEncryptedTBDecompress(string tbFilePath, string tbFileTempPath)
 		{
 			string result = "";
-			string text1;
+			string returnValue;
 			try
 			{
 				if (System.IO.File.Exists(tbFilePath))
@@ -287,14 +287,14 @@ namespace Alvorio.QB.QingBiaoHelper
 						result = "";
 					}
 				}
-				text1 = result;
+				returnValue = result;
 			}
 			catch (Exception)
 			{
-				text1 = result;
+				returnValue = result;
 			}
 
-			return text1;
+			return returnValue;
 		}
 
 		public object SeparateTB(string tbFile, string tempPath)
@@ -302,13 +302,13 @@ namespace Alvorio.QB.QingBiaoHelper
 			string clearLrPath = "";
 			string tempXmlPath = "";
 			string filePath = "";
-			byte[] array = new byte[2];
+			byte[] header = new byte[2];
 			FileStream fileStream = File.OpenRead(tbFile);
-			fileStream.Read(array, 0, 2);
+			fileStream.Read(header, 0, 2);
 			fileStream.Close();
 			// Bytes 80 and 75 are the ASCII "PK" that begins a zip archive; anything else is
 			// handled as a plain XML bid file.
-			if (array[0] != 80 || array[1] != 75)
+			if (header[0] != 80 || header[1] != 75)
 			{
 				filePath = tbFile;
 				tempPath = Path.Combine(tempPath, "SeparateTB");
@@ -348,19 +348,19 @@ namespace Alvorio.QB.QingBiaoHelper
 					if (xmlReader.Name == "DataBinder")
 					{
 						string name = xmlReader.Name;
-						NameValueCollection nameValueCollection = new NameValueCollection();
+						NameValueCollection rootAttributes = new NameValueCollection();
 						while (xmlReader.MoveToNextAttribute())
 						{
-							nameValueCollection.Add(xmlReader.Name, xmlReader.Value);
+							rootAttributes.Add(xmlReader.Name, xmlReader.Value);
 						}
 						clearLrWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n");
 						tempWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n");
 						clearLrWriter.WriteStartElement(name);
 						tempWriter.WriteStartElement(name);
-						foreach (string text5 in nameValueCollection.Keys)
+						foreach (string attributeName in rootAttributes.Keys)
 						{
-							tempWriter.WriteAttributeString(text5, nameValueCollection[text5]);
-							clearLrWriter.WriteAttributeString(text5, nameValueCollection[text5]);
+							tempWriter.WriteAttributeString(attributeName, rootAttributes[attributeName]);
+							clearLrWriter.WriteAttributeString(attributeName, rootAttributes[attributeName]);
 						}
 					}
 					// GongChengGaiKuang goes only to temp.xml and QingDanXM only to clearLr.xml;
@@ -400,25 +400,25 @@ namespace Alvorio.QB.QingBiaoHelper
 
 		public string FileDecode(byte[] oldfs, string tempPath, string fileType)
 		{
-			string text = "";
+			string outputPath = "";
 			// Strips a 256-byte header and a 256-byte trailer; input shorter than 512 bytes makes
 			// the length negative and throws.
-			byte[] array = new byte[oldfs.Length - 256 - 256];
-			Buffer.BlockCopy(oldfs, 256, array, 0, array.Length);
-			System.IO.File.WriteAllBytes(tempPath + "Cryp.dzb", array);
+			byte[] payload = new byte[oldfs.Length - 256 - 256];
+			Buffer.BlockCopy(oldfs, 256, payload, 0, payload.Length);
+			System.IO.File.WriteAllBytes(tempPath + "Cryp.dzb", payload);
 			if (!System.IO.File.Exists(tempPath + fileType))
 			{
 				Directory.CreateDirectory(tempPath + fileType);
-				// text is set only when the folder was just created; if it already exists, text
+				// outputPath is set only when the folder was just created; if it already exists, outputPath
 				// stays empty and later paths are built from the root.
-				text = tempPath + fileType;
+				outputPath = tempPath + fileType;
 			}
-			System.IO.File.Delete(text + "\\Catalog.xml");
-			ZipFile.XceedUnZipFile(tempPath + "Cryp.dzb", text, "Catalog.xml", "Item");
-			text = text + "\\Cryp.dzb\\QD\\JiYu.QBQD";
-			if (System.IO.File.Exists(text))
+			System.IO.File.Delete(outputPath + "\\Catalog.xml");
+			ZipFile.XceedUnZipFile(tempPath + "Cryp.dzb", outputPath, "Catalog.xml", "Item");
+			outputPath = outputPath + "\\Cryp.dzb\\QD\\JiYu.QBQD";
+			if (System.IO.File.Exists(outputPath))
 			{
-				return text;
+				return outputPath;
 			}
 			// Unlike the other helpers this method reports failure by throwing, so callers must
 			// catch.

@@ -50,70 +50,70 @@ namespace Alvorio.QB.QingBiaoHelper
         /// </summary>
         public static Dictionary<string, string> ChecXSD(string projectType, string areaCode, string zbQDFile, string tbQDFile, string kzjQDFile, string xsdCheckPath, bool isZLGl = false)
         {
-            string value = "";
+            string checkMessage = "";
             Dictionary<string, string> result = new Dictionary<string, string>();
-            string text2 = "";
+            string fileKind = "";
             try
             {
                 result.Add(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36126), "");
                 result.Add(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36142), a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36164));
                 if (!string.IsNullOrEmpty(zbQDFile) && File.Exists(zbQDFile))
                 {
-                    text2 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36176);
-                    value = new XSDCommonHelper(zbQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36192), xsdCheckPath, false).CheckXSDIsOk();
+                    fileKind = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36176);
+                    checkMessage = new XSDCommonHelper(zbQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36192), xsdCheckPath, false).CheckXSDIsOk();
                 }
                 else if (!string.IsNullOrEmpty(tbQDFile) && File.Exists(tbQDFile))
                 {
-                    text2 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36198);
-                    value = new XSDCommonHelper(tbQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36214), xsdCheckPath, isZLGl).CheckXSDIsOk();
+                    fileKind = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36198);
+                    checkMessage = new XSDCommonHelper(tbQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36214), xsdCheckPath, isZLGl).CheckXSDIsOk();
                 }
                 else if (!string.IsNullOrEmpty(kzjQDFile) && File.Exists(kzjQDFile))
                 {
-                    text2 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36220);
-                    value = new XSDCommonHelper(kzjQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36238), xsdCheckPath, false).CheckXSDIsOk();
+                    fileKind = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36220);
+                    checkMessage = new XSDCommonHelper(kzjQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36238), xsdCheckPath, false).CheckXSDIsOk();
                 }
                 // An empty message from the common check means it passed, so no further checks
                 // run.
-                if (string.IsNullOrEmpty(value))
+                if (string.IsNullOrEmpty(checkMessage))
                 {
                     return result;
                 }
-                string text3 = "";
+                string xsdCode = "";
                 // Comma-separated list of extra schema codes from the project; empty entries are
                 // skipped.
-                List<string> list = string.IsNullOrEmpty(GlobalQingBiao.gPro.CheckXsdCode) ? new List<string>() : GlobalQingBiao.gPro.CheckXsdCode.Split(',').ToList();
-                if (list.Count > 0)
+                List<string> xsdCodes = string.IsNullOrEmpty(GlobalQingBiao.gPro.CheckXsdCode) ? new List<string>() : GlobalQingBiao.gPro.CheckXsdCode.Split(',').ToList();
+                if (xsdCodes.Count > 0)
                 {
-                    foreach (string item in list)
+                    foreach (string item in xsdCodes)
                     {
-                        text3 = item;
-                        if (!string.IsNullOrEmpty(text3))
+                        xsdCode = item;
+                        if (!string.IsNullOrEmpty(xsdCode))
                         {
                             // Re-checks the same file the first stage chose, once per code.
                             if (!string.IsNullOrEmpty(zbQDFile) && File.Exists(zbQDFile))
                             {
-                                text2 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36244);
-                                value = XSDCheckHelper.XsdCheck("", zbQDFile, "", "", "", "", areaCode, text3, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36256));
+                                fileKind = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36244);
+                                checkMessage = XSDCheckHelper.XsdCheck("", zbQDFile, "", "", "", "", areaCode, xsdCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36256));
                             }
                             else if (!string.IsNullOrEmpty(tbQDFile) && File.Exists(tbQDFile))
                             {
-                                text2 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36262);
+                                fileKind = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36262);
                                 // When the bid file's required schema code matches this value, a
                                 // fixed code replaces the configured one for this pass.
                                 if (new XSDCommonHelper(tbQDFile, areaCode, GlobalQingBiao.gPro.CityCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36274), xsdCheckPath, isZLGl).RequireQDXSDCode() == a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36280))
                                 {
-                                    text3 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36290);
+                                    xsdCode = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36290);
                                 }
-                                value = XSDCheckHelper.XsdCheck("", "", "", tbQDFile, "", "", areaCode, text3, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36300));
+                                checkMessage = XSDCheckHelper.XsdCheck("", "", "", tbQDFile, "", "", areaCode, xsdCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36300));
                             }
                             else if (!string.IsNullOrEmpty(kzjQDFile) && File.Exists(kzjQDFile))
                             {
-                                text2 = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36306);
-                                value = XSDCheckHelper.XsdCheck("", "", "", "", "", kzjQDFile, areaCode, text3, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36320));
+                                fileKind = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36306);
+                                checkMessage = XSDCheckHelper.XsdCheck("", "", "", "", "", kzjQDFile, areaCode, xsdCode, projectType, a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36320));
                             }
                             // The first code that validates ends the method with the success
                             // result; later codes are not tried.
-                            if (string.IsNullOrWhiteSpace(value))
+                            if (string.IsNullOrWhiteSpace(checkMessage))
                             {
                                 return result;
                             }
@@ -134,9 +134,9 @@ namespace Alvorio.QB.QingBiaoHelper
                         return result;
                     }
                 }
-                // Reaching here means every check failed; the message names the file kind in text2
+                // Reaching here means every check failed; the message names the file kind in fileKind
                 // and differs for an IsYSQD project.
-                result[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36562)] = text2 + (GlobalQingBiao.gPro.IsYSQD ? a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36600) : a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36578));
+                result[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36562)] = fileKind + (GlobalQingBiao.gPro.IsYSQD ? a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36600) : a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36578));
                 result[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36626)] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36648);
                 return result;
             }
@@ -144,7 +144,7 @@ namespace Alvorio.QB.QingBiaoHelper
             {
                 // Any exception is reported as a failure carrying the file kind, message and stack
                 // trace rather than thrown.
-                result[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36662)] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36678) + text2 + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36692) + ex.Message + Environment.NewLine + ex.StackTrace;
+                result[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36662)] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36678) + fileKind + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36692) + ex.Message + Environment.NewLine + ex.StackTrace;
                 result[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36716)] = a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36738);
                 return result;
             }
@@ -156,7 +156,7 @@ namespace Alvorio.QB.QingBiaoHelper
         /// </summary>
         public string GetZTBFileVersion(string xmlPath)
         {
-            string text = "";
+            string version = "";
             try
             {
                 // The file is read fully into memory and parsed from a stream, so no file handle
@@ -169,17 +169,17 @@ namespace Alvorio.QB.QingBiaoHelper
                 XmlNode xmlNode = xmlDocument.SelectSingleNode(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36752));
                 if (xmlNode == null)
                 {
-                    return text;
+                    return version;
                 }
-                text = xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36778)] != null ? xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36788)].Value : "";
-                if (!string.IsNullOrEmpty(text))
+                version = xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36778)] != null ? xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36788)].Value : "";
+                if (!string.IsNullOrEmpty(version))
                 {
-                    return text;
+                    return version;
                 }
-                text = xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36798)] != null ? xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36816)].Value : "";
-                if (!string.IsNullOrEmpty(text))
+                version = xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36798)] != null ? xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36816)].Value : "";
+                if (!string.IsNullOrEmpty(version))
                 {
-                    return text;
+                    return version;
                 }
                 if (xmlNode.Attributes[a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(36834)] != null)
                 {

@@ -19,7 +19,7 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool ChecXSD(string areaCode, string qdFile, string qdType, string xsdCode, string ciytCode, string XsdCheckPath,string projectType= "1")
         {            
-            bool flag2 = false;
+            bool isPassed = false;
             string errorInfo = "";
             if (!string.IsNullOrEmpty(xsdCode))
             {
@@ -46,7 +46,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 // file or an empty qdType leaves errorInfo empty, so the result is still true.
                 if (string.IsNullOrWhiteSpace(errorInfo))
                 {
-                    flag2 = true;
+                    isPassed = true;
                 }
             }
             else
@@ -57,16 +57,16 @@ namespace Alvorio.XSDHelper.Bizlogic
                 if (ciytCode.StartsWith("32"))
                 {
                     //库检查
-                    flag2 = new CheckCJZXsd().XSDCheckQD(qdFile, XsdCheckPath, qdType);
+                    isPassed = new CheckCJZXsd().XSDCheckQD(qdFile, XsdCheckPath, qdType);
                 }
                 else if (Path.GetExtension(qdFile).ToLower() == ".xml")
                 {
-                    flag2 = true;
+                    isPassed = true;
                 }
             }
 
             Alvorio.KF11b.Bizlogic.Util.Log.Write2LogFiles("检查结果" + errorInfo);
-            return flag2;
+            return isPassed;
         }
 
         /// <summary>
@@ -145,32 +145,32 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string XsdCheck(string zbFilePath, string tbFilePath,string areaCode)
         {
-            string str = "";
+            string errorMsg = "";
             AppDomain currentDomain = AppDomain.CurrentDomain;
             string location = currentDomain.BaseDirectory + "XSDHelper\\" + areaCode + "\\Alvorio.XSDHelper.dll";
             if (!File.Exists(location))
             {
                 // A missing regional component is reported as error text rather than thrown, so
                 // callers that test for empty text treat it as a failure.
-                str = "未找到当前地区的XSD校验组件！";
-                return str;
+                errorMsg = "未找到当前地区的XSD校验组件！";
+                return errorMsg;
             }
             Assembly assembly = Assembly.LoadFile(location);
             Type type = assembly.GetType("Alvorio.XSDHelper.Bizlogic.CheckCJZXsd");
             if (type != null)
             {
-                dynamic arg = Activator.CreateInstance(type);
+                dynamic checker = Activator.CreateInstance(type);
                 MethodInfo method = type.GetMethod("XSDCheck", new Type[] { typeof(string), typeof(string) });
                 if (method != null)
                 {
-                    str = method.Invoke(arg, new object[]
+                    errorMsg = method.Invoke(checker, new object[]
                     {
                         zbFilePath,
                         tbFilePath
                     });
                 }
             }
-            return str;
+            return errorMsg;
         }
 
         /// <summary>

@@ -40,15 +40,15 @@ namespace Alvorio.XSDHelper.Bizlogic
             {
                 return;
             }
-            string text = fileOrDirectory[0];
+            string zipFilePath = fileOrDirectory[0];
             // A single trailing character is trimmed before the archive name is built, so "dir\"
             // and "dir" give the same name.
-            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4380)))
+            if (zipFilePath.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4380)))
             {
-                text = text.Substring(0, text.Length - 1);
+                zipFilePath = zipFilePath.Substring(0, zipFilePath.Length - 1);
             }
-            text = text + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4386);
-            this.Zip(text, zipLevel, fileOrDirectory);
+            zipFilePath = zipFilePath + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4386);
+            this.Zip(zipFilePath, zipLevel, fileOrDirectory);
         }
         /// <summary>
         /// 压缩文件或文件夹
@@ -65,15 +65,15 @@ namespace Alvorio.XSDHelper.Bizlogic
             {
                 return;
             }
-            string text = fileOrDirectory[0];
-            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4398)))
+            string baseDirectory = fileOrDirectory[0];
+            if (baseDirectory.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4398)))
             {
-                text = text.Substring(0, text.Length - 1);
+                baseDirectory = baseDirectory.Substring(0, baseDirectory.Length - 1);
             }
             // The base directory is the parent of the first path; every entry name is made
             // relative to it, so all inputs are expected to share that parent.
-            text = text.Substring(0, text.LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4404)));
-            this.Zip(zipedFileName, text, zipLevel, fileOrDirectory);
+            baseDirectory = baseDirectory.Substring(0, baseDirectory.LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4404)));
+            this.Zip(zipedFileName, baseDirectory, zipLevel, fileOrDirectory);
         }
         /// <summary>
         /// 压缩文件或文件夹
@@ -83,39 +83,39 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Zip(string zipedFileName, string currentDirectory, int zipLevel, params string[] fileOrDirectory)
         {
-            ArrayList arrayList = new ArrayList();
+            ArrayList filePaths = new ArrayList();
             if (fileOrDirectory != null)
             {
-                foreach (string fileOrDirectory2 in fileOrDirectory)
+                foreach (string path in fileOrDirectory)
                 {
-                    if (File.Exists(fileOrDirectory2))
+                    if (File.Exists(path))
                     {
-                        arrayList.Add(fileOrDirectory2);
+                        filePaths.Add(path);
                     }
                     else
                     {
-                        if (Directory.Exists(fileOrDirectory2))
+                        if (Directory.Exists(path))
                         {
-                            this.GetDirectoryFile(fileOrDirectory2, arrayList);
+                            this.GetDirectoryFile(path, filePaths);
                         }
                     }
                 }
             }
             // No archive is created when none of the given paths exists as a file or folder.
-            if (arrayList.Count < 1)
+            if (filePaths.Count < 1)
             {
                 return;
             }
             // File.Create overwrites an existing archive of the same name.
             ZipOutputStream zipOutputStream = new ZipOutputStream(File.Create(zipedFileName));
             zipOutputStream.SetLevel(zipLevel);
-            for (int i = 0; i < arrayList.Count; i++)
+            for (int i = 0; i < filePaths.Count; i++)
             {
-                string text = arrayList[i].ToString();
+                string filePath = filePaths[i].ToString();
                 FileStream fileStream;
                 try
                 {
-                    fileStream = File.OpenRead(text);
+                    fileStream = File.OpenRead(filePath);
                 }
                 catch
                 {
@@ -126,12 +126,12 @@ namespace Alvorio.XSDHelper.Bizlogic
                 {
                     // The whole file is read into memory in one buffer, so very large files need a
                     // matching amount of memory; a single Read is assumed to fill it.
-                    byte[] array = new byte[fileStream.Length];
-                    fileStream.Read(array, 0, array.Length);
+                    byte[] buffer = new byte[fileStream.Length];
+                    fileStream.Read(buffer, 0, buffer.Length);
                     // Entry names are the file path with currentDirectory removed by plain string
                     // replace, so any other occurrence of that text inside the path is removed
                     // too.
-                    string name = text.Replace(currentDirectory, "");
+                    string name = filePath.Replace(currentDirectory, "");
                     if (name.StartsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4410)))
                     {
                         name = name.Substring(1);
@@ -144,7 +144,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     };
                     fileStream.Close();
                     zipOutputStream.PutNextEntry(entry);
-                    zipOutputStream.Write(array, 0, array.Length);
+                    zipOutputStream.Write(buffer, 0, buffer.Length);
                 }
                 catch
                 {
@@ -177,14 +177,14 @@ namespace Alvorio.XSDHelper.Bizlogic
             {
                 return;
             }
-            string text = curretnDirectory;
-            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4416)))
+            string zipFilePath = curretnDirectory;
+            if (zipFilePath.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4416)))
             {
-                text = text.Substring(0, text.Length - 1);
+                zipFilePath = zipFilePath.Substring(0, zipFilePath.Length - 1);
             }
-            string text2 = text.Substring(text.LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4422)) + 1) + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4428);
-            text = text + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4440) + text2;
-            this.Zip(text, 6, new string[]
+            string zipFileName = zipFilePath.Substring(zipFilePath.LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4422)) + 1) + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4428);
+            zipFilePath = zipFilePath + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4440) + zipFileName;
+            this.Zip(zipFilePath, 6, new string[]
             {
                 curretnDirectory
             });
@@ -199,13 +199,13 @@ namespace Alvorio.XSDHelper.Bizlogic
             {
                 return;
             }
-            string text = curretnDirectory;
-            if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4446)))
+            string zipFilePath = curretnDirectory;
+            if (zipFilePath.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4446)))
             {
-                text = text.Substring(0, text.Length - 1);
+                zipFilePath = zipFilePath.Substring(0, zipFilePath.Length - 1);
             }
-            text = text + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4452);
-            this.Zip(text, zipLevel, new string[]
+            zipFilePath = zipFilePath + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4452);
+            this.Zip(zipFilePath, zipLevel, new string[]
             {
                 curretnDirectory
             });
@@ -220,21 +220,21 @@ namespace Alvorio.XSDHelper.Bizlogic
             // archive, depth first.
             string[] files = Directory.GetFiles(parentDirectory);
             int i = 0;
-            bool flag = i < files.Length;
-            while (flag)
+            bool hasMoreFiles = i < files.Length;
+            while (hasMoreFiles)
             {
                 toStore.Add(files[i]);
                 i++;
-                flag = (i < files.Length);
+                hasMoreFiles = (i < files.Length);
             }
-            string[] array = Directory.GetDirectories(parentDirectory);
+            string[] subDirectories = Directory.GetDirectories(parentDirectory);
             int j = 0;
-            bool flag2 = j < array.Length;
-            while (flag2)
+            bool hasMoreDirectories = j < subDirectories.Length;
+            while (hasMoreDirectories)
             {
-                this.GetDirectoryFile(array[j], toStore);
+                this.GetDirectoryFile(subDirectories[j], toStore);
                 j++;
-                flag2 = (j < array.Length);
+                hasMoreDirectories = (j < subDirectories.Length);
             }
         }
         #endregion
@@ -254,29 +254,29 @@ namespace Alvorio.XSDHelper.Bizlogic
         public void UnZip(UnzipType type, params string[] zipFile)
         {
             int i = 0;
-            bool flag = i < zipFile.Length;
-            while (flag)
+            bool hasMoreZipFiles = i < zipFile.Length;
+            while (hasMoreZipFiles)
             {
                 ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFile[i]));
                 try
                 {
                     ZipEntry zipEntry;
-                    string text = "";
+                    string targetDirectory = "";
                     if (type == UnzipType.ToNewDirctory)
                     {
                         // Both branches derive the target folder from the archive path; which one
                         // is used depends only on the chosen UnzipType.
-                        text = zipFile[i].Substring(0, zipFile[i].LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4464)));
+                        targetDirectory = zipFile[i].Substring(0, zipFile[i].LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4464)));
                     }
                     else
                     {
-                        text = zipFile[i].Substring(0, zipFile[i].LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4470)));
+                        targetDirectory = zipFile[i].Substring(0, zipFile[i].LastIndexOf(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4470)));
                     }
                     // The target folder is created up front, even when the archive turns out to
                     // hold no entries.
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(targetDirectory))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(targetDirectory);
                     }
                     while (true)
                     {
@@ -285,51 +285,51 @@ namespace Alvorio.XSDHelper.Bizlogic
                         {
                             break;
                         }
-                        string str = zipEntry.Name;
-                        string text2;
-                        if (text.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4476)))
+                        string entryName = zipEntry.Name;
+                        string entryPath;
+                        if (targetDirectory.EndsWith(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4476)))
                         {
-                            text2 = text.TrimEnd(new char[0]) + str;
+                            entryPath = targetDirectory.TrimEnd(new char[0]) + entryName;
                         }
                         else
                         {
-                            text2 = text.TrimEnd(new char[0]) + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4482) + str;
+                            entryPath = targetDirectory.TrimEnd(new char[0]) + a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4482) + entryName;
                         }
-                        bool flag7 = text2 != string.Empty;
+                        bool hasEntryPath = entryPath != string.Empty;
                         // Entries whose resolved path escapes the target folder are skipped
                         // silently, so an archive can extract partially with no error raised.
-                        if (flag7 && !IsWithinDirectory(text, text2))
+                        if (hasEntryPath && !IsWithinDirectory(targetDirectory, entryPath))
                         {
                             continue;
                         }
-                        if (flag7)
+                        if (hasEntryPath)
                         {
-                            string directoryName = Path.GetDirectoryName(text2);
+                            string directoryName = Path.GetDirectoryName(entryPath);
                             if (!Directory.Exists(directoryName))
                             {
                                 Directory.CreateDirectory(directoryName);
                             }
-                            if (Path.GetFileName(text2) == string.Empty)
+                            if (Path.GetFileName(entryPath) == string.Empty)
                             {
                                 continue;
                             }
-                            FileStream fileStream = File.Create(text2);
+                            FileStream fileStream = File.Create(entryPath);
                             try
                             {
-                                int num = 0;
-                                int num2 = 2048;
-                                byte[] array = new byte[2048];
+                                int totalBytes = 0;
+                                int bytesRead = 2048;
+                                byte[] buffer = new byte[2048];
                                 while (true)
                                 {
-                                    num2 = zipInputStream.Read(array, 0, array.Length);
+                                    bytesRead = zipInputStream.Read(buffer, 0, buffer.Length);
                                     // Reading stops at the first empty read or once the byte count
                                     // reaches the stream's Length, whichever comes first.
-                                    if (!(num2 > 0 && num < zipInputStream.Length))
+                                    if (!(bytesRead > 0 && totalBytes < zipInputStream.Length))
                                     {
                                         break;
                                     }
-                                    num += num2;
-                                    fileStream.Write(array, 0, num2);
+                                    totalBytes += bytesRead;
+                                    fileStream.Write(buffer, 0, bytesRead);
                                 }
                             }
                             catch
@@ -354,7 +354,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     zipInputStream.Close();
                 }
                 i++;
-                flag = i < zipFile.Length;
+                hasMoreZipFiles = i < zipFile.Length;
             }
         }
         /// <summary>
@@ -386,18 +386,18 @@ namespace Alvorio.XSDHelper.Bizlogic
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void UnZipFile(string zipFile, string unzipPath, string[] allowFiles, string password)
         {
-            ArrayList arrayList;
+            ArrayList allowedExtensions;
             if (!Directory.Exists(unzipPath))
             {
                 Directory.CreateDirectory(unzipPath);
             }
             if (allowFiles == null)
             {
-                arrayList = new ArrayList();
+                allowedExtensions = new ArrayList();
             }
             else
             {
-                arrayList = new ArrayList(allowFiles);
+                allowedExtensions = new ArrayList(allowFiles);
             }
             Encoding encoding = Encoding.GetEncoding(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(4488));
             // This sets a process-wide default code page for entry names, so it also affects every
@@ -424,12 +424,12 @@ namespace Alvorio.XSDHelper.Bizlogic
                 {
                     continue;
                 }
-                string text2 = Path.GetDirectoryName(entryPath);
+                string entryDirectory = Path.GetDirectoryName(entryPath);
                 string fileName = Path.GetFileName(zipEntry.Name);
                 string extension = Path.GetExtension(zipEntry.Name);
-                if (!Directory.Exists(text2))
+                if (!Directory.Exists(entryDirectory))
                 {
-                    Directory.CreateDirectory(text2);
+                    Directory.CreateDirectory(entryDirectory);
                 }
                 // Entries with no file name part are directory entries; their folder has already
                 // been created above, so nothing more is written for them.
@@ -444,23 +444,23 @@ namespace Alvorio.XSDHelper.Bizlogic
                     extension = extension.Substring(1);
                 }
                 // A null or empty allowFiles means every file is extracted.
-                bool flag8 = arrayList != null && arrayList.Count > 0;
-                if (flag8 && !arrayList.Contains(extension))
+                bool hasExtensionFilter = allowedExtensions != null && allowedExtensions.Count > 0;
+                if (hasExtensionFilter && !allowedExtensions.Contains(extension))
                 {
                     continue;
                 }
                 // File.Create overwrites any existing file of the same name without asking.
                 FileStream fileStream = File.Create(entryPath);
-                int num2 = 2048;
-                byte[] array = new byte[2048];
+                int bytesRead = 2048;
+                byte[] buffer = new byte[2048];
                 while (true)
                 {
-                    num2 = zipInputStream.Read(array, 0, array.Length);
-                    if (num2 <= 0)
+                    bytesRead = zipInputStream.Read(buffer, 0, buffer.Length);
+                    if (bytesRead <= 0)
                     {
                         break;
                     }
-                    fileStream.Write(array, 0, num2);
+                    fileStream.Write(buffer, 0, bytesRead);
                 }
                 fileStream.Close();
             }

@@ -158,13 +158,13 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
             try
             {
                 var warning = AnBiaoHelper.GetCheckListResult(filePath);
-                foreach (string str in warning.Keys)
+                foreach (string checkName in warning.Keys)
                 {
                     // A value of "0" marks a failed rule. Other values leave the row as it is, and
                     // SetFinalCheckList later gives any row still tagged FitTag the pass image.
-                    if (warning[str] == "0")
+                    if (warning[checkName] == "0")
                     {
-                        SetCheckResult(str, false);
+                        SetCheckResult(checkName, false);
                     }
                 }
             }
@@ -620,7 +620,7 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
         {
             if (state == 0)
             {
-                bool flag = true;
+                bool drawBackColor = true;
 
                 this.lblCount.Text = "共" + checkCount + "项";
                 this.lblCheckInfo.Text = "本地文档共" + checkCount + "项，正在检测";
@@ -639,10 +639,10 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
                     check.CheckName = item.Value;
                     check.CheckTag = item.Key;
                     check.Dock = DockStyle.Top;
-                    check.isDrawPanelBackColor = flag;
+                    check.isDrawPanelBackColor = drawBackColor;
                     check.Init();
                     lbCheckList.Items.Add(check);
-                    flag = !flag;
+                    drawBackColor = !drawBackColor;
                 }
             }
             else if (state == 1)

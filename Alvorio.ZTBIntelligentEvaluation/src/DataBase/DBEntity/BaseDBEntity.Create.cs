@@ -305,20 +305,20 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         protected string GetSelectSql(Dictionary<string, DBCmdParameter> p_dicDataCmdParameter)
         {
             var stringBuilder = new StringBuilder();
-            var flag = true;
+            var isFirst = true;
             if (p_dicDataCmdParameter != null)
             {
-                foreach (DBCmdParameter current in p_dicDataCmdParameter.Values)
+                foreach (DBCmdParameter cmdParameter in p_dicDataCmdParameter.Values)
                 {
-                    if (flag)
+                    if (isFirst)
                     {
-                        flag = false;
+                        isFirst = false;
                     }
                     else
                     {
                         stringBuilder.Append(',');
                     }
-                    stringBuilder.Append(current.FieldName);
+                    stringBuilder.Append(cmdParameter.FieldName);
                 }
             }
             return stringBuilder.ToString();
@@ -332,24 +332,24 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         protected string GetWhereSql(Dictionary<string, DBCmdParameter> p_dicWhereCmdParameter)
         {
             var stringBuilder = new StringBuilder();
-            var flag = true;
+            var isFirst = true;
             if (p_dicWhereCmdParameter != null)
             {
-                foreach (DBCmdParameter current in p_dicWhereCmdParameter.Values)
+                foreach (DBCmdParameter cmdParameter in p_dicWhereCmdParameter.Values)
                 {
-                    if (flag)
+                    if (isFirst)
                     {
-                        flag = false;
+                        isFirst = false;
                     }
                     else
                     {
                         stringBuilder.Append(" and ");
                     }
-                    stringBuilder.Append(current.FieldName);
+                    stringBuilder.Append(cmdParameter.FieldName);
                     // Parameters are named with a colon prefix, and the parameter name is the
                     // field name itself. For field Name the text is Name = :Name.
                     stringBuilder.Append(" = :");
-                    stringBuilder.Append(current.FieldName);
+                    stringBuilder.Append(cmdParameter.FieldName);
                 }
             }
             return stringBuilder.ToString();
@@ -363,21 +363,21 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         protected string GetInsertSql(Dictionary<string, DBCmdParameter> p_dicDataCmdParameter)
         {
             var stringBuilder = new StringBuilder();
-            var flag = true;
+            var isFirst = true;
             if (p_dicDataCmdParameter != null)
             {
-                foreach (DBCmdParameter current in p_dicDataCmdParameter.Values)
+                foreach (DBCmdParameter cmdParameter in p_dicDataCmdParameter.Values)
                 {
-                    if (flag)
+                    if (isFirst)
                     {
-                        flag = false;
+                        isFirst = false;
                     }
                     else
                     {
                         stringBuilder.Append(',');
                     }
                     // Each value placeholder starts with a space, so two fields give " :A, :B".
-                    stringBuilder.Append(" :" + current.FieldName);
+                    stringBuilder.Append(" :" + cmdParameter.FieldName);
                 }
             }
             return stringBuilder.ToString();
@@ -391,22 +391,22 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         protected string GetSetSql(Dictionary<string, DBCmdParameter> p_dicDataCmdParameter)
         {
             var stringBuilder = new StringBuilder();
-            var flag = true;
+            var isFirst = true;
             if (p_dicDataCmdParameter != null)
             {
-                foreach (DBCmdParameter current in p_dicDataCmdParameter.Values)
+                foreach (DBCmdParameter cmdParameter in p_dicDataCmdParameter.Values)
                 {
-                    if (flag)
+                    if (isFirst)
                     {
-                        flag = false;
+                        isFirst = false;
                     }
                     else
                     {
                         stringBuilder.Append(',');
                     }
-                    stringBuilder.Append(current.FieldName);
+                    stringBuilder.Append(cmdParameter.FieldName);
                     stringBuilder.Append(" = :");
-                    stringBuilder.Append(current.FieldName);
+                    stringBuilder.Append(cmdParameter.FieldName);
                 }
             }
             return stringBuilder.ToString();

@@ -26,8 +26,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._pFDGuid;
-                return retStr;
+                return this._pFDGuid;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -54,8 +53,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int retStr = this._pFDType;
-                return retStr;
+                return this._pFDType;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -75,8 +73,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._biaoDuanGuid;
-                return retStr;
+                return this._biaoDuanGuid;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -96,8 +93,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._xH;
-                return retStr;
+                return this._xH;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -117,8 +113,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._pFDName;
-                return retStr;
+                return this._pFDName;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -138,8 +133,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int retStr = this._isZJF;
-                return retStr;
+                return this._isZJF;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -163,8 +157,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int retStr = this._autoCalc;
-                return retStr;
+                return this._autoCalc;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -188,8 +181,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                decimal retStr = this._d1Min;
-                return retStr;
+                return this._d1Min;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -209,8 +201,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                decimal retStr = this._d1Max;
-                return retStr;
+                return this._d1Max;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -230,8 +221,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._bidFormula;
-                return retStr;
+                return this._bidFormula;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -251,8 +241,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._bidFormulaParams;
-                return retStr;
+                return this._bidFormulaParams;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -272,8 +261,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._formulaKouFen;
-                return retStr;
+                return this._formulaKouFen;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -293,8 +281,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._formulaKouFenParams;
-                return retStr;
+                return this._formulaKouFenParams;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -314,8 +301,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._zongHeUnitPriceFormula;
-                return retStr;
+                return this._zongHeUnitPriceFormula;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -335,8 +321,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._zongHeUnitPrice_Params;
-                return retStr;
+                return this._zongHeUnitPrice_Params;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -356,8 +341,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int retStr = this._isMustPass;
-                return retStr;
+                return this._isMustPass;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -377,8 +361,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._pFDReMark;
-                return retStr;
+                return this._pFDReMark;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -402,8 +385,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._economicPWS;
-                return retStr;
+                return this._economicPWS;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -423,8 +405,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int retStr = this._pWS;
-                return retStr;
+                return this._pWS;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -444,8 +425,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._pingFenMethod;
-                return retStr;
+                return this._pingFenMethod;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -465,8 +445,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._pFDMapUrl;
-                return retStr;
+                return this._pFDMapUrl;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -486,8 +465,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         	[MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string retStr = this._pFDDangCi;
-                return retStr;
+                return this._pFDDangCi;
             }
         	[MethodImpl(MethodImplOptions.NoInlining)]
             set

@@ -11,19 +11,19 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 			DataView dataview = new DataView(dv.Table);
 			// The seed is taken from the unsorted first row, which may lie outside the ranked
 			// rows; the result is never above it.
-			decimal num = Convert.ToDecimal(dataview[0][valueField]);
+			decimal minValue = Convert.ToDecimal(dataview[0][valueField]);
 			dataview.Sort = cxfValue + " " + sequenceDirection;
 			// Needs assignedRow <= row count, else indexing throws. With values 5, 3, 8 ranked by
 			// cxfValue and assignedRow 2, the result is the smaller of the seed and the first two
 			// values.
-			for (int num2 = 0; num2 < assignedRow; num2++)
+			for (int rowIndex = 0; rowIndex < assignedRow; rowIndex++)
 			{
-				if (num > Convert.ToDecimal(dataview[num2][valueField]))
+				if (minValue > Convert.ToDecimal(dataview[rowIndex][valueField]))
 				{
-					num = Convert.ToDecimal(dataview[num2][valueField]);
+					minValue = Convert.ToDecimal(dataview[rowIndex][valueField]);
 				}
 			}
-			return num;
+			return minValue;
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected decimal GetAverageValue(DataView dv, string ValueField, int minRemovedCount, int maxRemovedCount)
@@ -31,35 +31,35 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc {
 			DataView dataview = new DataView(dv.Table);
 			dataview.RowFilter = dv.RowFilter;
 			dataview.Sort = ValueField + " ASC";
-			decimal num = default(decimal);
+			decimal total = default(decimal);
 			// Trimming only happens when at least one row would remain; otherwise all rows are
 			// averaged.
 			if (dataview.Count > maxRemovedCount + minRemovedCount)
 			{
-				for (int num2 = minRemovedCount; num2 < dataview.Count - maxRemovedCount; num2++)
+				for (int rowIndex = minRemovedCount; rowIndex < dataview.Count - maxRemovedCount; rowIndex++)
 				{
-					decimal num3 = default(decimal);
+					decimal rowValue = default(decimal);
 					// Values that don't parse add zero but still count in the divisor.
-					decimal.TryParse(Convert.ToString(dataview[num2][ValueField]), out num3);
-					num += num3;
+					decimal.TryParse(Convert.ToString(dataview[rowIndex][ValueField]), out rowValue);
+					total += rowValue;
 				}
 				// Example: 1, 2, 3, 4, 10 with one dropped from each end gives (2+3+4)/3 = 3.
-				num = num / (decimal)(dataview.Count - minRemovedCount - maxRemovedCount);
-				return num;
+				total = total / (decimal)(dataview.Count - minRemovedCount - maxRemovedCount);
+				return total;
 			}
 			if (dataview.Count <= 0)
 			{
 				// An empty view averages to zero.
-				return num;
+				return total;
 			}
 			foreach (DataRowView dataRowView in dataview)
 			{
-				decimal num5 = default(decimal);
-				decimal.TryParse(Convert.ToString(dataRowView[ValueField]), out num5);
-				num += num5;
+				decimal rowValue = default(decimal);
+				decimal.TryParse(Convert.ToString(dataRowView[ValueField]), out rowValue);
+				total += rowValue;
 			}
-			num = num / (decimal)dataview.Count;
-			return num;
+			total = total / (decimal)dataview.Count;
+			return total;
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected decimal GetAssignedRowValue(DataView dv, string valueField, int assignedRow, string sequenceDirection)

@@ -24,10 +24,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             XmlNode xmlRoot = xmlDocument.DocumentElement;
             // This path is relative to the root element. The later lists use absolute paths
             // starting at IPB_LE, so they only match when the root element is named IPB_LE.
-            XmlNode xmlNode = xmlRoot.SelectSingleNode("API/Param");
+            XmlNode xmlParam = xmlRoot.SelectSingleNode("API/Param");
             // With no Param node, the method returns before any delete, so the stored parameter
             // record and score items for this lot stay as they were.
-            if (xmlNode == null)
+            if (xmlParam == null)
             {
                 return;
             }
@@ -40,148 +40,148 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             // updating the one just deleted.
             PingBiao_Parameter dbEntity_PingBiao_Parameter = new PingBiao_Parameter();
             dbEntity_PingBiao_Parameter.RowGuid = Guid.NewGuid().ToString();
-            if (xmlNode.Attributes["FixConfig"] != null)
+            if (xmlParam.Attributes["FixConfig"] != null)
             {
-                dbEntity_PingBiao_Parameter.FixConfig = xmlNode.Attributes["FixConfig"].Value;
+                dbEntity_PingBiao_Parameter.FixConfig = xmlParam.Attributes["FixConfig"].Value;
             }
             dbEntity_PingBiao_Parameter.TenderPlanGuid = m_sBiaoDuanGuid;
             // These three attributes and TechevaMaximum/TechevaMinimum are read without a null
             // check, so the file must contain them. A missing one throws before anything is saved,
             // after the delete has already run.
-            dbEntity_PingBiao_Parameter.TechevaEliminateItem = xmlNode.Attributes["TechevaEliminateItem"].Value;
-            dbEntity_PingBiao_Parameter.BusiEvaEliminateItem = xmlNode.Attributes["BusiEvaEliminateItem"].Value;
-            dbEntity_PingBiao_Parameter.PriceEliminateItem = xmlNode.Attributes["PriceEliminateItem"].Value;
-            if (xmlNode.Attributes["AverageCalculationMethod"] != null)
+            dbEntity_PingBiao_Parameter.TechevaEliminateItem = xmlParam.Attributes["TechevaEliminateItem"].Value;
+            dbEntity_PingBiao_Parameter.BusiEvaEliminateItem = xmlParam.Attributes["BusiEvaEliminateItem"].Value;
+            dbEntity_PingBiao_Parameter.PriceEliminateItem = xmlParam.Attributes["PriceEliminateItem"].Value;
+            if (xmlParam.Attributes["AverageCalculationMethod"] != null)
             {
-                dbEntity_PingBiao_Parameter.AverageCalculationMethod = xmlNode.Attributes["AverageCalculationMethod"].Value;
+                dbEntity_PingBiao_Parameter.AverageCalculationMethod = xmlParam.Attributes["AverageCalculationMethod"].Value;
             }
-            if (xmlNode.Attributes["AverageBenchmark"] != null)
+            if (xmlParam.Attributes["AverageBenchmark"] != null)
             {
-                dbEntity_PingBiao_Parameter.AverageBenchmark = xmlNode.Attributes["AverageBenchmark"].Value;
+                dbEntity_PingBiao_Parameter.AverageBenchmark = xmlParam.Attributes["AverageBenchmark"].Value;
             }
-            if (xmlNode.Attributes["FinalCalculationMethod"] != null)
+            if (xmlParam.Attributes["FinalCalculationMethod"] != null)
             {
-                dbEntity_PingBiao_Parameter.FinalCalculationMethod = xmlNode.Attributes["FinalCalculationMethod"].Value;
+                dbEntity_PingBiao_Parameter.FinalCalculationMethod = xmlParam.Attributes["FinalCalculationMethod"].Value;
             }
-            if (xmlNode.Attributes["BuildMoneyCalculation"] != null)
+            if (xmlParam.Attributes["BuildMoneyCalculation"] != null)
             {
-                dbEntity_PingBiao_Parameter.BuildMoneyCalculation = xmlNode.Attributes["BuildMoneyCalculation"].Value;
+                dbEntity_PingBiao_Parameter.BuildMoneyCalculation = xmlParam.Attributes["BuildMoneyCalculation"].Value;
             }
-            if (xmlNode.Attributes["BuildMoneyCalculationType"] != null)
+            if (xmlParam.Attributes["BuildMoneyCalculationType"] != null)
             {
                 // When both attributes are present, this one is applied second, so its value is
                 // the one stored in BuildMoneyCalculation.
-                dbEntity_PingBiao_Parameter.BuildMoneyCalculation = xmlNode.Attributes["BuildMoneyCalculationType"].Value;
+                dbEntity_PingBiao_Parameter.BuildMoneyCalculation = xmlParam.Attributes["BuildMoneyCalculationType"].Value;
             }
-            dbEntity_PingBiao_Parameter.TechevaMaximum = xmlNode.Attributes["TechevaMaximum"].Value;
-            dbEntity_PingBiao_Parameter.TechevaMinimum = xmlNode.Attributes["TechevaMinimum"].Value;
-            if (xmlNode.Attributes["Totalpoint"] != null)
+            dbEntity_PingBiao_Parameter.TechevaMaximum = xmlParam.Attributes["TechevaMaximum"].Value;
+            dbEntity_PingBiao_Parameter.TechevaMinimum = xmlParam.Attributes["TechevaMinimum"].Value;
+            if (xmlParam.Attributes["Totalpoint"] != null)
             {
-                dbEntity_PingBiao_Parameter.FinalCalculationTotalpoint = xmlNode.Attributes["Totalpoint"].Value;
+                dbEntity_PingBiao_Parameter.FinalCalculationTotalpoint = xmlParam.Attributes["Totalpoint"].Value;
             }
-            if (xmlNode.Attributes["AverageDifferenceRate"] != null)
+            if (xmlParam.Attributes["AverageDifferenceRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.AverageDifferenceRate = Convert.ToDouble(xmlNode.Attributes["AverageDifferenceRate"].Value);
+                dbEntity_PingBiao_Parameter.AverageDifferenceRate = Convert.ToDouble(xmlParam.Attributes["AverageDifferenceRate"].Value);
             }
-            if (xmlNode.Attributes["MinusRate"] != null)
+            if (xmlParam.Attributes["MinusRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.MinusRate = Convert.ToDouble(xmlNode.Attributes["MinusRate"].Value);
+                dbEntity_PingBiao_Parameter.MinusRate = Convert.ToDouble(xmlParam.Attributes["MinusRate"].Value);
             }
-            if (xmlNode.Attributes["Wheretodispose"] != null)
+            if (xmlParam.Attributes["Wheretodispose"] != null)
             {
-                dbEntity_PingBiao_Parameter.FinalCalculationMissfield = xmlNode.Attributes["Wheretodispose"].Value;
+                dbEntity_PingBiao_Parameter.FinalCalculationMissfield = xmlParam.Attributes["Wheretodispose"].Value;
             }
-            if (xmlNode.Attributes["BusiEvaMissfield"] != null)
+            if (xmlParam.Attributes["BusiEvaMissfield"] != null)
             {
-                dbEntity_PingBiao_Parameter.BusiEvaMissfield = xmlNode.Attributes["BusiEvaMissfield"].Value;
+                dbEntity_PingBiao_Parameter.BusiEvaMissfield = xmlParam.Attributes["BusiEvaMissfield"].Value;
             }
-            if (xmlNode.Attributes["PriceMissfield"] != null)
+            if (xmlParam.Attributes["PriceMissfield"] != null)
             {
-                dbEntity_PingBiao_Parameter.PriceMissfield = xmlNode.Attributes["PriceMissfield"].Value;
+                dbEntity_PingBiao_Parameter.PriceMissfield = xmlParam.Attributes["PriceMissfield"].Value;
             }
-            if (xmlNode.Attributes["StatisticsPriceMissfield"] != null)
+            if (xmlParam.Attributes["StatisticsPriceMissfield"] != null)
             {
-                dbEntity_PingBiao_Parameter.StatisticsPriceMissfield = xmlNode.Attributes["StatisticsPriceMissfield"].Value;
+                dbEntity_PingBiao_Parameter.StatisticsPriceMissfield = xmlParam.Attributes["StatisticsPriceMissfield"].Value;
             }
-            if (xmlNode.Attributes["TechevaMissfield"] != null)
+            if (xmlParam.Attributes["TechevaMissfield"] != null)
             {
-                dbEntity_PingBiao_Parameter.TechevaMissfield = xmlNode.Attributes["TechevaMissfield"].Value;
+                dbEntity_PingBiao_Parameter.TechevaMissfield = xmlParam.Attributes["TechevaMissfield"].Value;
             }
-            if (xmlNode.Attributes["UNCode"] != null)
+            if (xmlParam.Attributes["UNCode"] != null)
             {
-                dbEntity_PingBiao_Parameter.UNCode = xmlNode.Attributes["UNCode"].Value;
+                dbEntity_PingBiao_Parameter.UNCode = xmlParam.Attributes["UNCode"].Value;
             }
-            if (xmlNode.Attributes["TechAllXRate"] != null)
+            if (xmlParam.Attributes["TechAllXRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.TechAllXRate = Convert.ToDouble(xmlNode.Attributes["TechAllXRate"].Value);
+                dbEntity_PingBiao_Parameter.TechAllXRate = Convert.ToDouble(xmlParam.Attributes["TechAllXRate"].Value);
             }
-            if (xmlNode.Attributes["TechAllYRate"] != null)
+            if (xmlParam.Attributes["TechAllYRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.TechAllYRate = Convert.ToDouble(xmlNode.Attributes["TechAllYRate"].Value);
+                dbEntity_PingBiao_Parameter.TechAllYRate = Convert.ToDouble(xmlParam.Attributes["TechAllYRate"].Value);
             }
-            if (xmlNode.Attributes["ChangeUN"] != null)
+            if (xmlParam.Attributes["ChangeUN"] != null)
             {
-                dbEntity_PingBiao_Parameter.ChangeUN = xmlNode.Attributes["ChangeUN"].Value;
+                dbEntity_PingBiao_Parameter.ChangeUN = xmlParam.Attributes["ChangeUN"].Value;
             }
-            if (xmlNode.Attributes["BusiAllXRate"] != null)
+            if (xmlParam.Attributes["BusiAllXRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.BusiAllXRate = Convert.ToDouble(xmlNode.Attributes["BusiAllXRate"].Value);
+                dbEntity_PingBiao_Parameter.BusiAllXRate = Convert.ToDouble(xmlParam.Attributes["BusiAllXRate"].Value);
             }
-            if (xmlNode.Attributes["BusiAllYRate"] != null)
+            if (xmlParam.Attributes["BusiAllYRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.BusiAllYRate = Convert.ToDouble(xmlNode.Attributes["BusiAllYRate"].Value);
+                dbEntity_PingBiao_Parameter.BusiAllYRate = Convert.ToDouble(xmlParam.Attributes["BusiAllYRate"].Value);
             }
-            if (xmlNode.Attributes["PriceAllXRate"] != null)
+            if (xmlParam.Attributes["PriceAllXRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.PriceAllXRate = Convert.ToDouble(xmlNode.Attributes["PriceAllXRate"].Value);
+                dbEntity_PingBiao_Parameter.PriceAllXRate = Convert.ToDouble(xmlParam.Attributes["PriceAllXRate"].Value);
             }
-            if (xmlNode.Attributes["PriceAllYRate"] != null)
+            if (xmlParam.Attributes["PriceAllYRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.PriceAllYRate = Convert.ToDouble(xmlNode.Attributes["PriceAllYRate"].Value);
+                dbEntity_PingBiao_Parameter.PriceAllYRate = Convert.ToDouble(xmlParam.Attributes["PriceAllYRate"].Value);
             }
-            if (xmlNode.Attributes["FinalAllXRate"] != null)
+            if (xmlParam.Attributes["FinalAllXRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.FinalAllXRate = Convert.ToDouble(xmlNode.Attributes["FinalAllXRate"].Value);
+                dbEntity_PingBiao_Parameter.FinalAllXRate = Convert.ToDouble(xmlParam.Attributes["FinalAllXRate"].Value);
             }
-            if (xmlNode.Attributes["FinalAllYRate"] != null)
+            if (xmlParam.Attributes["FinalAllYRate"] != null)
             {
-                dbEntity_PingBiao_Parameter.FinalAllYRate = Convert.ToDouble(xmlNode.Attributes["FinalAllYRate"].Value);
+                dbEntity_PingBiao_Parameter.FinalAllYRate = Convert.ToDouble(xmlParam.Attributes["FinalAllYRate"].Value);
             }
-            if (xmlNode.Attributes["PriceEvaMethod"] != null)
+            if (xmlParam.Attributes["PriceEvaMethod"] != null)
             {
-                dbEntity_PingBiao_Parameter.PriceEvaMethod = Convert.ToInt32(xmlNode.Attributes["PriceEvaMethod"].Value);
+                dbEntity_PingBiao_Parameter.PriceEvaMethod = Convert.ToInt32(xmlParam.Attributes["PriceEvaMethod"].Value);
             }
             // Each EigenvalueConfig entry sets at most one field, chosen by its Name. Unknown
             // names are ignored, and an empty Value leaves the field at its default. Every entry
             // must have both a Name and a Value attribute.
-            foreach (XmlNode xmlNode2 in xmlDocument.SelectNodes("IPB_LE/API/Param/EigenvalueConfig"))
+            foreach (XmlNode xmlEigenvalueConfig in xmlDocument.SelectNodes("IPB_LE/API/Param/EigenvalueConfig"))
             {
-                if (xmlNode2.Attributes["Name"].Value.ToString() == "BuildMoneyFloatRatio")
+                if (xmlEigenvalueConfig.Attributes["Name"].Value.ToString() == "BuildMoneyFloatRatio")
                 {
-                    if (!string.IsNullOrEmpty(xmlNode2.Attributes["Value"].Value))
+                    if (!string.IsNullOrEmpty(xmlEigenvalueConfig.Attributes["Value"].Value))
                     {
-                        dbEntity_PingBiao_Parameter.BuildMoneyFloatRatio = Convert.ToDouble(xmlNode2.Attributes["Value"].Value);
+                        dbEntity_PingBiao_Parameter.BuildMoneyFloatRatio = Convert.ToDouble(xmlEigenvalueConfig.Attributes["Value"].Value);
                     }
                 }
-                if (xmlNode2.Attributes["Name"].Value.ToString() == "MaxPointIsOneRefValue")
+                if (xmlEigenvalueConfig.Attributes["Name"].Value.ToString() == "MaxPointIsOneRefValue")
                 {
-                    if (!string.IsNullOrEmpty(xmlNode2.Attributes["Value"].Value))
+                    if (!string.IsNullOrEmpty(xmlEigenvalueConfig.Attributes["Value"].Value))
                     {
-                        dbEntity_PingBiao_Parameter.MaxPointIsOneRefValue = Convert.ToDouble(xmlNode2.Attributes["Value"].Value);
+                        dbEntity_PingBiao_Parameter.MaxPointIsOneRefValue = Convert.ToDouble(xmlEigenvalueConfig.Attributes["Value"].Value);
                     }
                 }
-                if (xmlNode2.Attributes["Name"].Value.ToString() == "RejectRate")
+                if (xmlEigenvalueConfig.Attributes["Name"].Value.ToString() == "RejectRate")
                 {
-                    if (!string.IsNullOrEmpty(xmlNode2.Attributes["Value"].Value))
+                    if (!string.IsNullOrEmpty(xmlEigenvalueConfig.Attributes["Value"].Value))
                     {
-                        dbEntity_PingBiao_Parameter.RejectRate = Convert.ToDouble(xmlNode2.Attributes["Value"].Value);
+                        dbEntity_PingBiao_Parameter.RejectRate = Convert.ToDouble(xmlEigenvalueConfig.Attributes["Value"].Value);
                     }
                 }
-                if (xmlNode2.Attributes["Name"].Value.ToString() == "MinusRateMaximum")
+                if (xmlEigenvalueConfig.Attributes["Name"].Value.ToString() == "MinusRateMaximum")
                 {
-                    if (!string.IsNullOrEmpty(xmlNode2.Attributes["Value"].Value))
+                    if (!string.IsNullOrEmpty(xmlEigenvalueConfig.Attributes["Value"].Value))
                     {
-                        dbEntity_PingBiao_Parameter.MinusRateMaximum = Convert.ToDouble(xmlNode2.Attributes["Value"].Value);
+                        dbEntity_PingBiao_Parameter.MinusRateMaximum = Convert.ToDouble(xmlEigenvalueConfig.Attributes["Value"].Value);
                     }
                 }
             }
@@ -209,17 +209,17 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 
             // Technical items are stored with AssignmentType 1, business items with 2, price items
             // with 3, and final items with 9.
-            foreach (XmlNode item in xmlDocument.SelectNodes("IPB_LE/API/TechParamList/TechParamInfo"))
+            foreach (XmlNode xmlTechItem in xmlDocument.SelectNodes("IPB_LE/API/TechParamList/TechParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlTechItem);
                 dbEntity_PingBiao_PFD.AssignmentType = 1;
-                if (item.Attributes["ObjNm"] != null && item.Attributes["ObjNm"].Value != null)
+                if (xmlTechItem.Attributes["ObjNm"] != null && xmlTechItem.Attributes["ObjNm"].Value != null)
                 {
-                    dbEntity_PingBiao_PFD.ObjName = item.Attributes["ObjNm"].Value;
+                    dbEntity_PingBiao_PFD.ObjName = xmlTechItem.Attributes["ObjNm"].Value;
                 }
                 // A missing or empty Wheretodispose becomes -100. For example, Wheretodispose="2"
                 // gives 2, and an absent attribute gives -100.
-                dbEntity_PingBiao_PFD.MissField = (item.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(item.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(item.Attributes["Wheretodispose"].Value);
+                dbEntity_PingBiao_PFD.MissField = (xmlTechItem.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(xmlTechItem.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(xmlTechItem.Attributes["Wheretodispose"].Value);
                 // A stage-level TechevaMissfield of "-100" or "" forces -100 on every technical
                 // item, whatever the item's own Wheretodispose says. A null stage value matches
                 // neither test, so the item value is kept.
@@ -230,15 +230,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
-            foreach (XmlNode item2 in xmlDocument.SelectNodes("IPB_LE/API/BusinessParamList/BusinessParamInfo"))
+            foreach (XmlNode xmlBusiItem in xmlDocument.SelectNodes("IPB_LE/API/BusinessParamList/BusinessParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item2);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlBusiItem);
                 dbEntity_PingBiao_PFD.AssignmentType = 2;
-                if (item2.Attributes["ObjNm"] != null && item2.Attributes["ObjNm"].Value != null)
+                if (xmlBusiItem.Attributes["ObjNm"] != null && xmlBusiItem.Attributes["ObjNm"].Value != null)
                 {
-                    dbEntity_PingBiao_PFD.ObjName = item2.Attributes["ObjNm"].Value;
+                    dbEntity_PingBiao_PFD.ObjName = xmlBusiItem.Attributes["ObjNm"].Value;
                 }
-                dbEntity_PingBiao_PFD.MissField = (item2.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(item2.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(item2.Attributes["Wheretodispose"].Value);
+                dbEntity_PingBiao_PFD.MissField = (xmlBusiItem.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(xmlBusiItem.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(xmlBusiItem.Attributes["Wheretodispose"].Value);
                 // Same stage-level override as above, taken from BusiEvaMissfield.
                 if (dbEntity_PingBiao_Parameter.BusiEvaMissfield == "-100" || dbEntity_PingBiao_Parameter.BusiEvaMissfield == "")
                 {
@@ -247,15 +247,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
-            foreach (XmlNode item3 in xmlDocument.SelectNodes("IPB_LE/API/PriceParamList/PriceParamInfo"))
+            foreach (XmlNode xmlPriceItem in xmlDocument.SelectNodes("IPB_LE/API/PriceParamList/PriceParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item3);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlPriceItem);
                 dbEntity_PingBiao_PFD.AssignmentType = 3;
-                if (item3.Attributes["ObjNm"] != null && item3.Attributes["ObjNm"].Value != null)
+                if (xmlPriceItem.Attributes["ObjNm"] != null && xmlPriceItem.Attributes["ObjNm"].Value != null)
                 {
-                    dbEntity_PingBiao_PFD.ObjName = item3.Attributes["ObjNm"].Value;
+                    dbEntity_PingBiao_PFD.ObjName = xmlPriceItem.Attributes["ObjNm"].Value;
                 }
-                dbEntity_PingBiao_PFD.MissField = (item3.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(item3.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(item3.Attributes["Wheretodispose"].Value);
+                dbEntity_PingBiao_PFD.MissField = (xmlPriceItem.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(xmlPriceItem.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(xmlPriceItem.Attributes["Wheretodispose"].Value);
                 // Same stage-level override as above, taken from PriceMissfield.
                 if (dbEntity_PingBiao_Parameter.PriceMissfield == "-100" || dbEntity_PingBiao_Parameter.PriceMissfield == "")
                 {
@@ -264,15 +264,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
-            foreach (XmlNode item4 in xmlDocument.SelectNodes("IPB_LE/API/FinalParamList/FinalParamInfo"))
+            foreach (XmlNode xmlFinalItem in xmlDocument.SelectNodes("IPB_LE/API/FinalParamList/FinalParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item4);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlFinalItem);
                 dbEntity_PingBiao_PFD.AssignmentType = 9;
-                if (item4.Attributes["ObjNm"] != null && item4.Attributes["ObjNm"].Value != null)
+                if (xmlFinalItem.Attributes["ObjNm"] != null && xmlFinalItem.Attributes["ObjNm"].Value != null)
                 {
-                    dbEntity_PingBiao_PFD.ObjName = item4.Attributes["ObjNm"].Value;
+                    dbEntity_PingBiao_PFD.ObjName = xmlFinalItem.Attributes["ObjNm"].Value;
                 }
-                dbEntity_PingBiao_PFD.MissField = (item4.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(item4.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(item4.Attributes["Wheretodispose"].Value);
+                dbEntity_PingBiao_PFD.MissField = (xmlFinalItem.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(xmlFinalItem.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(xmlFinalItem.Attributes["Wheretodispose"].Value);
                 // Same stage-level override as above, taken from FinalCalculationMissfield, which
                 // is read from the Param attribute Wheretodispose.
                 if (dbEntity_PingBiao_Parameter.FinalCalculationMissfield == "-100" || dbEntity_PingBiao_Parameter.FinalCalculationMissfield == "")
@@ -282,17 +282,17 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 dbEntity_PingBiao_PFD.Save(ziEvalHelper.DBOptBase);
             }
 
-            foreach (XmlNode item5 in xmlDocument.SelectNodes("IPB_LE/API/StatisticsParamList/StatisticsParamInfo"))
+            foreach (XmlNode xmlStatisticsItem in xmlDocument.SelectNodes("IPB_LE/API/StatisticsParamList/StatisticsParamInfo"))
             {
-                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(item5);
+                PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlStatisticsItem);
                 // Statistics items are stored with the same AssignmentType 9 as the final items,
                 // and follow the same final-stage MissField override.
                 dbEntity_PingBiao_PFD.AssignmentType = 9;
-                if (item5.Attributes["ObjNm"] != null && item5.Attributes["ObjNm"].Value != null)
+                if (xmlStatisticsItem.Attributes["ObjNm"] != null && xmlStatisticsItem.Attributes["ObjNm"].Value != null)
                 {
-                    dbEntity_PingBiao_PFD.ObjName = item5.Attributes["ObjNm"].Value;
+                    dbEntity_PingBiao_PFD.ObjName = xmlStatisticsItem.Attributes["ObjNm"].Value;
                 }
-                dbEntity_PingBiao_PFD.MissField = (item5.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(item5.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(item5.Attributes["Wheretodispose"].Value);
+                dbEntity_PingBiao_PFD.MissField = (xmlStatisticsItem.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(xmlStatisticsItem.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(xmlStatisticsItem.Attributes["Wheretodispose"].Value);
                 if (dbEntity_PingBiao_Parameter.FinalCalculationMissfield == "-100" || dbEntity_PingBiao_Parameter.FinalCalculationMissfield == "")
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
