@@ -33,8 +33,8 @@ namespace Alvorio.ZTBIntelligentEvaluation
 
             // Tries up to 3 fresh section GUIDs to find a folder that does not yet exist; on the
             // last try the folder is used even if it exists.
-            int num = 3;
-            for (int i = 1; i <= num; i++)
+            int maxTries = 3;
+            for (int i = 1; i <= maxTries; i++)
             {
                 ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid = Guid.NewGuid().ToString();
                 ZTBIntelligentEvaluationGlobalCache.Instance.RootDirPath = string.Concat(new string[]
@@ -47,7 +47,7 @@ namespace Alvorio.ZTBIntelligentEvaluation
                 });
                 // An existing folder is skipped only while attempts remain; CreateDirectory on an
                 // existing folder does not fail, so the third path is always taken.
-                if (Directory.Exists(ZTBIntelligentEvaluationGlobalCache.Instance.RootDirPath) && i != num)
+                if (Directory.Exists(ZTBIntelligentEvaluationGlobalCache.Instance.RootDirPath) && i != maxTries)
                 {
                     continue;
                 }

@@ -516,10 +516,10 @@ namespace DraleVik.AnBiaoOptimization
                 this.lbCheckList.InnerScrollBar.ScrollBarNormalColor = Color.FromArgb(50, 0, 0, 0);
                 this.lbCheckList.InnerScrollBar.ScrollBarHoverColor = Color.FromArgb(100, 0, 0, 0);
                 this.lbCheckList.InnerScrollBar.ScrollBarPressColor = Color.FromArgb(120, 0, 0, 0);
-                bool flag = true;
+                bool drawBackColor = true;
                 Dictionary<string, string> checkList = AnBiaoHelper.GetCheckList();
                 Dictionary<string, string> listImage = AnBiaoHelper.GetCheckListRequirement();
-                // The flag alternates for each item, so rows are drawn with alternating
+                // The drawBackColor alternates for each item, so rows are drawn with alternating
                 // backgrounds.
                 foreach (KeyValuePair<string, string> item in checkList)
                 {
@@ -527,10 +527,10 @@ namespace DraleVik.AnBiaoOptimization
                     ctl.CheckName = item.Value;
                     ctl.CheckTag = item.Key;
                     ctl.Dock = DockStyle.Top;
-                    ctl.isDrawPanelBackColor = flag;
+                    ctl.isDrawPanelBackColor = drawBackColor;
                     ctl.Init();
                     lbCheckList.Items.Add(ctl);
-                    flag = !flag;
+                    drawBackColor = !drawBackColor;
                 }
                 return;
             }
@@ -608,8 +608,8 @@ namespace DraleVik.AnBiaoOptimization
                     // result from an earlier day is therefore not found.
                     string connectionString = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "AnBiaoData\\" + DateTime.Now.Date.Year + "\\" + DateTime.Now.Date.Month + "\\" + DateTime.Now.Date.Day + "\\" + this.ErrorCheckGuid + ";Version=3";
                     DataTable modelRunningQualityTable = GetDataTable(new DBOperateBase(connectionString, ProviderType.Sqlite), "Select * from modelRunningQualityTable");
-                    DataSet dataSet = new ExportData().getDataSet(modelRunningQualityTable, "模型运行质量报告");
-                    new ExportData().ExportToXls(dataSet, exportPath, "modelRunningQualityTable");
+                    DataSet reportData = new ExportData().getDataSet(modelRunningQualityTable, "模型运行质量报告");
+                    new ExportData().ExportToXls(reportData, exportPath, "modelRunningQualityTable");
                 }
             }
             catch (Exception ex)

@@ -229,8 +229,8 @@ namespace DraleVik.Update
                 File.Create(exePath).Close();
             }
             string rowGuid = updatelst[0].RowGuid;
-            double d = fileLength * 100L / maxSize;
-            if (d != 100 && !string.IsNullOrEmpty(rowGuid))
+            double percent = fileLength * 100L / maxSize;
+            if (percent != 100 && !string.IsNullOrEmpty(rowGuid))
             {
                 string url = UpConfig.Instance.UpdateListUrl;
                 string _url = updatelst[0].Path.Replace("http://[ip]", url);
@@ -242,7 +242,7 @@ namespace DraleVik.Update
                 Stream responseStream = httpWebRequest.GetResponse().GetResponseStream();
                 int downLength = 0;
                 byte[] buffer = new byte[bufferSize];
-                formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, (int)d, "更新包下载中...");
+                formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, (int)percent, "更新包下载中...");
                 FileStream fileStream = new FileStream(exePath, FileMode.Open, FileAccess.Write);
                 fileStream.Position = fileLength;
                 try
@@ -253,8 +253,8 @@ namespace DraleVik.Update
                         {
                             fileStream.Write(buffer, 0, downLength);
                             fileLength += (long)downLength;
-                            d = fileLength * 100L / maxSize;
-                            formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, (int)d, "更新包下载中...");
+                            percent = fileLength * 100L / maxSize;
+                            formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, (int)percent, "更新包下载中...");
                         }
                     }
                     catch (Exception e)
@@ -268,11 +268,11 @@ namespace DraleVik.Update
                     responseStream.Close();
                 }
             }
-            FileStream fileStream2 = (FileStream)File.Open(exePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-            byte[] array = MD5.Create().ComputeHash(fileStream2);
-            fileStream2.Close();
+            FileStream hashStream = (FileStream)File.Open(exePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+            byte[] md5Hash = MD5.Create().ComputeHash(hashStream);
+            hashStream.Close();
             formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, 100, "更新包下载完成...");
-            if (!md5check.Equals(Convert.ToBase64String(array)))//验证MD5
+            if (!md5check.Equals(Convert.ToBase64String(md5Hash)))//验证MD5
             {
                 File.Delete(exePath);
                 return false;

@@ -44,13 +44,13 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			Dictionary<string, PingBiao_ZB_JiaGongCL> items_ZB = new PingBiao_ZB_JiaGongCL(this).GetItems(BiaoDuanGuid, DanWeiGCNo);
 			if (QingBiaoCfgTL.JgclQueXiang)
 			{
-				foreach (KeyValuePair<string, PingBiao_ZB_JiaGongCL> current in items_ZB)
+				foreach (KeyValuePair<string, PingBiao_ZB_JiaGongCL> zbItem in items_ZB)
 				{
 					// Missing items are matched by dictionary key only, so any difference in how
 					// either side builds its key reports the item as both missing and extra.
-					if (!items_TB.ContainsKey(current.Key))
+					if (!items_TB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current.Value.DanWeiGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.Clbh, current.Value.Mc, "", current.Value.Mc, 1, default(decimal), "缺", "加工材料缺项", "缺项错误", 0);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Clbh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, default(decimal), "缺", "加工材料缺项", "缺项错误", 0);
 					}
 				}
 			}
@@ -64,55 +64,55 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			string itemMsg = "";
 			string editItemMsg = "";
 			string editItemValue = "";
-			foreach (KeyValuePair<string, PingBiao_TB_FbrgyclMx> current2 in items_TB)
+			foreach (KeyValuePair<string, PingBiao_TB_FbrgyclMx> tbItem in items_TB)
 			{
-				Xh = current2.Value.Xh;
-				Clbh = current2.Value.Clbh;
-				RcjId = current2.Value.RcjId;
-				Mc = current2.Value.Mc;
-				Ggxh = current2.Value.Ggxh;
-				Dw = current2.Value.Dw;
-				Dj = Convert.ToDecimal(current2.Value.Dj);
+				Xh = tbItem.Value.Xh;
+				Clbh = tbItem.Value.Clbh;
+				RcjId = tbItem.Value.RcjId;
+				Mc = tbItem.Value.Mc;
+				Ggxh = tbItem.Value.Ggxh;
+				Dw = tbItem.Value.Dw;
+				Dj = Convert.ToDecimal(tbItem.Value.Dj);
 				itemMsg = "";
 				editItemMsg = "";
 				editItemValue = "";
 				// When the extra-item check is switched off, an unmatched key is skipped and is
 				// not compared field by field.
-				if (!items_ZB.ContainsKey(current2.Key))
+				if (!items_ZB.ContainsKey(tbItem.Key))
 				{
 					if (QingBiaoCfgTL.JgclDuoXiang)
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, current2.Value.Mc, "", 1, default(decimal), "多", "加工材料多项", "多项错误", current2.Value.Row_ID);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, tbItem.Value.Mc, "", 1, default(decimal), "多", "加工材料多项", "多项错误", tbItem.Value.Row_ID);
 					}
 				}
 				else
 				{
 					// Names, specs and units are compared after FormatSpecialStr on both sides, so
 					// differences that it normalises away are not reported.
-					if (QingBiaoCfgTL.JgclMcError && ComFunction.FormatSpecialStr(Mc) != ComFunction.FormatSpecialStr(items_ZB[current2.Key].Mc))
+					if (QingBiaoCfgTL.JgclMcError && ComFunction.FormatSpecialStr(Mc) != ComFunction.FormatSpecialStr(items_ZB[tbItem.Key].Mc))
 					{
 						itemMsg += "名称,";
-						editItemMsg = editItemMsg + "【名称错误】：清单写" + items_ZB[current2.Key].Mc + "；错写：";
+						editItemMsg = editItemMsg + "【名称错误】：清单写" + items_ZB[tbItem.Key].Mc + "；错写：";
 						editItemValue = editItemValue + "名称,清单写" + Mc + ";";
 					}
-					if (QingBiaoCfgTL.JgclGGXHError && ComFunction.FormatSpecialStr(Ggxh) != ComFunction.FormatSpecialStr(items_ZB[current2.Key].Ggxh))
+					if (QingBiaoCfgTL.JgclGGXHError && ComFunction.FormatSpecialStr(Ggxh) != ComFunction.FormatSpecialStr(items_ZB[tbItem.Key].Ggxh))
 					{
 						itemMsg += "规格型号,";
-						editItemMsg = editItemMsg + "【规格型号错误】：清单写" + items_ZB[current2.Key].Ggxh + "；错写：";
+						editItemMsg = editItemMsg + "【规格型号错误】：清单写" + items_ZB[tbItem.Key].Ggxh + "；错写：";
 						editItemValue = editItemValue + "规格型号,清单写" + Ggxh + ";";
 					}
-					if (QingBiaoCfgTL.JgclDWError && ComFunction.FormatSpecialStr(Dw) != ComFunction.FormatSpecialStr(items_ZB[current2.Key].Dw))
+					if (QingBiaoCfgTL.JgclDWError && ComFunction.FormatSpecialStr(Dw) != ComFunction.FormatSpecialStr(items_ZB[tbItem.Key].Dw))
 					{
 						itemMsg += "单位,";
-						editItemMsg = editItemMsg + "【单位错误】：清单写" + items_ZB[current2.Key].Dw + "；错写：";
+						editItemMsg = editItemMsg + "【单位错误】：清单写" + items_ZB[tbItem.Key].Dw + "；错写：";
 						editItemValue = editItemValue + "单位,清单写" + Dw + ";";
 					}
 					// Prices are compared after rounding both to 2 decimals, so 12.344 against
 					// 12.34 counts as equal.
-					if (QingBiaoCfgTL.JgclDJError && ComFunction.FormatXiaoShuCount(Dj, 2) != ComFunction.FormatXiaoShuCount(items_ZB[current2.Key].Dj, 2))
+					if (QingBiaoCfgTL.JgclDJError && ComFunction.FormatXiaoShuCount(Dj, 2) != ComFunction.FormatXiaoShuCount(items_ZB[tbItem.Key].Dj, 2))
 					{
 						itemMsg += "单价,";
-						editItemMsg = editItemMsg + "【单价错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[current2.Key].Dj), 2) + "；错写：";
+						editItemMsg = editItemMsg + "【单价错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[tbItem.Key].Dj), 2) + "；错写：";
 						editItemValue = editItemValue + "单价,清单写" + ComFunction.FormatXiaoShuCount(Dj, 2) + ";";
 					}
 					// itemMsg only ever ends in a comma, which is stripped here.
@@ -124,10 +124,10 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 					{
 						// The split yields one entry per field: a name and a price error give
 						// "名称,单价" and an error count of 2.
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
 						{
 							','
-						}).Length, default(decimal), "错", "加工材料错项", itemMsg, current2.Value.Row_ID);
+						}).Length, default(decimal), "错", "加工材料错项", itemMsg, tbItem.Value.Row_ID);
 					}
 				}
 			}
@@ -137,9 +137,9 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				// dictionary can hold each bidder entry only once.
 				PingBiao_TB_FbrgyclMx tableClass = new PingBiao_TB_FbrgyclMx(this);
 				tableClass.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-				foreach (PingBiao_TB_FbrgyclMx current3 in tableClass.GetRepeatQD())
+				foreach (PingBiao_TB_FbrgyclMx repeatItem in tableClass.GetRepeatQD())
 				{
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.Clbh, current3.Mc, "", "", 1, default(decimal), "错", "加工材料重复", "清单重复错误", current3.Row_ID);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, default(decimal), "错", "加工材料重复", "清单重复错误", repeatItem.Row_ID);
 				}
 			}
 			// Bulk copy writes 500 rows per batch, and fieldList must list the columns in the same

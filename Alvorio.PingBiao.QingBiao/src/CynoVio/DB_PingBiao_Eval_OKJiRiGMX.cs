@@ -52,11 +52,11 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			}));
 			if (QingBiaoCfgTL.JrgQueXiang)
 			{
-				foreach (KeyValuePair<string, PingBiao_ZB_JiRiGMX> current2 in items_ZB)
+				foreach (KeyValuePair<string, PingBiao_ZB_JiRiGMX> zbItem in items_ZB)
 				{
-					if (!items_TB.ContainsKey(current2.Key))
+					if (!items_TB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current2.Value.Xh, current2.Value.Mc, "", current2.Value.Mc, 1, default(decimal), "缺", "计日工明细缺项", "缺项错误", 0);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Xh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, default(decimal), "缺", "计日工明细缺项", "缺项错误", 0);
 					}
 				}
 			}
@@ -68,41 +68,41 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			string editItemMsg = "";
 			string editItemValue = "";
 			decimal TiaoZhengJinE = 0m;
-			foreach (KeyValuePair<string, PingBiao_TB_JiRiGMX> current3 in items_TB)
+			foreach (KeyValuePair<string, PingBiao_TB_JiRiGMX> tbItem in items_TB)
 			{
-				Xh = current3.Value.Xh;
-				Mc = current3.Value.Mc;
-				dZdSl = Convert.ToDecimal(current3.Value.ZdSl);
-				dZhdj = Convert.ToDecimal(current3.Value.Zhdj);
+				Xh = tbItem.Value.Xh;
+				Mc = tbItem.Value.Mc;
+				dZdSl = Convert.ToDecimal(tbItem.Value.ZdSl);
+				dZhdj = Convert.ToDecimal(tbItem.Value.Zhdj);
 				itemMsg = "";
 				editItemMsg = "";
 				editItemValue = "";
 				// Count is worked out for every bidder item, but nothing below reads it.
-				DataRow[] dataRow = dvGus.Table.Select("XH='" + (Xh ?? "").Replace("'", "''") + "'");
-				int Count = dataRow.Length;
+				DataRow[] gusRows = dvGus.Table.Select("XH='" + (Xh ?? "").Replace("'", "''") + "'");
+				int Count = gusRows.Length;
 				// Unlike the material check, an unmatched key never reaches the tender lookups,
 				// whether or not the extra-item check is enabled.
-				if (!items_ZB.ContainsKey(current3.Key))
+				if (!items_ZB.ContainsKey(tbItem.Key))
 				{
 					if (QingBiaoCfgTL.JrgDuoXiang)
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.Value.DanWeiGCNO, current3.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, current3.Value.Mc, "", 1, default(decimal), "多", "计日工明细多项", "多项错误", current3.Value.Row_ID);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, tbItem.Value.Mc, "", 1, default(decimal), "多", "计日工明细多项", "多项错误", tbItem.Value.Row_ID);
 					}
 				}
 				else
 				{
-					if (QingBiaoCfgTL.JrgMcError && ComFunction.FormatSpecialStr(Mc) != ComFunction.FormatSpecialStr(items_ZB[current3.Key].Mc))
+					if (QingBiaoCfgTL.JrgMcError && ComFunction.FormatSpecialStr(Mc) != ComFunction.FormatSpecialStr(items_ZB[tbItem.Key].Mc))
 					{
 						itemMsg += "名称,";
-						editItemMsg = editItemMsg + "【名称错误】：清单写" + items_ZB[current3.Key].Mc + "；错写：";
+						editItemMsg = editItemMsg + "【名称错误】：清单写" + items_ZB[tbItem.Key].Mc + "；错写：";
 						editItemValue = editItemValue + "名称,清单写" + Mc + ";";
 					}
 					// Provisional quantities are compared rounded to 2 decimals, so differences
 					// below half a hundredth are ignored.
-					if (QingBiaoCfgTL.JrgSLError && ComFunction.FormatXiaoShuCount(dZdSl, 2) != ComFunction.FormatXiaoShuCount(items_ZB[current3.Key].ZdSl, 2))
+					if (QingBiaoCfgTL.JrgSLError && ComFunction.FormatXiaoShuCount(dZdSl, 2) != ComFunction.FormatXiaoShuCount(items_ZB[tbItem.Key].ZdSl, 2))
 					{
 						itemMsg += "暂定数量,";
-						editItemMsg = editItemMsg + "【暂定数量错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[current3.Key].ZdSl), 2) + "；错写：";
+						editItemMsg = editItemMsg + "【暂定数量错误】：清单写" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(items_ZB[tbItem.Key].ZdSl), 2) + "；错写：";
 						editItemValue = editItemValue + "暂定数量,清单写" + ComFunction.FormatXiaoShuCount(dZdSl, 2) + ";";
 					}
 					// itemMsg ends in a comma, and this cut of one character removes it.
@@ -118,14 +118,14 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 						// bidder overstating the quantity gives a negative amount.
 						if (itemMsg.IndexOf("暂定数量") != -1)
 						{
-							TiaoZhengJinE = dZhdj * (Convert.ToDecimal(items_ZB[current3.Key].ZdSl) - dZdSl);
+							TiaoZhengJinE = dZhdj * (Convert.ToDecimal(items_ZB[tbItem.Key].ZdSl) - dZdSl);
 						}
 						// The error count is the number of comma-separated entries, so a lone
 						// quantity error gives 1.
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current3.Value.DanWeiGCNO, current3.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
 						{
 							','
-						}).Length, TiaoZhengJinE, "错", "计日工明细错项", itemMsg, current3.Value.Row_ID);
+						}).Length, TiaoZhengJinE, "错", "计日工明细错项", itemMsg, tbItem.Value.Row_ID);
 					}
 				}
 			}
@@ -133,11 +133,11 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			{
 				PingBiao_TB_JiRiGMX tableClass = new PingBiao_TB_JiRiGMX(this);
 				tableClass.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-				foreach (PingBiao_TB_JiRiGMX current4 in tableClass.GetRepeatQD())
+				foreach (PingBiao_TB_JiRiGMX repeatItem in tableClass.GetRepeatQD())
 				{
 					// Duplicate rows pass 0 as the row id; it is not stored in the table either
 					// way.
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, current4.DanWeiGCNO, current4.DanWeiGCName, current4.DanWeiGuid, current4.DanWeiName, current4.Xh, current4.Mc, "", "", 1, default(decimal), "错", "计日工明细重复", "清单重复错误", 0);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Xh, repeatItem.Mc, "", "", 1, default(decimal), "错", "计日工明细重复", "清单重复错误", 0);
 				}
 			}
 			// All findings for this unit project are written in one bulk copy of 500-row batches,

@@ -25,11 +25,11 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
             Type outDllType = this.QingBiaoFactory.GetOutDllType("XmlDB.XmlDB_GuiFeiItemSet");
 			if (outDllType != null)
 			{
-				object obj = Activator.CreateInstance(outDllType);
-				DataTable dataTable = outDllType.GetMethod("GetDataSourceDV_ItemByCode").Invoke(obj, new object[0]) as DataTable;
-				if (dataTable != null)
+				object outDllInstance = Activator.CreateInstance(outDllType);
+				DataTable dtGuiFeiList = outDllType.GetMethod("GetDataSourceDV_ItemByCode").Invoke(outDllInstance, new object[0]) as DataTable;
+				if (dtGuiFeiList != null)
 				{
-					return dataTable.DefaultView;
+					return dtGuiFeiList.DefaultView;
 				}
 			}
             return this.ExecuteDataView("SELECT * FROM QB_Eval_GuifeiListItemAll ");
@@ -41,11 +41,11 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
             Type outDllType = this.QingBiaoFactory.GetOutDllType("XmlDB.XmlDB_XmlProjSetItem_");
 			if (outDllType != null)
 			{
-				object obj = Activator.CreateInstance(outDllType);
-				DataTable dataTable = outDllType.GetMethod("GetDataSourceDV_ItemByCode").Invoke(obj, new object[0]) as DataTable;
-				if (dataTable != null)
+				object outDllInstance = Activator.CreateInstance(outDllType);
+				DataTable dtProjectSet = outDllType.GetMethod("GetDataSourceDV_ItemByCode").Invoke(outDllInstance, new object[0]) as DataTable;
+				if (dtProjectSet != null)
 				{
-					return dataTable.DefaultView;
+					return dtProjectSet.DefaultView;
 				}
 			}
             return this.ExecuteDataView("SELECT * FROM QB_Eval_XmlProjSetItemAll ");
@@ -72,15 +72,15 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			}
 			// The column name comes from the item's ProjectSET_ID. For example, ID 5 gives
 			// "projectset05".
-			string text = "projectset0";
-			text += this.GuiFeiListDv[0]["ProjectSET_ID"];
-			string text2 = "";
-			if (this.dvGuiFeiProjectSet.Count > 0 && !string.IsNullOrEmpty(this.dvGuiFeiProjectSet[0][text].ToString()))
+			string columnName = "projectset0";
+			columnName += this.GuiFeiListDv[0]["ProjectSET_ID"];
+			string feiLvText = "";
+			if (this.dvGuiFeiProjectSet.Count > 0 && !string.IsNullOrEmpty(this.dvGuiFeiProjectSet[0][columnName].ToString()))
 			{
-				text2 = this.dvGuiFeiProjectSet[0][text].ToString();
+				feiLvText = this.dvGuiFeiProjectSet[0][columnName].ToString();
 			}
 			double result = 0.0;
-			double.TryParse(text2, out result);
+			double.TryParse(feiLvText, out result);
 			return result;
 		}
 
@@ -91,13 +91,13 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			{
 				this.GuiFeiListDv = this.GetGuiFeiList();
 			}
-			DataTable dataTable = this.BeginInsert(this.tableName, this.fieldList);
+			DataTable dtError = this.BeginInsert(this.tableName, this.fieldList);
 			// Iterate the underlying table, not the view: GetZBFeiLv changes
 			// GuiFeiListDv.RowFilter on every call, and looping over the view would shrink the
 			// loop mid-way.
 			for (int i = 0; i < this.GuiFeiListDv.Table.Rows.Count; i++)
 			{
-				string text = this.GuiFeiListDv.Table.Rows[i]["feiyongxLb"].ToString();
+				string quFeiName = this.GuiFeiListDv.Table.Rows[i]["feiyongxLb"].ToString();
 				string guifeiLb = this.GuiFeiListDv.Table.Rows[i]["GuifeiLb"].ToString();
 				string guifeiType = this.GuiFeiListDv.Table.Rows[i]["GuifeiType"].ToString();
 				// Keep GetTouBiaoPriced ahead of GetQuFeiJS, GetFeiLv and GetFeiYongPrice. It is
@@ -107,35 +107,35 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				double touBiaoPriced = this.GetTouBiaoPriced(guifeiLb, guifeiType, DanWeiGuid, DanWeiGCNo);
 				double quFeiJS = this.GetQuFeiJS(guifeiLb, guifeiType, DanWeiGuid, DanWeiGCNo);
 				double feiLv = this.GetFeiLv(guifeiLb, guifeiType, DanWeiGuid, DanWeiGCNo);
-				double num = this.GetFeiYongPrice(guifeiLb, guifeiType, DanWeiGuid, DanWeiGCNo);
+				double feiYongPrice = this.GetFeiYongPrice(guifeiLb, guifeiType, DanWeiGuid, DanWeiGCNo);
 				// Expected amount = fee base × prescribed rate. For example, 100000 × 0.0123 =
 				// 1230.
-				double num2 = num * zBFeiLv;
+				double calPrice = feiYongPrice * zBFeiLv;
 				// Converting to decimal before rounding keeps a midpoint such as 1234.565 from
 				// drifting under binary double rounding.
-				decimal d = Convert.ToDecimal(touBiaoPriced);
-				decimal d2 = Convert.ToDecimal(num2);
-				string text2 = "true";
+				decimal touBiaoPricedDec = Convert.ToDecimal(touBiaoPriced);
+				decimal calPriceDec = Convert.ToDecimal(calPrice);
+				string isOK = "true";
 				double tiaoZhengPrice = 0.0;
 				// Both amounts are compared only to two decimals, rounded away from zero.
-				if (Math.Round(d, 2, MidpointRounding.AwayFromZero) != Math.Round(d2, 2, MidpointRounding.AwayFromZero))
+				if (Math.Round(touBiaoPricedDec, 2, MidpointRounding.AwayFromZero) != Math.Round(calPriceDec, 2, MidpointRounding.AwayFromZero))
 				{
-					text2 = "false";
+					isOK = "false";
 					// The adjustment is expected minus bid, so it is negative when the bid is too
 					// high. For example, 1230.00 − 1234.57 = −4.57.
-					tiaoZhengPrice = Convert.ToDouble(Math.Round(d2, 2, MidpointRounding.AwayFromZero) - Math.Round(d, 2, MidpointRounding.AwayFromZero));
+					tiaoZhengPrice = Convert.ToDouble(Math.Round(calPriceDec, 2, MidpointRounding.AwayFromZero) - Math.Round(touBiaoPricedDec, 2, MidpointRounding.AwayFromZero));
 				}
-				this.InsertError_QuFei(ref dataTable, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, text, guifeiType, quFeiJS, feiLv, Convert.ToDouble(Math.Round(d, 2, MidpointRounding.AwayFromZero)), zBFeiLv, Convert.ToDouble(Math.Round(d2, 2, MidpointRounding.AwayFromZero)), num, text2, tiaoZhengPrice);
+				this.InsertError_QuFei(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, quFeiName, guifeiType, quFeiJS, feiLv, Convert.ToDouble(Math.Round(touBiaoPricedDec, 2, MidpointRounding.AwayFromZero)), zBFeiLv, Convert.ToDouble(Math.Round(calPriceDec, 2, MidpointRounding.AwayFromZero)), feiYongPrice, isOK, tiaoZhengPrice);
 			}
 			// All fee items for this work unit are written in one bulk copy, in batches of 500
 			// rows.
-			this.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+			this.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InsertError_QuFei(ref DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string QuFeiName, string FeiyongxLb, double QuFeiJS, double FeiLv, double TouBiaoPriced, double GuiDingFl, double CalPrice, double FeiYongPrice, string IsOK, double TiaoZhengPrice)
 		{
-			object[] array = new object[]
+			object[] values = new object[]
 			{
 				Guid.NewGuid().ToString(),
 				BiaoDuanGuid,
@@ -154,7 +154,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				IsOK,
 				TiaoZhengPrice
 			};
-			dtError.Rows.Add(array);
+			dtError.Rows.Add(values);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -242,21 +242,21 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 			}
 			else if (GuifeiType == "2")
 			{
-				double num = 0.0;
-				double num2 = 0.0;
+				double feiYong = 0.0;
+				double shuLiang = 0.0;
 				this.OtherItemDV.RowFilter = "GuifeiLb='" + GuifeiLb + "' and DanWeiGC_No='" + DanWeiGCNo + "' and DanWei_Guid='" + DanWeiGuid + "' ";
 				if (this.OtherItemDV.Count > 0)
 				{
-					double.TryParse(this.OtherItemDV[0]["FeiYong"].ToString(), out num);
+					double.TryParse(this.OtherItemDV[0]["FeiYong"].ToString(), out feiYong);
 				}
 				this.QuFeiJSDv.RowFilter = "GuifeiLb='" + GuifeiLb + "' and DanWeiGC_No='" + DanWeiGCNo + "' and DanWei_Guid='" + DanWeiGuid + "' ";
 				if (this.QuFeiJSDv.Count > 0)
 				{
-					double.TryParse(this.QuFeiJSDv[0]["ShuLiang"].ToString(), out num2);
+					double.TryParse(this.QuFeiJSDv[0]["ShuLiang"].ToString(), out shuLiang);
 				}
 				// Type "2" rate = fee ÷ quantity. A zero or missing quantity gives 0 instead of
 				// dividing by zero.
-				result = ((num2 != 0.0) ? (num / num2) : 0.0);
+				result = ((shuLiang != 0.0) ? (feiYong / shuLiang) : 0.0);
 			}
 			return result;
 		}

@@ -73,85 +73,85 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		{
 			// The table is new on every call, so rows from one unit project are never saved with
 			// another's.
-			DataTable dataTable = this.BeginInsert(this.tableName, this.fieldList);
-			Dictionary<string, PingBiao_ZB_CaiLiaoZGMX> dictionary = null;
+			DataTable dtError = this.BeginInsert(this.tableName, this.fieldList);
+			Dictionary<string, PingBiao_ZB_CaiLiaoZGMX> lstZB = null;
 			if (this.lstZBs != null && this.lstZBs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary = this.lstZBs[DanWeiGCNo];
+				lstZB = this.lstZBs[DanWeiGCNo];
 			}
 			else
 			{
 				// This fallback is used when the section-wide cache is absent or has no entry for
 				// this unit project.
-				dictionary = new PingBiao_ZB_CaiLiaoZGMX(this).GetItems(BiaoDuanGuid, DanWeiGCNo);
+				lstZB = new PingBiao_ZB_CaiLiaoZGMX(this).GetItems(BiaoDuanGuid, DanWeiGCNo);
 			}
-			Dictionary<string, PingBiao_TB_CaiLiaoZGMX> dictionary2 = null;
+			Dictionary<string, PingBiao_TB_CaiLiaoZGMX> lstTB = null;
 			if (this.lstTBs != null && this.lstTBs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary2 = this.lstTBs[DanWeiGCNo];
+				lstTB = this.lstTBs[DanWeiGCNo];
 			}
 			else
 			{
-				dictionary2 = new PingBiao_TB_CaiLiaoZGMX(this).GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+				lstTB = new PingBiao_TB_CaiLiaoZGMX(this).GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
 			}
 			if (QingBiaoCfg.ZgclQueXiang)
 			{
 				// Tender materials with no matching bid key are reported as missing; the bid-side
 				// fields stay empty and the tender name goes in RightContent.
-				foreach (KeyValuePair<string, PingBiao_ZB_CaiLiaoZGMX> current in dictionary)
+				foreach (KeyValuePair<string, PingBiao_ZB_CaiLiaoZGMX> zbItem in lstZB)
 				{
-					if (!dictionary2.ContainsKey(current.Key))
+					if (!lstTB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_OtherItem(ref dataTable, BiaoDuanGuid, current.Value.DanWeiGCNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.Clbh, current.Value.Mc, "", current.Value.Mc, 1, (decimal)0, "", "", "", 0);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Clbh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, (decimal)0, "", "", "", 0);
 					}
 				}
 			}
-			foreach (KeyValuePair<string, PingBiao_TB_CaiLiaoZGMX> current2 in dictionary2)
+			foreach (KeyValuePair<string, PingBiao_TB_CaiLiaoZGMX> tbItem in lstTB)
 			{
-				string xh = current2.Value.Xh;
-				string clbh = current2.Value.Clbh;
-				string iD = current2.Value.RcjId;
-				string mc = current2.Value.Mc;
-				string ggxh = current2.Value.Ggxh;
-				string dw = current2.Value.Dw;
-				decimal dj = current2.Value.Dj;
+				string xh = tbItem.Value.Xh;
+				string clbh = tbItem.Value.Clbh;
+				string rcjId = tbItem.Value.RcjId;
+				string mc = tbItem.Value.Mc;
+				string ggxh = tbItem.Value.Ggxh;
+				string dw = tbItem.Value.Dw;
+				decimal dj = tbItem.Value.Dj;
 				string errorType = "";
 				string errorDescription = "";
 				string tiaoZhengType = "";
-				if (QingBiaoCfg.ZgclDuoXiang && !dictionary.ContainsKey(current2.Key))
+				if (QingBiaoCfg.ZgclDuoXiang && !lstZB.ContainsKey(tbItem.Key))
 				{
 					// Extra bid items carry their own name in ErrorContent and leave RightContent
 					// empty, the reverse of a missing item.
-					this.InsertError_OtherItem(ref dataTable, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current2.Value.Clbh, current2.Value.Mc, current2.Value.Mc, "", 1, (decimal)0, "", "", "", current2.Value.Row_ID);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, tbItem.Value.Clbh, tbItem.Value.Mc, tbItem.Value.Mc, "", 1, (decimal)0, "", "", "", tbItem.Value.Row_ID);
 				}
-				else if (dictionary.ContainsKey(current2.Key))
+				else if (lstZB.ContainsKey(tbItem.Key))
 				{
 					// This branch is reached whenever the bid item's key exists in the tender; a
 					// bid item missing from the tender is skipped when ZgclDuoXiang is off.
-					if (QingBiaoCfg.ZgclMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc))
+					if (QingBiaoCfg.ZgclMcError && ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Mc))
 					{
 						errorType += "ClbhMc~1";
-						errorDescription = errorDescription + "材料：【" + dictionary[current2.Key].Mc + "】";
+						errorDescription = errorDescription + "材料：【" + lstZB[tbItem.Key].Mc + "】";
 						tiaoZhengType = tiaoZhengType + "清单：【" + mc + "】";
 					}
-					if (QingBiaoCfg.ZgclGEXHError && ComFunction.FormatSpecialStr(ggxh) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Ggxh))
+					if (QingBiaoCfg.ZgclGEXHError && ComFunction.FormatSpecialStr(ggxh) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Ggxh))
 					{
 						errorType += "ClbhGgxh~1";
-						errorDescription = errorDescription + "材料：【" + dictionary[current2.Key].Ggxh + "】";
+						errorDescription = errorDescription + "材料：【" + lstZB[tbItem.Key].Ggxh + "】";
 						tiaoZhengType = tiaoZhengType + "清单：【" + ggxh + "】";
 					}
-					if (QingBiaoCfg.ZgclDWError && ComFunction.FormatSpecialStr(dw) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Dw))
+					if (QingBiaoCfg.ZgclDWError && ComFunction.FormatSpecialStr(dw) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Dw))
 					{
 						errorType += "ClbhDW~1";
-						errorDescription = errorDescription + "材料：【" + dictionary[current2.Key].Dw + "】";
+						errorDescription = errorDescription + "材料：【" + lstZB[tbItem.Key].Dw + "】";
 						tiaoZhengType = tiaoZhengType + "清单：【" + dw + "】";
 					}
 					// Prices are compared after rounding to 2 decimals, so 12.344 and 12.341 both
 					// give 12.34 and count as equal.
-					if (QingBiaoCfg.ZgclDJError && ComFunction.FormatXiaoShuCount(dj, 2) != ComFunction.FormatXiaoShuCount(dictionary[current2.Key].Dj, 2))
+					if (QingBiaoCfg.ZgclDJError && ComFunction.FormatXiaoShuCount(dj, 2) != ComFunction.FormatXiaoShuCount(lstZB[tbItem.Key].Dj, 2))
 					{
 						errorType += "ClbhDJ~1";
-						errorDescription = errorDescription + "材料：【" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(dictionary[current2.Key].Dj), 2) + "】";
+						errorDescription = errorDescription + "材料：【" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(lstZB[tbItem.Key].Dj), 2) + "】";
 						tiaoZhengType = tiaoZhengType + "清单：【" + ComFunction.FormatXiaoShuCount(dj, 2) + "】";
 					}
 					// errorType is only ever built from "~1" tokens, so it never ends with "#" and
@@ -169,10 +169,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					{
 						// ErrorNum counts comma-separated parts, but the tokens above are joined
 						// with no separator, so several mismatches on one item still give 1 here.
-						this.InsertError_OtherItem(ref dataTable, BiaoDuanGuid, current2.Value.DanWeiGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current2.Value.Clbh, current2.Value.Mc, tiaoZhengType, errorDescription, errorType.Split(new char[]
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, tbItem.Value.Clbh, tbItem.Value.Mc, tiaoZhengType, errorDescription, errorType.Split(new char[]
 						{
 							','
-						}).Length, (decimal)0, "", "", errorType, current2.Value.Row_ID);
+						}).Length, (decimal)0, "", "", errorType, tbItem.Value.Row_ID);
 					}
 				}
 			}
@@ -182,13 +182,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				// GetRepeatQD reads that loader's own state rather than the dictionaries above.
 				PingBiao_TB_CaiLiaoZGMX pingBiao_TB_CaiLiaoZGMX = new PingBiao_TB_CaiLiaoZGMX(this);
 				pingBiao_TB_CaiLiaoZGMX.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-				foreach (PingBiao_TB_CaiLiaoZGMX current3 in pingBiao_TB_CaiLiaoZGMX.GetRepeatQD())
+				foreach (PingBiao_TB_CaiLiaoZGMX repeatItem in pingBiao_TB_CaiLiaoZGMX.GetRepeatQD())
 				{
-					this.InsertError_OtherItem(ref dataTable, BiaoDuanGuid, current3.DanWeiGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.Clbh, current3.Mc, "", "", 1, (decimal)0, "", "", "", current3.Row_ID);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, (decimal)0, "", "", "", repeatItem.Row_ID);
 				}
 			}
 			// Saved in batches of 500, even when the table has no rows.
-			base.ExecDBSaveTable_SqlBulkCopy(dataTable, this.tableName, 500, this.fieldList);
+			base.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

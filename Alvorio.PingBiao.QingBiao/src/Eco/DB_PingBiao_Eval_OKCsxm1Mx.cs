@@ -81,75 +81,75 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			{
 				this.dtError_Csxm1Item.Clear();
 			}
-			Dictionary<string, PingBiao_ZB_MeasureItem_Main> dictionary = null;
+			Dictionary<string, PingBiao_ZB_MeasureItem_Main> lstZB = null;
 			if (this.lstZBs == null)
 			{
 				this.lstZBs = new PingBiao_ZB_MeasureItem_Main(this).GetItems(BiaoDuanGuid);
 			}
 			if (this.lstZBs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary = this.lstZBs[DanWeiGCNo];
+				lstZB = this.lstZBs[DanWeiGCNo];
 			}
 			else
 			{
 				// An empty dictionary stands in when there is no entry, so a unit project missing
 				// on either side raises no exception and produces only the errors the other side
 				// implies.
-				dictionary = new Dictionary<string, PingBiao_ZB_MeasureItem_Main>();
+				lstZB = new Dictionary<string, PingBiao_ZB_MeasureItem_Main>();
 			}
-			Dictionary<string, PingBiao_TB_Csxm1Mx> dictionary2 = null;
+			Dictionary<string, PingBiao_TB_Csxm1Mx> lstTB = null;
 			if (this.lstTBs == null)
 			{
 				this.lstTBs = new PingBiao_TB_Csxm1Mx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 			}
 			if (this.lstTBs.ContainsKey(DanWeiGCNo))
 			{
-				dictionary2 = this.lstTBs[DanWeiGCNo];
+				lstTB = this.lstTBs[DanWeiGCNo];
 			}
 			else
 			{
-				dictionary2 = new Dictionary<string, PingBiao_TB_Csxm1Mx>();
+				lstTB = new Dictionary<string, PingBiao_TB_Csxm1Mx>();
 			}
 			if (QingBiaoCfg.QueCsxm1)
 			{
-				foreach (KeyValuePair<string, PingBiao_ZB_MeasureItem_Main> current in dictionary)
+				foreach (KeyValuePair<string, PingBiao_ZB_MeasureItem_Main> zbItem in lstZB)
 				{
-					if (!dictionary2.ContainsKey(current.Key))
+					if (!lstTB.ContainsKey(zbItem.Key))
 					{
 						// The lookup passes "1" as the adjustment type, which matches no branch in
 						// GetTiaoZhengJE, so TiaoZhengTotal is always 0 here.
-						this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, current.Value.DanWeiGcNO, current.Value.DanWeiGCName, DanWeiGuid, DanWeiName, current.Value.Xh, current.Value.Mc, "", current.Value.Mc, 1, this.GetTiaoZhengJE(current.Value.Xh, DanWeiGCNo, DanWeiGuid, "1", "CL_MX"), "GCL_QD", "pb_quechuangfayong", "清单合同gclqd表中缺少清单", 0);
+						this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, zbItem.Value.DanWeiGcNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Xh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, this.GetTiaoZhengJE(zbItem.Value.Xh, DanWeiGCNo, DanWeiGuid, "1", "CL_MX"), "GCL_QD", "pb_quechuangfayong", "清单合同gclqd表中缺少清单", 0);
 					}
 				}
 			}
 			if (QingBiaoCfg.Csxm1MCError)
 			{
-				foreach (KeyValuePair<string, PingBiao_TB_Csxm1Mx> current2 in dictionary2)
+				foreach (KeyValuePair<string, PingBiao_TB_Csxm1Mx> tbItem in lstTB)
 				{
-					if (dictionary.ContainsKey(current2.Key))
+					if (lstZB.ContainsKey(tbItem.Key))
 					{
-						string xh = current2.Value.Xh;
-						string text = current2.Value.Mc;
-						string text2 = "";
-						string text3 = "";
-						string text4 = "";
-						if (ComFunction.FormatSpecialStr(text) != ComFunction.FormatSpecialStr(dictionary[current2.Key].Mc))
+						string xh = tbItem.Value.Xh;
+						string mc = tbItem.Value.Mc;
+						string tztype = "";
+						string rightContent = "";
+						string errorContent = "";
+						if (ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Mc))
 						{
-							text2 += "M";
-							text3 = text3 + "招标：[" + dictionary[current2.Key].Mc + "]";
-							text4 = text4 + "投标：[" + text + "]";
+							tztype += "M";
+							rightContent = rightContent + "招标：[" + lstZB[tbItem.Key].Mc + "]";
+							errorContent = errorContent + "投标：[" + mc + "]";
 						}
-						if (text2 != "")
+						if (tztype != "")
 						{
 							// GetErrorType returns "type~count"; the part after "~" becomes
 							// ErrorNum and the part before becomes ErrorType.
-							this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, current2.Value.DANWEIGCNO, current2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, text, text4, text3, Convert.ToInt32(ComFunction.GetErrorType(text2).Split(new char[]
+							this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, tbItem.Value.DANWEIGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, errorContent, rightContent, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]
 							{
 								'~'
-							})[1]), (decimal)0, "", "", ComFunction.GetErrorType(text2).Split(new char[]
+							})[1]), (decimal)0, "", "", ComFunction.GetErrorType(tztype).Split(new char[]
 							{
 								'~'
-							})[0], current2.Value.Row_ID);
+							})[0], tbItem.Value.Row_ID);
 						}
 					}
 				}
@@ -158,11 +158,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			{
 				// Duplicate detection relies on the Isduplicate flag the loader sets, not on keys,
 				// since dictionary keys are unique.
-				foreach (PingBiao_TB_Csxm1Mx current3 in dictionary2.Values)
+				foreach (PingBiao_TB_Csxm1Mx tbItem in lstTB.Values)
 				{
-					if (current3.Isduplicate)
+					if (tbItem.Isduplicate)
 					{
-						this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, current3.DANWEIGCNO, current3.DanWeiGCName, current3.DanWeiGuid, current3.DanWeiName, current3.Xh, current3.Mc, "", "", 1, (decimal)0, "", "", "", current3.Row_ID);
+						this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, tbItem.DANWEIGCNO, tbItem.DanWeiGCName, tbItem.DanWeiGuid, tbItem.DanWeiName, tbItem.Xh, tbItem.Mc, "", "", 1, (decimal)0, "", "", "", tbItem.Row_ID);
 					}
 				}
 			}
@@ -179,10 +179,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			decimal result = (decimal)0;
 			if (TiaoZhengType == "GCL_QD")
 			{
-				string text = base.ExecuteToString(" select row_id from zhb_gclqd where xh = '" + EscapeSql(XH) + "' and biaoduanguid = '" + EscapeSql(this.BiaoDuanGuid) + "' and danweigcguid = '" + EscapeSql(DanWeiGCNo) + "'");
-				if (text != "")
+				string rowId = base.ExecuteToString(" select row_id from zhb_gclqd where xh = '" + EscapeSql(XH) + "' and biaoduanguid = '" + EscapeSql(this.BiaoDuanGuid) + "' and danweigcguid = '" + EscapeSql(DanWeiGCNo) + "'");
+				if (rowId != "")
 				{
-					result = Convert.ToDecimal(text);
+					result = Convert.ToDecimal(rowId);
 				}
 				return result;
 			}
@@ -196,10 +196,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			}
 			if (TiaoZhengType == "CL_MX")
 			{
-				string text2 = base.ExecuteToString("select row_id from zhb_sncl where xuhao = '" + EscapeSql(XH) + "' and biaoduanguid = '" + EscapeSql(this.BiaoDuanGuid) + "' and danweigcguid = '" + EscapeSql(DanWeiGCNo) + "' and qddanweiguid = '" + EscapeSql(DanWeiGuid) + "'");
-				if (text2 != "")
+				string rowId = base.ExecuteToString("select row_id from zhb_sncl where xuhao = '" + EscapeSql(XH) + "' and biaoduanguid = '" + EscapeSql(this.BiaoDuanGuid) + "' and danweigcguid = '" + EscapeSql(DanWeiGCNo) + "' and qddanweiguid = '" + EscapeSql(DanWeiGuid) + "'");
+				if (rowId != "")
 				{
-					result = Convert.ToDecimal(text2);
+					result = Convert.ToDecimal(rowId);
 				}
 				return -result;
 			}

@@ -72,15 +72,15 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             {
                 this.dicZBZanLieJEMXDv = new Dictionary<string, Dictionary<string, bool>>();
                 // Only rows with RowID 1 are read, one per item.
-                DataView view = base.ExecuteDataView("select * from Gc_ZanLieJEMXSubmit where BiaoDuanGuid='" + SqlEscape(BiaoDuanGuid) + "' AND RowID= 1");
-                foreach (DataRowView view2 in view)
+                DataView zbView = base.ExecuteDataView("select * from Gc_ZanLieJEMXSubmit where BiaoDuanGuid='" + SqlEscape(BiaoDuanGuid) + "' AND RowID= 1");
+                foreach (DataRowView zbRow in zbView)
                 {
-                    if (!this.dicZBZanLieJEMXDv.ContainsKey(view2["DanWeiGCNo"].ToString()))
+                    if (!this.dicZBZanLieJEMXDv.ContainsKey(zbRow["DanWeiGCNo"].ToString()))
                     {
-                        this.dicZBZanLieJEMXDv.Add(view2["DanWeiGCNo"].ToString(), new Dictionary<string, bool>());
+                        this.dicZBZanLieJEMXDv.Add(zbRow["DanWeiGCNo"].ToString(), new Dictionary<string, bool>());
                     }
                     // Add throws if the same XH shows up twice for one DanWeiGCNo in these rows.
-                    this.dicZBZanLieJEMXDv[view2["DanWeiGCNo"].ToString()].Add(view2["XH"].ToString(), int.Parse(view2["bindcount"].ToString()) > 1);
+                    this.dicZBZanLieJEMXDv[zbRow["DanWeiGCNo"].ToString()].Add(zbRow["XH"].ToString(), int.Parse(zbRow["bindcount"].ToString()) > 1);
                 }
             }
             // Starts a new buffer table with the target columns before the per-unit-project checks
@@ -102,7 +102,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             {
                 this.dtError_OtherItem.Clear();
             }
-            Dictionary<string, PingBiao_ZB_ZanLieJEMX> dictionary = null;
+            Dictionary<string, PingBiao_ZB_ZanLieJEMX> lstZB = null;
             if (this.lstZBs == null)
             {
                 this.lstZBs = new PingBiao_ZB_ZanLieJEMX(this).GetItems(BiaoDuanGuid);
@@ -111,45 +111,45 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             // side is reported.
             if (this.lstZBs.ContainsKey(DanWeiGCNo))
             {
-                dictionary = this.lstZBs[DanWeiGCNo];
+                lstZB = this.lstZBs[DanWeiGCNo];
             }
             else
             {
-                dictionary = new Dictionary<string, PingBiao_ZB_ZanLieJEMX>();
+                lstZB = new Dictionary<string, PingBiao_ZB_ZanLieJEMX>();
             }
-            Dictionary<string, PingBiao_TB_ZanLieJEMX> dictionary2 = null;
+            Dictionary<string, PingBiao_TB_ZanLieJEMX> lstTB = null;
             if (this.lstTBs == null)
             {
                 this.lstTBs = new PingBiao_TB_ZanLieJEMX(this).GetItems(BiaoDuanGuid, DanWeiGuid);
             }
             if (this.lstTBs.ContainsKey(DanWeiGCNo))
             {
-                dictionary2 = this.lstTBs[DanWeiGCNo];
+                lstTB = this.lstTBs[DanWeiGCNo];
             }
             else
             {
-                dictionary2 = new Dictionary<string, PingBiao_TB_ZanLieJEMX>();
+                lstTB = new Dictionary<string, PingBiao_TB_ZanLieJEMX>();
             }
             // Tender items the bidder left out, type "1"; the adjustment is the tender amount.
             if (QingBiaoCfg.ZljeQXError)
             {
-                foreach (KeyValuePair<string, PingBiao_ZB_ZanLieJEMX> pair in dictionary)
+                foreach (KeyValuePair<string, PingBiao_ZB_ZanLieJEMX> zbItem in lstZB)
                 {
-                    if (!dictionary2.ContainsKey(pair.Key))
+                    if (!lstTB.ContainsKey(zbItem.Key))
                     {
-                        this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, pair.Value.DanWeiGCNO, pair.Value.DanWeiGCName, DanWeiGuid, DanWeiName, pair.Value.Xh, pair.Value.Mc, "", pair.Value.Mc, 1, this.GetTiaoZhengJE(pair.Value.Xh, DanWeiGCNo, DanWeiGuid, "1"), "1", "清单项与账面不一致", "Error", 0);
+                        this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Xh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, this.GetTiaoZhengJE(zbItem.Value.Xh, DanWeiGCNo, DanWeiGuid, "1"), "1", "清单项与账面不一致", "Error", 0);
                     }
                 }
             }
-            foreach (KeyValuePair<string, PingBiao_TB_ZanLieJEMX> pair2 in dictionary2)
+            foreach (KeyValuePair<string, PingBiao_TB_ZanLieJEMX> tbItem in lstTB)
             {
-                string xh = pair2.Value.Xh;
-                string mc = pair2.Value.Mc;
-                string dw = pair2.Value.Dw;
-                decimal num = Convert.ToDecimal(pair2.Value.ZdJe);
-                string str4 = "";
+                string xh = tbItem.Value.Xh;
+                string mc = tbItem.Value.Mc;
+                string dw = tbItem.Value.Dw;
+                decimal zdJe = Convert.ToDecimal(tbItem.Value.ZdJe);
+                string tztype = "";
                 string rightContent = "";
-                string str6 = "";
+                string errorContent = "";
                 // A bound item (bindcount above 1) is skipped here. Later items, the duplicate
                 // check and the save still run for this unit project.
                 if (((this.dicZBZanLieJEMXDv != null) && this.dicZBZanLieJEMXDv.ContainsKey(DanWeiGCNo)) && (this.dicZBZanLieJEMXDv[DanWeiGCNo].ContainsKey(xh) && this.dicZBZanLieJEMXDv[DanWeiGCNo][xh]))
@@ -158,57 +158,57 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 }
                 // Bidder items not in the tender are type "2"; the adjustment is minus the bidder
                 // amount.
-                if (QingBiaoCfg.ZljeDXError && !dictionary.ContainsKey(pair2.Key))
+                if (QingBiaoCfg.ZljeDXError && !lstZB.ContainsKey(tbItem.Key))
                 {
-                    this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, pair2.Value.DanWeiGCNO, pair2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, pair2.Value.Xh, pair2.Value.Mc, pair2.Value.Mc, "", 1, this.GetTiaoZhengJE(pair2.Value.Xh, pair2.Value.DanWeiGCNO, DanWeiGuid, "2"), "2", "账面项与清单不一致", "Error", pair2.Value.Row_ID);
+                    this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, tbItem.Value.Xh, tbItem.Value.Mc, tbItem.Value.Mc, "", 1, this.GetTiaoZhengJE(tbItem.Value.Xh, tbItem.Value.DanWeiGCNO, DanWeiGuid, "2"), "2", "账面项与清单不一致", "Error", tbItem.Value.Row_ID);
                 }
-                else if (dictionary.ContainsKey(pair2.Key))
+                else if (lstZB.ContainsKey(tbItem.Key))
                 {
                     // Names and units are compared after FormatSpecialStr on both sides, so only
                     // differences left after that formatting count.
-                    if (QingBiaoCfg.ZljeMcError && (ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(dictionary[pair2.Key].Mc)))
+                    if (QingBiaoCfg.ZljeMcError && (ComFunction.FormatSpecialStr(mc) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Mc)))
                     {
-                        str4 = str4 + "1,";
-                        rightContent = rightContent + "工程量清单名称:" + dictionary[pair2.Key].Mc + ";";
-                        str6 = str6 + "自定义名称:" + mc + ";";
+                        tztype = tztype + "1,";
+                        rightContent = rightContent + "工程量清单名称:" + lstZB[tbItem.Key].Mc + ";";
+                        errorContent = errorContent + "自定义名称:" + mc + ";";
                     }
-                    if (QingBiaoCfg.ZljeDWError && (ComFunction.FormatSpecialStr(dw) != ComFunction.FormatSpecialStr(dictionary[pair2.Key].Dw)))
+                    if (QingBiaoCfg.ZljeDWError && (ComFunction.FormatSpecialStr(dw) != ComFunction.FormatSpecialStr(lstZB[tbItem.Key].Dw)))
                     {
-                        str4 = str4 + "2,";
-                        rightContent = rightContent + "工程量清单单位:" + dictionary[pair2.Key].Dw + ";";
-                        str6 = str6 + "自定义单位:" + dw + ";";
+                        tztype = tztype + "2,";
+                        rightContent = rightContent + "工程量清单单位:" + lstZB[tbItem.Key].Dw + ";";
+                        errorContent = errorContent + "自定义单位:" + dw + ";";
                     }
                     // Amounts are compared rounded to 2 decimals, so 100.004 and 100.00 match.
-                    if (QingBiaoCfg.ZljeJEError && (ComFunction.FormatXiaoShuCount(num, 2) != ComFunction.FormatXiaoShuCount(dictionary[pair2.Key].ZdJe, 2)))
+                    if (QingBiaoCfg.ZljeJEError && (ComFunction.FormatXiaoShuCount(zdJe, 2) != ComFunction.FormatXiaoShuCount(lstZB[tbItem.Key].ZdJe, 2)))
                     {
-                        str4 = str4 + "3,";
-                        rightContent = rightContent + "工程量清单金额:" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(dictionary[pair2.Key].ZdJe), 2) + ";";
-                        str6 = str6 + "自定义金额:" + ComFunction.FormatXiaoShuCount(num, 2) + ";";
+                        tztype = tztype + "3,";
+                        rightContent = rightContent + "工程量清单金额:" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(lstZB[tbItem.Key].ZdJe), 2) + ";";
+                        errorContent = errorContent + "自定义金额:" + ComFunction.FormatXiaoShuCount(zdJe, 2) + ";";
                     }
-                    if (str4.EndsWith(","))
+                    if (tztype.EndsWith(","))
                     {
-                        str4 = str4.Substring(0, str4.Length - 1);
+                        tztype = tztype.Substring(0, tztype.Length - 1);
                     }
-                    if (!string.IsNullOrEmpty(str4))
+                    if (!string.IsNullOrEmpty(tztype))
                     {
-                        str4 = "异常原因：" + str4;
+                        tztype = "异常原因：" + tztype;
                     }
-                    if (str4 != "")
+                    if (tztype != "")
                     {
                         // The code string goes in as the error type, so GetTiaoZhengJE sees a "3"
                         // in it and works out the difference.
-                        this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, pair2.Value.DanWeiGCNO, pair2.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, str6, rightContent, str4.Split(new char[] { ',' }).Length, this.GetTiaoZhengJE(xh, pair2.Value.DanWeiGCNO, DanWeiGuid, str4), "3", "不一致", str4, pair2.Value.Row_ID);
+                        this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, errorContent, rightContent, tztype.Split(new char[] { ',' }).Length, this.GetTiaoZhengJE(xh, tbItem.Value.DanWeiGCNO, DanWeiGuid, tztype), "3", "不一致", tztype, tbItem.Value.Row_ID);
                     }
                 }
             }
             // Duplicates are read again per unit project and carry no adjustment amount.
             if (QingBiaoCfg.ZljeCFError)
             {
-                PingBiao_TB_ZanLieJEMX eymx = new PingBiao_TB_ZanLieJEMX(this);
-                eymx.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
-                foreach (PingBiao_TB_ZanLieJEMX eymx2 in eymx.GetRepeatQD())
+                PingBiao_TB_ZanLieJEMX pingBiao_TB_ZanLieJEMX = new PingBiao_TB_ZanLieJEMX(this);
+                pingBiao_TB_ZanLieJEMX.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
+                foreach (PingBiao_TB_ZanLieJEMX repeatItem in pingBiao_TB_ZanLieJEMX.GetRepeatQD())
                 {
-                    this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, eymx2.DanWeiGCNO, eymx2.DanWeiGCName, eymx2.DanWeiGuid, eymx2.DanWeiName, eymx2.Xh, eymx2.Mc, "", "", 1, 0M, "4", "清单项重复", "Error", 0);
+                    this.InsertError_OtherItem(ref this.dtError_OtherItem, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Xh, repeatItem.Mc, "", "", 1, 0M, "4", "清单项重复", "Error", 0);
                 }
             }
             // Nothing is written when no rows were queued; otherwise rows go out in batches of
@@ -231,45 +231,45 @@ namespace Alvorio.PingBiao.QingBiao.Eco
         [MethodImpl(MethodImplOptions.NoInlining)]
         public decimal GetTiaoZhengJE(string XH, string DanWeiGCNo, string DanWeiGuid, string ErrorType)
         {
-            decimal num = 0M;
-            decimal num2 = 0M;
+            decimal zbJe = 0M;
+            decimal tbJe = 0M;
             if (ErrorType == "1")
             {
                 // Type "1" reads only the row with qdpro='1' and returns the tender amount as a
                 // positive value.
-                string str = base.ExecuteToString("select zdje from gc_zb_zanliejemx where biaoduanguid='" + SqlEscape(this.BiaoDuanGuid) + "' and danweigcno='" + SqlEscape(DanWeiGCNo) + "' and xh='" + SqlEscape(XH) + "' and qdpro='1'");
-                if (str != "")
+                string zdJeText = base.ExecuteToString("select zdje from gc_zb_zanliejemx where biaoduanguid='" + SqlEscape(this.BiaoDuanGuid) + "' and danweigcno='" + SqlEscape(DanWeiGCNo) + "' and xh='" + SqlEscape(XH) + "' and qdpro='1'");
+                if (zdJeText != "")
                 {
-                    num = Convert.ToDecimal(str);
+                    zbJe = Convert.ToDecimal(zdJeText);
                 }
-                return num;
+                return zbJe;
             }
             if (ErrorType == "2")
             {
-                string str2 = base.ExecuteToString("select ZdJE from gc_tb_zanliejemx where BiaoDuanGuid='" + SqlEscape(this.BiaoDuanGuid) + "' and DanWeiGCNo='" + SqlEscape(DanWeiGCNo) + "' and DanWeiGuid='" + SqlEscape(DanWeiGuid) + "' and XH='" + SqlEscape(XH) + "'");
-                if (str2 != "")
+                string zdJeText = base.ExecuteToString("select ZdJE from gc_tb_zanliejemx where BiaoDuanGuid='" + SqlEscape(this.BiaoDuanGuid) + "' and DanWeiGCNo='" + SqlEscape(DanWeiGCNo) + "' and DanWeiGuid='" + SqlEscape(DanWeiGuid) + "' and XH='" + SqlEscape(XH) + "'");
+                if (zdJeText != "")
                 {
-                    num2 = Convert.ToDecimal(str2);
+                    tbJe = Convert.ToDecimal(zdJeText);
                 }
                 // Type "2" returns the bidder amount negated, e.g. an extra item of 500 gives
                 // -500.
-                return -num2;
+                return -tbJe;
             }
             // Matched by IndexOf, so any code string that contains "3" lands here.
             if (ErrorType.IndexOf("3") != -1)
             {
-                string str3 = base.ExecuteToString("SELECT ZdJE FROM GC_ZB_ZanLieJEMX WHERE BiaoDuanGuid='" + SqlEscape(this.BiaoDuanGuid) + "' AND DanWeiGCNo='" + SqlEscape(DanWeiGCNo) + "' AND XH='" + SqlEscape(XH) + "'");
-                if (str3 != "")
+                string zdJeText = base.ExecuteToString("SELECT ZdJE FROM GC_ZB_ZanLieJEMX WHERE BiaoDuanGuid='" + SqlEscape(this.BiaoDuanGuid) + "' AND DanWeiGCNo='" + SqlEscape(DanWeiGCNo) + "' AND XH='" + SqlEscape(XH) + "'");
+                if (zdJeText != "")
                 {
-                    num = Convert.ToDecimal(str3);
+                    zbJe = Convert.ToDecimal(zdJeText);
                 }
-                str3 = base.ExecuteToString("SELECT ZdJE FROM GC_TB_ZanLieJEMX WHERE BiaoDuanGuid='" + SqlEscape(this.BiaoDuanGuid) + "' AND DanWeiGCNo='" + SqlEscape(DanWeiGCNo) + "' AND DanWeiGuid='" + SqlEscape(DanWeiGuid) + "' AND XH='" + SqlEscape(XH) + "'");
-                if (str3 != "")
+                zdJeText = base.ExecuteToString("SELECT ZdJE FROM GC_TB_ZanLieJEMX WHERE BiaoDuanGuid='" + SqlEscape(this.BiaoDuanGuid) + "' AND DanWeiGCNo='" + SqlEscape(DanWeiGCNo) + "' AND DanWeiGuid='" + SqlEscape(DanWeiGuid) + "' AND XH='" + SqlEscape(XH) + "'");
+                if (zdJeText != "")
                 {
-                    num2 = Convert.ToDecimal(str3);
+                    tbJe = Convert.ToDecimal(zdJeText);
                 }
                 // Tender minus bidder, e.g. 1000 - 800 = 200 and 800 - 1000 = -200.
-                return (num - num2);
+                return (zbJe - tbJe);
             }
             // Any other type gives no adjustment.
             return 0M;

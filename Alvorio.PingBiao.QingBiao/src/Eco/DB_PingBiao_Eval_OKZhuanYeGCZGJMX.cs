@@ -289,33 +289,33 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             {
                 // max(Je) gives a single value even when the tender repeats the sequence number.
                 // An empty result leaves the adjustment at 0.
-                string num = ExecuteToString("SELECT max(Je) FROM dbo.PingBiao_ZB_ZhuanYeGCZGJMX WHERE BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND Xh='" + EscapeSqlValue(XH) + "'");
-                if (num != "")
+                string jeText = ExecuteToString("SELECT max(Je) FROM dbo.PingBiao_ZB_ZhuanYeGCZGJMX WHERE BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND Xh='" + EscapeSqlValue(XH) + "'");
+                if (jeText != "")
                 {
-                    rtnTotal = Convert.ToDecimal(num);
+                    rtnTotal = Convert.ToDecimal(jeText);
                 }
                 return rtnTotal;
             }
             if (ErrorType == "多项")
             {
-                string num = ExecuteToString("SELECT final.je FROM dbo.PingBiao_TB_ZhuanYeGCZGJMX final WHERE final.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND final.DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND final.DanWeiGuid='" + EscapeSqlValue(DanWeiGuid) + "' AND final.XH='" + EscapeSqlValue(XH) + "'");
-                if (num != "")
+                string jeText = ExecuteToString("SELECT final.je FROM dbo.PingBiao_TB_ZhuanYeGCZGJMX final WHERE final.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND final.DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND final.DanWeiGuid='" + EscapeSqlValue(DanWeiGuid) + "' AND final.XH='" + EscapeSqlValue(XH) + "'");
+                if (jeText != "")
                 {
-                    tTotal = Convert.ToDecimal(num);
+                    tTotal = Convert.ToDecimal(jeText);
                 }
                 return -tTotal;
             }
             if (ErrorType.IndexOf("格式") != -1)
             {
-                string num = ExecuteToString("SELECT final.je FROM dbo.PingBiao_TB_ZhuanYeGCZGJMX final WHERE final.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND final.DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND final.XH='" + EscapeSqlValue(XH) + "' AND final.DanWeiGuid='" + EscapeSqlValue(DanWeiGuid) + "'");
-                if (num != "")
+                string jeText = ExecuteToString("SELECT final.je FROM dbo.PingBiao_TB_ZhuanYeGCZGJMX final WHERE final.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND final.DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND final.XH='" + EscapeSqlValue(XH) + "' AND final.DanWeiGuid='" + EscapeSqlValue(DanWeiGuid) + "'");
+                if (jeText != "")
                 {
-                    tTotal = Convert.ToDecimal(num);
+                    tTotal = Convert.ToDecimal(jeText);
                 }
-                num = ExecuteToString("SELECT zb.je FROM dbo.PingBiao_ZB_ZhuanYeGCZGJMX zb WHERE zb.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND zb.DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND zb.XH='" + EscapeSqlValue(XH) + "'");
-                if (num != "")
+                jeText = ExecuteToString("SELECT zb.je FROM dbo.PingBiao_ZB_ZhuanYeGCZGJMX zb WHERE zb.BiaoDuanGuid='" + EscapeSqlValue(BiaoDuanGuid) + "' AND zb.DanWeiGCNo='" + EscapeSqlValue(DanWeiGCNo) + "' AND zb.XH='" + EscapeSqlValue(XH) + "'");
+                if (jeText != "")
                 {
-                    rtnTotal = Convert.ToDecimal(num);
+                    rtnTotal = Convert.ToDecimal(jeText);
                 }
                 return rtnTotal - tTotal;
             }

@@ -25,10 +25,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             Type outDllType = this.QingBiaoFactory.GetOutDllType("SelfPingBiaoLv_Eco");
             if (outDllType != null)
             {
-                DataTable dataTable = outDllType.GetMethod("GetGuiFeiList").Invoke(Activator.CreateInstance(outDllType), new object[0]) as DataTable;
-                if (dataTable != null)
+                DataTable dtGuiFeiList = outDllType.GetMethod("GetGuiFeiList").Invoke(Activator.CreateInstance(outDllType), new object[0]) as DataTable;
+                if (dtGuiFeiList != null)
                 {
-                    return dataTable.DefaultView;
+                    return dtGuiFeiList.DefaultView;
                 }
             }
             return this.ExecuteDataView("".Extern("#s6184"));
@@ -38,10 +38,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             Type outDllType = this.QingBiaoFactory.GetOutDllType("SelfPingBiaoLv_Eco");
             if (outDllType != null)
             {
-                DataTable dataTable = outDllType.GetMethod("GetGuiFeiProjectSet").Invoke(Activator.CreateInstance(outDllType), new object[0]) as DataTable;
-                if (dataTable != null)
+                DataTable dtProjectSet = outDllType.GetMethod("GetGuiFeiProjectSet").Invoke(Activator.CreateInstance(outDllType), new object[0]) as DataTable;
+                if (dtProjectSet != null)
                 {
-                    return dataTable.DefaultView;
+                    return dtProjectSet.DefaultView;
                 }
             }
             return this.ExecuteDataView("".Extern("#s6236"));
@@ -63,13 +63,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco
                 return 0.0;
             }
             string dataPropertyName = "".Extern("#s6290") + this.GuiFeiListDv[0]["".Extern("#s6344")];
-            string text = "";
+            string feiLvText = "";
             if (this.dvGuiFeiProjectSet.Count > 0 && !string.IsNullOrEmpty(this.dvGuiFeiProjectSet[0][dataPropertyName].ToString()))
             {
-                text = this.dvGuiFeiProjectSet[0][dataPropertyName].ToString();
+                feiLvText = this.dvGuiFeiProjectSet[0][dataPropertyName].ToString();
             }
             double result = 0.0;
-            double.TryParse(text, out result);
+            double.TryParse(feiLvText, out result);
             return result;
         }
         protected override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName, string DanWeiGCNo, string DanWeiGCName)
@@ -88,29 +88,29 @@ namespace Alvorio.PingBiao.QingBiao.Eco
             }
             for (int i = 0; i < this.GuiFeiListDv.Table.Rows.Count; i++)
             {
-                string text = this.GuiFeiListDv.Table.Rows[i]["".Extern("#s6364")].ToString();
-                string text2 = this.GuiFeiListDv.Table.Rows[i]["".Extern("#s6388")].ToString();
-                string text3 = this.GuiFeiListDv.Table.Rows[i]["".Extern("#s6412")].ToString();
-                double zBFeiLv = this.GetZBFeiLv(text2, text3, BiaoDuanGuid, DanWeiGCNo);
-                double touBiaoPriced = this.GetTouBiaoPriced(text2, text3, DanWeiGuid, DanWeiGCNo);
-                double quFeiJS = this.GetQuFeiJS(text2, text3, DanWeiGuid, DanWeiGCNo);
-                double feiLv = this.GetFeiLv(text2, text3, DanWeiGuid, DanWeiGCNo);
-                double feiYongPrice = this.GetFeiYongPrice(text2, text3, DanWeiGuid, DanWeiGCNo);
-                double num = feiYongPrice * feiLv;
-                decimal value = System.Convert.ToDecimal(touBiaoPriced);
-                decimal value2 = System.Convert.ToDecimal(num);
-                string value3 = "".Extern("#s6432");
-                double num2 = 0.0;
-                if (Math.Round(value, 2, MidpointRounding.AwayFromZero) != Math.Round(value2, 2, MidpointRounding.AwayFromZero))
+                string quFeiName = this.GuiFeiListDv.Table.Rows[i]["".Extern("#s6364")].ToString();
+                string guifeiType = this.GuiFeiListDv.Table.Rows[i]["".Extern("#s6388")].ToString();
+                string guifeiLb = this.GuiFeiListDv.Table.Rows[i]["".Extern("#s6412")].ToString();
+                double zBFeiLv = this.GetZBFeiLv(guifeiType, guifeiLb, BiaoDuanGuid, DanWeiGCNo);
+                double touBiaoPriced = this.GetTouBiaoPriced(guifeiType, guifeiLb, DanWeiGuid, DanWeiGCNo);
+                double quFeiJS = this.GetQuFeiJS(guifeiType, guifeiLb, DanWeiGuid, DanWeiGCNo);
+                double feiLv = this.GetFeiLv(guifeiType, guifeiLb, DanWeiGuid, DanWeiGCNo);
+                double feiYongPrice = this.GetFeiYongPrice(guifeiType, guifeiLb, DanWeiGuid, DanWeiGCNo);
+                double calPrice = feiYongPrice * feiLv;
+                decimal touBiaoPricedDec = System.Convert.ToDecimal(touBiaoPriced);
+                decimal calPriceDec = System.Convert.ToDecimal(calPrice);
+                string isOK = "".Extern("#s6432");
+                double tiaoZhengPrice = 0.0;
+                if (Math.Round(touBiaoPricedDec, 2, MidpointRounding.AwayFromZero) != Math.Round(calPriceDec, 2, MidpointRounding.AwayFromZero))
                 {
-                    value3 = "".Extern("#s6438");
-                    num2 = System.Convert.ToDouble(Math.Round(value2, 2, MidpointRounding.AwayFromZero) - Math.Round(value, 2, MidpointRounding.AwayFromZero));
+                    isOK = "".Extern("#s6438");
+                    tiaoZhengPrice = System.Convert.ToDouble(Math.Round(calPriceDec, 2, MidpointRounding.AwayFromZero) - Math.Round(touBiaoPricedDec, 2, MidpointRounding.AwayFromZero));
                 }
                 if (System.Convert.ToDecimal(feiLv) != System.Convert.ToDecimal(zBFeiLv))
                 {
-                    value3 = "".Extern("#s6444");
+                    isOK = "".Extern("#s6444");
                 }
-                this.InsertError_QuFei(ref this.dtError_QuFeiItem, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, text, text3, quFeiJS, feiLv, System.Convert.ToDouble(Math.Round(value, 2, MidpointRounding.AwayFromZero)), zBFeiLv, System.Convert.ToDouble(Math.Round(value2, 2, MidpointRounding.AwayFromZero)), feiYongPrice, value3, num2);
+                this.InsertError_QuFei(ref this.dtError_QuFeiItem, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, quFeiName, guifeiLb, quFeiJS, feiLv, System.Convert.ToDouble(Math.Round(touBiaoPricedDec, 2, MidpointRounding.AwayFromZero)), zBFeiLv, System.Convert.ToDouble(Math.Round(calPriceDec, 2, MidpointRounding.AwayFromZero)), feiYongPrice, isOK, tiaoZhengPrice);
             }
             if (this.dtError_QuFeiItem.Rows.Count > 0)
             {

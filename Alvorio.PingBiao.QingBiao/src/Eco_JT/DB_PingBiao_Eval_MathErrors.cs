@@ -267,10 +267,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco_JT
         {
             // The values must follow the fieldList order exactly, because the row is added
             // positionally to the table built from that list; Row_Id always gets a new Guid here.
-            object[] obj = { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGuid,
+            object[] values = { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGuid,
         DanWeiName,DanWeiGCName,DanWeiGCNO,Formula,TSXX,ErrorDW,TotalPrice,CalTotalPrice,ISTiaoZheng,
         ErrorType,TiaoZhengPrice,Name,Unit,Quantity,UnitPrice,LaborUnitPrice,MaterialUnitPrice,MachineUnitPrice,OverheadUnitPrice,Profit};
-            dtError.Rows.Add(obj);
+            dtError.Rows.Add(values);
         }
 
 

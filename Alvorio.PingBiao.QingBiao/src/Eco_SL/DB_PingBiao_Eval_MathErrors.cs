@@ -132,12 +132,12 @@ namespace Alvorio.PingBiao.QingBiao.Eco_SL
         /// </summary>
         protected virtual bool IsPriceError(decimal SumTotalPrice, decimal TotalPrice)
         {
-            bool flag = false;
+            bool isError = false;
             if (QingBiaoCfg.MathCheckMothed == "绝对数法")
             {
                 if (Math.Abs(SumTotalPrice - TotalPrice) > QingBiaoCfg.MathCheckData)
                 {
-                    flag = true;
+                    isError = true;
                 }
             }
             else
@@ -146,10 +146,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco_SL
                 // dividing by zero.
                 if (TotalPrice!=0 && Math.Abs((SumTotalPrice - TotalPrice) / TotalPrice) > QingBiaoCfg.MathCheckData)
                 {
-                    flag = true;
+                    isError = true;
                 }
             }
-            return flag;
+            return isError;
            
             
         }

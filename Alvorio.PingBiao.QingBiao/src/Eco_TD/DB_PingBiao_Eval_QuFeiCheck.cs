@@ -26,11 +26,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             System.Type outDllType = this.QingBiaoFactory.GetOutDllType(EncryptedStrings.Get(40404));
             if (outDllType != null)
             {
-                object obj = System.Activator.CreateInstance(outDllType);
-                System.Data.DataTable val = outDllType.GetMethod(EncryptedStrings.Get(40456)).Invoke(obj, new object[0]) as System.Data.DataTable;
-                if (val != null)
+                object outDllInstance = System.Activator.CreateInstance(outDllType);
+                System.Data.DataTable dtGuiFeiList = outDllType.GetMethod(EncryptedStrings.Get(40456)).Invoke(outDllInstance, new object[0]) as System.Data.DataTable;
+                if (dtGuiFeiList != null)
                 {
-                    return val.DefaultView;
+                    return dtGuiFeiList.DefaultView;
                 }
             }
             return this.ExecuteDataView(EncryptedStrings.Get(40486));
@@ -42,11 +42,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             System.Type outDllType = this.QingBiaoFactory.GetOutDllType(EncryptedStrings.Get(40664));
             if (outDllType != null)
             {
-                object obj = System.Activator.CreateInstance(outDllType);
-                System.Data.DataTable val = outDllType.GetMethod(EncryptedStrings.Get(40716)).Invoke(obj, new object[0]) as System.Data.DataTable;
-                if (val != null)
+                object outDllInstance = System.Activator.CreateInstance(outDllType);
+                System.Data.DataTable dtProjectSet = outDllType.GetMethod(EncryptedStrings.Get(40716)).Invoke(outDllInstance, new object[0]) as System.Data.DataTable;
+                if (dtProjectSet != null)
                 {
-                    return val.DefaultView;
+                    return dtProjectSet.DefaultView;
                 }
             }
             return this.ExecuteDataView(EncryptedStrings.Get(40758));
@@ -69,14 +69,14 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             {
                 return 0.0;
             }
-            string text = EncryptedStrings.Get(41722) + this.GuiFeiListDv[0][EncryptedStrings.Get(41738)];
-            string text2 = "";
-            if (this.dvGuiFeiProjectSet.Count > 0 && !string.IsNullOrEmpty(this.dvGuiFeiProjectSet[0][text].ToString()))
+            string columnName = EncryptedStrings.Get(41722) + this.GuiFeiListDv[0][EncryptedStrings.Get(41738)];
+            string feiLvText = "";
+            if (this.dvGuiFeiProjectSet.Count > 0 && !string.IsNullOrEmpty(this.dvGuiFeiProjectSet[0][columnName].ToString()))
             {
-                text2 = this.dvGuiFeiProjectSet[0][text].ToString();
+                feiLvText = this.dvGuiFeiProjectSet[0][columnName].ToString();
             }
             double result = 0.0;
-            double.TryParse(text2, out result);
+            double.TryParse(feiLvText, out result);
             return result;
         }
 
@@ -94,21 +94,21 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 string fYType = this.GuiFeiListDv.Table.Rows[i][EncryptedStrings.Get(41782)].ToString();
                 string fYlb_Name = this.GuiFeiListDv.Table.Rows[i][EncryptedStrings.Get(41806)].ToString();
                 double zBFeiLv = this.GetZBFeiLv(fYType, fYlb_Name, BiaoDuanGuid, DanWeiGCNo);
-                double num = this.GetTouBiaoPriced(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
-                double num2 = this.GetQuFeiJS(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
-                double num3 = this.GetFeiLv(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
-                double num4 = this.GetFeiYongPrice(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
-                double num5 = num4 * zBFeiLv;
-                decimal d = System.Convert.ToDecimal(num);
-                decimal d2 = System.Convert.ToDecimal(num5);
-                string text = EncryptedStrings.Get(41826);
+                double touBiaoPriced = this.GetTouBiaoPriced(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
+                double quFeiJS = this.GetQuFeiJS(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
+                double feiLv = this.GetFeiLv(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
+                double feiYongPrice = this.GetFeiYongPrice(fYType, fYlb_Name, DanWeiGuid, DanWeiGCNo);
+                double calPrice = feiYongPrice * zBFeiLv;
+                decimal touBiaoPricedDec = System.Convert.ToDecimal(touBiaoPriced);
+                decimal calPriceDec = System.Convert.ToDecimal(calPrice);
+                string isOK = EncryptedStrings.Get(41826);
                 double tiaoZhengPrice = 0.0;
-                if (System.Math.Round(d, 2, System.MidpointRounding.AwayFromZero) != System.Math.Round(d2, 2, System.MidpointRounding.AwayFromZero))
+                if (System.Math.Round(touBiaoPricedDec, 2, System.MidpointRounding.AwayFromZero) != System.Math.Round(calPriceDec, 2, System.MidpointRounding.AwayFromZero))
                 {
-                    text = EncryptedStrings.Get(41832);
-                    tiaoZhengPrice = System.Convert.ToDouble(System.Math.Round(d2, 2, System.MidpointRounding.AwayFromZero) - System.Math.Round(d, 2, System.MidpointRounding.AwayFromZero));
+                    isOK = EncryptedStrings.Get(41832);
+                    tiaoZhengPrice = System.Convert.ToDouble(System.Math.Round(calPriceDec, 2, System.MidpointRounding.AwayFromZero) - System.Math.Round(touBiaoPricedDec, 2, System.MidpointRounding.AwayFromZero));
                 }
-                this.InsertError_QuFei(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, fYx_Name, fYlb_Name, num2, num3, System.Convert.ToDouble(System.Math.Round(d, 2, System.MidpointRounding.AwayFromZero)), zBFeiLv, System.Convert.ToDouble(System.Math.Round(d2, 2, System.MidpointRounding.AwayFromZero)), num4, text, tiaoZhengPrice);
+                this.InsertError_QuFei(ref dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, fYx_Name, fYlb_Name, quFeiJS, feiLv, System.Convert.ToDouble(System.Math.Round(touBiaoPricedDec, 2, System.MidpointRounding.AwayFromZero)), zBFeiLv, System.Convert.ToDouble(System.Math.Round(calPriceDec, 2, System.MidpointRounding.AwayFromZero)), feiYongPrice, isOK, tiaoZhengPrice);
             }
             base.ExecDBSaveTable_SqlBulkCopy(dtError, this.tableName, 500, this.fieldList);
         }
@@ -116,7 +116,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void InsertError_QuFei(ref System.Data.DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string QuFeiName, string FeiyongxLb, double QuFeiJS, double FeiLv, double TouBiaoPriced, double GuiDingFl, double CalPrice, double FeiYongPrice, string IsOK, double TiaoZhengPrice)
         {
-            object[] array = new object[]
+            object[] values = new object[]
             {
             System.Guid.NewGuid().ToString(),
             BiaoDuanGuid,
@@ -135,7 +135,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
             IsOK,
             TiaoZhengPrice
             };
-            dtError.Rows.Add(array);
+            dtError.Rows.Add(values);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

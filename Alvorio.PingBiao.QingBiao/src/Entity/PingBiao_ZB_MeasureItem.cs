@@ -205,7 +205,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 		/// <param name="DANWEIGCNO">单位工程编号</param>
 		public Dictionary<string, PingBiao_ZB_MeasureItem> GetItems(string BiaoDuanGuid, string DANWEIGCNO)
 		{
-			Dictionary<string, PingBiao_ZB_MeasureItem> list = new Dictionary<string, PingBiao_ZB_MeasureItem>();
+			Dictionary<string, PingBiao_ZB_MeasureItem> items = new Dictionary<string, PingBiao_ZB_MeasureItem>();
 			Database db = qingbiaoBase.Db;
 			// SqlClient uses the @ form, OLE DB gets its own parameter syntax, and any other
 			// provider, such as Oracle, gets the colon prefix. The parameter names added below
@@ -275,7 +275,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     // also throws and drops the row.
                     try
                     {
-                        list.Add(info.OrderNum, info);
+                        items.Add(info.OrderNum, info);
                     }
                     catch (Exception)
                     {
@@ -285,7 +285,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 				}
 			}
 			// An empty dictionary is returned when no rows match; the method never returns null.
-			return list;
+			return items;
 		}
 
 		/// <summary>

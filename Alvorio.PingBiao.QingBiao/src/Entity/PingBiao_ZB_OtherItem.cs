@@ -397,7 +397,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Dictionary<string,Dictionary< string,PingBiao_ZB_OtherItem>> GetItems(string BiaoDuanGuid)
 		{
-			Dictionary<string, Dictionary< string, PingBiao_ZB_OtherItem>> list = new Dictionary<string,Dictionary< string,PingBiao_ZB_OtherItem>>();
+			Dictionary<string, Dictionary< string, PingBiao_ZB_OtherItem>> items = new Dictionary<string,Dictionary< string,PingBiao_ZB_OtherItem>>();
 
 			Database database = this.QbBase.Db;
 			string sql = "";
@@ -423,14 +423,14 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					string xiangmu= reader[Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(174222)].ToString(); 
 
 					Dictionary< string,PingBiao_ZB_OtherItem > dic=null;
-					if (list.ContainsKey(xiangmu) )
+					if (items.ContainsKey(xiangmu) )
 					{
-						dic = list[xiangmu];
+						dic = items[xiangmu];
 					}
 					else
 					{
 						dic = new Dictionary<string,PingBiao_ZB_OtherItem>();
-						list.Add(xiangmu, dic);
+						items.Add(xiangmu, dic);
 					}
 					
 					PingBiao_ZB_OtherItem entity = new PingBiao_ZB_OtherItem(this.QbBase);
@@ -505,7 +505,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					
 				}
 			}
-			return list;
+			return items;
 		}
 
 
@@ -513,7 +513,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Dictionary< string, PingBiao_ZB_OtherItem> GetItems(string BiaoDuanGuid,string DANWEIGCNO)
 		{
-			Dictionary< string, PingBiao_ZB_OtherItem> list = new Dictionary<string,PingBiao_ZB_OtherItem>();
+			Dictionary< string, PingBiao_ZB_OtherItem> items = new Dictionary<string,PingBiao_ZB_OtherItem>();
 
 			Database database = this.QbBase.Db;
 			string sql = "";
@@ -594,18 +594,18 @@ namespace Alvorio.PingBiao.QingBiao.Entity {
 					}
 					try
 					{
-					  list.Add(entity.OrderNum,entity);
+					  items.Add(entity.OrderNum,entity);
 					}
 					catch
 					{
 						if (entity.OrderNum != null)
 						{
-							list[entity.OrderNum].Isduplicate = true;
+							items[entity.OrderNum].Isduplicate = true;
 						}
 						entity.Isduplicate = true;
 					}
 			}
-			return list;
+			return items;
 		}
 	}
 }

@@ -139,7 +139,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// </summary>
         public Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> GetItems(string BiaoDuanGuid, string DanWeiGCNO)
         {
-            Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> dictionary = new Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>();
+            Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> items = new Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>();
             Database db = this.pbBase.Db;
             // The System.Data.OracleClient provider gets an explicit column list and every other
             // provider gets Select *. The reader below looks columns up by name, so every column
@@ -155,58 +155,58 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             {
                 while (reader.Read())
                 {
-                    PingBiao_ZB_ZhuanYeGCZGJ pingBiao_ZB_ZhuanYeGCZGJ = new PingBiao_ZB_ZhuanYeGCZGJ(pbBase);
+                    PingBiao_ZB_ZhuanYeGCZGJ item = new PingBiao_ZB_ZhuanYeGCZGJ(pbBase);
                     if (!Convert.IsDBNull(reader["Xh"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.SerialNo = Convert.ToString(reader["Xh"]);
+                        item.SerialNo = Convert.ToString(reader["Xh"]);
                     }
                     if (!Convert.IsDBNull(reader["Mc"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.ItemName = Convert.ToString(reader["Mc"]);
+                        item.ItemName = Convert.ToString(reader["Mc"]);
                     }
                     if (!Convert.IsDBNull(reader["GcNr"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.ProjectContent = Convert.ToString(reader["GcNr"]);
+                        item.ProjectContent = Convert.ToString(reader["GcNr"]);
                     }
                     // Amount uses the helper that also treats an empty value as absent, so
                     // Convert.ToDecimal is skipped for it and Amount stays 0.
                     if (ComFunction.IsDBNullOrEmpty(reader["Je"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.Amount = Convert.ToDecimal(reader["Je"]);
+                        item.Amount = Convert.ToDecimal(reader["Je"]);
                     }
                     if (!Convert.IsDBNull(reader["Bz"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.Remark = Convert.ToString(reader["Bz"]);
+                        item.Remark = Convert.ToString(reader["Bz"]);
                     }
                     if (!Convert.IsDBNull(reader["BiaoDuanGuid"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.BiaoDuanGuid = Convert.ToString(reader["BiaoDuanGuid"]);
+                        item.BiaoDuanGuid = Convert.ToString(reader["BiaoDuanGuid"]);
                     }
                     if (!Convert.IsDBNull(reader["DanWeiGCName"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.DanWeiGCName = Convert.ToString(reader["DanWeiGCName"]);
+                        item.DanWeiGCName = Convert.ToString(reader["DanWeiGCName"]);
                     }
                     if (!Convert.IsDBNull(reader["DanWeiGCNO"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.UnitProjectNo = Convert.ToString(reader["DanWeiGCNO"]);
+                        item.UnitProjectNo = Convert.ToString(reader["DanWeiGCNO"]);
                     }
                     if (!Convert.IsDBNull(reader["GCType"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.GCType = Convert.ToString(reader["GCType"]);
+                        item.GCType = Convert.ToString(reader["GCType"]);
                     }
                     // Dictionary.Add throws on a duplicate key or a null key, and the exception is
                     // swallowed. Only the first row with a given serial number is kept, and rows
                     // with a DBNull Xh are dropped without notice.
                     try
                     {
-                        dictionary.Add(pingBiao_ZB_ZhuanYeGCZGJ.SerialNo, pingBiao_ZB_ZhuanYeGCZGJ);
+                        items.Add(item.SerialNo, item);
                     }
                     catch
                     {
                     }
                 }
             }
-            return dictionary;
+            return items;
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         /// </summary>
         public Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>> GetItems(string BiaoDuanGuid)
         {
-            Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>> dictionary = new Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>>();
+            Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>> items = new Dictionary<string, Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>>();
             Database db = this.pbBase.Db;
 
             string sql = "";
@@ -246,68 +246,68 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                 {
                     // DBNull.ToString() returns an empty string, so rows with no unit project
                     // number are grouped together under the "" key.
-                    string str = reader["DanWeiGCNO"].ToString();
+                    string gcno = reader["DanWeiGCNO"].ToString();
 
                     // Each group dictionary is created the first time its unit project number is
                     // seen and reused for the following rows.
-                    Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> dictionary2 = null;
-                    if (dictionary.ContainsKey(str))
+                    Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ> gcnoGroup = null;
+                    if (items.ContainsKey(gcno))
                     {
-                        dictionary2 = dictionary[str];
+                        gcnoGroup = items[gcno];
                     }
                     else
                     {
-                        dictionary2 = new Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>();
-                        dictionary.Add(str, dictionary2);
+                        gcnoGroup = new Dictionary<string, PingBiao_ZB_ZhuanYeGCZGJ>();
+                        items.Add(gcno, gcnoGroup);
                     }
-                    PingBiao_ZB_ZhuanYeGCZGJ pingBiao_ZB_ZhuanYeGCZGJ = new PingBiao_ZB_ZhuanYeGCZGJ(pbBase);
+                    PingBiao_ZB_ZhuanYeGCZGJ item = new PingBiao_ZB_ZhuanYeGCZGJ(pbBase);
                     if (!Convert.IsDBNull(reader["Xh"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.SerialNo = Convert.ToString(reader["Xh"]);
+                        item.SerialNo = Convert.ToString(reader["Xh"]);
                     }
                     if (!Convert.IsDBNull(reader["Mc"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.ItemName = Convert.ToString(reader["Mc"]);
+                        item.ItemName = Convert.ToString(reader["Mc"]);
                     }
                     if (!Convert.IsDBNull(reader["GcNr"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.ProjectContent = Convert.ToString(reader["GcNr"]);
+                        item.ProjectContent = Convert.ToString(reader["GcNr"]);
                     }
                     if (ComFunction.IsDBNullOrEmpty(reader["Je"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.Amount = Convert.ToDecimal(reader["Je"]);
+                        item.Amount = Convert.ToDecimal(reader["Je"]);
                     }
                     if (!Convert.IsDBNull(reader["Bz"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.Remark = Convert.ToString(reader["Bz"]);
+                        item.Remark = Convert.ToString(reader["Bz"]);
                     }
                     // The section guid is taken from the argument rather than the row, because
                     // every row already matched it in the query.
-                    pingBiao_ZB_ZhuanYeGCZGJ.BiaoDuanGuid = BiaoDuanGuid;
+                    item.BiaoDuanGuid = BiaoDuanGuid;
                     if (!Convert.IsDBNull(reader["DanWeiGCName"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.DanWeiGCName = Convert.ToString(reader["DanWeiGCName"]);
+                        item.DanWeiGCName = Convert.ToString(reader["DanWeiGCName"]);
                     }
                     if (!Convert.IsDBNull(reader["DanWeiGCNO"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.UnitProjectNo = Convert.ToString(reader["DanWeiGCNO"]);
+                        item.UnitProjectNo = Convert.ToString(reader["DanWeiGCNO"]);
                     }
                     if (!Convert.IsDBNull(reader["GCType"]))
                     {
-                        pingBiao_ZB_ZhuanYeGCZGJ.GCType = Convert.ToString(reader["GCType"]);
+                        item.GCType = Convert.ToString(reader["GCType"]);
                     }
                     // As in the single-project overload, a repeated or DBNull serial number within
                     // one unit project is discarded and the first row is kept.
                     try
                     {
-                        dictionary2.Add(pingBiao_ZB_ZhuanYeGCZGJ.SerialNo, pingBiao_ZB_ZhuanYeGCZGJ);
+                        gcnoGroup.Add(item.SerialNo, item);
                     }
                     catch
                     {
                     }
                 }
             }
-            return dictionary;
+            return items;
         }
     }
 }

@@ -28,22 +28,22 @@ namespace Alvorio.QB.QingBiaoBizlogic
         /// <returns></returns>
         public DataTable Sheet_xmjlzj()
         {
-            DataTable dataTable = new DataTable();
-            dataTable.TableName = "项目经理证件";
-            dataTable.Columns.Add("PositionCode", typeof(string));
-            dataTable.Columns.Add("RoleName", typeof(string));
-            dataTable.Columns.Add("PositionName", typeof(string));
-            dataTable.Columns.Add("Personnel_Name", typeof(string));
-            dataTable.Columns.Add("Certificate_No", typeof(string));
-            dataTable.Columns.Add("CertificateTypeName", typeof(string));
-            dataTable.Columns.Add("CategoryName", typeof(string));
-            dataTable.Columns.Add("TitleClassName", typeof(string));
+            DataTable certificateTable = new DataTable();
+            certificateTable.TableName = "项目经理证件";
+            certificateTable.Columns.Add("PositionCode", typeof(string));
+            certificateTable.Columns.Add("RoleName", typeof(string));
+            certificateTable.Columns.Add("PositionName", typeof(string));
+            certificateTable.Columns.Add("Personnel_Name", typeof(string));
+            certificateTable.Columns.Add("Certificate_No", typeof(string));
+            certificateTable.Columns.Add("CertificateTypeName", typeof(string));
+            certificateTable.Columns.Add("CategoryName", typeof(string));
+            certificateTable.Columns.Add("TitleClassName", typeof(string));
             DataRow rowo;
             // Each project-manager entry gives one row in list order. An empty list yields a table
             // with columns and no rows.
             for (int i = 0; i < QingBiao_Data.listPMProject.Count; i++)
             {
-                rowo = dataTable.NewRow();
+                rowo = certificateTable.NewRow();
                 rowo["PositionCode"] = QingBiao_Data.listPMProject[i].PositionCode;
                 rowo["RoleName"] = QingBiao_Data.listPMProject[i].RoleName;
                 rowo["PositionName"] = QingBiao_Data.listPMProject[i].PositionName;
@@ -52,26 +52,26 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 rowo["CertificateTypeName"] = QingBiao_Data.listPMProject[i].CertificateTypeName;
                 rowo["CategoryName"] = QingBiao_Data.listPMProject[i].CategoryName;
                 rowo["TitleClassName"] = QingBiao_Data.listPMProject[i].TitleClassName;
-                dataTable.Rows.Add(rowo);
+                certificateTable.Rows.Add(rowo);
             }
-            return dataTable;
+            return certificateTable;
         }
         /// <summary>
         /// 获取文件中的投标函数据
         /// </summary>
         public void GetTBTZExcel()
         {
-            DataTable dataTable = null;
+            DataTable dataBsxx = null;
             DataTable dataQdxx = null;
             try
             {
                 if (QingBiao_Data.IsSncBus)
                 {
-                    dataTable = Excel_Bsxx();
+                    dataBsxx = Excel_Bsxx();
                     // DataSet.Tables.Add throws DuplicateNameException when ds already holds a
                     // table with the same name, so a second call on the same ds ends up in the
                     // catch block.
-                    ds.Tables.Add(dataTable);
+                    ds.Tables.Add(dataBsxx);
                 }
                 else
                 {
@@ -99,17 +99,17 @@ namespace Alvorio.QB.QingBiaoBizlogic
         /// <returns></returns>
         private DataTable Excel_Qdxx()
         {
-            DataTable dataTable = new DataTable();
+            DataTable qdxxTable = new DataTable();
             // The column names are positional only; the detail block writes its own header as a
             // data row, and its fourth cell holds 投标报价 although the column is named 金额.
-            dataTable.Columns.Add("序号");
-            dataTable.Columns.Add("工程量清单编号");
-            dataTable.Columns.Add("工程、货物或服务名称");
-            dataTable.Columns.Add("金额");
-            dataTable.Columns.Add("投标报价");
-            dataTable.Columns.Add("备注");
+            qdxxTable.Columns.Add("序号");
+            qdxxTable.Columns.Add("工程量清单编号");
+            qdxxTable.Columns.Add("工程、货物或服务名称");
+            qdxxTable.Columns.Add("金额");
+            qdxxTable.Columns.Add("投标报价");
+            qdxxTable.Columns.Add("备注");
             DataRow row;
-            row = dataTable.NewRow();
+            row = qdxxTable.NewRow();
             if (QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input46 == "是"
                 || QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input48 == "是"
                 || QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input49 == "是")
@@ -121,48 +121,48 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 row[2] = "汇总表单位工程造价";
                 row[3] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input47;
 
-                dataTable.Rows.Add(row);
+                qdxxTable.Rows.Add(row);
 
-                row = dataTable.NewRow();
+                row = qdxxTable.NewRow();
                 row[0] = "清单报价";
                 row[1] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input48;
                 row[2] = "清单报价合计";
                 row[3] = QingBiao_Data.gTbtz_Qdxx.TbTz_GE_Input49;
 
-                dataTable.Rows.Add(row);
+                qdxxTable.Rows.Add(row);
 
                 // This empty row separates the summary block from the detail block below.
-                row = dataTable.NewRow();
-                dataTable.Rows.Add(row);
+                row = qdxxTable.NewRow();
+                qdxxTable.Rows.Add(row);
             }
             if (QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage != null && QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage.Count > 0)
             {
                 // The detail rows fill indexes 0 to 4 only, so the sixth column (备注) stays empty
                 // in every row.
-                row = dataTable.NewRow();
+                row = qdxxTable.NewRow();
                 row[0] = "序号";
                 row[1] = "工程量清单编号";
                 row[2] = "工程、货物或服务名称";
                 row[3] = "投标报价";
                 row[4] = "备注";
 
-                dataTable.Rows.Add(row);
+                qdxxTable.Rows.Add(row);
                 for (int i = 0; i < QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage.Count; i++)
                 {
-                    row = dataTable.NewRow();
+                    row = qdxxTable.NewRow();
                     row[0] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].i;
                     row[1] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Bill_Item_No;
                     row[2] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Project_Name;
                     row[3] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Bill_Item_Cost;
                     row[4] = QingBiao_Data.gTbtz_Qdxx.listTbTz_QingDanMessage[i].Remark;
-                    dataTable.Rows.Add(row);
+                    qdxxTable.Rows.Add(row);
                 }
             }
             // The name is set before the table is returned because DataSet.Tables.Add checks it
             // for uniqueness.
-            dataTable.TableName = "清单信息";
+            qdxxTable.TableName = "清单信息";
 
-            return dataTable;
+            return qdxxTable;
         }
     }
 }

@@ -35,16 +35,16 @@ namespace Alvorio.QB.QingBiaoBizlogic
             {
                 for (int i = 0; i < Common.QB.listKzjBj_RcjDjSx.Count(); i++)
                 {
-                    DataRow dataRow = dt.NewRow();
-                    dataRow["设备编号"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].DeviceCode);
-                    dataRow["设备类别"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].DeviceCategory);
-                    dataRow["指标名称"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].IndicatorName);
-                    dataRow["指标单位"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].IndicatorUnit);
-                    dataRow["指标阀值"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].Threshold);
-                    dataRow["国内现状"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].DomesticStatus);
-                    dataRow["装置厂家"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].Manufacturer);
-                    dataRow["满足投产"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].Commissioning);
-                    dt.Rows.Add(dataRow);
+                    DataRow deviceRow = dt.NewRow();
+                    deviceRow["设备编号"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].DeviceCode);
+                    deviceRow["设备类别"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].DeviceCategory);
+                    deviceRow["指标名称"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].IndicatorName);
+                    deviceRow["指标单位"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].IndicatorUnit);
+                    deviceRow["指标阀值"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].Threshold);
+                    deviceRow["国内现状"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].DomesticStatus);
+                    deviceRow["装置厂家"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].Manufacturer);
+                    deviceRow["满足投产"] = Convert.ToString(Common.QB.listKzjBj_RcjDjSx[i].Commissioning);
+                    dt.Rows.Add(deviceRow);
                 }
             }
             else
@@ -53,16 +53,16 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 // throws ArgumentNullException.
                 for (int i = 0; i < Common.QB.listKzjBj_RcjDj.Count(); i++)
                 {
-                    DataRow dataRow = dt.NewRow();
-                    dataRow["设备编号"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].DeviceCode);
-                    dataRow["设备类别"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].DeviceCategory);
-                    dataRow["指标名称"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].IndicatorName);
-                    dataRow["指标单位"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].IndicatorUnit);
-                    dataRow["指标阀值"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].Threshold);
-                    dataRow["国内现状"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].DomesticStatus);
-                    dataRow["装置厂家"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].Manufacturer);
-                    dataRow["满足投产"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].Commissioning);
-                    dt.Rows.Add(dataRow);
+                    DataRow deviceRow = dt.NewRow();
+                    deviceRow["设备编号"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].DeviceCode);
+                    deviceRow["设备类别"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].DeviceCategory);
+                    deviceRow["指标名称"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].IndicatorName);
+                    deviceRow["指标单位"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].IndicatorUnit);
+                    deviceRow["指标阀值"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].Threshold);
+                    deviceRow["国内现状"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].DomesticStatus);
+                    deviceRow["装置厂家"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].Manufacturer);
+                    deviceRow["满足投产"] = Convert.ToString(Common.QB.listKzjBj_RcjDj[i].Commissioning);
+                    dt.Rows.Add(deviceRow);
                 }
             }
             dt.TableName = "Sheet1";
@@ -80,28 +80,28 @@ namespace Alvorio.QB.QingBiaoBizlogic
             dt.Columns.Add("设备类别", typeof(string));
             // Column headers are reused from the device table, but these rows are label and value
             // pairs: column 0 holds the label, column 1 the value.
-            DataRow dataRow = dt.NewRow();
-            dataRow[0] = "组件型号";
+            DataRow modelRow = dt.NewRow();
+            modelRow[0] = "组件型号";
             // Indices 0 and 1 are read without a count check, so a list with fewer than two items
             // throws here; only the third item is guarded below.
-            dataRow[1] = Common.QB.listKzjBj_CsfHj[0];
-            dt.Rows.Add(dataRow);
-            DataRow dataRow1 = dt.NewRow();
-            dataRow1[0] = "组件厂家";
-            dataRow1[1] = Common.QB.listKzjBj_CsfHj[1];
-            dt.Rows.Add(dataRow1);
-            DataRow dataRow2 = dt.NewRow();
-            dataRow2[0] = "组件长度";
+            modelRow[1] = Common.QB.listKzjBj_CsfHj[0];
+            dt.Rows.Add(modelRow);
+            DataRow manufacturerRow = dt.NewRow();
+            manufacturerRow[0] = "组件厂家";
+            manufacturerRow[1] = Common.QB.listKzjBj_CsfHj[1];
+            dt.Rows.Add(manufacturerRow);
+            DataRow lengthRow = dt.NewRow();
+            lengthRow[0] = "组件长度";
             // The third row is always added so the table keeps three rows; with two or fewer items
             // its value cell stays DBNull instead of throwing.
             if(Common.QB.listKzjBj_CsfHj.Count()>2)
             {
-                dataRow2[1] = Common.QB.listKzjBj_CsfHj[2];
+                lengthRow[1] = Common.QB.listKzjBj_CsfHj[2];
  
             }
         
 
-            dt.Rows.Add(dataRow2);
+            dt.Rows.Add(lengthRow);
             dt.TableName = "Sheet2";
             return dt;
         }
@@ -148,14 +148,14 @@ namespace Alvorio.QB.QingBiaoBizlogic
             dt.Columns.Add("处置措施", typeof(string));
             for (int i = 0; i < Common.QB.listBadBehavior.Count(); i++)
             {
-                DataRow dataRow = dt.NewRow();
+                DataRow behaviorRow = dt.NewRow();
                 // Unlike the warning table, this column is int, so sorting in the export is
                 // numeric.
-                dataRow["序号"] = Convert.ToInt32(Common.QB.listBadBehavior[i].Xu);
-                dataRow["测量类型"] = Common.QB.listBadBehavior[i].MeasureType;
-                dataRow["不良行为"] = Common.QB.listBadBehavior[i].BadBehaviorTitle;
-                dataRow["处置措施"] = Common.QB.listBadBehavior[i].Measure;
-                dt.Rows.Add(dataRow);
+                behaviorRow["序号"] = Convert.ToInt32(Common.QB.listBadBehavior[i].Xu);
+                behaviorRow["测量类型"] = Common.QB.listBadBehavior[i].MeasureType;
+                behaviorRow["不良行为"] = Common.QB.listBadBehavior[i].BadBehaviorTitle;
+                behaviorRow["处置措施"] = Common.QB.listBadBehavior[i].Measure;
+                dt.Rows.Add(behaviorRow);
             }
             // The table name becomes the sheet name in the export, so it must be unique within ds.
             dt.TableName = "不良行为";
@@ -202,12 +202,12 @@ namespace Alvorio.QB.QingBiaoBizlogic
 
             for (int i = 0; i < Common.QB.listOriginalWarn.Count(); i++)
             {
-                DataRow dataRow = dt.NewRow();
+                DataRow warnRow = dt.NewRow();
                 // The column is typed string, so the Int32 is stored back as its text form.
-                dataRow["序号"] = Convert.ToInt32(Common.QB.listOriginalWarn[i].Xu);
-                dataRow["班组"] = Convert.ToString(Common.QB.listOriginalWarn[i].Team);
-                dataRow["个人"] = Convert.ToString(Common.QB.listOriginalWarn[i].Person);
-                dt.Rows.Add(dataRow);
+                warnRow["序号"] = Convert.ToInt32(Common.QB.listOriginalWarn[i].Xu);
+                warnRow["班组"] = Convert.ToString(Common.QB.listOriginalWarn[i].Team);
+                warnRow["个人"] = Convert.ToString(Common.QB.listOriginalWarn[i].Person);
+                dt.Rows.Add(warnRow);
             }
             dt.TableName = "原始提醒表";
             return dt;

@@ -125,7 +125,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 if (GlobalQingBiao.gPro.IsEcoCheck)
                 {
                     GlobalQingBiao.gPro.IsYSQD = false;
-                    List<string> list;
+                    List<string> importResult;
                     string Xsdzb = new XSDCommonHelper(_zbQDFile, _areaCode, GlobalQingBiao.gPro.CityCode, "清标", "招标清单", "", false).RequireQDVersion();
                     string Xsdterr = new XSDCommonHelper(_tbQDFile, _areaCode, GlobalQingBiao.gPro.CityCode, "清标", "投标清单", "", false).RequireQDVersion();
                     // A tender bill and a bid bill of different bill versions are rejected before
@@ -157,19 +157,19 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     // Import order matters: the tender bill is loaded first, then the bid bill,
                     // then the optional ceiling-price bill. The plug-in's database state is
                     // assumed to build up in this order.
-                    list = ImportZB();
-                    if (list[0] == "ERROR")
+                    importResult = ImportZB();
+                    if (importResult[0] == "ERROR")
                     {
-                        MessageForm form = new MessageForm(list[1], 2);
+                        MessageForm form = new MessageForm(importResult[1], 2);
                         form.ShowDialog();
                         return false;
                     }
                     Log.Write2LogFiles("结束导入招标清单");
 
-                    list = ImportTB();
-                    if (list[0] == "ERROR")
+                    importResult = ImportTB();
+                    if (importResult[0] == "ERROR")
                     {
-                        MessageForm form = new MessageForm(list[1], 2);
+                        MessageForm form = new MessageForm(importResult[1], 2);
                         form.ShowDialog();
                         return false;
                     }
@@ -180,10 +180,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     GlobalQingBiao.gPro.IsKzj = false;
                     if (!string.IsNullOrEmpty(_kzjQDFile) && File.Exists(_kzjQDFile))
                     {
-                        list = ImportKZJ();
-                        if (list[0] == "ERROR")
+                        importResult = ImportKZJ();
+                        if (importResult[0] == "ERROR")
                         {
-                            MessageForm form = new MessageForm(list[1], 2);
+                            MessageForm form = new MessageForm(importResult[1], 2);
                             form.ShowDialog();
                             return false;
                         }
@@ -281,11 +281,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                                 default:
                                     break;
                             }
-                            List<string> list = ImportZB();
+                            List<string> importResult = ImportZB();
 
-                            if (list[0] == "ERROR")
+                            if (importResult[0] == "ERROR")
                             {
-                                MessageForm form = new MessageForm(list[1], 2);
+                                MessageForm form = new MessageForm(importResult[1], 2);
                                 form.ShowDialog();
                                 return false;
                             }
@@ -297,11 +297,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                             // one the lock and machine details are read from after the loop.
                             error1 = _tbQDFile;
 
-                            list = ImportTB();
+                            importResult = ImportTB();
 
-                            if (list[0] == "ERROR")
+                            if (importResult[0] == "ERROR")
                             {
-                                MessageForm form = new MessageForm(list[1], 2);
+                                MessageForm form = new MessageForm(importResult[1], 2);
                                 form.ShowDialog();
                                 return false;
                             }
@@ -315,10 +315,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
 
                             if (!string.IsNullOrEmpty(_kzjQDFile) && File.Exists(_kzjQDFile))
                             {
-                                list = ImportKZJ();
-                                if (list[0] == "ERROR")
+                                importResult = ImportKZJ();
+                                if (importResult[0] == "ERROR")
                                 {
-                                    MessageForm form = new MessageForm(list[1], 2);
+                                    MessageForm form = new MessageForm(importResult[1], 2);
                                     form.ShowDialog();
                                     return false;
                                 }
@@ -436,11 +436,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     // property is set only when this plug-in version declares it.
                     Type obType = _assWrite.GetType("Alvorio.QB.QingBiaoPlug.BackService.ServiceCenter");
                     //创建非静态方法的实例
-                    var obj = Activator.CreateInstance(obType);
+                    var serviceCenter = Activator.CreateInstance(obType);
 
                     if (obType.GetProperty("AreaCode") != null)
                     {
-                        dynamic d = obj;
+                        dynamic d = serviceCenter;
                         d.AreaCode = _areaCode;
                     }
 
@@ -450,10 +450,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     MethodInfo mi_requestHandle = this.GetType().GetMethod("QingBiaoProgressBar", BindingFlags.NonPublic | BindingFlags.Instance);
                     var del_requestHandle = Delegate.CreateDelegate(e_progressBar.EventHandlerType, this, mi_requestHandle);
                     //绑定事件   
-                    e_progressBar.AddEventHandler(obj, del_requestHandle);
+                    e_progressBar.AddEventHandler(serviceCenter, del_requestHandle);
 
                     //调用方法
-                    dynamic o = obj;
+                    dynamic o = serviceCenter;
                     // The string "1" is the tender stage. Bid bills use "2" and ceiling-price
                     // bills use "3".
                     o.ImportQingDan("1", db, conn);
@@ -509,11 +509,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     Type obType = _assWrite.GetType("Alvorio.QB.QingBiaoPlug.BackService.ServiceCenter");
 
                     //创建非静态方法的实例
-                    var obj = Activator.CreateInstance(obType);
+                    var serviceCenter = Activator.CreateInstance(obType);
 
                     if (obType.GetProperty("AreaCode") != null)
                     {
-                        dynamic d = obj;
+                        dynamic d = serviceCenter;
                         d.AreaCode = _areaCode;
                     }
 
@@ -523,8 +523,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     MethodInfo mi_requestHandle = this.GetType().GetMethod("QingBiaoProgressBar", BindingFlags.NonPublic | BindingFlags.Instance);
                     var del_requestHandle = Delegate.CreateDelegate(e_progressBar.EventHandlerType, this, mi_requestHandle);
                     //绑定事件   
-                    e_progressBar.AddEventHandler(obj, del_requestHandle);
-                    dynamic o = obj;
+                    e_progressBar.AddEventHandler(serviceCenter, del_requestHandle);
+                    dynamic o = serviceCenter;
                     o.ImportQingDan("2", "投标", db, conn);
                     o.ExecuteImportTB("2", "投标文件", "新的清标方案", tfo.FileToStream(tempFile), db, conn, _projectType, "投标文件");
                 }
@@ -569,10 +569,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 Type obType = _assWrite.GetType("Alvorio.QB.QingBiaoPlug.BackService.ServiceCenter");
 
                 //创建非静态方法的实例
-                var obj = Activator.CreateInstance(obType);
+                var serviceCenter = Activator.CreateInstance(obType);
                 if (obType.GetProperty("AreaCode") != null)
                 {
-                    dynamic d = obj;
+                    dynamic d = serviceCenter;
                     d.AreaCode = _areaCode;
                 }
 
@@ -582,8 +582,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 MethodInfo mi_requestHandle = this.GetType().GetMethod("QingBiaoProgressBar", BindingFlags.NonPublic | BindingFlags.Instance);
                 var del_requestHandle = Delegate.CreateDelegate(e_progressBar.EventHandlerType, this, mi_requestHandle);
                 //绑定事件   
-                e_progressBar.AddEventHandler(obj, del_requestHandle);
-                dynamic o = obj;
+                e_progressBar.AddEventHandler(serviceCenter, del_requestHandle);
+                dynamic o = serviceCenter;
                 o.ExecuteImportKZJ("3", "控制价文件", "新的清标方案", tfo.FileToStream(tempFile), db, conn, _projectType, "控制价文件");
             }
             catch (Exception ex)

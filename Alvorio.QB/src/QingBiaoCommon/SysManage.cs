@@ -36,18 +36,18 @@ namespace Alvorio.QB.QingBiaoCommon
         /// <returns></returns>
         public static bool NetWorkStatus()
         {
-            bool flag;
+            bool isConnected;
             try
             {
                 Ping ping = new Ping();
-                List<string> list = new List<string>() { "www.qq.com", "www.baidu.com", "www.sina.com" };
-                foreach (string str in list)
+                List<string> hosts = new List<string>() { "www.qq.com", "www.baidu.com", "www.sina.com" };
+                foreach (string host in hosts)
                 {
-                    flag = true;
+                    isConnected = true;
                     // Ping.Send uses its default timeout for each host. A host that answers with a
                     // non-success status falls through to the next, while a DNS failure throws and
                     // ends the whole check as false.
-                    if (ping.Send(str).Status == IPStatus.Success)
+                    if (ping.Send(host).Status == IPStatus.Success)
                     {
                         return true;
                     }
@@ -56,9 +56,9 @@ namespace Alvorio.QB.QingBiaoCommon
             }
             catch
             {
-                flag = false;
+                isConnected = false;
             }
-            return flag;
+            return isConnected;
         }
 
         /// <summary>
@@ -153,18 +153,18 @@ namespace Alvorio.QB.QingBiaoCommon
         /// <returns></returns>
         public static string GetIPAreaName()
         {
-            string text = string.Empty;
+            string pageText = string.Empty;
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(IPServiceUrl);
             Stream responseStream = httpWebRequest.GetResponse().GetResponseStream();
             // Encoding.Default is the system ANSI code page, not the page's declared charset.
             StreamReader streamReader = new StreamReader(responseStream, Encoding.Default);
-            text = streamReader.ReadToEnd();
+            pageText = streamReader.ReadToEnd();
             Regex regex = new Regex("<code>(.*)</code>", RegexOptions.IgnoreCase);
-            MatchCollection matchCollection = regex.Matches(text);
-            if (matchCollection.Count != 0)
+            MatchCollection codeMatches = regex.Matches(pageText);
+            if (codeMatches.Count != 0)
             {
                 // The captured text is in Groups[1].
-                return matchCollection[0].Groups[1].Value;
+                return codeMatches[0].Groups[1].Value;
             }
             return "";
         }
@@ -189,7 +189,7 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             try
             {
-                bool flag = false;
+                bool exists = false;
                 RegistryKey local = Registry.LocalMachine;
                 // Opening HKLM\...\Run for writing needs administrator rights; without them this
                 // throws and the catch reports the key as absent.
@@ -210,7 +210,7 @@ namespace Alvorio.QB.QingBiaoCommon
                     }
                     i++;
                 }
-                return flag;
+                return exists;
             }
             catch
             {

@@ -98,10 +98,10 @@ namespace Alvorio.QB.QingBiaoHelper
 
                 string sql = "select T_Code,T_Name from sys_DataDictionary where T_PCode='TBJGJC_LX' ";
                 DbCommand dbCommand = db.GetSqlStringCommand(sql);
-                DataView dataView = db.ExecuteDataView(dbCommand);
-                for (int i = 0; i < dataView.Table.Rows.Count; i++)
+                DataView errorTypeView = db.ExecuteDataView(dbCommand);
+                for (int i = 0; i < errorTypeView.Table.Rows.Count; i++)
                 {
-                    object[] tempS = dataView.Table.Rows[i].ItemArray;
+                    object[] tempS = errorTypeView.Table.Rows[i].ItemArray;
                     // Dictionary.Add throws on a repeated T_Code; the catch below then logs it and
                     // the whole load returns false.
                     dicErrorTypeCode.Add(tempS[0].ToString(), tempS[1].ToString());
@@ -516,7 +516,7 @@ namespace Alvorio.QB.QingBiaoHelper
             object objRe;
             // "0" is returned when the query throws; an empty string is returned when it succeeds
             // with a null or empty value.
-            string str = "0";
+            string result = "0";
             try
             {
                 // The query text is a format string, and its braces must match the two arguments
@@ -524,13 +524,13 @@ namespace Alvorio.QB.QingBiaoHelper
                 string sql = string.Format(((QingBiao_Sql_KZJ)kzjInfo).Sql, DanWeiGuid, fyxlb);
                 dbc = ((Database)db).GetSqlStringCommand(sql);
                 objRe = ((Database)db).ExecuteScalar(dbc);
-                str = string.IsNullOrEmpty(Convert.ToString(objRe)) ? "" : Convert.ToString(objRe);
+                result = string.IsNullOrEmpty(Convert.ToString(objRe)) ? "" : Convert.ToString(objRe);
             }
             catch (Exception ex)
             {
                 Log.Write2LogFiles("措施费汇总error:" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
-            return str;
+            return result;
         }
         #endregion
         #region 所有总合单价

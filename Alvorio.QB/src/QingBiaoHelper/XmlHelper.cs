@@ -73,16 +73,16 @@ namespace Alvorio.QB.QingBiaoHelper
                 // Only the value 1 means encrypted; any other number loads the file as plain XML.
                 if (_IsAES == 1)
                 {
-                    string innerText;
+                    string decryptedXml;
                     using (StreamReader streamReader = new StreamReader(spath))
                     {
-                        string str = streamReader.ReadToEnd();
+                        string encryptedText = streamReader.ReadToEnd();
                         // The whole file is read as text and decrypted before parsing, so the
                         // decrypted result must be complete XML.
-                        innerText = (new AES()).AESDecrypt(str);
+                        decryptedXml = (new AES()).AESDecrypt(encryptedText);
                         streamReader.Close();
                     }
-                    this.doc.LoadXml(innerText);
+                    this.doc.LoadXml(decryptedXml);
                 }
                 else
                 {

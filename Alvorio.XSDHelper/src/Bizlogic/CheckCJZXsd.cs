@@ -76,9 +76,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                     List<string> errStrings = XsdCheck(fileTargetPath + @"qd\QD.xml", xsdStream);
                     if (errStrings.Count > 0)
                     {
-                        foreach (string str in errStrings)
+                        foreach (string errText in errStrings)
                         {
-                            errorMsg += str + "；";
+                            errorMsg += errText + "；";
                         }
                     }
 
@@ -100,9 +100,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                             bdcqszskErrStrings = XsdCheck(CombineInside(fileTargetPath, @"bdcqszsk\" + fileStr), bdcqszskXsdStream);
                             if (bdcqszskErrStrings.Count > 0)
                             {
-                                foreach (string str in bdcqszskErrStrings)
+                                foreach (string errText in bdcqszskErrStrings)
                                 {
-                                    errorMsg += str + "；";
+                                    errorMsg += errText + "；";
                                 }
                             }
                         }
@@ -134,9 +134,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                             zslErrStrings = XsdCheck(CombineInside(fileTargetPath, @"zsl\" + zslFileStr), zslXsdStream);
                             if (zslErrStrings.Count > 0)
                             {
-                                foreach (string str in zslErrStrings)
+                                foreach (string errText in zslErrStrings)
                                 {
-                                    errorMsg += str + "；";
+                                    errorMsg += errText + "；";
                                 }
                             }
                         }
@@ -160,9 +160,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                     List<string> errStrings = XsdCheck(fileTargetPath + @"qd\QD.xml", xsdStream);
                     if (errStrings.Count > 0)
                     {
-                        foreach (string str in errStrings)
+                        foreach (string errText in errStrings)
                         {
-                            errorMsg += str + "；";
+                            errorMsg += errText + "；";
                         }
                     }
 
@@ -184,9 +184,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                             djbskErrStrings = XsdCheck(CombineInside(fileTargetPath, @"djbsk\" + djbskFileStr), djbskXsdStream);
                             if (djbskErrStrings.Count > 0)
                             {
-                                foreach (string str in djbskErrStrings)
+                                foreach (string errText in djbskErrStrings)
                                 {
-                                    errorMsg += str + "；";
+                                    errorMsg += errText + "；";
                                 }
                             }
                         }
@@ -218,9 +218,9 @@ namespace Alvorio.XSDHelper.Bizlogic
                             qllxErrStrings = XsdCheck(CombineInside(fileTargetPath, @"qllx\" + localXlsTypeStr), qllxXsdStream);
                             if (qllxErrStrings.Count > 0)
                             {
-                                foreach (string str in qllxErrStrings)
+                                foreach (string errText in qllxErrStrings)
                                 {
-                                    errorMsg += str + "；";
+                                    errorMsg += errText + "；";
                                 }
                             }
                         }
@@ -328,23 +328,23 @@ namespace Alvorio.XSDHelper.Bizlogic
             string message;
             XmlNode errNode = null;
             bool isAttrErr = false, isSourceNodeNotNull;
-            object obj;
+            object sourceObject;
 
             if (e.Exception is XmlSchemaValidationException)
             {
-                obj = ((XmlSchemaValidationException)e.Exception).SourceObject;
+                sourceObject = ((XmlSchemaValidationException)e.Exception).SourceObject;
                 errNode = null;
-                isAttrErr = obj is XmlAttribute;
+                isAttrErr = sourceObject is XmlAttribute;
                 if (isAttrErr)
                 {
-                    errNode = ((XmlAttribute)obj).OwnerElement;
+                    errNode = ((XmlAttribute)sourceObject).OwnerElement;
                 }
                 else
                 {
-                    isSourceNodeNotNull = obj is XmlNode;
+                    isSourceNodeNotNull = sourceObject is XmlNode;
                     if (isSourceNodeNotNull)
                     {
-                        errNode = obj as XmlNode;
+                        errNode = sourceObject as XmlNode;
                     }
                 }
                 while (errNode != null && !(errNode is XmlDocument))

@@ -11,16 +11,16 @@ namespace Alvorio.XSDHelper.Bizlogic
             String result = null;
             try
             {
-                var type = GetInstance(areaCode);
+                var areaType = GetInstance(areaCode);
                 // Only a public instance method taking exactly one String parameter matches; if
                 // none exists, method is null and the Invoke call throws, which the catch turns
                 // into a null result.
-                MethodInfo method = type.GetMethod(methodName, new Type[] { typeof(String) });
+                MethodInfo method = areaType.GetMethod(methodName, new Type[] { typeof(String) });
                 // Needs a public parameterless constructor; a new instance is created on every
                 // call.
-                Object obj = Activator.CreateInstance(type);
+                Object instance = Activator.CreateInstance(areaType);
                 Object[] parameters = new object[] { jsonObject };
-                result = (String)method.Invoke(obj, parameters);
+                result = (String)method.Invoke(instance, parameters);
             }catch(Exception ex)
             {
                 Log.Write2LogFiles(String.Concat("执行",methodName,Environment.NewLine,ex.Message,Environment.NewLine,ex.StackTrace));

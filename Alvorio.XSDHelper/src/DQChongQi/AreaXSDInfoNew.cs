@@ -72,14 +72,14 @@ namespace Alvorio.XSDHelper.DQChongQi
             DataRow row = JsonObject.JsonToDataRow();
             string infopath = Convert.ToString(row["QDFilePath"]);
             string result = "";
-            string text = GetQDVersion(JsonObject);
-            if (text != null)
+            string qdVersion = GetQDVersion(JsonObject);
+            if (qdVersion != null)
             {
-                if (text == "v3.0")
+                if (qdVersion == "v3.0")
                 {
                     result = "151";
                 }
-                else if (text == "v4.0")
+                else if (qdVersion == "v4.0")
                 {
                     result = "159";
                 }

@@ -79,28 +79,28 @@ namespace Alvorio.XSDHelper.DQHuNan
 
             DataRow row = JsonObject.JsonToDataRow();
             string attachguid = Convert.ToString(row["QDFilePath"]);
-            string text2 = "";
-            string work = GetQDVersion(JsonObject);
-            if (work != null)
+            string xsdCode = "";
+            string qdVersion = GetQDVersion(JsonObject);
+            if (qdVersion != null)
             {
-                if (work == "4.0")
+                if (qdVersion == "4.0")
                 {
-                    text2 = "127";
+                    xsdCode = "127";
                 }
-                else if (work == "5.0")
+                else if (qdVersion == "5.0")
                 {
-                    text2 = "212";
+                    xsdCode = "212";
                 }
-                else if (work == "6.0")
+                else if (qdVersion == "6.0")
                 {
-                    text2 = "0";
+                    xsdCode = "0";
                 }
-                else if (work == "7.0")
+                else if (qdVersion == "7.0")
                 {
-                    text2 = "210";
+                    xsdCode = "210";
                 }
             }
-            return text2;
+            return xsdCode;
         }
     }
 }

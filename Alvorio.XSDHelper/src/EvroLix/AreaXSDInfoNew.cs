@@ -39,24 +39,24 @@ namespace Alvorio.XSDHelper.EvroLix
             if (File.Exists(ZGXSDSYZXLJ))
             {
                 // Opened before the try block, so only failures while reading reach the log below.
-                XmlReader fileStream = XmlReader.Create(ZGXSDSYZXLJ);
+                XmlReader qdReader = XmlReader.Create(ZGXSDSYZXLJ);
                 try
                 {
                     // Stops at the first dataItem element that carries a usable attribute; later
                     // items are never read.
-                    while (fileStream.Read())
+                    while (qdReader.Read())
                     {
-                        if (fileStream.NodeType == XmlNodeType.Element && fileStream.Name.Equals("dataItem"))
+                        if (qdReader.NodeType == XmlNodeType.Element && qdReader.Name.Equals("dataItem"))
                         {
                             // The name attribute wins over vlaue when both are non-empty; vlaue is
                             // the spelling the manifest is read with.
-                            if (!string.IsNullOrEmpty(fileStream.GetAttribute("name")))
+                            if (!string.IsNullOrEmpty(qdReader.GetAttribute("name")))
                             {
-                                return fileStream.GetAttribute("name");
+                                return qdReader.GetAttribute("name");
                             }
-                            if (!string.IsNullOrEmpty(fileStream.GetAttribute("vlaue")))
+                            if (!string.IsNullOrEmpty(qdReader.GetAttribute("vlaue")))
                             {
-                                return fileStream.GetAttribute("vlaue");
+                                return qdReader.GetAttribute("vlaue");
                             }
                         }
                     }
@@ -71,7 +71,7 @@ namespace Alvorio.XSDHelper.EvroLix
                 {
                     // Runs before either the early return above or the one below, so the file is
                     // released on every path.
-                    fileStream.Close();
+                    qdReader.Close();
                 }
                 // Empty string means the file exists but gave no version; null below means the
                 // file is missing.

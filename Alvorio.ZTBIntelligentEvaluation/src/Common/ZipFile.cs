@@ -103,11 +103,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                 string ferifyFile = storeFile[position].ToString();
                 try
                 {
-                    using (FileStream fileStream = (FileStream)File.OpenRead(ferifyFile))
+                    using (FileStream sourceStream = (FileStream)File.OpenRead(ferifyFile))
                     {
                         // Each file is read whole into memory before it is written as one entry.
-                        byte[] buffer = new byte[fileStream.Length];
-                        fileStream.Read(buffer, 0, buffer.Length);
+                        byte[] buffer = new byte[sourceStream.Length];
+                        sourceStream.Read(buffer, 0, buffer.Length);
                         // The entry name is the file path with currentDirectory removed. With
                         // currentDirectory "C:\w" and file "C:\w\gh\1.txt", the entry becomes
                         // "gh\1.txt" once the leading backslash is trimmed. Replace removes every
@@ -119,7 +119,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                         var entry = new ZipEntry(zipEntryName);
                         // The entry gets the time of packing, not the file's own modified time.
                         entry.DateTime = DateTime.Now;
-                        fileStream.Close();
+                        sourceStream.Close();
                         gzipOutputStream.PutNextEntry(entry);
                         gzipOutputStream.Write(buffer, 0, buffer.Length);
                     }

@@ -354,18 +354,18 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
         }
         internal int ExecuteToInt_Access(string strSql)
         {
-            object obj;
+            object scalarValue;
             int intResult;
             try
             {
                 OleDbCommand SqlCommand = new OleDbCommand(strSql
                     , (OleDbConnection)connection);
 
-                obj = SqlCommand.ExecuteScalar();
+                scalarValue = SqlCommand.ExecuteScalar();
 
                 // A NULL value in the database fails the conversion with an exception that is not
                 // an OleDbException, so it escapes unwrapped.
-                intResult = Convert.ToInt32(obj);
+                intResult = Convert.ToInt32(scalarValue);
 
             }
             catch (OleDbException ex)
@@ -377,16 +377,16 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
         }
         internal string ExecuteToString_Access(string strSql)
         {
-            object obj;
+            object scalarValue;
             string strResult;
             try
             {
                 OleDbCommand SqlCommand = new OleDbCommand(strSql
                     , (OleDbConnection)connection);
 
-                obj = SqlCommand.ExecuteScalar();
+                scalarValue = SqlCommand.ExecuteScalar();
 
-                strResult = Convert.ToString(obj);
+                strResult = Convert.ToString(scalarValue);
             }
             catch (OleDbException ex)
             {

@@ -68,15 +68,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
         {
             return Execute(sql, parameters, cmd =>
             {
-                var list = new List<T>();
+                var entityList = new List<T>();
                 using (IDataReader reader = cmd.ExecuteReader())
                 {
                     while (reader.Read())
                     {
-                        list.Add(handle(create, reader));
+                        entityList.Add(handle(create, reader));
                     }
                 }
-                return list;
+                return entityList;
             });
         }
 

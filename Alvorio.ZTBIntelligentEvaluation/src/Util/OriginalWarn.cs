@@ -34,7 +34,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         public List<OriginalWarnEntity> GetOriginalWarnInfo(string PdfPath, string KeyWords)
         {
             //每条需要的内容都放到List中
-            List<OriginalWarnEntity> list = new List<OriginalWarnEntity>();
+            List<OriginalWarnEntity> warnList = new List<OriginalWarnEntity>();
             // The reader is closed only at the end, so an exception during extraction leaves the
             // file open.
             PdfReader reader = new PdfReader(PdfPath);
@@ -73,19 +73,19 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                     // add nothing if the keyword was cut apart by a delimiter.
                     foreach (string Oneartical in AllWarn)
                     {
-                        //如果单条内容符合正则，则保存到list中
+                        //如果单条内容符合正则，则保存到warnList中
                         if (reg.IsMatch(Oneartical))
                         {
                             OriginalWarnEntity entity = new OriginalWarnEntity();
                             entity.PageNo = "第" + i.ToString() + "页";
                             entity.Details = Oneartical;
-                            list.Add(entity);
+                            warnList.Add(entity);
                         }
                     }
                 }
             }
             reader.Close();
-            return list;
+            return warnList;
         }
 
 
@@ -96,7 +96,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         public List<OriginalWarnEntity> GetOriginalWarnInfo()
         {
             //每条需要的内容都放到List中
-            List<OriginalWarnEntity> list = new List<OriginalWarnEntity>();
+            List<OriginalWarnEntity> warnList = new List<OriginalWarnEntity>();
 
             /*获取表段信息有危险废品*/
             string sql = @"SELECT
@@ -134,15 +134,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 string FilePath = ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + fileinfo[0].FilePath.Substring(1);
                 // The alternation matches any single keyword, so "处理" on its own is enough to flag
                 // a sentence.
-                list = GetOriginalWarnInfo(FilePath, "医疗|器械|废物|处理");
+                warnList = GetOriginalWarnInfo(FilePath, "医疗|器械|废物|处理");
             }
             // Sequence numbers start at 1 and run across all pages in page order. When no file is
             // found the list stays empty.
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < warnList.Count; i++)
             {
-                list[i].Xu = i + 1;
+                warnList[i].Xu = i + 1;
             }
-            return list;
+            return warnList;
         }
 
         /// <summary>

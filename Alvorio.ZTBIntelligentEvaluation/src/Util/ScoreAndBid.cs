@@ -19,7 +19,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
 
         public List<PFDEntity> GetScoreAndBidInfo()
         {
-            List<PFDEntity> list = new List<PFDEntity>();
+            List<PFDEntity> pfdList = new List<PFDEntity>();
             foreach (PingBiao_PFD pfd in PingBiao_PFD.QueryList(ztbHelper.DBOptBase, "", new DBCmdParameter
             {
                 FieldName = "BiaoDuanGuid",
@@ -27,7 +27,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 Value = ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid
             }))
             {
-                list.Add(new PFDEntity
+                pfdList.Add(new PFDEntity
                 {
                     PFDType = pfd.PFDType.ToString(),
                     PFDName = pfd.PFDName,
@@ -36,7 +36,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                     PFDMapPath = string.IsNullOrEmpty(pfd.PFDMapUrl) ? "" : ZTBIntelligentEvaluationGlobalCache.Instance.RootDirPath + "\\" + pfd.PFDMapUrl
                 });
             }
-            return list;
+            return pfdList;
         }
     }
 }

@@ -16,8 +16,8 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 		public void SoftUpdate(bool ShowDialog, Form mainfrm)
 		{
 			Process process = null;
-			string text;
-			string text2;
+			string updaterPath;
+			string mainExePath;
 			// With no network the method returns silently, even when ShowDialog is true.
 			if (!SysManage.NetWorkStatus())
 			{
@@ -25,9 +25,9 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 			}
 			// The suite's updater (002) and the program it starts again after the update (006). Joined with the
 			// platform's separator: the started program's folder is read from its path (MONO_IOMAP maps no such path).
-			text = Path.Combine(Application.StartupPath, "DraleVik.Update.exe");
-			text2 = Path.Combine(Application.StartupPath, "DraleVik.exe");
-			if (!File.Exists(text))
+			updaterPath = Path.Combine(Application.StartupPath, "DraleVik.Update.exe");
+			mainExePath = Path.Combine(Application.StartupPath, "DraleVik.exe");
+			if (!File.Exists(updaterPath))
 			{
 				if (ShowDialog)
 				{
@@ -35,7 +35,7 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 				}
 				return;
 			}
-			if (!File.Exists(text2))
+			if (!File.Exists(mainExePath))
 			{
 				if (ShowDialog)
 				{
@@ -47,18 +47,18 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
 			{
 				// ShowDialog selects upgrade mode, otherwise download mode; both pass the main
 				// form's handle and the configured version.
-				process = Process.Start(text, "MainHandle=" + mainfrm.Handle.ToString() + " CurrentVersion=" + this.GetVersion() + " UpExePath=" + text2);
+				process = Process.Start(updaterPath, "MainHandle=" + mainfrm.Handle.ToString() + " CurrentVersion=" + this.GetVersion() + " UpExePath=" + mainExePath);
 			}
 			else
 			{
-				process = Process.Start(text, string.Concat(new string[]
+				process = Process.Start(updaterPath, string.Concat(new string[]
 				{
 					"MainHandle=",
 					mainfrm.Handle.ToString(),
 					" CurrentVersion=",
 					this.GetVersion(),
 					" UpExePath=",
-					text2
+					mainExePath
 				}));
 			}
 			if (process == null)

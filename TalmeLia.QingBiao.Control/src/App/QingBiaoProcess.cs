@@ -90,12 +90,12 @@ namespace TalmeLia.QingBiao.Control.App
 
             // "qingbiao" and the passed controls are handed to the worker as given; result is read
             // only after it ends.
-            MyThread thread1 = new MyThread(_tbFilePath, _zbFilePath, _areaCode, _showForm, this, _baseForm,
+            MyThread qbWorker = new MyThread(_tbFilePath, _zbFilePath, _areaCode, _showForm, this, _baseForm,
                 QBCheckProgressBar, QBCheckSkinLabel, QBCheckPercentLabel, _kzjFilePath, "qingbiao");
             // Calculate runs on its own thread while the form pumps messages below; the worker
             // receives the progress bar and labels so it can report progress as the check
             // proceeds.
-            thread = new Thread(thread1.Calculate);
+            thread = new Thread(qbWorker.Calculate);
             // The worker is set to STA before Start, because apartment state cannot be changed
             // once the thread is running.
             thread.SetApartmentState(ApartmentState.STA);
@@ -112,7 +112,7 @@ namespace TalmeLia.QingBiao.Control.App
             // that is no longer running.
             thread.Interrupt();
             thread.Abort();
-            result = thread1.result;
+            result = qbWorker.result;
 
             if (!result)
             {

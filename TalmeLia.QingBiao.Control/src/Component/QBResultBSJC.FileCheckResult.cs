@@ -104,18 +104,18 @@ namespace TalmeLia.QingBiao.Control.Component
             {
                 return;
             }
-            int num = 0;
+            int keyLength = 0;
             if (clickName.IndexOf("（") > -1)
             {
-                num = clickName.IndexOf("（");
+                keyLength = clickName.IndexOf("（");
             }
             else
             {
-                num = clickName.Length;
+                keyLength = clickName.Length;
             }
             // Only the part before the count is kept as the key, so "A（2项）" looks up "A"; a name
             // without a count is used whole.
-            clickName = clickName.Substring(0, num);
+            clickName = clickName.Substring(0, keyLength);
             // TableDic must hold every key produced above, or the dictionary lookup throws
             // KeyNotFoundException.
             ShowWJJYResult(TableDic[clickName], clickName);
@@ -236,13 +236,13 @@ namespace TalmeLia.QingBiao.Control.Component
             lbCheckList.InnerScrollBar.ScrollBarNormalColor = Color.FromArgb(50, 0, 0, 0);
             lbCheckList.InnerScrollBar.ScrollBarHoverColor = Color.FromArgb(100, 0, 0, 0);
             lbCheckList.InnerScrollBar.ScrollBarPressColor = Color.FromArgb(120, 0, 0, 0);
-            Dictionary<string, string> dictionary = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckList();
+            Dictionary<string, string> checkList = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckList();
             Dictionary<string, string> checkListRequirement = Alvorio.QB.QingBiaoHelper.AnBiaoHelper.GetCheckListRequirement();
             // Checkpoints alternate between default and non-default starting with the first, which
             // gives alternating row styles.
             bool isDefault = true;
             
-            foreach (KeyValuePair<string, string> kvp in dictionary)
+            foreach (KeyValuePair<string, string> kvp in checkList)
             {
                 // Every checkpoint gets the same requirement dictionary, so it can look up the
                 // requirement for its own checklist text.

@@ -878,7 +878,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         {
             int ans;
             int t;
-            int num;
+            int baseValue;
             // If either operand is null, r is left unchanged.
             if (r == null || h == null)
             {
@@ -941,13 +941,13 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                     }
                     break;
                 case '^':
-                    num = 0;
+                    baseValue = 0;
                     t = 0;
                     ans = 0;
                     if (r.GetType() == typeof(int))
                     {
-                        num = Convert.ToInt32(r);
-                        ans = num;
+                        baseValue = Convert.ToInt32(r);
+                        ans = baseValue;
                         t = Convert.ToInt32(h);
                     }
                     else
@@ -965,7 +965,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                     {
                         for (t = t - 1; t > 0; t--)
                         {
-                            ans = ans * num;
+                            ans = ans * baseValue;
                         }
                         r = ans;
                     }

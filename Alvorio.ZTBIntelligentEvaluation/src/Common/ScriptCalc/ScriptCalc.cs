@@ -200,26 +200,26 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         /// </summary>
         private static string GetNum(object Expression, ref int pos)
         {
-            string text = (string)Expression;
-            string num = "";
+            string exprText = (string)Expression;
+            string numText = "";
             bool first = true;
-            while (pos < text.Length && (char.IsNumber(text[pos]) || (first && text[pos] == '-')))
+            while (pos < exprText.Length && (char.IsNumber(exprText[pos]) || (first && exprText[pos] == '-')))
             {
-                num = num + text[pos].ToString();
+                numText = numText + exprText[pos].ToString();
                 pos++;
                 first = false;
             }
-            if (pos < text.Length && text[pos] == '.')
+            if (pos < exprText.Length && exprText[pos] == '.')
             {
-                num = num + ".";
+                numText = numText + ".";
                 pos++;
-                while (pos < text.Length && char.IsNumber(text[pos]))
+                while (pos < exprText.Length && char.IsNumber(exprText[pos]))
                 {
-                    num = num + text[pos].ToString();
+                    numText = numText + exprText[pos].ToString();
                     pos++;
                 }
             }
-            return num;
+            return numText;
         }
 
         private static bool IsOperate(char op)
@@ -244,25 +244,25 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         private static decimal calculate(decimal operand1, decimal operand2, object operator2)
         {
             decimal Keys;
-            string str = (string)operator2;
-            if (str == null)
+            string opText = (string)operator2;
+            if (opText == null)
             {
                 Keys = operand1;
             }
-            else if (str == "*")
+            else if (opText == "*")
             {
                 Keys = operand1 * operand2;
             }
-            else if (str == "/")
+            else if (opText == "/")
             {
                 // Division by zero throws DivideByZeroException from decimal arithmetic.
                 Keys = operand1 / operand2;
             }
-            else if (str == "+")
+            else if (opText == "+")
             {
                 Keys = operand1 + operand2;
             }
-            else if (str == "-")
+            else if (opText == "-")
             {
                 Keys = operand1 - operand2;
             }

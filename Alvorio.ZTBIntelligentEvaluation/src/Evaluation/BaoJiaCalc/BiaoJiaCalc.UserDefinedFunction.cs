@@ -41,7 +41,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // sit at depth 1.
             int iDepth = 0;
 
-            ArrayList arrayList = new ArrayList();
+            ArrayList argList = new ArrayList();
 
             int iStart = 0;
 
@@ -60,7 +60,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
                 if (sWord == Constant.maohao && iDepth == 0)
                 {
-                    arrayList.Add(sArg.Substring(iStart, i - iStart));
+                    argList.Add(sArg.Substring(iStart, i - iStart));
 
                     iStart = i + 1;
                 }
@@ -70,7 +70,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // top-level separator is always added as the final argument.
             if (!string.IsNullOrEmpty(sArg))
             {
-                arrayList.Add(sArg.Substring(iStart));
+                argList.Add(sArg.Substring(iStart));
             }
 
             //参数为常量时去掉引号，否则先计算参数表达式
@@ -78,39 +78,39 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             // An argument is a literal only if the whole text matches: a single-quoted string or a
             // signed decimal number such as -2.5. A partial match, as in "3+1", goes to the
             // calculator instead.
-            Regex regex = new Regex(@"'[^']*'|-?\d+(\.\d+)?");
-            for (int i = 0; i < arrayList.Count; i++)
+            Regex literalRegex = new Regex(@"'[^']*'|-?\d+(\.\d+)?");
+            for (int i = 0; i < argList.Count; i++)
             {
-                Match match = regex.Match(arrayList[i].ToString());
-                if (match.Success && match.Value == arrayList[i].ToString())
+                Match literalMatch = literalRegex.Match(argList[i].ToString());
+                if (literalMatch.Success && literalMatch.Value == argList[i].ToString())
                 {
                     // Quotes are stripped, so '10' and 10 both reach the functions as the text
                     // "10".
-                    arrayList[i] = arrayList[i].ToString().TrimStart(new char[] { '\'' }).TrimEnd(new char[] { '\'' });
+                    argList[i] = argList[i].ToString().TrimStart(new char[] { '\'' }).TrimEnd(new char[] { '\'' });
                 }
                 else
                 {
-                    string sOldArg = arrayList[i].ToString();
+                    string sOldArg = argList[i].ToString();
                     // Non-literal arguments are evaluated in place and replaced by the result. The
                     // same text is replaced in sNewExpr, so the log shows the expression with the
                     // values filled in.
-                    m_Calculator.Calculate(arrayList[i].ToString());
-                    arrayList[i] = m_Calculator.Result;
-                    sNewExpr = sNewExpr.Replace(sOldArg, arrayList[i].ToString());
+                    m_Calculator.Calculate(argList[i].ToString());
+                    argList[i] = m_Calculator.Result;
+                    sNewExpr = sNewExpr.Replace(sOldArg, argList[i].ToString());
                 }
             }
 
             // The substitution step is logged only when at least one argument was evaluated.
             if (sNewExpr != sExpr)
             {
-                AddSepFun(sExpr, sNewExpr, (object)"代入参数", "");
+                AddSepFun(sExpr, sNewExpr, "代入参数", "");
             }
 
             if (sFuncName == "PIANCHAKOUFEN")
             {
                 // With the wrong number of arguments, false is returned and dValue is left
                 // unchanged. The other branches follow the same rule.
-                if (arrayList.Count != 2)
+                if (argList.Count != 2)
                 {
                     return false;
                 }
@@ -122,27 +122,27 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // Example: deviation -3 with arguments[1] = 0.5 gives -1.5.
                 if (dChaElv < 0)
                 {
-                    dKouFen = dChaElv * Convert.ToDecimal(arrayList[1]);
+                    dKouFen = dChaElv * Convert.ToDecimal(argList[1]);
                 }
                 else if (dChaElv > 0)
                 {
-                    dKouFen = dChaElv * Convert.ToDecimal(arrayList[0]) * -1;
+                    dKouFen = dChaElv * Convert.ToDecimal(argList[0]) * -1;
                 }
                 dValue = dKouFen;
 
                 if (dChaElv < 0)
                 {
-                    AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + arrayList[1], dValue, "低于基准值每1%扣" + arrayList[1] + "分");
+                    AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + argList[1], dValue, "低于基准值每1%扣" + argList[1] + "分");
                 }
                 else
                 {
-                    AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + arrayList[0], dValue, "高于基准值每1%扣" + arrayList[0] + "分");
+                    AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + argList[0], dValue, "高于基准值每1%扣" + argList[0] + "分");
                 }
                 return true;
             }
             else if (sFuncName == "RENSHUXUANZHI")
             {
-                if (arrayList.Count != 3)
+                if (argList.Count != 3)
                 {
                     return false;
                 }
@@ -150,21 +150,21 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 DataView dvDanWei = m_dvDanWeiList;
                 // A strict "greater than": the count must exceed arguments[0] to take
                 // arguments[1].
-                if (dvDanWei.Count > Convert.ToInt32(arrayList[0].ToString()))
+                if (dvDanWei.Count > Convert.ToInt32(argList[0].ToString()))
                 {
-                    dValue = Convert.ToDecimal(arrayList[1].ToString());
+                    dValue = Convert.ToDecimal(argList[1].ToString());
                 }
                 else
                 {
-                    dValue = Convert.ToDecimal(arrayList[2].ToString());
+                    dValue = Convert.ToDecimal(argList[2].ToString());
                 }
 
-                AddSepFun(sFuncName, arrayList, "有效单位数：" + dvDanWei.Count + "，取值：" + dValue + "", dValue, "单位数大于" + arrayList[0] + "时取" + arrayList[1] + "，否则取" + arrayList[2] + "");
+                AddSepFun(sFuncName, argList, "有效单位数：" + dvDanWei.Count + "，取值：" + dValue + "", dValue, "单位数大于" + argList[0] + "时取" + argList[1] + "，否则取" + argList[2] + "");
                 return true;
             }
             else if (sFuncName == "FENDUANKOUFEN")
             {
-                if (arrayList.Count % 2 != 0)
+                if (argList.Count % 2 != 0)
                 {
                     return false;
                 }
@@ -185,38 +185,38 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // deviation passes through adds its full width times its rate; the segment holding
                 // the deviation adds a partial width and stops. Example with args 0,1,-2,2,-5,3
                 // and deviation -3: (-2-0)×1 = -2, then (-3-(-2))×2 = -2, giving -4.
-                for (int iSeg = 1; iSeg < arrayList.Count / 2; iSeg++)
+                for (int iSeg = 1; iSeg < argList.Count / 2; iSeg++)
                 {
-                    if (dChaElv < Convert.ToDecimal(arrayList[iSeg * 2]))
+                    if (dChaElv < Convert.ToDecimal(argList[iSeg * 2]))
                     {
-                        dScore = dScore + (Convert.ToDecimal(arrayList[iSeg * 2]) - Convert.ToDecimal(arrayList[iSeg * 2 - 2])) * Convert.ToDecimal(arrayList[iSeg * 2 - 1]);
-                        sUpper = arrayList[iSeg * 2].ToString();
+                        dScore = dScore + (Convert.ToDecimal(argList[iSeg * 2]) - Convert.ToDecimal(argList[iSeg * 2 - 2])) * Convert.ToDecimal(argList[iSeg * 2 - 1]);
+                        sUpper = argList[iSeg * 2].ToString();
                     }
                     else
                     {
-                        dScore = dScore + (dChaElv - Convert.ToDecimal(arrayList[iSeg * 2 - 2])) * Convert.ToDecimal(arrayList[iSeg * 2 - 1]);
-                        sLower = arrayList[iSeg * 2].ToString();
+                        dScore = dScore + (dChaElv - Convert.ToDecimal(argList[iSeg * 2 - 2])) * Convert.ToDecimal(argList[iSeg * 2 - 1]);
+                        sLower = argList[iSeg * 2].ToString();
                         break;
                     }
                 }
 
                 // A deviation beyond the last bound adds the excess times the last rate. This is
                 // added on top of what the loop produced.
-                if (dChaElv < Convert.ToDecimal(arrayList[arrayList.Count - 2]))
+                if (dChaElv < Convert.ToDecimal(argList[argList.Count - 2]))
                 {
-                    dScore = dScore + (dChaElv - Convert.ToDecimal(arrayList[arrayList.Count - 2])) * Convert.ToDecimal(arrayList[arrayList.Count - 1]);
-                    sUpper = arrayList[arrayList.Count - 2].ToString();
+                    dScore = dScore + (dChaElv - Convert.ToDecimal(argList[argList.Count - 2])) * Convert.ToDecimal(argList[argList.Count - 1]);
+                    sUpper = argList[argList.Count - 2].ToString();
                     sLower = "";
                 }
 
                 dValue = dScore;
 
-                AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "=" + dChaElv, dValue, "分段：" + sUpper + "~" + sLower + "，扣分：" + dValue + "");
+                AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "=" + dChaElv, dValue, "分段：" + sUpper + "~" + sLower + "，扣分：" + dValue + "");
                 return true;
             }
             else if (sFuncName == "FENDUANJIFEN")
             {
-                if (arrayList.Count % 2 != 1)
+                if (argList.Count % 2 != 1)
                 {
                     return false;
                 }
@@ -226,45 +226,45 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // The arguments are symmetric around the middle index iMid. A positive deviation
                 // walks outward toward index 0, and a negative one walks toward the end, with the
                 // same bound/rate pairing on each side.
-                int iMid = (arrayList.Count - 1) / 2;
+                int iMid = (argList.Count - 1) / 2;
                 if (dChaElv > 0)
                 {
-                    if (dChaElv > Convert.ToDecimal(arrayList[1]))
+                    if (dChaElv > Convert.ToDecimal(argList[1]))
                     {
                         // A deviation above arguments[1] adds (arguments[1] - deviation) ×
                         // arguments[0], which is negative for a rate above zero.
-                        dScore = dScore + (Convert.ToDecimal(arrayList[1]) - dChaElv) * Convert.ToDecimal(arrayList[0]);
+                        dScore = dScore + (Convert.ToDecimal(argList[1]) - dChaElv) * Convert.ToDecimal(argList[0]);
                     }
 
                     for (int iSeg = 1; 2 * iSeg < iMid; iSeg++)
                     {
-                        if (dChaElv > Convert.ToDecimal(arrayList[iMid - 2 * iSeg]))
+                        if (dChaElv > Convert.ToDecimal(argList[iMid - 2 * iSeg]))
                         {
-                            dScore = dScore + (Convert.ToDecimal(arrayList[iMid - 2 * iSeg + 2]) - Convert.ToDecimal(arrayList[iMid - 2 * iSeg])) * Convert.ToDecimal(arrayList[iMid - 2 * iSeg + 1]);
+                            dScore = dScore + (Convert.ToDecimal(argList[iMid - 2 * iSeg + 2]) - Convert.ToDecimal(argList[iMid - 2 * iSeg])) * Convert.ToDecimal(argList[iMid - 2 * iSeg + 1]);
                         }
                         else
                         {
-                            dScore = dScore + (Convert.ToDecimal(arrayList[iMid - 2 * iSeg + 2]) - dChaElv) * Convert.ToDecimal(arrayList[iMid - 2 * iSeg + 1]);
+                            dScore = dScore + (Convert.ToDecimal(argList[iMid - 2 * iSeg + 2]) - dChaElv) * Convert.ToDecimal(argList[iMid - 2 * iSeg + 1]);
                             break;
                         }
                     }
                 }
                 else if (dChaElv < 0)
                 {
-                    if (dChaElv < Convert.ToDecimal(arrayList[arrayList.Count - 2]))
+                    if (dChaElv < Convert.ToDecimal(argList[argList.Count - 2]))
                     {
-                        dScore = dScore + (dChaElv - Convert.ToDecimal(arrayList[arrayList.Count - 2])) * Convert.ToDecimal(arrayList[arrayList.Count - 1]);
+                        dScore = dScore + (dChaElv - Convert.ToDecimal(argList[argList.Count - 2])) * Convert.ToDecimal(argList[argList.Count - 1]);
                     }
 
                     for (int iSeg = 1; 2 * iSeg < iMid; iSeg++)
                     {
-                        if (dChaElv < Convert.ToDecimal(arrayList[iMid + 2 * iSeg]))
+                        if (dChaElv < Convert.ToDecimal(argList[iMid + 2 * iSeg]))
                         {
-                            dScore = dScore + (Convert.ToDecimal(arrayList[iMid + 2 * iSeg]) - Convert.ToDecimal(arrayList[iMid + 2 * iSeg - 2])) * Convert.ToDecimal(arrayList[iMid + 2 * iSeg - 1]);
+                            dScore = dScore + (Convert.ToDecimal(argList[iMid + 2 * iSeg]) - Convert.ToDecimal(argList[iMid + 2 * iSeg - 2])) * Convert.ToDecimal(argList[iMid + 2 * iSeg - 1]);
                         }
                         else
                         {
-                            dScore = dScore + (dChaElv - Convert.ToDecimal(arrayList[iMid + 2 * iSeg - 2])) * Convert.ToDecimal(arrayList[iMid + 2 * iSeg - 1]);
+                            dScore = dScore + (dChaElv - Convert.ToDecimal(argList[iMid + 2 * iSeg - 2])) * Convert.ToDecimal(argList[iMid + 2 * iSeg - 1]);
                             break;
                         }
                     }
@@ -275,7 +275,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             }
             else if (sFuncName == "PINGJUNJIA")
             {
-                if (arrayList.Count != 4)
+                if (argList.Count != 4)
                 {
                     return false;
                 }
@@ -286,30 +286,30 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // arguments are: the minimum number of bidders, two trim counts, and a percentage.
                 // With fewer bidders than arguments[0], the plain average over all rows is used.
                 // Example: an average of 100 with arguments[3] = 95 gives 95.
-                if (dvDanWei.Count >= Convert.ToInt32(arrayList[0]))
+                if (dvDanWei.Count >= Convert.ToInt32(argList[0]))
                 {
-                    dAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[2]), Convert.ToInt32(arrayList[1]));
+                    dAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(argList[2]), Convert.ToInt32(argList[1]));
                 }
                 else
                 {
                     dAvg = GetAverageValue(dvDanWei, sField, 0, 0);
                 }
 
-                dValue = dAvg * Convert.ToDecimal(arrayList[3]) / 100;
+                dValue = dAvg * Convert.ToDecimal(argList[3]) / 100;
 
-                if (dvDanWei.Count >= Convert.ToInt32(arrayList[0]))
+                if (dvDanWei.Count >= Convert.ToInt32(argList[0]))
                 {
-                    AddSepFun(sFuncName, arrayList, "", dValue, "去掉" + arrayList[1] + "个最高价和" + arrayList[2] + "个最低价后平均价×" + arrayList[3] + "%");
+                    AddSepFun(sFuncName, argList, "", dValue, "去掉" + argList[1] + "个最高价和" + argList[2] + "个最低价后平均价×" + argList[3] + "%");
                 }
                 else
                 {
-                    AddSepFun(sFuncName, arrayList, "", dValue, "平均价×" + arrayList[3] + "%");
+                    AddSepFun(sFuncName, argList, "", dValue, "平均价×" + argList[3] + "%");
                 }
                 return true;
             }
             else if (sFuncName == "QUJIANPINGJUN")
             {
-                if (arrayList.Count != 5)
+                if (argList.Count != 5)
                 {
                     return false;
                 }
@@ -318,8 +318,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 DataView dvDanWei = m_dvDanWeiList;
                 string sField = "TouBiaoPrice";
                 decimal dAvg = GetAverageValue(dvDanWei, sField, 0, 0);
-                decimal dLow = dAvg * Convert.ToDecimal(arrayList[0].ToString()) / 100;
-                decimal dHigh = dAvg * Convert.ToDecimal(arrayList[1].ToString()) / 100;
+                decimal dLow = dAvg * Convert.ToDecimal(argList[0].ToString()) / 100;
+                decimal dHigh = dAvg * Convert.ToDecimal(argList[1].ToString()) / 100;
                 // RowFilter is set on the shared m_dvDanWeiList view, so the rows narrowed to
                 // [dLow, dHigh] stay filtered after this method returns. The overall average on
                 // the line before is taken before the filter is applied.
@@ -327,9 +327,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
                 // A strict "more than" is used here, unlike PINGJUNJIA, which trims when the count
                 // is equal to the limit.
-                if (dvDanWei.Count > Convert.ToInt32(arrayList[2].ToString()))
+                if (dvDanWei.Count > Convert.ToInt32(argList[2].ToString()))
                 {
-                    dFilterAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[4].ToString()), Convert.ToInt32(arrayList[3].ToString()));
+                    dFilterAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(argList[4].ToString()), Convert.ToInt32(argList[3].ToString()));
                 }
                 else
                 {
@@ -339,22 +339,22 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 dValue = dFilterAvg;
 
                 AddSepFun("平均价", new ArrayList(), "全部有效投标价平均值", dAvg, "");
-                AddSepFun("平均价×" + arrayList[0] + "%", new ArrayList(), dAvg + "×" + arrayList[0] + "%", dLow, "下限：平均价×" + arrayList[0] + "%");
-                AddSepFun("平均价×" + arrayList[1] + "%", new ArrayList(), dAvg + "×" + arrayList[1] + "%", dHigh, "上限：平均价×" + arrayList[1] + "%");
+                AddSepFun("平均价×" + argList[0] + "%", new ArrayList(), dAvg + "×" + argList[0] + "%", dLow, "下限：平均价×" + argList[0] + "%");
+                AddSepFun("平均价×" + argList[1] + "%", new ArrayList(), dAvg + "×" + argList[1] + "%", dHigh, "上限：平均价×" + argList[1] + "%");
 
-                if (dvDanWei.Count > Convert.ToInt32(arrayList[2].ToString()))
+                if (dvDanWei.Count > Convert.ToInt32(argList[2].ToString()))
                 {
-                    AddSepFun(sFuncName, arrayList, "", dValue, "区间[" + dLow + "," + dHigh + "]内去掉" + arrayList[3] + "个最高价和" + arrayList[4] + "个最低价后的平均值");
+                    AddSepFun(sFuncName, argList, "", dValue, "区间[" + dLow + "," + dHigh + "]内去掉" + argList[3] + "个最高价和" + argList[4] + "个最低价后的平均值");
                 }
                 else
                 {
-                    AddSepFun(sFuncName, arrayList, "", dValue, "区间[" + dLow + "," + dHigh + "]内的平均值");
+                    AddSepFun(sFuncName, argList, "", dValue, "区间[" + dLow + "," + dHigh + "]内的平均值");
                 }
                 return true;
             }
             else if (sFuncName == "CHAZHIDEFEN")
             {
-                if (arrayList.Count != 1)
+                if (argList.Count != 1)
                 {
                     return false;
                 }
@@ -387,7 +387,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                     }
                     else if (dPrice == dFirst)
                     {
-                        dScore = Convert.ToDecimal(arrayList[0]);
+                        dScore = Convert.ToDecimal(argList[0]);
                     }
                     else
                     {
@@ -395,7 +395,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                         // gets 0. Example: prices from 80 to 120, a bid of 100 and full mark 10
                         // give (100-120)/(80-120)×10 = 5. The two equality checks above cover the
                         // end points. With fewer than two rows the score stays 0.
-                        dScore = (dPrice - dLast) / (dFirst - dLast) * Convert.ToDecimal(arrayList[0]);
+                        dScore = (dPrice - dLast) / (dFirst - dLast) * Convert.ToDecimal(argList[0]);
                     }
                 }
 
@@ -404,14 +404,14 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             }
             else if (sFuncName == "QUJIANFUZHI")
             {
-                if (arrayList.Count != 2)
+                if (argList.Count != 2)
                 {
                     return false;
                 }
 
                 DataView dvDanWei = m_dvDanWeiList;
-                double dLow = Convert.ToDouble(arrayList[0].ToString());
-                double dHigh = Convert.ToDouble(arrayList[1].ToString());
+                double dLow = Convert.ToDouble(argList[0].ToString());
+                double dHigh = Convert.ToDouble(argList[1].ToString());
                 string sField = "TouBiaoPrice";
                 foreach (DataRowView drv in dvDanWei)
                 {
@@ -422,15 +422,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             }
             else if (sFuncName == "RENSHUPANDUAN")
             {
-                if (arrayList.Count != 3)
+                if (argList.Count != 3)
                 {
                     return false;
                 }
 
                 DataView dvDanWei = m_dvDanWeiList;
-                int iLimit = Convert.ToInt32(arrayList[0].ToString());
-                decimal dLessValue = Convert.ToDecimal(arrayList[1].ToString());
-                decimal dOtherValue = Convert.ToDecimal(arrayList[2].ToString());
+                int iLimit = Convert.ToInt32(argList[0].ToString());
+                decimal dLessValue = Convert.ToDecimal(argList[1].ToString());
+                decimal dOtherValue = Convert.ToDecimal(argList[2].ToString());
                 // A strict "less than": exactly iLimit units already takes dOtherValue.
                 if (dvDanWei.Count < iLimit)
                 {
@@ -441,12 +441,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                     dValue = dOtherValue;
                 }
 
-                AddSepFun(sFuncName, arrayList, "有效单位数：" + dvDanWei.Count, dValue, "单位数少于" + iLimit + "时取" + arrayList[1] + "，否则取" + arrayList[2] + "");
+                AddSepFun(sFuncName, argList, "有效单位数：" + dvDanWei.Count, dValue, "单位数少于" + iLimit + "时取" + argList[1] + "，否则取" + argList[2] + "");
                 return true;
             }
             else if (sFuncName == "BILIKOUFEN")
             {
-                if (arrayList.Count != 4)
+                if (argList.Count != 4)
                 {
                     return false;
                 }
@@ -457,29 +457,29 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 decimal dChaElv = Math.Round(m_ChaElv);
                 // A zero step width skips the division, and the deduction stays 0. Example:
                 // deviation -4, every 2% costs 1 point, gives 1/2×-4 = -2.
-                if (dChaElv < 0 && Convert.ToDecimal(arrayList[0]) != 0)
+                if (dChaElv < 0 && Convert.ToDecimal(argList[0]) != 0)
                 {
-                    dKouFen = Convert.ToDecimal(arrayList[1]) / Convert.ToDecimal(arrayList[0]) * dChaElv;
+                    dKouFen = Convert.ToDecimal(argList[1]) / Convert.ToDecimal(argList[0]) * dChaElv;
                 }
-                else if (dChaElv > 0 && Convert.ToDecimal(arrayList[2]) != 0)
+                else if (dChaElv > 0 && Convert.ToDecimal(argList[2]) != 0)
                 {
-                    dKouFen = Convert.ToDecimal(arrayList[3]) / Convert.ToDecimal(arrayList[2]) * dChaElv * -1;
+                    dKouFen = Convert.ToDecimal(argList[3]) / Convert.ToDecimal(argList[2]) * dChaElv * -1;
                 }
                 dValue = dKouFen;
 
-                if (dChaElv < 0 && Convert.ToDecimal(arrayList[0]) != 0)
+                if (dChaElv < 0 && Convert.ToDecimal(argList[0]) != 0)
                 {
-                    AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + arrayList[1] + "/" + arrayList[0], dValue, "低于基准值每" + arrayList[0] + "%扣" + arrayList[1] + "分");
+                    AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + argList[1] + "/" + argList[0], dValue, "低于基准值每" + argList[0] + "%扣" + argList[1] + "分");
                 }
-                else if (dChaElv > 0 && Convert.ToDecimal(arrayList[2]) != 0)
+                else if (dChaElv > 0 && Convert.ToDecimal(argList[2]) != 0)
                 {
-                    AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + arrayList[3] + "/" + arrayList[2], dValue, "高于基准值每" + arrayList[2] + "%扣" + arrayList[3] + "分");
+                    AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + argList[3] + "/" + argList[2], dValue, "高于基准值每" + argList[2] + "%扣" + argList[3] + "分");
                 }
                 return true;
             }
             else if (sFuncName == "CHAEKOUFEN")
             {
-                if (arrayList.Count != 3)
+                if (argList.Count != 3)
                 {
                     return false;
                 }
@@ -491,27 +491,27 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // arguments[1] only appears in the log text.
                 if (dNumChaElv > 0)
                 {
-                    dScore = Convert.ToDecimal(arrayList[0]);
+                    dScore = Convert.ToDecimal(argList[0]);
                 }
                 else
                 {
-                    dScore = dChaElv * Convert.ToDecimal(arrayList[2]);
+                    dScore = dChaElv * Convert.ToDecimal(argList[2]);
                 }
                 dValue = dScore;
 
                 if (dNumChaElv > 0)
                 {
-                    AddSepFun(sFuncName, arrayList, m_dTouBiaoPrice + ">" + m_dJiZhunZhi, dValue, "高于基准值取" + arrayList[0] + "");
+                    AddSepFun(sFuncName, argList, m_dTouBiaoPrice + ">" + m_dJiZhunZhi, dValue, "高于基准值取" + argList[0] + "");
                 }
                 else
                 {
-                    AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + arrayList[2], dValue, "每" + arrayList[1] + "%扣" + arrayList[2] + "分");
+                    AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + argList[2], dValue, "每" + argList[1] + "%扣" + argList[2] + "分");
                 }
                 return true;
             }
             else if (sFuncName == "CHAEDEFEN")
             {
-                if (arrayList.Count != 3)
+                if (argList.Count != 3)
                 {
                     return false;
                 }
@@ -521,32 +521,32 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // A deviation of exactly 0 leaves the score at 0 and uses the below-base log text.
                 if (dChaElv > 0)
                 {
-                    dScore = Convert.ToDecimal(arrayList[0]);
+                    dScore = Convert.ToDecimal(argList[0]);
                 }
                 else if (dChaElv < 0)
                 {
-                    dScore = dChaElv * Convert.ToDecimal(arrayList[2]);
+                    dScore = dChaElv * Convert.ToDecimal(argList[2]);
                 }
                 dValue = dScore;
 
                 if (dChaElv > 0)
                 {
-                    AddSepFun(sFuncName, arrayList, m_dTouBiaoPrice + ">" + m_dJiZhunZhi, dValue, "高于基准值取" + arrayList[0] + "");
+                    AddSepFun(sFuncName, argList, m_dTouBiaoPrice + ">" + m_dJiZhunZhi, dValue, "高于基准值取" + argList[0] + "");
                 }
                 else
                 {
-                    AddSepFun(sFuncName, arrayList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + arrayList[2], dValue, "偏差率×" + arrayList[2] + "");
+                    AddSepFun(sFuncName, argList, "(" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")/" + m_dJiZhunZhi + "×" + argList[2], dValue, "偏差率×" + argList[2] + "");
                 }
                 return true;
             }
             else if (sFuncName == "DIJIADEFEN")
             {
-                if (arrayList.Count != 1)
+                if (argList.Count != 1)
                 {
                     return false;
                 }
 
-                decimal dFullMark = Convert.ToDecimal(arrayList[0]);
+                decimal dFullMark = Convert.ToDecimal(argList[0]);
                 // A zero bid price scores 0 instead of dividing by zero. Example: base value 90,
                 // bid 100 and full mark 30 give 27.
                 if (m_dTouBiaoPrice == 0)
@@ -560,21 +560,21 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // The score is also kept in m_RealMark, alongside dValue.
                 m_RealMark = new decimal?(dValue);
 
-                AddSepFun(sFuncName, arrayList, m_dJiZhunZhi + "/" + m_dTouBiaoPrice + "×" + dFullMark + "", dValue, "满分：" + arrayList[0]);
+                AddSepFun(sFuncName, argList, m_dJiZhunZhi + "/" + m_dTouBiaoPrice + "×" + dFullMark + "", dValue, "满分：" + argList[0]);
                 return true;
             }
             else if (sFuncName == "KONGZHIJIAPINGJUN")
             {
-                if (arrayList.Count != 6)
+                if (argList.Count != 6)
                 {
                     return false;
                 }
 
                 decimal dAvg = 0;
                 string sField = "TouBiaoPrice";
-                decimal dLowRate = Convert.ToDecimal(arrayList[4]) / 100;
-                decimal dHighRate = Convert.ToDecimal(arrayList[5]) / 100;
-                decimal dRate = Convert.ToDecimal(arrayList[3]) / 100;
+                decimal dLowRate = Convert.ToDecimal(argList[4]) / 100;
+                decimal dHighRate = Convert.ToDecimal(argList[5]) / 100;
+                decimal dRate = Convert.ToDecimal(argList[3]) / 100;
                 string sKongZhiJia = m_dZhaoBiaoKzj.ToString();
                 DataView dvDanWei = m_dvDanWeiList;
                 // Only bids between arguments[4]% and arguments[5]% of the control price count.
@@ -582,9 +582,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // filter stays on the shared view.
                 dvDanWei.RowFilter = sField + " >= " + (Convert.ToDecimal(sKongZhiJia) * dLowRate) + " AND " + sField + " <= " + (Convert.ToDecimal(sKongZhiJia) * dHighRate) + "";
 
-                if ((decimal)dvDanWei.Count >= Convert.ToDecimal(arrayList[0]))
+                if ((decimal)dvDanWei.Count >= Convert.ToDecimal(argList[0]))
                 {
-                    dAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(arrayList[2]), Convert.ToInt32(arrayList[1]));
+                    dAvg = GetAverageValue(dvDanWei, sField, Convert.ToInt32(argList[2]), Convert.ToInt32(argList[1]));
                 }
                 else
                 {
@@ -595,13 +595,13 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 // 12.345 becomes 12.35.
                 dValue = Math.Round(dAvg * dRate, 2, MidpointRounding.AwayFromZero);
 
-                if (dvDanWei.Count >= Convert.ToInt32(arrayList[0]))
+                if (dvDanWei.Count >= Convert.ToInt32(argList[0]))
                 {
-                    AddSepFun(sFuncName, arrayList, "", dValue, "去掉" + arrayList[1] + "个最高价和" + arrayList[2] + "个最低价后的平均值");
+                    AddSepFun(sFuncName, argList, "", dValue, "去掉" + argList[1] + "个最高价和" + argList[2] + "个最低价后的平均值");
                 }
                 else
                 {
-                    AddSepFun(sFuncName, arrayList, "", dValue, "有效投标价的平均值");
+                    AddSepFun(sFuncName, argList, "", dValue, "有效投标价的平均值");
                 }
                 return true;
             }
@@ -609,7 +609,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             {
                 // Any name not handled above goes to CallExtFunction with the already-evaluated
                 // arguments, and its result is returned as is.
-                bool bRtn = CallExtFunction(sFuncName, arrayList, ref dValue);
+                bool bRtn = CallExtFunction(sFuncName, argList, ref dValue);
                 return bRtn;
             }
         }

@@ -223,10 +223,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                                 while (xtr.MoveToNextAttribute())
                                 {
                                     string attrName = xtr.Name;
-                                    string value = xtr.Value;
+                                    string attrValue = xtr.Value;
 
 
-                                    attrList.Add(attrName, value);
+                                    attrList.Add(attrName, attrValue);
                                 }
 
                                 // The declaration is written raw because the writer itself does

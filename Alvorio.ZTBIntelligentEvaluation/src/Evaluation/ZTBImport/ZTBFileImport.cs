@@ -109,7 +109,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             string sZipFileFullName = TempPath + ".zip";
             byte[] attachContent = Convert.FromBase64String(ctfNode.InnerText);
 
-            FileStream fileStream = null;
+            FileStream zipFileStream = null;
             BinaryWriter bw = null;
             try
             {
@@ -117,8 +117,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 bool sFileExists = File.Exists(sZipFileFullName);
                 if (sFileExists)
                     File.Delete(sZipFileFullName);
-                fileStream = new FileStream(sZipFileFullName, FileMode.OpenOrCreate, FileAccess.Write);
-                bw = new BinaryWriter(fileStream);
+                zipFileStream = new FileStream(sZipFileFullName, FileMode.OpenOrCreate, FileAccess.Write);
+                bw = new BinaryWriter(zipFileStream);
                 bw.Write(attachContent);
             }
             catch (Exception ex)
@@ -131,9 +131,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 {
                     bw.Close();
                 }
-                if (fileStream != null)
+                if (zipFileStream != null)
                 {
-                    fileStream.Close();
+                    zipFileStream.Close();
                 }
 
             }

@@ -7,26 +7,26 @@ namespace AlvorioFramework.Common.Base
 	{
 		public static string GetSessionValue(string key)
 		{
-			string text = "";
+			string sessionValue = "";
 			// Requires an active HTTP request with session state, otherwise Current or Session is
 			// null.
 			if (System.Web.HttpContext.Current.Session[key] != null)
 			{
-				text = System.Web.HttpContext.Current.Session[key].ToString();
+				sessionValue = System.Web.HttpContext.Current.Session[key].ToString();
 			}
 			else
 			{
 				// A missing session entry returns the key itself, not an empty string.
-				text = key;
+				sessionValue = key;
 			}
-			return text;
+			return sessionValue;
 		}
 
 		public static string OracleUserID
 		{
 			get
 			{
-				string text = "";
+				string userId = "";
 				// Throws if the "OscarConn" connection string is not configured.
 				string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["OscarConn"].ConnectionString;
 				// The user name is read from an OracleUserID tag with a val attribute embedded in
@@ -37,9 +37,9 @@ namespace AlvorioFramework.Common.Base
 				// empty, so an empty string is returned.
 				if (match.Groups.Count > 0)
 				{
-					text = match.Groups["OracleUserID"].Value;
+					userId = match.Groups["OracleUserID"].Value;
 				}
-				return text;
+				return userId;
 			}
 		}
 	}
