@@ -40,15 +40,15 @@ namespace Alvorio.QB.QingBiaoCommon
                             // ReadValueChunk reads the encoded content.
                             reader.Read();
                             char[] chArray = new char[1000];
-                            int num;
+                            int charsRead;
                             int c = 0;
                             do
                             {
                                 // Each pass refills the buffer from index 0 with up to 1000 chars.
                                 // The loop ends when the text node is exhausted and ReadValueChunk
                                 // returns 0.
-                                num = reader.ReadValueChunk(chArray, c, 0x3e8);
-                                for (int i = 0; i < num; i++)
+                                charsRead = reader.ReadValueChunk(chArray, c, chArray.Length);
+                                for (int i = 0; i < charsRead; i++)
                                 {
                                     // Convert.ToByte(char) throws OverflowException for any char
                                     // above 255, so the payload must be single-byte text. Only
@@ -62,7 +62,7 @@ namespace Alvorio.QB.QingBiaoCommon
                                     output.WriteByte(v);
                                 }
                             }
-                            while (num != 0);
+                            while (charsRead != 0);
                         }
                     }
                     output.Close();
