@@ -12,8 +12,8 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
 
-[Collection("P005")]
-public class P005ExcelTests
+[Collection("QB")]
+public class QBExcelTests
 {
     static string NewFile(string ext)
     {

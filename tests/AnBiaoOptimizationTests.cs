@@ -18,8 +18,8 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
 
-[Collection("P005")]
-public class P004Tests
+[Collection("QB")]
+public class AnBiaoOptimizationTests
 {
     const string Bidder = "某某建设有限公司";
     const string Rules = "<AnBiaoFormat>"
@@ -32,7 +32,7 @@ public class P004Tests
     readonly string docA, docB;
     readonly List<string> messages = new List<string>();
 
-    public P004Tests()
+    public AnBiaoOptimizationTests()
     {
         Directory.CreateDirectory(dir);
         docA = Docx("技术标A.docx", "第一章 施工方案 " + Bidder);

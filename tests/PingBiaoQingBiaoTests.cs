@@ -8,10 +8,10 @@ using Xunit;
 
 namespace Program.Tests
 {
-    public class P009Tests
+    public class PingBiaoQingBiaoTests
     {
         // The settings library stand-in built from 009's shipped settings (stubs/QDPDFWriterDlg).
-        static readonly string SettingsDll = Path.Combine(Path.GetDirectoryName(typeof(P009Tests).Assembly.Location), "QDPDFWriterDlg.dll");
+        static readonly string SettingsDll = Path.Combine(Path.GetDirectoryName(typeof(PingBiaoQingBiaoTests).Assembly.Location), "QDPDFWriterDlg.dll");
 
         static Database NewDb(out DbConnection conn)
         {
@@ -82,7 +82,7 @@ namespace Program.Tests
         static Database SectionDb(out DbConnection conn)
         {
             Database db = NewDb(out conn);
-            string dir = Path.GetDirectoryName(typeof(P009Tests).Assembly.Location);
+            string dir = Path.GetDirectoryName(typeof(PingBiaoQingBiaoTests).Assembly.Location);
             Exec(conn, File.ReadAllText(Path.Combine(dir, "Schema", "QingBiao.sqlite.sql")));
             Rows(conn, "QingBiao_GongChengTable", "BiaoDuanGuid,DanWeiGuid,DanWeiGCNo,DanWeiGCName", "BD", "", "01", "土建");
             return db;

@@ -7,7 +7,7 @@ using DataBaseInterFace.Model;
 
 namespace Program.Tests
 {
-    public static class P001Example
+    public static class ImportMemExample
     {
         public static void Run(string configDir, string xmlPath, string xsdPath, TextWriter output)
         {

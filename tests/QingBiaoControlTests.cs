@@ -19,12 +19,12 @@ namespace Program.Tests
 {
     // The bid-check screens of part 003: the launcher, the check with progress, the summary and the
     // result window, each opened directly; every dialog they raise is answered by the test.
-    public class P003Tests : IDisposable
+    public class QingBiaoControlTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "p003_" + Guid.NewGuid().ToString("N"));
         private readonly QingBiaoInfo area = new QingBiaoInfo { AreaCode = "320299", CityCode = "320200", IsAnBiao = "1", IsBPHBJ = "0", ZBFileSuffix = ".xml", TBSuffix = ".tbsk", UnencryptedTBFileSuffix = ".xml" };
 
-        public P003Tests()
+        public QingBiaoControlTests()
         {
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "zb.xml"), "<Xmxx Xmmc=\"测试项目\" />");

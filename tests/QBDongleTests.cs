@@ -13,8 +13,8 @@ using Alvorio.QB.ZLGLPicConvert;
 using Alvorio.QB.ZLGLSenDog5;
 using Xunit;
 
-[Collection("P005")]
-public class P005DongleTests
+[Collection("QB")]
+public class QBDongleTests
 {
     static readonly string Root = Path.Combine(Path.GetTempPath(), "p005d_" + Guid.NewGuid().ToString("N"));
 
@@ -49,7 +49,7 @@ public class P005DongleTests
         var chosen = new ZLGL_Set_LicenseID { QingBiaoServiceCode = "12", AnBiaoServiceCode = "13", AnBiaoSLServiceCode = "14", ChengXiKuServiceCode = "15" };
         GlobalQingBiao.gPro = new QingBiao_Pro { CityCode = "320299" };
         GlobalQingBiao.gSet = new QingBiao_Set { listLicenseID = new List<ZLGL_Set_LicenseID> { chosen, new ZLGL_Set_LicenseID { ZaoJiaServiceCode = "11" } }, LicenseID = chosen };
-        // Sense5 reads the licence settings once, in its type initializer: when an earlier test (P003's launcher, P006's
+        // Sense5 reads the licence settings once, in its type initializer: when an earlier test (QingBiaoControlTests' launcher, DraleVikTests'
         // licence writer) used Sense5 first, it is run again on these settings.
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Sense5).TypeHandle);
         if (chosen.ZaoJiaServiceCode == null) typeof(Sense5).TypeInitializer.Invoke(null, null);

@@ -18,13 +18,13 @@ namespace Program.Tests
     /// <summary>
     /// The updater (002) against stubs/ServiceStub: the update check and the package download.
     /// </summary>
-    public class P002Tests : IDisposable
+    public class UpdateTests : IDisposable
     {
         private readonly string dataDir = Path.Combine(Path.GetTempPath(), "p002-" + Guid.NewGuid().ToString("N"));
         private readonly ServiceStub.Server server;
         private readonly byte[] package;
 
-        public P002Tests()
+        public UpdateTests()
         {
             int port = FreePort();
             package = MakePackage("2.1.0");

@@ -22,8 +22,8 @@ using Xunit;
 /// The main program (006): its start, its image tools, about box, licence writer, tool download and portal openers,
 /// and the licence gate before the two main features. Settings: tests/app.config.
 /// </summary>
-[Collection("P006")]
-public class P006Tests
+[Collection("DraleVik")]
+public class DraleVikTests
 {
     static readonly string Root = Path.Combine(Path.GetTempPath(), "p006_" + Guid.NewGuid().ToString("N"));
     static readonly string BaseDir = AppDomain.CurrentDomain.BaseDirectory;

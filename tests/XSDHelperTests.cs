@@ -10,11 +10,11 @@ namespace Program.Tests
 {
     // Part 007 (Alvorio.XSDHelper): bill checks through the region plug-ins, the checker's own
     // XSD validation, zip helpers and enum labels. Bills and schemas are written by the tests.
-    public class P007Tests : IDisposable
+    public class XSDHelperTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "p007_" + Guid.NewGuid().ToString("N"));
 
-        public P007Tests()
+        public XSDHelperTests()
         {
             Directory.CreateDirectory(dir);
             // The code appends file names straight to AppDomain.BaseDirectory, which in a program

@@ -19,8 +19,8 @@ using UglyToad.PdfPig.Writer;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
 using Xunit;
 
-[Collection("P008")]
-public class P008Tests
+[Collection("ZTBIntelligentEvaluation")]
+public class ZTBIntelligentEvaluationTests
 {
     static readonly string Root = Path.Combine(Path.GetTempPath(), "p008_" + Guid.NewGuid().ToString("N"));
 

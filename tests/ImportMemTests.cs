@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    public class P001Tests : IDisposable
+    public class ImportMemTests : IDisposable
     {
         // A unit project, and a cost file holding it, in the layout of the shipped ImportConfig.xml.
         private const string UnitXml = @"<Dwgc Je=""1000"">
@@ -29,7 +29,7 @@ namespace Program.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "p001_" + Guid.NewGuid().ToString("N"));
         private readonly StringWriter log = new StringWriter();
 
-        public P001Tests()
+        public ImportMemTests()
         {
             Directory.CreateDirectory(dir);
             Import.MaxThread_Mem = 8;
@@ -187,7 +187,7 @@ namespace Program.Tests
         {
             var output = new StringWriter();
             var path = Write("cost.xml", CostXml);
-            P001Example.Run(AppDomain.CurrentDomain.BaseDirectory, path, path, output);
+            ImportMemExample.Run(AppDomain.CurrentDomain.BaseDirectory, path, path, output);
             Console.WriteLine(output);
             Assert.Contains("QingDan 编码=010101001001 名称=平整场地", output.ToString());
             Assert.Contains("ZhdjZcMx 名称=砂 单价=80 Rcjlb=主材", output.ToString());

@@ -16,7 +16,7 @@ namespace Program.Tests
     /// once (a listener restarted on one port breaks the client's kept-alive connections) on the port
     /// of QBServiceUrl in tests/app.config, with a data folder of the tests' own.
     /// </summary>
-    public class P005ServiceTests : IClassFixture<P005ServiceTests.Stub>
+    public class QBServiceTests : IClassFixture<QBServiceTests.Stub>
     {
         public class Stub : IDisposable
         {
@@ -40,7 +40,7 @@ namespace Program.Tests
         private readonly string dataDir;
         private readonly BridgeInvokeHel bridge = new BridgeInvokeHel();
 
-        public P005ServiceTests(Stub stub)
+        public QBServiceTests(Stub stub)
         {
             dataDir = stub.DataDir;
         }

@@ -13,7 +13,7 @@ namespace Program.Tests
 {
     // The bid check through the new engine: the bills are imported by the QdHandle stand-in and
     // checked by the shipped settings' SQL; the results land in GlobalQingBiao.gDate.
-    public class P005EngineTests : IDisposable
+    public class QBEngineTests : IDisposable
     {
         private const string Tender = "<Xmxx Xmmc=\"测试项目\"><Dwgc Bm=\"01\" Mc=\"土建\">"
             + "<Qdxm Bm=\"010101001001\" Mc=\"平整场地\" Sl=\"100\" Zhdj=\"2.5\" Zhhj=\"250\" />"
@@ -26,7 +26,7 @@ namespace Program.Tests
         private readonly DSkinLabel msg = new DSkinLabel();
         private readonly DSkinLabel percent = new DSkinLabel();
 
-        public P005EngineTests()
+        public QBEngineTests()
         {
             Directory.CreateDirectory(dir);
             form.Controls.AddRange(new System.Windows.Forms.Control[] { bar, msg, percent });

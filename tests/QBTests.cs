@@ -14,11 +14,11 @@ using Xunit;
 
 namespace Program.Tests
 {
-    public class P005Tests : IDisposable
+    public class QBTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "p005_" + Guid.NewGuid().ToString("N"));
 
-        public P005Tests()
+        public QBTests()
         {
             Directory.CreateDirectory(dir);
         }
@@ -91,7 +91,7 @@ namespace Program.Tests
             Assert.Equal(tb, (string)parts.FilePath);
         }
 
-        // Issues 18 and 22: a zip, a zlib and an xml-zip bill, each with the type code JudgeQBFile gives it ("2" Zip,
+        // A zip, a zlib and an xml-zip bill, each with the type code JudgeQBFile gives it ("2" Zip,
         // "3" Zlib: 4 bytes before the zlib header, as the type test detects it; "5" xml zip), come back unpacked.
         [Fact]
         public void DecompressFilePath_UnpacksByTheFileTypeCode()
