@@ -99,17 +99,17 @@ namespace DraleVik
             bool runningInstance = false;
             for (int i = 0; i < processesByName.Length; i++)
             {
-                Process process2 = processesByName[i];
+                Process process = processesByName[i];
                 // The list of processes with this name includes the current one, so its own Id is
                 // skipped. Only the first other match is shown and brought to the front.
-                if (process2.Id != currentProcess.Id)
+                if (process.Id != currentProcess.Id)
                 {
                     (new MessageForm(String.Format("{0}{1}", Application.ProductName, "已在运行"), FormType.Warning)).ShowDialog();
                     // MainWindowHandle is zero if the other process has no visible main window
                     // yet. Then these calls have no window to act on, but the method still reports
                     // a running instance.
-                    ShowWindowAsync(process2.MainWindowHandle, WS_SHOWNORMAL);
-                    SetForegroundWindow(process2.MainWindowHandle);
+                    ShowWindowAsync(process.MainWindowHandle, WS_SHOWNORMAL);
+                    SetForegroundWindow(process.MainWindowHandle);
                     runningInstance = true;
                     break;
                 }

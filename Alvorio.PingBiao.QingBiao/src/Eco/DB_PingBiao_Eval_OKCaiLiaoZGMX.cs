@@ -102,7 +102,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				{
 					if (!lstTB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Clbh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, (decimal)0, "", "", "", 0);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Clbh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, 0m, "", "", "", 0);
 					}
 				}
 			}
@@ -122,7 +122,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				{
 					// Extra bid items carry their own name in ErrorContent and leave RightContent
 					// empty, the reverse of a missing item.
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, tbItem.Value.Clbh, tbItem.Value.Mc, tbItem.Value.Mc, "", 1, (decimal)0, "", "", "", tbItem.Value.Row_ID);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, tbItem.Value.Clbh, tbItem.Value.Mc, tbItem.Value.Mc, "", 1, 0m, "", "", "", tbItem.Value.Row_ID);
 				}
 				else if (lstZB.ContainsKey(tbItem.Key))
 				{
@@ -172,7 +172,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, tbItem.Value.Clbh, tbItem.Value.Mc, tiaoZhengType, errorDescription, errorType.Split(new char[]
 						{
 							','
-						}).Length, (decimal)0, "", "", errorType, tbItem.Value.Row_ID);
+						}).Length, 0m, "", "", errorType, tbItem.Value.Row_ID);
 					}
 				}
 			}
@@ -184,7 +184,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				pingBiao_TB_CaiLiaoZGMX.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
 				foreach (PingBiao_TB_CaiLiaoZGMX repeatItem in pingBiao_TB_CaiLiaoZGMX.GetRepeatQD())
 				{
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, (decimal)0, "", "", "", repeatItem.Row_ID);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, 0m, "", "", "", repeatItem.Row_ID);
 				}
 			}
 			// Saved in batches of 500, even when the table has no rows.

@@ -146,7 +146,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 							this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, tbItem.Value.DANWEIGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, errorContent, rightContent, Convert.ToInt32(ComFunction.GetErrorType(tztype).Split(new char[]
 							{
 								'~'
-							})[1]), (decimal)0, "", "", ComFunction.GetErrorType(tztype).Split(new char[]
+							})[1]), 0m, "", "", ComFunction.GetErrorType(tztype).Split(new char[]
 							{
 								'~'
 							})[0], tbItem.Value.Row_ID);
@@ -162,7 +162,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				{
 					if (tbItem.Isduplicate)
 					{
-						this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, tbItem.DANWEIGCNO, tbItem.DanWeiGCName, tbItem.DanWeiGuid, tbItem.DanWeiName, tbItem.Xh, tbItem.Mc, "", "", 1, (decimal)0, "", "", "", tbItem.Row_ID);
+						this.InsertError_Csxm1Item(ref this.dtError_Csxm1Item, BiaoDuanGuid, tbItem.DANWEIGCNO, tbItem.DanWeiGCName, tbItem.DanWeiGuid, tbItem.DanWeiName, tbItem.Xh, tbItem.Mc, "", "", 1, 0m, "", "", "", tbItem.Row_ID);
 					}
 				}
 			}
@@ -176,7 +176,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected virtual decimal GetTiaoZhengJE(string XH, string DanWeiGCNo, string DanWeiGuid, string TiaoZhengType, string ErrorType)
 		{
-			decimal result = (decimal)0;
+			decimal result = 0m;
 			if (TiaoZhengType == "GCL_QD")
 			{
 				string rowId = base.ExecuteToString(" select row_id from zhb_gclqd where xh = '" + EscapeSql(XH) + "' and biaoduanguid = '" + EscapeSql(this.BiaoDuanGuid) + "' and danweigcguid = '" + EscapeSql(DanWeiGCNo) + "'");
@@ -188,11 +188,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			}
 			if (TiaoZhengType == "CL_RC")
 			{
-				return (decimal)0;
+				return 0m;
 			}
 			if (TiaoZhengType == "CL_RC_Extra2")
 			{
-				return (decimal)0;
+				return 0m;
 			}
 			if (TiaoZhengType == "CL_MX")
 			{
@@ -205,13 +205,13 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			}
 			if (TiaoZhengType == "RCZJ_MI")
 			{
-				return (decimal)0;
+				return 0m;
 			}
 			if (TiaoZhengType == "CL_RC_Extra1")
 			{
-				return (decimal)0;
+				return 0m;
 			}
-			return (decimal)0;
+			return 0m;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

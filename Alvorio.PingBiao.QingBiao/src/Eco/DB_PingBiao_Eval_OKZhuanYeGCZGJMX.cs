@@ -195,7 +195,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 
                 // Amounts are compared after formatting both sides to two decimals. For example,
                 // 1000.004 and 1000.001 both become 1000.00 and do not differ.
-                if (QingBiaoCfg.ZygczgjJEError && ComFunction.FormatXiaoShuCount((object)je, 2) != ComFunction.FormatXiaoShuCount((object)dicZbs[kvpTb.Key].Je, 2))
+                if (QingBiaoCfg.ZygczgjJEError && ComFunction.FormatXiaoShuCount(je, 2) != ComFunction.FormatXiaoShuCount(dicZbs[kvpTb.Key].Je, 2))
                 {
                     errorContent += 工作内容Error.金额不一致.ToString() + "/";
                     errorContents += ComFunction.FormatXiaoShuCount(je, 2) + "，";

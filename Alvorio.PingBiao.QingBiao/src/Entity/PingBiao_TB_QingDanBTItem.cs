@@ -181,69 +181,69 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                 {
                     // This grouping key comes from the DanWeiGCNO column. The item's DanWeiGCNO
                     // property is read from 分标段1编号 further down.
-                    string str1 = dataReader["DanWeiGCNO"].ToString();
+                    string groupKey = dataReader["DanWeiGCNO"].ToString();
                     Dictionary<string, PingBiao_TB_QingDanBTItem> stringPingBiaoTBQingDanBTItemDictionary;
                     // Each sub-project's inner dictionary is created the first time its key
                     // appears and reused after that.
-                    if (result.ContainsKey(str1))
+                    if (result.ContainsKey(groupKey))
                     {
-                        stringPingBiaoTBQingDanBTItemDictionary = result[str1];
+                        stringPingBiaoTBQingDanBTItemDictionary = result[groupKey];
                     }
                     else
                     {
                         stringPingBiaoTBQingDanBTItemDictionary = new Dictionary<string, PingBiao_TB_QingDanBTItem>();
-                        result.Add(str1, stringPingBiaoTBQingDanBTItemDictionary);
+                        result.Add(groupKey, stringPingBiaoTBQingDanBTItemDictionary);
                     }
-                    PingBiao_TB_QingDanBTItem qingDanBtItem1 = new PingBiao_TB_QingDanBTItem(this.qingBiaoBase);
+                    PingBiao_TB_QingDanBTItem qingDanBtItem = new PingBiao_TB_QingDanBTItem(this.qingBiaoBase);
                     // The section and bidder keys are copied from the arguments, not read from the
                     // row.
-                    qingDanBtItem1.BiaoDuanGuid = BiaoDuanGuid;
-                    qingDanBtItem1.DanWeiGuid = DanWeiGuid;
-                    if (!Convert.IsDBNull((object)dataReader["Row_ID"]))
-                        qingDanBtItem1.Row_ID = Convert.ToInt32(dataReader["Row_ID"]);
-                    if (!Convert.IsDBNull((object)dataReader["编号"]))
-                        qingDanBtItem1.SerialNumber = Convert.ToString(dataReader["编号"]);
-                    if (!Convert.IsDBNull((object)dataReader["名称"]))
-                        qingDanBtItem1.ItemName = Convert.ToString(dataReader["名称"]);
+                    qingDanBtItem.BiaoDuanGuid = BiaoDuanGuid;
+                    qingDanBtItem.DanWeiGuid = DanWeiGuid;
+                    if (!Convert.IsDBNull(dataReader["Row_ID"]))
+                        qingDanBtItem.Row_ID = Convert.ToInt32(dataReader["Row_ID"]);
+                    if (!Convert.IsDBNull(dataReader["编号"]))
+                        qingDanBtItem.SerialNumber = Convert.ToString(dataReader["编号"]);
+                    if (!Convert.IsDBNull(dataReader["名称"]))
+                        qingDanBtItem.ItemName = Convert.ToString(dataReader["名称"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["总合综合单价"]))
-                        qingDanBtItem1.ZongheTotalPrice = Convert.ToDecimal(dataReader["总合综合单价"]);
+                        qingDanBtItem.ZongheTotalPrice = Convert.ToDecimal(dataReader["总合综合单价"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["总合综合合价"]))
-                        qingDanBtItem1.ZongheUnitPrice = Convert.ToDecimal(dataReader["总合综合合价"]);
-                    if (!Convert.IsDBNull((object)dataReader["备注"]))
-                        qingDanBtItem1.Remark = Convert.ToString(dataReader["备注"]);
-                    if (!Convert.IsDBNull((object)dataReader["分标段1名称"]))
-                        qingDanBtItem1.DanWeiName = Convert.ToString(dataReader["分标段1名称"]);
-                    if (!Convert.IsDBNull((object)dataReader["分标段1编号"]))
-                        qingDanBtItem1.DanWeiGCNO = Convert.ToString(dataReader["分标段1编号"]);
-                    if (!Convert.IsDBNull((object)dataReader["分标段1名称"]))
-                        qingDanBtItem1.DanWeiGCName = Convert.ToString(dataReader["分标段1名称"]);
+                        qingDanBtItem.ZongheUnitPrice = Convert.ToDecimal(dataReader["总合综合合价"]);
+                    if (!Convert.IsDBNull(dataReader["备注"]))
+                        qingDanBtItem.Remark = Convert.ToString(dataReader["备注"]);
+                    if (!Convert.IsDBNull(dataReader["分标段1名称"]))
+                        qingDanBtItem.DanWeiName = Convert.ToString(dataReader["分标段1名称"]);
+                    if (!Convert.IsDBNull(dataReader["分标段1编号"]))
+                        qingDanBtItem.DanWeiGCNO = Convert.ToString(dataReader["分标段1编号"]);
+                    if (!Convert.IsDBNull(dataReader["分标段1名称"]))
+                        qingDanBtItem.DanWeiGCName = Convert.ToString(dataReader["分标段1名称"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["合价"]))
-                        qingDanBtItem1.Amount = Convert.ToDecimal(dataReader["合价"]);
+                        qingDanBtItem.Amount = Convert.ToDecimal(dataReader["合价"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["单价"]))
-                        qingDanBtItem1.ProvisionalPrice = Convert.ToDecimal(dataReader["单价"]);
+                        qingDanBtItem.ProvisionalPrice = Convert.ToDecimal(dataReader["单价"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["工程量"]))
-                        qingDanBtItem1.Quantity = Convert.ToDecimal(dataReader["工程量"]);
-                    if (!Convert.IsDBNull((object)dataReader["单位"]))
-                        qingDanBtItem1.Unit = Convert.ToString(dataReader["单位"]);
+                        qingDanBtItem.Quantity = Convert.ToDecimal(dataReader["工程量"]);
+                    if (!Convert.IsDBNull(dataReader["单位"]))
+                        qingDanBtItem.Unit = Convert.ToString(dataReader["单位"]);
                     // Dictionary.Add throws on an existing key. That exception is the duplicate
                     // check: serial numbers must be unique within one sub-project group.
                     try
                     {
                         // Rows are ordered by 编号, so whichever row comes first in that order is
                         // the one kept in the dictionary.
-                        stringPingBiaoTBQingDanBTItemDictionary.Add(qingDanBtItem1.SerialNumber, qingDanBtItem1);
+                        stringPingBiaoTBQingDanBTItemDictionary.Add(qingDanBtItem.SerialNumber, qingDanBtItem);
                     }
                     catch
                     {
                         // The item already stored is flagged too, so a reader of the dictionary
                         // can see its serial number also appeared on a dropped row. Only later
                         // rows go into repeatItems. The first one stays in the dictionary.
-                        if (qingDanBtItem1.SerialNumber != null)
+                        if (qingDanBtItem.SerialNumber != null)
                         {
-                            stringPingBiaoTBQingDanBTItemDictionary[qingDanBtItem1.SerialNumber].Isduplicate = true;
+                            stringPingBiaoTBQingDanBTItemDictionary[qingDanBtItem.SerialNumber].Isduplicate = true;
                         }
-                        qingDanBtItem1.Isduplicate = true;
-                        repeatItems.Add(qingDanBtItem1);
+                        qingDanBtItem.Isduplicate = true;
+                        repeatItems.Add(qingDanBtItem);
                     }
                 }
             }
@@ -274,19 +274,19 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                     PingBiao_TB_QingDanBTItem qingDanBtItem = new PingBiao_TB_QingDanBTItem(this.qingBiaoBase);
                     qingDanBtItem.BiaoDuanGuid = BiaoDuanGuid;
                     qingDanBtItem.DanWeiGuid = DanWeiGuid;
-                    if (!Convert.IsDBNull((object)dataReader["Row_ID"]))
+                    if (!Convert.IsDBNull(dataReader["Row_ID"]))
                         qingDanBtItem.Row_ID = Convert.ToInt32(dataReader["Row_ID"]);
-                    if (!Convert.IsDBNull((object)dataReader["编号"]))
+                    if (!Convert.IsDBNull(dataReader["编号"]))
                         qingDanBtItem.SerialNumber = Convert.ToString(dataReader["编号"]);
-                    if (!Convert.IsDBNull((object)dataReader["名称"]))
+                    if (!Convert.IsDBNull(dataReader["名称"]))
                         qingDanBtItem.ItemName = Convert.ToString(dataReader["名称"]);
-                    if (!Convert.IsDBNull((object)dataReader["备注"]))
+                    if (!Convert.IsDBNull(dataReader["备注"]))
                         qingDanBtItem.Remark = Convert.ToString(dataReader["备注"]);
-                    if (!Convert.IsDBNull((object)dataReader["分标段1名称"]))
+                    if (!Convert.IsDBNull(dataReader["分标段1名称"]))
                         qingDanBtItem.DanWeiName = Convert.ToString(dataReader["分标段1名称"]);
-                    if (!Convert.IsDBNull((object)dataReader["分标段1编号"]))
+                    if (!Convert.IsDBNull(dataReader["分标段1编号"]))
                         qingDanBtItem.DanWeiGCNO = Convert.ToString(dataReader["分标段1编号"]);
-                    if (!Convert.IsDBNull((object)dataReader["分标段1名称"]))
+                    if (!Convert.IsDBNull(dataReader["分标段1名称"]))
                         qingDanBtItem.DanWeiGCName = Convert.ToString(dataReader["分标段1名称"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["合价"]))
                         qingDanBtItem.Amount = Convert.ToDecimal(dataReader["合价"]);
@@ -294,7 +294,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
                         qingDanBtItem.ProvisionalPrice = Convert.ToDecimal(dataReader["单价"]);
                     if (ComFunction.IsDBNullOrEmpty(dataReader["工程量"]))
                         qingDanBtItem.Quantity = Convert.ToDecimal(dataReader["工程量"]);
-                    if (!Convert.IsDBNull((object)dataReader["单位"]))
+                    if (!Convert.IsDBNull(dataReader["单位"]))
                         qingDanBtItem.Unit = Convert.ToString(dataReader["单位"]);
                     // Duplicates are found by Add throwing on an existing key. The first row in 编号
                     // order stays in the dictionary, and later ones are sent to repeatItems.

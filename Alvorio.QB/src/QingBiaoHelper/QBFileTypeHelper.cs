@@ -18,7 +18,7 @@ namespace Alvorio.QB.QingBiaoHelper
 		}
 
 		/// <summary>
-		/// On success, msg holds the numeric 清标文件类型 code as text, not a message.
+		/// On success, msg holds the numeric 清标文件类型 code as attributeValue, not a message.
 		/// </summary>
 		public ReturnInfo JudgeQBFile(string filePath)
 		{
@@ -41,23 +41,23 @@ namespace Alvorio.QB.QingBiaoHelper
 				stream.Read(buffer, 0, 6);
 				// The two XML checks go by the file path, not the six-byte buffer. The branches
 				// below are tested in order, so an XML match wins over any byte signature.
-				var flag = IsXmlCjz(filePath);
-				var flag2 = IsXmlZip(filePath);
-				var flag3 = IsZlibFile(buffer);
-				var flag4 = IsZipFile(buffer);
-				if (flag)
+				var isXmlCjz = IsXmlCjz(filePath);
+				var isXmlZip = IsXmlZip(filePath);
+				var isZlib = IsZlibFile(buffer);
+				var isZip = IsZipFile(buffer);
+				if (isXmlCjz)
 				{
 					result.msg = Convert.ToString((int)清标文件类型.xmlCjz文件);
 				}
-				else if (flag2)
+				else if (isXmlZip)
 				{
 					result.msg = Convert.ToString((int)清标文件类型.xmlZip文件);
 				}
-				else if (flag3)
+				else if (isZlib)
 				{
 					result.msg = Convert.ToString((int)清标文件类型.Zlip文件);
 				}
-				else if (flag4)
+				else if (isZip)
 				{
 					result.msg = Convert.ToString((int)清标文件类型.Zip文件);
 				}
@@ -85,19 +85,19 @@ namespace Alvorio.QB.QingBiaoHelper
 		private bool IsXmlCjz(string filePath)
 		{
 			XmlNode xmlNode = null;
-			string text = null;
+			string attributeValue = null;
 			var xmlHelper = new XmlHelper(filePath);
 			xmlNode = xmlHelper.doc.SelectSingleNode(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25572));
 			if (xmlNode == null)
 			{
 				return false;
 			}
-			text = ((XmlElement)xmlNode).GetAttribute(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25596));
-			if (string.IsNullOrEmpty(text))
+			attributeValue = ((XmlElement)xmlNode).GetAttribute(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25596));
+			if (string.IsNullOrEmpty(attributeValue))
 			{
 				return false;
 			}
-			if (text.ToLower() == a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25616))
+			if (attributeValue.ToLower() == a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25616))
 			{
 				return true;
 			}
@@ -107,19 +107,19 @@ namespace Alvorio.QB.QingBiaoHelper
 		private bool IsXmlZip(string filePath)
 		{
 			XmlNode xmlNode = null;
-			string text = null;
+			string attributeValue = null;
 			var xmlHelper = new XmlHelper(filePath);
 			xmlNode = xmlHelper.doc.SelectSingleNode(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25626));
 			if (xmlNode == null)
 			{
 				return false;
 			}
-			text = ((XmlElement)xmlNode).GetAttribute(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25650));
-			if (string.IsNullOrEmpty(text))
+			attributeValue = ((XmlElement)xmlNode).GetAttribute(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25650));
+			if (string.IsNullOrEmpty(attributeValue))
 			{
 				return false;
 			}
-			if (text.ToLower() == a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25670))
+			if (attributeValue.ToLower() == a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(25670))
 			{
 				return true;
 			}

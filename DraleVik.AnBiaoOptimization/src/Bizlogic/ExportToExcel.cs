@@ -180,10 +180,10 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
-                                int num01 = 0;
+                                int value = 0;
                                 // If parsing fails, the cell gets 0 instead of an error.
-                                int.TryParse(drValue, out num01);
-                                newCell.SetCellValue(num01);
+                                int.TryParse(drValue, out value);
+                                newCell.SetCellValue(value);
                                 break;
                             case "System.Decimal":
                             case "System.Double":

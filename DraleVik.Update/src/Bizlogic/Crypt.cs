@@ -12,9 +12,9 @@ namespace DraleVik.Update.Bizlogic
         {
             MemoryStream stream = null;
             TripleDESCryptoServiceProvider provider = null;
-            CryptoStream stream2 = null;
-            byte[] buffer3 = null;
-            string str2;
+            CryptoStream cryptoStream = null;
+            byte[] output = null;
+            string result;
             try
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(strData);
@@ -22,29 +22,29 @@ namespace DraleVik.Update.Bizlogic
                 provider.Mode = System.Security.Cryptography.CipherMode.ECB;
                 provider.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
                 stream = new MemoryStream();
-                stream2 = new CryptoStream(stream, provider.CreateEncryptor(key, null), CryptoStreamMode.Write);
-                stream2.Write(bytes, 0, bytes.Length);
-                stream2.FlushFinalBlock();
-                buffer3 = stream.ToArray();
-                stream2.Close();
+                cryptoStream = new CryptoStream(stream, provider.CreateEncryptor(key, null), CryptoStreamMode.Write);
+                cryptoStream.Write(bytes, 0, bytes.Length);
+                cryptoStream.FlushFinalBlock();
+                output = stream.ToArray();
+                cryptoStream.Close();
                 stream.Close();
-                str2 = HttpUtility.UrlEncode(Convert.ToBase64String(buffer3));
+                result = HttpUtility.UrlEncode(Convert.ToBase64String(output));
             }
             catch (CryptographicException exception)
             {
                 Console.WriteLine("加密数据异常:{0}", exception.Message);
-                str2 = null;
+                result = null;
             }
-            return str2;
+            return result;
         }
 
         public static string Encrypt1(byte[] key, string strData)
         {
             MemoryStream stream = null;
             TripleDESCryptoServiceProvider provider = null;
-            CryptoStream stream2 = null;
-            byte[] buffer3 = null;
-            string str2;
+            CryptoStream cryptoStream = null;
+            byte[] output = null;
+            string result;
             try
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(strData);
@@ -52,29 +52,29 @@ namespace DraleVik.Update.Bizlogic
                 provider.Mode = System.Security.Cryptography.CipherMode.ECB;
                 provider.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
                 stream = new MemoryStream();
-                stream2 = new CryptoStream(stream, provider.CreateEncryptor(key, null), CryptoStreamMode.Write);
-                stream2.Write(bytes, 0, bytes.Length);
-                stream2.FlushFinalBlock();
-                buffer3 = stream.ToArray();
-                stream2.Close();
+                cryptoStream = new CryptoStream(stream, provider.CreateEncryptor(key, null), CryptoStreamMode.Write);
+                cryptoStream.Write(bytes, 0, bytes.Length);
+                cryptoStream.FlushFinalBlock();
+                output = stream.ToArray();
+                cryptoStream.Close();
                 stream.Close();
-                str2 = HttpUtility.UrlEncode(Convert.ToBase64String(buffer3));
+                result = HttpUtility.UrlEncode(Convert.ToBase64String(output));
             }
             catch (CryptographicException exception)
             {
                 Console.WriteLine("加密数据异常:{0}", exception.Message);
-                str2 = null;
+                result = null;
             }
-            return str2;
+            return result;
         }
 
         public static string Decrypt(byte[] key, string strData)
         {
             MemoryStream stream = null;
             TripleDESCryptoServiceProvider provider = null;
-            CryptoStream stream2 = null;
-            byte[] buffer3 = null;
-            string str2;
+            CryptoStream cryptoStream = null;
+            byte[] output = null;
+            string result;
             try
             {
                 byte[] buffer = Convert.FromBase64String(strData);
@@ -82,17 +82,17 @@ namespace DraleVik.Update.Bizlogic
                 provider.Mode = System.Security.Cryptography.CipherMode.ECB;
                 provider.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
                 stream = new MemoryStream(buffer);
-                buffer3 = new byte[buffer.Length];
-                stream2 = new CryptoStream(stream, provider.CreateDecryptor(key, null), CryptoStreamMode.Read);
-                stream2.Read(buffer3, 0, buffer3.Length);
-                str2 = Encoding.UTF8.GetString(buffer3).TrimEnd(new char[1]);
+                output = new byte[buffer.Length];
+                cryptoStream = new CryptoStream(stream, provider.CreateDecryptor(key, null), CryptoStreamMode.Read);
+                cryptoStream.Read(output, 0, output.Length);
+                result = Encoding.UTF8.GetString(output).TrimEnd(new char[1]);
             }
             catch (CryptographicException exception)
             {
                 Console.WriteLine("解密数据异常:{0}", exception.Message);
-                str2 = null;
+                result = null;
             }
-            return str2;
+            return result;
         }
 
         public static string Encrypt(string SourceData)

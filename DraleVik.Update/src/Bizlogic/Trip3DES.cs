@@ -17,14 +17,14 @@ namespace DraleVik.Update.Bizlogic
 		{
 			sKey = GetMD5_Str(Key);
 			mCSP.Key = Convert.FromBase64String(sKey);
-			mCSP.IV = Convert.FromBase64String("qcDY61+aPLw=");
+			mCSP.IV = Convert.FromBase64String(sIV);
 			mCSP.Mode = CipherMode.ECB;
 			mCSP.Padding = PaddingMode.PKCS7;
 			ICryptoTransform transform = mCSP.CreateDecryptor(mCSP.Key, mCSP.IV);
-			byte[] array2 = Convert.FromBase64String(Value);
+			byte[] input = Convert.FromBase64String(Value);
 			MemoryStream memoryStream = new MemoryStream();
 			CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write);
-			cryptoStream.Write(array2, 0, array2.Length);
+			cryptoStream.Write(input, 0, input.Length);
 			cryptoStream.FlushFinalBlock();
 			cryptoStream.Close();
 			return Encoding.UTF8.GetString(memoryStream.ToArray());
@@ -34,14 +34,14 @@ namespace DraleVik.Update.Bizlogic
 		{
 			sKey = GetMD5_Str(Key);
 			mCSP.Key = Convert.FromBase64String(sKey);
-			mCSP.IV = Convert.FromBase64String("qcDY61+aPLw=");
+			mCSP.IV = Convert.FromBase64String(sIV);
 			mCSP.Mode = CipherMode.ECB;
 			mCSP.Padding = PaddingMode.PKCS7;
 			ICryptoTransform transform = mCSP.CreateEncryptor(mCSP.Key, mCSP.IV);
-			byte[] array2 = Encoding.UTF8.GetBytes(Value);
+			byte[] input = Encoding.UTF8.GetBytes(Value);
 			MemoryStream memoryStream = new MemoryStream();
 			CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write);
-			cryptoStream.Write(array2, 0, array2.Length);
+			cryptoStream.Write(input, 0, input.Length);
 			cryptoStream.FlushFinalBlock();
 			cryptoStream.Close();
 			return Convert.ToBase64String(memoryStream.ToArray());
@@ -60,13 +60,12 @@ namespace DraleVik.Update.Bizlogic
 		private static string GetMD5_Str(object str)
 		{
 			MD5 mD = MD5.Create();
-			byte[] array = Encoding.UTF8.GetBytes((string)str);
-			byte[] array2 = mD.ComputeHash(array);
+			byte[] bytes = Encoding.UTF8.GetBytes((string)str);
+			byte[] hash = mD.ComputeHash(bytes);
 			StringBuilder stringBuilder = new StringBuilder();
-			byte[] array3 = array2;
-			for (int num = 0; num < array3.Length; num++)
+			for (int i = 0; i < hash.Length; i++)
 			{
-				byte b = array3[num];
+				byte b = hash[i];
 				stringBuilder.Append(b.ToString("X2"));
 			}
 			return stringBuilder.ToString();

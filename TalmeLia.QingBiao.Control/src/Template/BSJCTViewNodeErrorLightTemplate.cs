@@ -166,13 +166,13 @@ namespace TalmeLia.QingBiao.Control.Template
 
         private void SetTemplate(DSkinTreeViewNode node, DSkinTreeView treeView)
         {
-            foreach (DSkinTreeViewNode item in treeView.Nodes)
+            foreach (DSkinTreeViewNode group in treeView.Nodes)
             {
-                foreach (DSkinTreeViewNode item2 in item.Nodes)
+                foreach (DSkinTreeViewNode row in group.Nodes)
                 {
                     // Rows are matched by text, not by identity, so any rows that share this text
                     // keep their highlight instead of being cleared.
-                    if (node.Text == item2.Text)
+                    if (node.Text == row.Text)
                     {
                         JudgeCheckItem();
                     }
@@ -180,11 +180,11 @@ namespace TalmeLia.QingBiao.Control.Template
                     {
                         // Each row's first control is taken to be its node template; both the
                         // background reset and the cast rely on that.
-                        item2.Item.Controls[0].BackColor = Color.White;
-                        DSkinTreeViewNodeTemplate template = (DSkinTreeViewNodeTemplate)item2.Item.Controls[0];
-                        foreach (object item3 in template.Controls)
+                        row.Item.Controls[0].BackColor = Color.White;
+                        DSkinTreeViewNodeTemplate template = (DSkinTreeViewNodeTemplate)row.Item.Controls[0];
+                        foreach (object control in template.Controls)
                         {
-                            DuiLabel label = item3 as DuiLabel;
+                            DuiLabel label = control as DuiLabel;
                             if (label != null && label.Name == "BordenLbl")
                             {
                                 label.Visible = false;

@@ -44,12 +44,12 @@ namespace TalmeLia.QingBiao.Control.Template
             // that group's parent is the tree itself. A step at any other depth makes these casts
             // fail.
             var tree = (DSkinTreeView)parent.ParentNode;
-            foreach (DSkinTreeViewNode item in tree.Nodes)
+            foreach (DSkinTreeViewNode group in tree.Nodes)
             {
-                foreach (DSkinTreeViewNode item2 in item.Nodes)
+                foreach (DSkinTreeViewNode row in group.Nodes)
                 {
                         // 如果是当前点击的节点
-                        if (current.Text == item2.Text)
+                        if (current.Text == row.Text)
                         {
                             BordenLbl.Visible = true;
                             BackColor = Color.FromArgb(244, 248, 255);
@@ -57,21 +57,21 @@ namespace TalmeLia.QingBiao.Control.Template
                         else
                         {
                             // Assumes each step item's first control is its node template.
-                            item2.Item.Controls[0].BackColor = Color.White;
-                            var template = (DSkinTreeViewNodeTemplate)item2.Item.Controls[0];
-                            foreach (var item3 in template.Controls)
+                            row.Item.Controls[0].BackColor = Color.White;
+                            var template = (DSkinTreeViewNodeTemplate)row.Item.Controls[0];
+                            foreach (var control in template.Controls)
                             {
-                                if (item3 is DuiLabel)
+                                if (control is DuiLabel)
                                 {
                                     // Only labels named "DragableBorderLabel" or "BordenLbl" are
                                     // hidden on the other steps. This template's highlight bar is
                                     // named BordenLbl, so a highlight shown on another step is
                                     // hidden as well.
-                                    if (((DuiLabel)item3).Name != "DragableBorderLabel" && ((DuiLabel)item3).Name != "BordenLbl")
+                                    if (((DuiLabel)control).Name != "DragableBorderLabel" && ((DuiLabel)control).Name != "BordenLbl")
                                     {
                                         continue;
                                     }
-                                    ((DuiLabel)item3).Visible = false;
+                                    ((DuiLabel)control).Visible = false;
                                 }
                             }
                         }
