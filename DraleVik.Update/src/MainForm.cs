@@ -57,9 +57,7 @@ namespace DraleVik.Update
             {
                 if (btnBG.Text == "开始检测" || btnBG.Text == "立即下载")
                 {
-                    bool result = CheckHasUpdate();
-
-                    if (result)
+                    if (CheckHasUpdate())
                     {
                         this.use_LnUpdatePackage = this.updatelst[0];
                         formControlShow.SetUpdateForm(pboxFinished, pboxDowning, pboxNew, btnNoBG, btnBG, pbarDown, lblPercent, lblShow, lblUpdatePic, 2, "");
@@ -104,8 +102,7 @@ namespace DraleVik.Update
             }
             Log2.InsertLog("加载升级配置");
             //检查网络连接是否正常
-            bool checkConnectionSt = new Http().CheckNetWork();
-            if (!checkConnectionSt)
+            if (!new Http().CheckNetWork())
             {
                 formControlShow.SetUpdateForm(pboxFinished, pboxDowning, pboxNew, btnNoBG, btnBG, pbarDown, lblPercent, lblShow, lblUpdatePic, 5, "");
                 return;
@@ -161,7 +158,7 @@ namespace DraleVik.Update
                 }
                 else
                 {
-                    ((UpConfig)UpConfig.Instance).IsUpdate = false;
+                    UpConfig.Instance.IsUpdate = false;
                     result = false;
                 }
             }
@@ -252,7 +249,7 @@ namespace DraleVik.Update
                         while ((downLength = responseStream.Read(buffer, 0, buffer.Length)) != 0)
                         {
                             fileStream.Write(buffer, 0, downLength);
-                            fileLength += (long)downLength;
+                            fileLength += downLength;
                             percent = fileLength * 100L / maxSize;
                             formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, (int)percent, "更新包下载中...");
                         }
@@ -268,7 +265,7 @@ namespace DraleVik.Update
                     responseStream.Close();
                 }
             }
-            FileStream hashStream = (FileStream)File.Open(exePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream hashStream = File.Open(exePath, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] md5Hash = MD5.Create().ComputeHash(hashStream);
             hashStream.Close();
             formControlShow.SetProgressBar(pbarDown, lblShow, lblPercent, 100, "更新包下载完成...");

@@ -43,9 +43,9 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 {
                     ds.Tables.Add(GetAnBiaoTable(anBiaoMath));
                     //暗标错误项明细
-                    if (((QingBiao_Date)QingBiaoContext.QingBiaoData).listAnBiaoErrDetail.Count() > 0)
+                    if (QingBiaoContext.QingBiaoData.listAnBiaoErrDetail.Count() > 0)
                     {
-                        foreach (QingBiao_Data_AnBiaoErrDetail anBiaoErrDetail in ((QingBiao_Date)QingBiaoContext.QingBiaoData).listAnBiaoErrDetail)
+                        foreach (QingBiao_Data_AnBiaoErrDetail anBiaoErrDetail in QingBiaoContext.QingBiaoData.listAnBiaoErrDetail)
                         {
                             ds.Tables.Add(GetAnBiaoErrDatilaTable(anBiaoErrDetail));
                         }

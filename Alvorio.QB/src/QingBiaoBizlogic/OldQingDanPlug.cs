@@ -247,7 +247,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
             try
             {
                 _projectType = "工程量清单";
-                string error1 = "";
+                string lastTbQDFile = "";
                 foreach (string key in dicHZZB.Keys)
                 {
                     // The "kzj" entry is skipped in this loop. The ceiling-price import below uses
@@ -295,7 +295,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
 
                             // Only the last bid file that was imported is kept. That file is the
                             // one the lock and machine details are read from after the loop.
-                            error1 = _tbQDFile;
+                            lastTbQDFile = _tbQDFile;
 
                             importResult = ImportTB();
 
@@ -349,7 +349,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 if (DoQingBiao())
                 {
                     bool resultbool = GetOldQBQBResult(db, GlobalQingBiao.gPro.IsKzj);
-                    bool tztzbool = GetOldQBTBTZ(db, error1);
+                    bool tztzbool = GetOldQBTBTZ(db, lastTbQDFile);
 
                     if (!resultbool || !tztzbool)
                     {
@@ -769,8 +769,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
                         // Source priority: first, database rows from the configured query. Next,
                         // per-unit XML in qdLock. Last, a single project-level entry built from
                         // qdLock and qdMackey.
-                        Alvorio.QB.QingBiaoModel.QingBiao_Sql_TBTZ tztzSql = (Alvorio.QB.QingBiaoModel.QingBiao_Sql_TBTZ)
-                            OldQingBiaoDataHelper.GetTbtzSqlInfo("targetqdzbdl");
+                        Alvorio.QB.QingBiaoModel.QingBiao_Sql_TBTZ tztzSql = OldQingBiaoDataHelper.GetTbtzSqlInfo("targetqdzbdl");
                         if (tztzSql == null)
                         {
                             logger.DebugFormat("获取投标提醒项的配置信息失败");

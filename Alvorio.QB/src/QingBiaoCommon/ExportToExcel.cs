@@ -19,8 +19,8 @@ namespace Alvorio.QB.QingBiaoCommon
         /// <param name="strFileName">文件路径</param>
         public static void Export(DataSet ds, string strFileName)
         {
-            // The cast holds because Export(ds) always returns a MemoryStream.
-            using (MemoryStream ms = (MemoryStream)Export(ds))
+            // Export(ds) always returns a MemoryStream.
+            using (MemoryStream ms = Export(ds))
             {
                 using (FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write))
                 {

@@ -16,17 +16,17 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             string sz = ".xml";
             string sz2 = ".zip";
-            string str = "";
+            string tempDir = "";
             if (File.Exists(kzjFilePath))
             {
                 // Each call gets a new GUID-named folder under the application base, so concurrent
                 // calls never share files. The folder is never deleted here.
-                str = AppDomain.CurrentDomain.BaseDirectory + "\\ztb_tempPath\\" + Guid.NewGuid().ToString();
-                if (!Directory.Exists(str))
+                tempDir = AppDomain.CurrentDomain.BaseDirectory + "\\ztb_tempPath\\" + Guid.NewGuid().ToString();
+                if (!Directory.Exists(tempDir))
                 {
-                    Directory.CreateDirectory(str);
+                    Directory.CreateDirectory(tempDir);
                 }
-                using (FileStream output = System.IO.File.Open(str + "\\xmlPath" + sz, FileMode.Create))
+                using (FileStream output = System.IO.File.Open(tempDir + "\\xmlPath" + sz, FileMode.Create))
                 {
                     using (XmlReader reader = XmlReader.Create(kzjFilePath))
                     {
@@ -68,16 +68,16 @@ namespace Alvorio.QB.QingBiaoCommon
                     output.Close();
                 }
                 // The region readers below expect BDFilesTempPath.xml in this same folder.
-                new FilesBase64Decoder(str + "\\xmlPath" + sz, str + "\\bdFilePath" + sz2).Decode();
+                new FilesBase64Decoder(tempDir + "\\xmlPath" + sz, tempDir + "\\bdFilePath" + sz2).Decode();
                 // Area codes other than DQFuJian and DQGuangXi still decode the payload but return
                 // an empty string.
                 if (areaCode == "DQFuJian")
                 {
-                    return getFJKzjQD(str);
+                    return getFJKzjQD(tempDir);
                 }
                 else if (areaCode == "DQGuangXi")
                 {
-                    return getGXKzjQD(str);
+                    return getGXKzjQD(tempDir);
                 }
                 return "";
             }

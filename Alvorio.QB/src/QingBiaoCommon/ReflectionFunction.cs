@@ -32,8 +32,7 @@ namespace Alvorio.QB.QingBiaoCommon
                 //传参
                 object[] paras = { jsonObject };
                 //返回
-                String result = (string)mi.Invoke(o, paras);
-                return result;
+                return (string)mi.Invoke(o, paras);
             }
             catch
             {
@@ -63,10 +62,9 @@ namespace Alvorio.QB.QingBiaoCommon
             //传参
             object[] paras = { jsonObject };
             //返回
-            System.Data.DataView result = (System.Data.DataView)mi.Invoke(o, paras);
             // The cast throws if the module's StartLocalBasicCheck returns anything other than a
             // DataView or null.
-            return result;
+            return (System.Data.DataView)mi.Invoke(o, paras);
         }
 
         /// <summary>
@@ -88,10 +86,9 @@ namespace Alvorio.QB.QingBiaoCommon
             //传参
             object[] paras = { jsonObject };
             //返回
-            System.Collections.Generic.Dictionary<string, string> result = (System.Collections.Generic.Dictionary<string, string>)mi.Invoke(o, paras);
             // The module must return a Dictionary<string, string>, otherwise the cast throws
             // InvalidCastException.
-            return result;
+            return (System.Collections.Generic.Dictionary<string, string>)mi.Invoke(o, paras);
         }
     }
 }

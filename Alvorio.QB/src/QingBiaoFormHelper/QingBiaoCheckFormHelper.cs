@@ -69,9 +69,8 @@ namespace Alvorio.QB.QingBiaoFormHelper
         /// </summary>
         public void BindDZBSTZInfo()
         {
-            // The global object is cast directly, so any other runtime type throws
-            // InvalidCastException here.
-            List<QingBiao_Data_TbTz_QingDanMessage> GetTbTz_SfTb_Plywsh = ((QingBiao_Data_TbTz_Qdxx)GlobalQingBiao.gDate.gTbtz_Qdxx).listTbTz_QingDanMessage;
+            // The global object is read directly, with no null check.
+            List<QingBiao_Data_TbTz_QingDanMessage> GetTbTz_SfTb_Plywsh = GlobalQingBiao.gDate.gTbtz_Qdxx.listTbTz_QingDanMessage;
             // Removes entries whose serial number and address both match, keeping the first of
             // each pair in first-appearance order. For example, (A,M1),(A,M1),(A,M2) becomes
             // (A,M1),(A,M2).

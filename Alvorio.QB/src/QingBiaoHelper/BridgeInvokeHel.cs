@@ -44,15 +44,15 @@ namespace Alvorio.QB.QingBiaoHelper
             if (!service.GetTask().Result)
             {
                 loginEntity.IfLoginSuccess = false;
-                // On failure the service's loginEntity is still read for the message, so this cast
+                // On failure the service's loginEntity is still read for the message, so this
                 // assumes the service sets it even when login fails.
-                loginEntity.ErrorMsg = ((LoginEntity)service.loginEntity).ErrorMsg;
+                loginEntity.ErrorMsg = service.loginEntity.ErrorMsg;
             }
             else
             {
                 // On success the service's own entity is returned, with the flag and message
                 // overwritten so callers never see a stale error.
-                loginEntity = (LoginEntity)service.loginEntity;
+                loginEntity = service.loginEntity;
                 loginEntity.IfLoginSuccess = true;
                 loginEntity.ErrorMsg = "";
             }
@@ -342,7 +342,7 @@ namespace Alvorio.QB.QingBiaoHelper
             }
             else
             {
-                result = (string)service.TimeStamp;
+                result = service.TimeStamp;
             }
             return result;
         }

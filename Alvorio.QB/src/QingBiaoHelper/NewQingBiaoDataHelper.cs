@@ -145,7 +145,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 sLog = "获取节次单数";
                 // The statement configured under this name gives the pool that each section below
                 // filters by ErrorCode.
-                DataTable dt = (DataTable)GetDataTable(db, GetBsjcSqlInfo(sLog).Sql);
+                DataTable dt = GetDataTable(db, GetBsjcSqlInfo(sLog).Sql);
                 List<QD_Data_Errors> lstDataErrors = OldQingBiaoDataHelper.DatabTableToList<QD_Data_Errors>(dt);
 
                 // Only visible items sourced from "datafrom" are handled; an item without
@@ -167,7 +167,7 @@ namespace Alvorio.QB.QingBiaoHelper
                             break;
                         case "投标总价":
                             {
-                                dt = (DataTable)GetDataTable(db, bsjcSqlInfo.Sql);
+                                dt = GetDataTable(db, bsjcSqlInfo.Sql);
                                 LstQDTBQingDan = DatabTableToList<QD_TB_QingDan>(dt);
                                 // listQDTBQingDan is appended to rather than replaced, so rows
                                 // from an earlier load stay until the filter below.
@@ -177,7 +177,7 @@ namespace Alvorio.QB.QingBiaoHelper
                                 bsjcSqlInfo = GetBsjcSqlInfo("措施费汇总");
                                 if (bsjcSqlInfo != null)
                                 {
-                                    dt = (DataTable)GetDataTable(db, bsjcSqlInfo.Sql);
+                                    dt = GetDataTable(db, bsjcSqlInfo.Sql);
                                     LstQDCsfQingDan = DatabTableToList<QD_TB_QingDan>(dt);
                                     GlobalQingBiao.gDate.listQDTBQingDan.AddRange(LstQDCsfQingDan);
                                 }
@@ -217,7 +217,7 @@ namespace Alvorio.QB.QingBiaoHelper
                             Log.Write2LogFiles("获取汇总差值比例");
                             break;
                         case "措施费汇总平均值":
-                            dt = (DataTable)GetDataTable(db, bsjcSqlInfo.Sql);
+                            dt = GetDataTable(db, bsjcSqlInfo.Sql);
                             GlobalQingBiao.gDate.listQDCsXmQingDan = OldQingBiaoDataHelper.DatabTableToList<QD_CsXm_QingDan>(dt);
                             Log.Write2LogFiles("获取措施费汇总平均值");
                             break;
@@ -326,12 +326,12 @@ namespace Alvorio.QB.QingBiaoHelper
                 //项目自定义
                 if (GlobalQingBiao.gPro.AreaCode == "440300")
                 {
-                    BsjcSql = (QingBiao_Sql_TBTZ)GetTbtzSqlInfo("BiddingLetter");
+                    BsjcSql = GetTbtzSqlInfo("BiddingLetter");
                     if (BsjcSql == null)
                     {
                         throw new Exception("配置投标函文件出错，联系公司");
                     }
-                    dt = (DataTable)GetDataTable(_db, BsjcSql.Sql);
+                    dt = GetDataTable(_db, BsjcSql.Sql);
                     if (dt.Rows.Count > 0)
                     {
                         GlobalQingBiao.gDate.gTbtz_Qdxx.qdxmmc = dt.Rows[0][1].ToString();  //工程名称
@@ -361,14 +361,14 @@ namespace Alvorio.QB.QingBiaoHelper
                     GlobalQingBiao.gDate.gTbtz_Qdxx.qdbdbm = "";
                 }
 
-                BsjcSql = (QingBiao_Sql_TBTZ)GetTbtzSqlInfo("BiddingFeature");
+                BsjcSql = GetTbtzSqlInfo("BiddingFeature");
                 if (BsjcSql == null)
                 {
                     throw new Exception("配置投标头文件出错，联系公司");
                 }
-                dt = (DataTable)GetDataTable(_db, BsjcSql.Sql);      //获取投标头
+                dt = GetDataTable(_db, BsjcSql.Sql);      //获取投标头
                 // Columns 0 to 3 must exist in every row; the serial number starts at 1.
-                int count = (int)dt.Rows.Count - 1;
+                int count = dt.Rows.Count - 1;
                 for (int i = 0; i <= count; i++)
                 {
                     QingBiao_Data_TbTz_QingDanMessage message = new QingBiao_Data_TbTz_QingDanMessage();
@@ -404,13 +404,13 @@ namespace Alvorio.QB.QingBiaoHelper
             try
             {
                 GlobalQingBiao.gDate.listKzjBj_TbZj.Clear(); //轮训前清除数据
-                QingBiao_Sql_KZJ BsjcSql = (QingBiao_Sql_KZJ)GetKzjSqlInfo("全国平均满分");
+                QingBiao_Sql_KZJ BsjcSql = GetKzjSqlInfo("全国平均满分");
 
                 if (BsjcSql == null)
                 {
                     throw new Exception("配置全国平均满分未获取到结果，联系公司");
                 }
-                DataTable dt = (DataTable)GetDataTable(_db, String.Format(BsjcSql.Sql));
+                DataTable dt = GetDataTable(_db, String.Format(BsjcSql.Sql));
 
                 double sTbzj = 0;//投标总价
                 double sMan = 0;//满分
@@ -661,12 +661,12 @@ namespace Alvorio.QB.QingBiaoHelper
             try
             {
                 GlobalQingBiao.gDate.listKzjBj_CsfHj.Clear(); //轮训前清除数据
-                QingBiao_Sql_KZJ BsjcSql = (QingBiao_Sql_KZJ)GetKzjSqlInfo("fsScoreFHj");
+                QingBiao_Sql_KZJ BsjcSql = GetKzjSqlInfo("fsScoreFHj");
                 if (BsjcSql == null)
                 {
                     throw new Exception("配置fsScoreFHj未获取到结果，联系公司");
                 }
-                DataTable dt = (DataTable)GetDataTable(_db, BsjcSql.Sql);
+                DataTable dt = GetDataTable(_db, BsjcSql.Sql);
                 double bidTotal = 0;//投标
                 double fullScore = 0;//满分
                 for (int i = 0; i <= dt.Rows.Count - 1; i++)

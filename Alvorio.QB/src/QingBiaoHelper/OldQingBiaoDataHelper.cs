@@ -119,8 +119,7 @@ namespace Alvorio.QB.QingBiaoHelper
                         return false;
                     }
                     DataTable dt = GetDataTable(db, bsjcSql);
-                    string table = item.Table;
-                    switch (table)
+                    switch (item.Table)
                     {
                         case "其他符合性检查":
                             //检查结果_其他符合性检查
@@ -444,8 +443,7 @@ namespace Alvorio.QB.QingBiaoHelper
 
                 // Every row of this unit and OrderNum is summed, so two rows of 100 and 50 give
                 // 150.
-                double groupValue = LstTbZj.Where(o => o.DanWeiGuid == DanWeiGuid && Convert.ToDouble(o.OrderNum) == key).Sum(o => Convert.ToDouble(o.TouBiaoTotal));
-                return groupValue;
+                return LstTbZj.Where(o => o.DanWeiGuid == DanWeiGuid && Convert.ToDouble(o.OrderNum) == key).Sum(o => Convert.ToDouble(o.TouBiaoTotal));
 
             }
             catch (Exception ex)
@@ -684,8 +682,7 @@ namespace Alvorio.QB.QingBiaoHelper
                     DataRow rows1 = rows.SingleOrDefault();
                     // A measure item with no summed row gets a total of 0 and an empty shown
                     // percentage.
-                    double ZongHeTotalPrice = Convert.ToDouble(rows1 == null ? "0" : rows1["ZongHeTotalPrice"].ToString());
-                    j.ZongHeTotalPrice = ZongHeTotalPrice;
+                    j.ZongHeTotalPrice = Convert.ToDouble(rows1 == null ? "0" : rows1["ZongHeTotalPrice"].ToString());
                     j.UnitPercent = j.ZongHeTotalPrice == 0.0 ? 0 : (j.ZongHeUnitPrice - j.ZongHeTotalPrice) / j.ZongHeTotalPrice;
                     j.ShowUnitPercent = j.ZongHeTotalPrice == 0.0 ? "" : ((j.ZongHeUnitPrice - j.ZongHeTotalPrice) / j.ZongHeTotalPrice).ToString("0.##");
                 }

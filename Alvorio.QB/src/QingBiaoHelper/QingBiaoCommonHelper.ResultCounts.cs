@@ -139,8 +139,7 @@ namespace Alvorio.QB.QingBiaoHelper
             // throws here.
             foreach (var di in root.GetDirectories())
             {
-                string FullPath = di.FullName;
-                lis.Add(FullPath);
+                lis.Add(di.FullName);
             }
             return lis;
 

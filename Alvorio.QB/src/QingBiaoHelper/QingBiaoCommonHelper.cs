@@ -369,11 +369,11 @@ namespace Alvorio.QB.QingBiaoHelper
                 //控制价文件存在，解压
                 if (!string.IsNullOrEmpty(kzjFilePath) && File.Exists(kzjFilePath))
                 {
-                    Dictionary<string, string> decompress2RltDic2 = DecompressFile(kzjFilePath, tbPath + "\\KZJ", decompressedKZJTempFilePath);
+                    Dictionary<string, string> kzjDecompressRltDic = DecompressFile(kzjFilePath, tbPath + "\\KZJ", decompressedKZJTempFilePath);
 
-                    if (decompress2RltDic2[QBConfigHelper.Is_Success_Key] == QBConfigHelper.Is_Success_True)
+                    if (kzjDecompressRltDic[QBConfigHelper.Is_Success_Key] == QBConfigHelper.Is_Success_True)
                     {
-                        DecompressedKZJFilePath = decompress2RltDic2[QBConfigHelper.Result_DecompressPath];
+                        DecompressedKZJFilePath = kzjDecompressRltDic[QBConfigHelper.Result_DecompressPath];
                     }
                     else
                     {

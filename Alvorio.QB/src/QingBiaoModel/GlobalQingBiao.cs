@@ -87,7 +87,7 @@ namespace Alvorio.QB.QingBiaoModel
                         // call fails, listQingBiaoInfo is left unset.
                         if (service_InitInfo.GetTask().Result)
                         {
-                            ((QingBiao_Info)gInfo).listQingBiaoInfo = service_InitInfo.QingBiaoInfos;
+                            gInfo.listQingBiaoInfo = service_InitInfo.QingBiaoInfos;
                         }
                         else
                         {
@@ -101,14 +101,14 @@ namespace Alvorio.QB.QingBiaoModel
                 }
                 #endregion
 
-                ((QingBiao_Set)gSet).listDQCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQCheckInfo();
-                ((QingBiao_Set)gSet).listNewDBCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetNewDBCheckInfo();
-                ((QingBiao_Set)gSet).listDQDecompress = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQDecompressInfo();
-                ((QingBiao_Set)gSet).listDQXsdCheck = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetXsdCode();
+                gSet.listDQCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQCheckInfo();
+                gSet.listNewDBCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetNewDBCheckInfo();
+                gSet.listDQDecompress = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQDecompressInfo();
+                gSet.listDQXsdCheck = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetXsdCode();
                 ((QingBiao_Set)gSet).listLicenseID = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetLicenseID();
                 QingBiaoBizlogic.QingBiaoExportSet.Current = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetExportSet();
-                ((QingBiao_Sql)gSql).oldCheckSql = Alvorio.QB.QingBiaoHelper.DQCheckSearchItemHelper.GetOldDQCheckSql();
-                ((QingBiao_Sql)gSql).newCheckSql = Alvorio.QB.QingBiaoHelper.DQCheckSearchItemHelper.GetNewDQCheckSql();
+                gSql.oldCheckSql = Alvorio.QB.QingBiaoHelper.DQCheckSearchItemHelper.GetOldDQCheckSql();
+                gSql.newCheckSql = Alvorio.QB.QingBiaoHelper.DQCheckSearchItemHelper.GetNewDQCheckSql();
             }
             catch (Exception ex)
             {
@@ -147,7 +147,7 @@ namespace Alvorio.QB.QingBiaoModel
             gPro.AreaCode = !string.IsNullOrEmpty(qbInfo.AreaCode) ? qbInfo.AreaCode : "";
             gPro.CityCode = !string.IsNullOrEmpty(qbInfo.CityCode) ? qbInfo.CityCode : "";
             gPro.CheckXsdCode = !string.IsNullOrEmpty(qbInfo.XsdCode) ? qbInfo.XsdCode : "";
-            ((QingBiao_Info)gInfo).CurQBInfo = qbInfo;
+            gInfo.CurQBInfo = qbInfo;
             #endregion
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace Alvorio.QB.QingBiaoModel
                 // one entry in gSet.Instance.AreasInfo. If no section matches the first area's
                 // code, FirstOrDefault gives null, and that null is passed straight on to
                 // InitQBProInfo.
-                infos = ((QingBiao_Info)gInfo).listQingBiaoInfo.Where(s =>
+                infos = gInfo.listQingBiaoInfo.Where(s =>
                     s.AreaCode == gSet.Instance.AreasInfo[0].AreaCode).FirstOrDefault();
             }
             InitQBProInfo(infos);
@@ -190,10 +190,10 @@ namespace Alvorio.QB.QingBiaoModel
             // gSet is replaced with a new object, and only the four check lists below are reloaded
             // into it.
             gSet = new QingBiao_Set();
-            ((QingBiao_Set)gSet).listDQCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQCheckInfo();
-            ((QingBiao_Set)gSet).listNewDBCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetNewDBCheckInfo();
-            ((QingBiao_Set)gSet).listDQDecompress = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQDecompressInfo();
-            ((QingBiao_Set)gSet).listDQXsdCheck = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetXsdCode();
+            gSet.listDQCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQCheckInfo();
+            gSet.listNewDBCheckInfo = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetNewDBCheckInfo();
+            gSet.listDQDecompress = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetDQDecompressInfo();
+            gSet.listDQXsdCheck = Alvorio.QB.QingBiaoHelper.DQCheckItemHelper.GetXsdCode();
         }
     }
 }

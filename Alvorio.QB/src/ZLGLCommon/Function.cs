@@ -386,7 +386,7 @@ namespace Alvorio.QB.ZLGLCommon
             try//正常情况的直接找到URL文件
             {
                 HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(Url);
-                WebResponse httpResponse = (WebResponse)httpRequest.GetResponse();
+                WebResponse httpResponse = httpRequest.GetResponse();
                 if (SaveBinaryFile(httpResponse, FileName))    //存储为二进制文件
                     ContentLength = httpResponse.ContentLength;
             }
@@ -547,8 +547,8 @@ namespace Alvorio.QB.ZLGLCommon
                 }
 
 
-                object obj = Activator.CreateInstance(type);
-                result = type.GetMethod(methodName).Invoke(obj, parameters);
+                object instance = Activator.CreateInstance(type);
+                result = type.GetMethod(methodName).Invoke(instance, parameters);
             }
             return result;
         }

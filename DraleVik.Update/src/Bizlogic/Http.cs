@@ -27,8 +27,7 @@ namespace DraleVik.Update.Bizlogic
 
                 using (var reader = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8))
                 {
-                    var AA= reader.ReadToEnd();
-                    return AA;
+                    return reader.ReadToEnd();
                 }
             }
             catch

@@ -59,8 +59,7 @@ namespace DraleVik.Update.Bizlogic
         public Byte[] StringToUTF8ByteArray(string XmlString)
         {
             var utf8 = new UTF8Encoding();
-            Byte[] ArrBytes = utf8.GetBytes(XmlString);
-            return ArrBytes;
+            return utf8.GetBytes(XmlString);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

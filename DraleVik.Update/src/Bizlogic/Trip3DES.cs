@@ -59,9 +59,9 @@ namespace DraleVik.Update.Bizlogic
 
 		private static string GetMD5_Str(object str)
 		{
-			MD5 mD = MD5.Create();
+			MD5 md5 = MD5.Create();
 			byte[] bytes = Encoding.UTF8.GetBytes((string)str);
-			byte[] hash = mD.ComputeHash(bytes);
+			byte[] hash = md5.ComputeHash(bytes);
 			StringBuilder stringBuilder = new StringBuilder();
 			for (int i = 0; i < hash.Length; i++)
 			{
