@@ -59,7 +59,7 @@ namespace Alvorio.ImportMem
                             // FirstOrDefault is dereferenced directly, so this case expects a
                             // "概预算总表" entry somewhere on the element stack.
                             var v = from o in ElementStack.ToArray() where o.qbqd.Lb == "概预算总表" select o;
-                            var title = v.FirstOrDefault().qbqd as QingBiaoData;
+                            var title = v.FirstOrDefault().qbqd;
                             string gcmc = null;
                             // Without a project name the category cannot be resolved; break leaves
                             // the switch and the element is not handled further.
@@ -217,7 +217,7 @@ namespace Alvorio.ImportMem
                     // already set here.
                     case "060204":
                         {
-                            var cs = getIfccx(ElementStack).qbqd as QingBiaoData;
+                            var cs = getIfccx(ElementStack).qbqd;
                             var rdl = ReadQtfw(rdr, cfgdata, cs.OtherChildren);
                             rdl.Parent = cs;
                             rdl.DataType = EnumDataType.ZhdjZcMx;
@@ -225,7 +225,7 @@ namespace Alvorio.ImportMem
                         } break;
                     case "060213":
                         {
-                            var cs = getIfccx(ElementStack).qbqd as QingBiaoData;
+                            var cs = getIfccx(ElementStack).qbqd;
                             var rdl = ReadQtfw(rdr, cfgdata, cs.OtherChildren);
                             rdl.Parent = cs;
                             rdl.DataType = EnumDataType.DeQuFeiMx;
@@ -394,12 +394,12 @@ namespace Alvorio.ImportMem
                             ReadQtfw(rdr, cfgdata, dwgc.ListRcjhzMx);
                         }; break;
                     case "06_机械待发":
-                        var cs_jxdf = getIfccx(ElementStack).qbqd as QingBiaoData;
+                        var cs_jxdf = getIfccx(ElementStack).qbqd;
                         ReadQtfw(rdr, cfgdata, cs_jxdf.Children);
                         cfgdata.NeedSetRelationship = false;
                         break;
                     case "06_机械待发_明细":
-                        var cs_jxdf2 = getIfccx(ElementStack).qbqd as QingBiaoData;
+                        var cs_jxdf2 = getIfccx(ElementStack).qbqd;
                         var rdl_jxdfmx = ReadQtfw(rdr, cfgdata, cs_jxdf2.ListRcj);
                         rdl_jxdfmx.Parent = cs_jxdf2;
                         cfgdata.NeedSetRelationship = false;
@@ -407,7 +407,7 @@ namespace Alvorio.ImportMem
                     // The row read here is remembered in currentDe so the "_明细" case that follows
                     // can add its detail rows to it.
                     case "06_拆旧物资待发":
-                        var cs_cjwz = getIfccx(ElementStack).qbqd as QingBiaoData;
+                        var cs_cjwz = getIfccx(ElementStack).qbqd;
                         currentDe = ReadQtfw(rdr, cfgdata, cs_cjwz.Children);
                         currentDe.Parent = cs_cjwz;
                         currentDe.DataType = EnumDataType.De;
@@ -418,7 +418,7 @@ namespace Alvorio.ImportMem
                     // currentDe.
                     case "06_拆旧物资待发_明细":
 
-                        var cs_cjwzmx2 = getIfccx(ElementStack).qbqd as QingBiaoData;
+                        var cs_cjwzmx2 = getIfccx(ElementStack).qbqd;
                         var rdl_cjwzmx = ReadQtfw(rdr, cfgdata, currentDe.ListRcj);
                         rdl_cjwzmx.Parent = cs_cjwzmx2;
                         cfgdata.NeedSetRelationship = false;
@@ -429,7 +429,7 @@ namespace Alvorio.ImportMem
                         {
                             var nrr = 0;
                             var wd = dwgc.ListFbfx;
-                            if ((getIfccx(ElementStack).qbqd as QingBiaoData).DicData.ContainsKey("合同工程量测算标志"))
+                            if (getIfccx(ElementStack).qbqd.DicData.ContainsKey("合同工程量测算标志"))
                             {
                                 wd = dwgc.ListCsxm;
                                 nrr = 2;

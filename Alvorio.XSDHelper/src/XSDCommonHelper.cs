@@ -108,10 +108,9 @@ namespace Alvorio.XSDHelper
             projectJson.QDProjectType = this._projectType;
             string _paramStr = JsonConvert.SerializeObject(projectJson);
             // The plug-in is chosen by the area derived from the city code, not by _areaCode.
-            // _areaCode travels only inside the JSON parameter. The result is cast to string, so a
-            // plug-in method returning another type throws InvalidCastException.
-            string strMethod = (string)rf.GetInvokeMethod(GetXSDAreaCode(this._cityCode), "GetQDVersion", _paramStr);
-            return strMethod;
+            // _areaCode travels only inside the JSON parameter. GetInvokeMethod returns null when
+            // the call fails, including a plug-in method returning another type.
+            return rf.GetInvokeMethod(GetXSDAreaCode(this._cityCode), "GetQDVersion", _paramStr);
         }
         /// <summary>
         /// 清单审查（005 的调用名），返回清单版本号，同 RequireQDVersion
@@ -136,8 +135,7 @@ namespace Alvorio.XSDHelper
             projectJson.QDFilePath = this._qdFilePath;
             projectJson.QDProjectType = this._projectType;
             string _paramStr = JsonConvert.SerializeObject(projectJson);
-            string strMethod = (string)rf.GetInvokeMethod(GetXSDAreaCode(this._cityCode), "GetXSDCode", _paramStr);
-            return strMethod;
+            return rf.GetInvokeMethod(GetXSDAreaCode(this._cityCode), "GetXSDCode", _paramStr);
         }
         /// <summary>
         /// 通过市代码获取XSD所在区县代码

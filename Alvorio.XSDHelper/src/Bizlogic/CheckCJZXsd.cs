@@ -61,7 +61,6 @@ namespace Alvorio.XSDHelper.Bizlogic
                 Directory.Delete(fileTargetPath, true);
             }
             ZipFile.UnZipFile(XMLPath, fileTargetPath, "");
-            bool result = true;
             string zbqdVersion = GetZBQDVersion(fileTargetPath);
             try
             {
@@ -244,8 +243,7 @@ namespace Alvorio.XSDHelper.Bizlogic
             {
                 errorMsg = "清单整体校验发生错误";
             }
-            result = string.IsNullOrEmpty(errorMsg);
-            return result;
+            return string.IsNullOrEmpty(errorMsg);
         }
  
 
@@ -327,22 +325,19 @@ namespace Alvorio.XSDHelper.Bizlogic
             string sourceNodePath = "";
             string message;
             XmlNode errNode = null;
-            bool isAttrErr = false, isSourceNodeNotNull;
             object sourceObject;
 
             if (e.Exception is XmlSchemaValidationException)
             {
                 sourceObject = ((XmlSchemaValidationException)e.Exception).SourceObject;
                 errNode = null;
-                isAttrErr = sourceObject is XmlAttribute;
-                if (isAttrErr)
+                if (sourceObject is XmlAttribute)
                 {
                     errNode = ((XmlAttribute)sourceObject).OwnerElement;
                 }
                 else
                 {
-                    isSourceNodeNotNull = sourceObject is XmlNode;
-                    if (isSourceNodeNotNull)
+                    if (sourceObject is XmlNode)
                     {
                         errNode = sourceObject as XmlNode;
                     }

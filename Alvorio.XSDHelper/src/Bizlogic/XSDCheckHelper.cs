@@ -28,8 +28,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     // qdType picks which bill slot of XsdCheck receives the file, and the same
                     // value is passed on as biaoDuanType. "1" goes to the tender bill (file type
                     // 15), "2" to the bid bill (16) and "3" to the reserve-price bill (17).
-                    string stageName = qdType;
-                    switch (stageName)
+                    switch (qdType)
                     {
                         case "1":
                             errorInfo = XsdCheck("", qdFile, "", "", "", "", areaCode, xsdCode, projectType, "1");
@@ -97,7 +96,7 @@ namespace Alvorio.XSDHelper.Bizlogic
 
                 if (!string.IsNullOrEmpty(zbFilePath))
                 {
-                    fileType = 1;
+                    fileType = (int)ClsEnum.文件类型.招标文件;
                     List<string> zbErrors = classobject.XSDCheck(zbFilePath, xsdCode, projectType, biaoDuanType, fileType.ToString(), checkMode, "", "", "");
                     // Each error is written on its own line. An empty result therefore means every
                     // given file passed.
@@ -105,32 +104,32 @@ namespace Alvorio.XSDHelper.Bizlogic
                 }
                 if (!string.IsNullOrEmpty(zbQDFilePath))
                 {
-                    fileType = 15;
+                    fileType = (int)ClsEnum.文件类型.招标清单文件;
                     List<string> zbQDErrors = classobject.XSDCheck(zbQDFilePath, xsdCode, projectType, biaoDuanType, fileType.ToString(), checkMode, "", "", "");
                     zbQDErrors.ForEach(item => myStringBuilder.Append(item + Environment.NewLine));
                 }
                 if (!string.IsNullOrEmpty(tbFilePath))
                 {
-                    fileType = 2;
+                    fileType = (int)ClsEnum.文件类型.投标文件;
                     List<string> tbErrors = classobject.XSDCheck(tbFilePath, xsdCode, projectType, biaoDuanType, fileType.ToString(), checkMode, "", "", "");
                     tbErrors.ForEach(item => myStringBuilder.Append(item + Environment.NewLine));
                 }
                 if (!string.IsNullOrEmpty(tbQDFilePath))
                 {
-                    fileType = 16;
+                    fileType = (int)ClsEnum.文件类型.投标清单文件;
                     List<string> tbQDErrors = classobject.XSDCheck(tbQDFilePath, xsdCode, projectType, biaoDuanType, fileType.ToString(), checkMode, "", "", "");
                     tbQDErrors.ForEach(item => myStringBuilder.Append(item + Environment.NewLine));
                 }
 
                 if (!string.IsNullOrEmpty(bdFilePath))
                 {
-                    fileType = 3;
+                    fileType = (int)ClsEnum.文件类型.最高限价文件;
                     List<string> bdErrors = classobject.XSDCheck(bdFilePath, xsdCode, projectType, biaoDuanType, fileType.ToString(), checkMode, "", "", "");
                     bdErrors.ForEach(item => myStringBuilder.Append(item + Environment.NewLine));
                 }
                 if (!string.IsNullOrEmpty(bdQDFilePath))
                 {
-                    fileType = 17;
+                    fileType = (int)ClsEnum.文件类型.最高限价清单文件;
                     List<string> bdQDErrors = classobject.XSDCheck(bdQDFilePath, xsdCode, projectType, biaoDuanType, fileType.ToString(), checkMode, "", "", "");
                     bdQDErrors.ForEach(item => myStringBuilder.Append(item + Environment.NewLine));
                 }
@@ -193,8 +192,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                 {
                     dynamic classobject = System.Activator.CreateInstance(type);
                     MethodInfo logMethodInfo = type.GetMethod("FanYiError");
-                    bool _state = logMethodInfo != null;
-                    if (_state)
+                    if (logMethodInfo != null)
                     {
                         resultStr = logMethodInfo.Invoke(classobject, new object[] { fileType, ErrorInfo });
                     }

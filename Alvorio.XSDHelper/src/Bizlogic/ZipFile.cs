@@ -220,21 +220,17 @@ namespace Alvorio.XSDHelper.Bizlogic
             // archive, depth first.
             string[] files = Directory.GetFiles(parentDirectory);
             int i = 0;
-            bool hasMoreFiles = i < files.Length;
-            while (hasMoreFiles)
+            while (i < files.Length)
             {
                 toStore.Add(files[i]);
                 i++;
-                hasMoreFiles = (i < files.Length);
             }
             string[] subDirectories = Directory.GetDirectories(parentDirectory);
             int j = 0;
-            bool hasMoreDirectories = j < subDirectories.Length;
-            while (hasMoreDirectories)
+            while (j < subDirectories.Length)
             {
                 this.GetDirectoryFile(subDirectories[j], toStore);
                 j++;
-                hasMoreDirectories = (j < subDirectories.Length);
             }
         }
         #endregion
@@ -254,8 +250,7 @@ namespace Alvorio.XSDHelper.Bizlogic
         public void UnZip(UnzipType type, params string[] zipFile)
         {
             int i = 0;
-            bool hasMoreZipFiles = i < zipFile.Length;
-            while (hasMoreZipFiles)
+            while (i < zipFile.Length)
             {
                 ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFile[i]));
                 try
@@ -354,7 +349,6 @@ namespace Alvorio.XSDHelper.Bizlogic
                     zipInputStream.Close();
                 }
                 i++;
-                hasMoreZipFiles = i < zipFile.Length;
             }
         }
         /// <summary>
@@ -444,8 +438,7 @@ namespace Alvorio.XSDHelper.Bizlogic
                     extension = extension.Substring(1);
                 }
                 // A null or empty allowFiles means every file is extracted.
-                bool hasExtensionFilter = allowedExtensions != null && allowedExtensions.Count > 0;
-                if (hasExtensionFilter && !allowedExtensions.Contains(extension))
+                if (allowedExtensions != null && allowedExtensions.Count > 0 && !allowedExtensions.Contains(extension))
                 {
                     continue;
                 }

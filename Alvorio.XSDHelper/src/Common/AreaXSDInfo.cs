@@ -8,18 +8,15 @@ namespace Alvorio.XSDHelper.Common
     {
         public virtual string ReadQD(string JsonObject)
         {
-            string QDXML = "";
-            return QDXML;
+            return "";
         }
         public virtual string GetQDVersion(string JsonObject)
         {
-            string QDXML = "";
-            return QDXML;
+            return "";
         }
         public virtual string GetXSDCode(string JsonObject)
         {
-            string QDXML = "";
-            return QDXML;
+            return "";
         }
     }
 }

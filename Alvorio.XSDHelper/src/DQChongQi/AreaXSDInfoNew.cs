@@ -17,7 +17,6 @@ namespace Alvorio.XSDHelper.DQChongQi
         {
             DataRow row = JsonObject.JsonToDataRow();
             string infopath = Convert.ToString(row["QDFilePath"]);
-            string result;
             string qdVersion = null;
             // A missing file yields null, while an existing file with no stamp yields "". Callers
             // can tell the two apart only through ReadQD.
@@ -58,14 +57,12 @@ namespace Alvorio.XSDHelper.DQChongQi
             {
                 qdVersion = null;
             }
-            result = qdVersion;
-            return result;
+            return qdVersion;
         }
         public override string GetQDVersion(string JsonObject)
         {
             string qdVersion = ReadQD(JsonObject);
-            string result = string.IsNullOrEmpty(qdVersion) ? "" : qdVersion;
-            return result;
+            return string.IsNullOrEmpty(qdVersion) ? "" : qdVersion;
         }
         public override string GetXSDCode(string JsonObject)
         {

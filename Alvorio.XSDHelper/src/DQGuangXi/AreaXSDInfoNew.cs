@@ -21,12 +21,10 @@ namespace Alvorio.XSDHelper.DQGuangXi
         {
             DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
             string qdPath = (string)datarow["QDFilePath"];
-            string info;
             // A missing file returns null rather than "", and GetQDVersion turns both into "".
             if (!File.Exists(qdPath))
             {
-                info = null;
-                return info;
+                return null;
             }
             XmlReader reader = XmlReader.Create(qdPath);
             try
@@ -39,13 +37,11 @@ namespace Alvorio.XSDHelper.DQGuangXi
                     {
                         // A missing or empty Value attribute gives "" and still stops the search,
                         // so later elements are never looked at.
-                        info = string.IsNullOrEmpty(reader.GetAttribute("Value")) ? "" : reader.GetAttribute("Value");
-                        return info;
+                        return string.IsNullOrEmpty(reader.GetAttribute("Value")) ? "" : reader.GetAttribute("Value");
                     }
                     else if (reader.NodeType == XmlNodeType.Element && reader.Name == "infoname")
                     {
-                        info = string.IsNullOrEmpty(reader.GetAttribute("Value")) ? "" : reader.GetAttribute("Value");
-                        return info;
+                        return string.IsNullOrEmpty(reader.GetAttribute("Value")) ? "" : reader.GetAttribute("Value");
                     }
                 }
                 reader.Close();

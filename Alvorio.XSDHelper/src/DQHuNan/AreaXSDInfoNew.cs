@@ -71,8 +71,7 @@ namespace Alvorio.XSDHelper.DQHuNan
         {
             string qdVersion = ReadQD(JsonObject);
             // Folds both null and "" into "", so callers of GetQDVersion never receive null.
-            string result = string.IsNullOrEmpty(qdVersion) ? "" : qdVersion;
-            return result;
+            return string.IsNullOrEmpty(qdVersion) ? "" : qdVersion;
         }
         public override string GetXSDCode(string JsonObject)
         {

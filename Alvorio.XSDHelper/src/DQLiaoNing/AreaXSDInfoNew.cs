@@ -21,12 +21,10 @@ namespace Alvorio.XSDHelper.DQLiaoNing
         {
             DataRow datarow = JsonHelper.JsonToDataRow(JsonObject);
             string qdPath = (string)datarow["QDFilePath"];           
-            string info;
             // A missing file returns null rather than "", and GetQDVersion turns both into "".
             if (!File.Exists(qdPath))
             {
-                info = null;
-                return info;
+                return null;
             }
             XmlReader reader = XmlReader.Create(qdPath);
             try
@@ -40,13 +38,11 @@ namespace Alvorio.XSDHelper.DQLiaoNing
                         // next info element.
                         if (!string.IsNullOrEmpty(reader.GetAttribute("version")))
                         {
-                            info = reader.GetAttribute("version");
-                            return info;
+                            return reader.GetAttribute("version");
                         }
                         if (!string.IsNullOrEmpty(reader.GetAttribute("VersionAttr")))
                         {
-                            info = reader.GetAttribute("VersionAttr");
-                            return info;
+                            return reader.GetAttribute("VersionAttr");
                         }
                     }
                 }

@@ -90,9 +90,7 @@ namespace Alvorio.XSDHelper.DQSelteRia
             string strQDVersion = ReadQD(JsonObject); ;
 
             // Folds both null and "" into "" so GetXSDCode can always call ToLower on it.
-            string ret = string.IsNullOrEmpty(strQDVersion) ? "" : strQDVersion;
-
-            return ret;
+            return string.IsNullOrEmpty(strQDVersion) ? "" : strQDVersion;
         }
 
         public override string GetXSDCode(string JsonObject)

@@ -35,17 +35,17 @@ namespace Alvorio.XSDHelper.DQSiChuan
                                 // scan go on to later elements.
                                 if (!string.IsNullOrEmpty(reader.GetAttribute("v1.5cta_version")))
                                 {
-                                    QD = (string)reader.GetAttribute("v1.5cta_version");
+                                    QD = reader.GetAttribute("v1.5cta_version");
                                     break;
                                 }
                                 else if (!string.IsNullOrEmpty(reader.GetAttribute("v1.4cta_version")))
                                 {
-                                    QD = (string)reader.GetAttribute("v1.4cta_version");
+                                    QD = reader.GetAttribute("v1.4cta_version");
                                     break;
                                 }
                                 else if (!string.IsNullOrEmpty(reader.GetAttribute("v1.3cta_version")))
                                 {
-                                    QD = (string)reader.GetAttribute("v1.3cta_version");
+                                    QD = reader.GetAttribute("v1.3cta_version");
                                     break;
                                 }
                             }
@@ -73,8 +73,7 @@ namespace Alvorio.XSDHelper.DQSiChuan
         public override string GetQDVersion(string JsonObject)
         {
             string QDVersion = ReadQD(JsonObject);
-            string Version = string.IsNullOrEmpty(QDVersion) ? "" : QDVersion;
-            return Version;
+            return string.IsNullOrEmpty(QDVersion) ? "" : QDVersion;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string GetXSDCode(string JsonObject)
@@ -105,13 +104,13 @@ namespace Alvorio.XSDHelper.DQSiChuan
             switch (key)
             {
                 case "v1.5":
-                    result = 117.ToString();
+                    result = ((int)ClsEnum.地区.四川全造价).ToString();
                     break;
                 case "v1.4":
-                    result = 16.ToString();
+                    result = ((int)ClsEnum.地区.四川).ToString();
                     break;
                 case "v1.3":
-                    result = 87.ToString();
+                    result = ((int)ClsEnum.地区.四川其他2013).ToString();
                     break;
                 case "v1.2":
                     result = 210.ToString();
@@ -120,7 +119,7 @@ namespace Alvorio.XSDHelper.DQSiChuan
                     result = 0.ToString();
                     break;
                 case "v1":
-                    result = 168.ToString();
+                    result = ((int)ClsEnum.地区.四川泸州).ToString();
                     break;
                 case "v1.0":
                     result = 0.ToString();

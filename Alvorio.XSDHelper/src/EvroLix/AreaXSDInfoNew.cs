@@ -95,8 +95,7 @@ namespace Alvorio.XSDHelper.EvroLix
             string versionNode = ReadQD(JsonObject);
             // Folds the missing-file null into an empty string, so callers can call string methods
             // on the result without a null check.
-            string strVersion = (String.IsNullOrEmpty(versionNode)) ? "" : versionNode;
-            return strVersion;
+            return (String.IsNullOrEmpty(versionNode)) ? "" : versionNode;
         }
         #endregion
 
@@ -116,35 +115,35 @@ namespace Alvorio.XSDHelper.EvroLix
             switch (qdKey)
             {
                 case "2.30":
-                    qdOrd = 15;
+                    qdOrd = (int)ClsEnum.地区.山东;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.8.01":
-                    qdOrd = 69;
+                    qdOrd = (int)ClsEnum.地区.山东20;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.5.01":
-                    qdOrd = 109;
+                    qdOrd = (int)ClsEnum.地区.山东30;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.08.01.1.01.05.01.01":
-                    qdOrd = 134;
+                    qdOrd = (int)ClsEnum.地区.山东31;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.23.305.5.01.06":
-                    qdOrd = 223;
+                    qdOrd = (int)ClsEnum.地区.山东_省标_房建_V32;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.4.01":
-                    qdOrd = 122;
+                    qdOrd = (int)ClsEnum.地区.潍坊全造价;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.7.01":
-                    qdOrd = 197;
+                    qdOrd = (int)ClsEnum.地区.山东_省标_房建_V41;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.24.305.5.01.06":
-                    qdOrd = 256;
+                    qdOrd = (int)ClsEnum.地区.山东_省标_房建_V42;
                     bhValue = qdOrd.ToString();
                     break;
                 case "1.02":

@@ -32,13 +32,13 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                 return DefaultValue;
             }
 
-            if (string.IsNullOrEmpty((string)node.Attributes[AttribName].Value))
+            if (string.IsNullOrEmpty(node.Attributes[AttribName].Value))
             {
                 return DefaultValue;
             }
             else
             {
-                string sText = (string)node.Attributes[AttribName].Value;
+                string sText = node.Attributes[AttribName].Value;
                 // Only non-empty values go through this replacement. DefaultValue is returned
                 // unchanged.
                 sText = sText.Replace(a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(33332), a.jlu9VlUx8l7734CVMZ.ZZjUuhaX4(33338));

@@ -103,7 +103,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common
                 string ferifyFile = storeFile[position].ToString();
                 try
                 {
-                    using (FileStream sourceStream = (FileStream)File.OpenRead(ferifyFile))
+                    using (FileStream sourceStream = File.OpenRead(ferifyFile))
                     {
                         // Each file is read whole into memory before it is written as one entry.
                         byte[] buffer = new byte[sourceStream.Length];

@@ -17,9 +17,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
         {
             get
             {
-                ZTBIntelligentEvaluation.Common.ClmSpace.ProviderType pt = _dbPrividerType;
-
-                return pt;
+                return _dbPrividerType;
             }
         }
         public string ConnectionString
@@ -306,8 +304,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
             try
             {
 
-                int i = SqlCommand.ExecuteNonQuery();
-                intTemp = i;
+                intTemp = SqlCommand.ExecuteNonQuery();
 
 
             }
@@ -408,14 +405,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
         {
             SQLiteCommand SqlCommand = null;
 
-            bool isInUserTrans = (trans != null);
-
             SqlCommand = new SQLiteCommand();
 
             SqlCommand.Connection = (SQLiteConnection)connection;
 
 
-            if (isInUserTrans)
+            if (trans != null)
             {
                 SqlCommand.Transaction = trans;
             }
@@ -476,14 +471,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase
         {
             SqlCommand SqlCommand = null;
 
-            bool isInUserTrans = (trans != null);
-
             SqlCommand = new SqlCommand();
 
             SqlCommand.Connection = (SqlConnection)connection;
 
 
-            if (isInUserTrans)
+            if (trans != null)
             {
                 SqlCommand.Transaction = trans;
             }

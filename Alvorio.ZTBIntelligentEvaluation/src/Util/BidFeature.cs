@@ -25,8 +25,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             // Selects bidders of every section whose workflow code is '004'; no filter by the
             // current section is applied.
             string sql = "select DanweiGuid,DanWeiName,EndBiaoShuDate,TBMakeMacAddress,CreateGuid,BiaoDuanGuid from QB_T_ShenBaoInfo where BiaoDuanGuid in (select distinct BiaoDuanGuid from QB_T_WorkFlowStart where WorkFlowCode='004')";
-            DataView dv = ztbHelper.DBOptBase.ExecuteDataView(sql);
-            return dv;
+            return ztbHelper.DBOptBase.ExecuteDataView(sql);
         }
 
         /// <summary>
@@ -38,8 +37,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             // Distinct rows per owner, section and agency; when several remain, only the first is
             // used below.
             string sql = "select distinct JianSheDanWei,BiaoDuanName,BiaoDuanNo,DaiLiName,PrjName,BiaoDuanGuid from QB_T_WorkFlowStart where WorkFlowCode='004'";
-            DataView dv = ztbHelper.DBOptBase.ExecuteDataView(sql);
-            return dv;
+            return ztbHelper.DBOptBase.ExecuteDataView(sql);
         }
 
         /// <summary>

@@ -37,8 +37,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 // Both sides are cut to the date alone, so a period ending today still counts as
                 // under construction. Example: awarded on 2 March with GongQi 30 ends on 1 April
                 // and is kept all of that day.
-                bool isPMInProject = Convert.ToDateTime(zbd.AddDays(gq).ToString("yyyy-MM-dd")) >= Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd"));
-                if (isPMInProject)
+                if (Convert.ToDateTime(zbd.AddDays(gq).ToString("yyyy-MM-dd")) >= Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd")))
                 {
                     PMProjectEntity pr = new PMProjectEntity();
                     pr.ProjectName = item.ProjectName;
@@ -135,8 +134,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             pm_param.Add("IsTBJBCJ", "");
             // The company name is sent as the search text together with the manager name, and
             // every other filter is sent as an empty string.
-            dynamic m = Newtonsoft.Json.JsonConvert.DeserializeObject<dynamic>(new Http().Post("cert/javawebapi/cert/projectmanage/projectservice/listPMExperience", JsonConvert.SerializeObject(pm_param), "application/json"));
-            return m;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<dynamic>(new Http().Post("cert/javawebapi/cert/projectmanage/projectservice/listPMExperience", JsonConvert.SerializeObject(pm_param), "application/json"));
         }
     }
 }

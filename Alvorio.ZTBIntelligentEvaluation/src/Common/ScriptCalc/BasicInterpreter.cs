@@ -466,13 +466,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         private Token look_up(string str)
         {
             int i;
-            bool iscommand;
             Token result = Token.NULL;
             str = str.ToLower();    //转换为小写字符
             for (i = 0; i < CmdTable.Length; i++)
             {
-                iscommand = (CmdTable[i].command.CompareTo(str) == 0);
-                if (iscommand)
+                if (CmdTable[i].command.CompareTo(str) == 0)
                     break;
             }
             if (i == CmdTable.Length)    // 表示循环到了最后仍然没有找到，返回Null
@@ -519,7 +517,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             // value; an int variable assigned a string gives error 12.
             if (variables.Contains(var))
             {
-                result = ((variable)variables[var]).Val;
+                result = variables[var].Val;
             }
             get_exp(ref result);
 
@@ -536,7 +534,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             }
             else
             {
-                ((variable)variables[var]).Val = result;
+                variables[var].Val = result;
             }
         }
 
@@ -1017,7 +1015,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             strvar = s.ToLower();
             if (variables.Contains(strvar))    // 查找到了
             {
-                return ((variable)variables[strvar]).Val;
+                return variables[strvar].Val;
             }
 
             // 没有找到，让用户响应是否传入变量值
@@ -1295,7 +1293,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             {
                 variables.Add(new variable(fs.varname, 0));
             }
-            ((variable)variables[fs.varname]).Val = result;
+            variables[fs.varname].Val = result;
 
             get_token();
             if (token != Token.TO)
@@ -1327,7 +1325,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 putback();
             }
 
-            if (Convert.ToInt32(((variable)variables[fs.varname]).Val) <= fs.target)
+            if (Convert.ToInt32(variables[fs.varname].Val) <= fs.target)
             {
                 // 存储循环开始的位置
                 fs.loc = curPos;
@@ -1359,8 +1357,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             }
 
             ans = (for_stack)forstack.Pop();
-            val = Convert.ToInt32(((variable)variables[ans.varname]).Val);
-            ((variable)variables[ans.varname]).Val = val + ans.step;
+            val = Convert.ToInt32(variables[ans.varname].Val);
+            variables[ans.varname].Val = val + ans.step;
 
             // The variable is stepped before the test, so after "for i = 1 to 3" it ends at 4. The
             // frame is only pushed back while the new value is within the target.

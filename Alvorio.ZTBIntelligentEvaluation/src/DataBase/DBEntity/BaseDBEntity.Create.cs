@@ -275,8 +275,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         /// <returns>字符串</returns>
         public virtual string GetSqlCommand(DBCmdType p_cmdType)
         {
-            DBCmdType dBCmdType = p_cmdType;
-            switch (dBCmdType)
+            switch (p_cmdType)
             {
                 case DBCmdType.Insert:
                     return GetInsertSqlCommand();

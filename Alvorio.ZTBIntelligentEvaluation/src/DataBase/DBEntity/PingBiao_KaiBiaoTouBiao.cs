@@ -387,8 +387,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 			// This instance supplies the SQL text and SelectHandle, so the returned row is filled
 			// into this same object.
 			PingBiao_KaiBiaoTouBiao entity = new PingBiao_KaiBiaoTouBiao();
-            PingBiao_KaiBiaoTouBiao result =  new DBTableHelper<PingBiao_KaiBiaoTouBiao>(dbOptBase).QueryTableEntity(entity.SelectHandle, entity.InitEntitySqlCmd(sSqlWhere,p_lstCmdParameter),p_lstCmdParameter);
-			return result;
+            return new DBTableHelper<PingBiao_KaiBiaoTouBiao>(dbOptBase).QueryTableEntity(entity.SelectHandle, entity.InitEntitySqlCmd(sSqlWhere,p_lstCmdParameter),p_lstCmdParameter);
         }
 		
 		
@@ -400,8 +399,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 			PingBiao_KaiBiaoTouBiao entity = new PingBiao_KaiBiaoTouBiao();
             // The factory lambda makes a new instance for every row, so rows never share fields.
             // The template entity only builds the command text.
-            List<PingBiao_KaiBiaoTouBiao> result = new DBTableHelper<PingBiao_KaiBiaoTouBiao>(dbOptBase).QueryTableLstEntity(() => { return new PingBiao_KaiBiaoTouBiao(); },(sender,dataReader)=>{ return (PingBiao_KaiBiaoTouBiao)sender().FillEntity(dataReader); },entity.InitEntitySqlCmd(sSqlWhere,p_lstCmdParameter),p_lstCmdParameter);
-            return result;	
+            return new DBTableHelper<PingBiao_KaiBiaoTouBiao>(dbOptBase).QueryTableLstEntity(() => { return new PingBiao_KaiBiaoTouBiao(); },(sender,dataReader)=>{ return (PingBiao_KaiBiaoTouBiao)sender().FillEntity(dataReader); },entity.InitEntitySqlCmd(sSqlWhere,p_lstCmdParameter),p_lstCmdParameter);
         }
 		
 		        /// <summary>

@@ -486,104 +486,102 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             PingBiao_PFD entity = this;
             // RowGuid is read without a test and is not in GetTableFields. It belongs to the base
             // class, and a reader without that column makes this line throw.
-            this._rowGuid = ((IDataRecord)(dataReader))["RowGuid"].ToString();
+            this._rowGuid = dataReader["RowGuid"].ToString();
         	// The IDataRecord indexer returns DBNull.Value for a SQL NULL, not null. A NULL column
         	// therefore passes this test, and ToString turns it into an empty string. A column
         	// missing from the reader throws IndexOutOfRangeException at the test itself.
-        	if ((((IDataRecord)(dataReader))["PFDGuid"] != null))
+        	if ((dataReader["PFDGuid"] != null))
         	{
-        		this._pFDGuid = ((IDataRecord)(dataReader))["PFDGuid"].ToString();
+        		this._pFDGuid = dataReader["PFDGuid"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["PFDType"] != null))
+        	if ((dataReader["PFDType"] != null))
         	{
-        		// The result of GetDataReaderValue is cast to string, so the helper must hand back
-        		// a string; any other type throws InvalidCastException. Text that is not a whole
-        		// number makes int.Parse throw FormatException, and a value outside the int range
-        		// throws OverflowException.
-        		this._pFDType = int.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "PFDType", "0"))));
+        		// Text that is not a whole number makes int.Parse throw FormatException, and a value
+        		// outside the int range throws OverflowException.
+        		this._pFDType = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "PFDType", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["BiaoDuanGuid"] != null))
+        	if ((dataReader["BiaoDuanGuid"] != null))
         	{
-        		this._biaoDuanGuid = ((IDataRecord)(dataReader))["BiaoDuanGuid"].ToString();
+        		this._biaoDuanGuid = dataReader["BiaoDuanGuid"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["XH"] != null))
+        	if ((dataReader["XH"] != null))
         	{
-        		this._xH = ((IDataRecord)(dataReader))["XH"].ToString();
+        		this._xH = dataReader["XH"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["PFDName"] != null))
+        	if ((dataReader["PFDName"] != null))
         	{
-        		this._pFDName = ((IDataRecord)(dataReader))["PFDName"].ToString();
+        		this._pFDName = dataReader["PFDName"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["IsZJF"] != null))
+        	if ((dataReader["IsZJF"] != null))
         	{
-        		this._isZJF = int.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "IsZJF", "0"))));
+        		this._isZJF = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "IsZJF", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["AutoCalc"] != null))
+        	if ((dataReader["AutoCalc"] != null))
         	{
-        		this._autoCalc = int.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "AutoCalc", "0"))));
+        		this._autoCalc = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "AutoCalc", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["D1Min"] != null))
+        	if ((dataReader["D1Min"] != null))
         	{
         		// decimal.Parse uses the current culture. If the text was written with a different
         		// decimal separator it may throw or be misread, for example "1.5" under a culture
         		// that uses a comma.
-        		this._d1Min = decimal.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "D1Min", "0"))));
+        		this._d1Min = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "D1Min", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["D1Max"] != null))
+        	if ((dataReader["D1Max"] != null))
         	{
-        		this._d1Max = decimal.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "D1Max", "0"))));
+        		this._d1Max = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "D1Max", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["BidFormula"] != null))
+        	if ((dataReader["BidFormula"] != null))
         	{
-        		this._bidFormula = ((IDataRecord)(dataReader))["BidFormula"].ToString();
+        		this._bidFormula = dataReader["BidFormula"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["BidFormulaParams"] != null))
+        	if ((dataReader["BidFormulaParams"] != null))
         	{
-        		this._bidFormulaParams = ((IDataRecord)(dataReader))["BidFormulaParams"].ToString();
+        		this._bidFormulaParams = dataReader["BidFormulaParams"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["FormulaKouFen"] != null))
+        	if ((dataReader["FormulaKouFen"] != null))
         	{
-        		this._formulaKouFen = ((IDataRecord)(dataReader))["FormulaKouFen"].ToString();
+        		this._formulaKouFen = dataReader["FormulaKouFen"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["FormulaKouFenParams"] != null))
+        	if ((dataReader["FormulaKouFenParams"] != null))
         	{
-        		this._formulaKouFenParams = ((IDataRecord)(dataReader))["FormulaKouFenParams"].ToString();
+        		this._formulaKouFenParams = dataReader["FormulaKouFenParams"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["ZongHeUnitPriceFormula"] != null))
+        	if ((dataReader["ZongHeUnitPriceFormula"] != null))
         	{
-        		this._zongHeUnitPriceFormula = ((IDataRecord)(dataReader))["ZongHeUnitPriceFormula"].ToString();
+        		this._zongHeUnitPriceFormula = dataReader["ZongHeUnitPriceFormula"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["ZongHeUnitPrice_Params"] != null))
+        	if ((dataReader["ZongHeUnitPrice_Params"] != null))
         	{
-        		this._zongHeUnitPrice_Params = ((IDataRecord)(dataReader))["ZongHeUnitPrice_Params"].ToString();
+        		this._zongHeUnitPrice_Params = dataReader["ZongHeUnitPrice_Params"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["IsMustPass"] != null))
+        	if ((dataReader["IsMustPass"] != null))
         	{
-        		this._isMustPass = int.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "IsMustPass", "0"))));
+        		this._isMustPass = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "IsMustPass", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["PFDReMark"] != null))
+        	if ((dataReader["PFDReMark"] != null))
         	{
-        		this._pFDReMark = ((IDataRecord)(dataReader))["PFDReMark"].ToString();
+        		this._pFDReMark = dataReader["PFDReMark"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["EconomicPWS"] != null))
+        	if ((dataReader["EconomicPWS"] != null))
         	{
-        		this._economicPWS = ((IDataRecord)(dataReader))["EconomicPWS"].ToString();
+        		this._economicPWS = dataReader["EconomicPWS"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["PWS"] != null))
+        	if ((dataReader["PWS"] != null))
         	{
-        		this._pWS = int.Parse(((string)(CommonFunctions.GetDataReaderValue(dataReader, "PWS", "0"))));
+        		this._pWS = int.Parse(CommonFunctions.GetDataReaderValue(dataReader, "PWS", "0"));
         	}
-        	if ((((IDataRecord)(dataReader))["PingFenMethod"] != null))
+        	if ((dataReader["PingFenMethod"] != null))
         	{
-        		this._pingFenMethod = ((IDataRecord)(dataReader))["PingFenMethod"].ToString();
+        		this._pingFenMethod = dataReader["PingFenMethod"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["PFDMapUrl"] != null))
+        	if ((dataReader["PFDMapUrl"] != null))
         	{
-        		this._pFDMapUrl = ((IDataRecord)(dataReader))["PFDMapUrl"].ToString();
+        		this._pFDMapUrl = dataReader["PFDMapUrl"].ToString();
         	}
-        	if ((((IDataRecord)(dataReader))["PFDDangCi"] != null))
+        	if ((dataReader["PFDDangCi"] != null))
         	{
-        		this._pFDDangCi = ((IDataRecord)(dataReader))["PFDDangCi"].ToString();
+        		this._pFDDangCi = dataReader["PFDDangCi"].ToString();
         	}
             // Set only after every field has been read. If any parse throws, _IsInit stays unset,
             // but the fields assigned before the failure keep their new values.
@@ -597,8 +595,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             // This list names the columns the base class selects and writes. It must hold the same
             // names that the setters pass to Record and that FillEntity reads. A column added to
             // one place but not the others is either not loaded or not saved.
-            string tableFields = @"RowGuid, PFDGuid, PFDType, BiaoDuanGuid, XH, PFDName, IsZJF, AutoCalc, D1Min, D1Max, BidFormula, BidFormulaParams, FormulaKouFen, FormulaKouFenParams, ZongHeUnitPriceFormula, ZongHeUnitPrice_Params, IsMustPass, PFDReMark, EconomicPWS, PWS, PingFenMethod, PFDMapUrl, PFDDangCi";
-            return tableFields;
+            return @"RowGuid, PFDGuid, PFDType, BiaoDuanGuid, XH, PFDName, IsZJF, AutoCalc, D1Min, D1Max, BidFormula, BidFormulaParams, FormulaKouFen, FormulaKouFenParams, ZongHeUnitPriceFormula, ZongHeUnitPrice_Params, IsMustPass, PFDReMark, EconomicPWS, PWS, PingFenMethod, PFDMapUrl, PFDDangCi";
         }
         
         #region Select Method
@@ -658,8 +655,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             PingBiao_PFD entity = new PingBiao_PFD();
             // The same parameter array is passed twice, once to build the command text and once to
             // run it. Any name used in sSqlWhere must appear in p_lstCmdParameter.
-            var result = new DBTableHelper<PingBiao_PFD>(dbOptBase).QueryTableEntity(new DBTableHelper<PingBiao_PFD>.DBReaderEntityHandle(entity.FillEntityInstance), entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
-            return result;
+            return new DBTableHelper<PingBiao_PFD>(dbOptBase).QueryTableEntity(new DBTableHelper<PingBiao_PFD>.DBReaderEntityHandle(entity.FillEntityInstance), entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
         }
         
         #endregion
@@ -675,12 +671,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             // returns the instance it is called on, each list entry must come from its own new
             // object. Reusing one instance would make every entry the same object, holding the
             // last row.
-            var result = new DBTableHelper<PingBiao_PFD>(dbOptBase).QueryTableLstEntity(()=> new PingBiao_PFD(), (sender, dataReader)=>
+            return new DBTableHelper<PingBiao_PFD>(dbOptBase).QueryTableLstEntity(()=> new PingBiao_PFD(), (sender, dataReader)=>
                     {
                         return ((PingBiao_PFD)(sender()
                                     .FillEntity(dataReader)));
                     }, entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
-            return result;
         }
         
         #endregion

@@ -605,9 +605,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 
             // The same parameters are passed twice: once to build the command text and once to
             // bind the values. The names used in sSqlWhere have to match the parameters given.
-            PingBiao_Parameter fetchOne = new DBTableHelper<PingBiao_Parameter>(dbOptBase).QueryTableEntity(dataReader => { return (PingBiao_Parameter)entity.FillEntity(dataReader); },
+            return new DBTableHelper<PingBiao_Parameter>(dbOptBase).QueryTableEntity(dataReader => { return (PingBiao_Parameter)entity.FillEntity(dataReader); },
                 entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
-            return fetchOne;
         }
         /// <summary>
         /// 获取满足条件的实体列表
@@ -623,9 +622,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 
             // The factory creates a fresh PingBiao_Parameter for each row, so list items do not
             // share field values.
-            var fetchList = new DBTableHelper<PingBiao_Parameter>(dbOptBase).QueryTableLstEntity(() => { return new PingBiao_Parameter(); },
+            return new DBTableHelper<PingBiao_Parameter>(dbOptBase).QueryTableLstEntity(() => { return new PingBiao_Parameter(); },
                 (sender, dataReader) => { return (PingBiao_Parameter)sender().FillEntity(dataReader); }, entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
-            return fetchList;
         }
         #endregion
     }

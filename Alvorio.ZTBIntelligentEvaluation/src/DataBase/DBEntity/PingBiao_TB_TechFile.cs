@@ -214,8 +214,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             // Each row gets a fresh entity from the first delegate, and the second delegate fills
             // it, so list items share no state. The entity created above is used only to build the
             // SQL text.
-            System.Collections.Generic.List<PingBiao_TB_TechFile> lstEntity = helper.QueryTableLstEntity(delegate(){ return new PingBiao_TB_TechFile();},delegate(DBTableHelper<PingBiao_TB_TechFile>.CreateEntityHandle sender, IDataReader dataReader){ return (PingBiao_TB_TechFile)sender().FillEntity(dataReader);},entity.InitEntitySqlCmd(sSqlWhere,p_lstCmdParameter),p_lstCmdParameter);
-            return lstEntity;
+            return helper.QueryTableLstEntity(delegate(){ return new PingBiao_TB_TechFile();},delegate(DBTableHelper<PingBiao_TB_TechFile>.CreateEntityHandle sender, IDataReader dataReader){ return (PingBiao_TB_TechFile)sender().FillEntity(dataReader);},entity.InitEntitySqlCmd(sSqlWhere,p_lstCmdParameter),p_lstCmdParameter);
             }
 
         /// <summary>

@@ -121,8 +121,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             PingBiao_ZB_FBTK entity = new PingBiao_ZB_FBTK();
             // Returns what QueryTableEntity produces; the entity passed to FillEntity is the one
             // that gets filled.
-            PingBiao_ZB_FBTK outObj = new DBTableHelper<PingBiao_ZB_FBTK>((DBOperateBase)dbOptBase).QueryTableEntity(dataReader => (PingBiao_ZB_FBTK)entity.FillEntity(dataReader), entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
-            return outObj;
+            return new DBTableHelper<PingBiao_ZB_FBTK>((DBOperateBase)dbOptBase).QueryTableEntity(dataReader => (PingBiao_ZB_FBTK)entity.FillEntity(dataReader), entity.InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
         }
 
 
@@ -130,9 +129,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
             // The factory supplies a new instance for each row, so every list element is a
             // separate object.
-            List<PingBiao_ZB_FBTK> lst = new DBTableHelper<PingBiao_ZB_FBTK>((DBOperateBase)dbOptBase).QueryTableLstEntity(() => new PingBiao_ZB_FBTK(), (sender, dataReader) => (PingBiao_ZB_FBTK)sender().FillEntity(dataReader), new PingBiao_ZB_FBTK().InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
-
-            return lst;
+            return new DBTableHelper<PingBiao_ZB_FBTK>((DBOperateBase)dbOptBase).QueryTableLstEntity(() => new PingBiao_ZB_FBTK(), (sender, dataReader) => (PingBiao_ZB_FBTK)sender().FillEntity(dataReader), new PingBiao_ZB_FBTK().InitEntitySqlCmd(sSqlWhere, p_lstCmdParameter), p_lstCmdParameter);
         }
 
         #endregion

@@ -24,9 +24,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
             // The result comes from awk after the expression is set, so Expression must be
             // assigned first.
-            decimal dResult = awk.Val;
-
-            return dResult;
+            return awk.Val;
         }
         public static decimal ExecChaElv(decimal JiZhunZhi, decimal Price)
         {
@@ -72,7 +70,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
                 asciiEncoding = new System.Text.ASCIIEncoding();
 
-                intAsciiCode = (int)(((byte[])asciiEncoding.GetBytes(character))[0]);
+                intAsciiCode = (int)asciiEncoding.GetBytes(character)[0];
 
                 return intAsciiCode;
 

@@ -609,8 +609,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
             {
                 // Any name not handled above goes to CallExtFunction with the already-evaluated
                 // arguments, and its result is returned as is.
-                bool bRtn = CallExtFunction(sFuncName, argList, ref dValue);
-                return bRtn;
+                return CallExtFunction(sFuncName, argList, ref dValue);
             }
         }
     }

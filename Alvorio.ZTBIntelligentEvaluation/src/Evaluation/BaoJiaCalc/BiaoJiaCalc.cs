@@ -166,7 +166,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
             XmlNode node = xdoc.ChildNodes.Item(0);
 
-            XmlElement e = (XmlElement)xdoc.CreateElement("UnitItem");
+            XmlElement e = xdoc.CreateElement("UnitItem");
 
             XmlAttribute attr = xdoc.CreateAttribute("Function");
             attr.InnerText = fun;

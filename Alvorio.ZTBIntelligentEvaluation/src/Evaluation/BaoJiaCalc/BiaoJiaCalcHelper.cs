@@ -100,8 +100,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 string[] item = element.Split(new char[] { ':' });
                 // An entry without exactly one colon, such as an empty entry from a trailing
                 // comma, is skipped.
-                bool  val = item.Length == 2;
-                if (val)
+                if (item.Length == 2)
                 {
                     // Replace is plain text substitution applied in list order, so a name inside
                     // another name or inside an earlier substituted value is also replaced.

@@ -239,10 +239,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 
                                 foreach (string attr in attrList)
                                 {
-                                    string attrName = attr;
-
-                                    xtw2.WriteAttributeString(attrName, attrList[attrName]);
-                                    xtw.WriteAttributeString(attrName, attrList[attrName]);
+                                    xtw2.WriteAttributeString(attr, attrList[attr]);
+                                    xtw.WriteAttributeString(attr, attrList[attr]);
                                 }
                             }
                             else if (xtr.Name == "是否采用电子合同")

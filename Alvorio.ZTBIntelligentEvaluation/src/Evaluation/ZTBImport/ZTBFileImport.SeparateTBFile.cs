@@ -24,7 +24,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
         protected virtual void SeparateTBFile(string p_sTBFilePath, string TempPath, out string Eco_TbFilePath, out string Tech_TbFilePath, out string BiaoShuFilePath)
         {
             //如果文件是压缩文件，先解压
-            FileStream openingFile = (FileStream)File.OpenRead(p_sTBFilePath);
+            FileStream openingFile = File.OpenRead(p_sTBFilePath);
             byte[] _Bytes = new byte[2];
             openingFile.Read(_Bytes, 0, 2);
             openingFile.Close();
@@ -115,13 +115,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                                 //直接写入技术标
                                 using (XmlReader reader2 = XmlReader.Create(p_sTBFilePath, settings))
                                 {
-                                    bool endflag = false;
                                     bool beginflag = false;
 
                                     while (reader2.Read())
                                     {
-                                        endflag = reader2.Name == "PBPRO_ATTACHMENTCUR_END";
-                                        if (endflag)
+                                        if (reader2.Name == "PBPRO_ATTACHMENTCUR_END")
                                             break;
 
                                         if (beginflag)

@@ -114,8 +114,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             try
             {
                 //保存投标附件内容 
-                bool sFileExists = File.Exists(sZipFileFullName);
-                if (sFileExists)
+                if (File.Exists(sZipFileFullName))
                     File.Delete(sZipFileFullName);
                 zipFileStream = new FileStream(sZipFileFullName, FileMode.OpenOrCreate, FileAccess.Write);
                 bw = new BinaryWriter(zipFileStream);
@@ -150,8 +149,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 
             // The archive must contain ZBFile.xml at its root. The caller checks that the file
             // exists and throws if it does not.
-            string attachFilePath = TempPath + "ZBFile.xml";
-            return attachFilePath;
+            return TempPath + "ZBFile.xml";
         }
         /// <summary>
         /// Produces the economic and technical files from one attachment. The technical file is
@@ -161,7 +159,6 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
         protected virtual void SeparateZBFile(string p_sAttachFilePath, string p_sTempPath, out string p_sEco_ZbFilePath, out string p_sTech_ZbFilePath)
         {
             XmlDocument xmlDoc = new XmlDocument();
-            bool sFileExists;
             //================加载投标文件对应的XML数据文件========================
             xmlDoc.Load(p_sAttachFilePath); // 读取 XML 文档
 
@@ -213,8 +210,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                         }
                     }
                     p_sEco_ZbFilePath = p_sTempPath + @"\经济标.xml";
-                    sFileExists = File.Exists(p_sEco_ZbFilePath);
-                    if (sFileExists)
+                    if (File.Exists(p_sEco_ZbFilePath))
                         File.Delete(p_sEco_ZbFilePath);
                     xmlDoc_eco.Save(p_sEco_ZbFilePath);
                 }
@@ -234,8 +230,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
                 }
             }
             p_sTech_ZbFilePath = p_sTempPath + @"\技术标.xml";
-            sFileExists = File.Exists(p_sTech_ZbFilePath);
-            if (sFileExists)
+            if (File.Exists(p_sTech_ZbFilePath))
                 File.Delete(p_sTech_ZbFilePath);
             xmlDoc_tech.Save(p_sTech_ZbFilePath);
         }
