@@ -1,4 +1,4 @@
-// Constants the checks name and the first commit does not hold, written from their callers: a table or column
+// Constants the checks name: a table or column
 // name is the one the code's own SQL uses for the same thing, else the plainest name of the constant's meaning.
 namespace Alvorio.PingBiao.QingBiao
 {

@@ -4,7 +4,7 @@ namespace Alvorio.PingBiao.QingBiao
 {
     /// <summary>
     /// The evaluation's current section, bidder and client-file folder, shared by the parts that import
-    /// bid files (written from its callers in Alvorio.ZTBIntelligentEvaluation).
+    /// bid files.
     /// </summary>
     public class PingBiao_ParamManage
     {

@@ -596,7 +596,7 @@ namespace Alvorio.PingBiao.QingBiao
                 da.SelectCommand = selectCommand;
                 System.Data.OleDb.OleDbCommandBuilder setlbuilder = new System.Data.OleDb.OleDbCommandBuilder();
                 setlbuilder.DataAdapter = da as System.Data.OleDb.OleDbDataAdapter;
-                da.InsertCommand = (System.Data.OleDb.OleDbCommand)setlbuilder.GetInsertCommand();
+                da.InsertCommand = setlbuilder.GetInsertCommand();
                 da.SelectCommand.Transaction = trans;
                 da.InsertCommand.Transaction = trans;
                 da.InsertCommand.UpdatedRowSource = UpdateRowSource.None;
@@ -628,7 +628,7 @@ namespace Alvorio.PingBiao.QingBiao
                 orda.SelectCommand = selectCommand;
                 System.Data.OracleClient.OracleCommandBuilder odbuilder = new System.Data.OracleClient.OracleCommandBuilder();
                 odbuilder.DataAdapter = orda as System.Data.OracleClient.OracleDataAdapter;
-                orda.InsertCommand = (System.Data.OracleClient.OracleCommand)odbuilder.GetInsertCommand();
+                orda.InsertCommand = odbuilder.GetInsertCommand();
                 orda.SelectCommand.Transaction = trans;
                 orda.InsertCommand.Transaction = trans;
                 orda.InsertCommand.UpdatedRowSource = UpdateRowSource.None;

@@ -346,7 +346,7 @@ namespace DraleVik.AnBiaoOptimization
                             point.SetImage(1);
                             // errorCount rises only when a point moves from "OK" to "NG", so a
                             // check reported as failed more than once is counted once.
-                            if (point.picResult.Tag.Equals("OK"))
+                            if (point.picResult.Tag.Equals(FitTag))
                             {
                                 point.picResult.Tag = "NG";
                                 this.errorCount++;

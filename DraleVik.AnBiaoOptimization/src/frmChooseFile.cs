@@ -29,7 +29,7 @@ namespace DraleVik.AnBiaoOptimization
             // packed bid files.
             InitializeComponent();
             //文件过滤类型初始化
-            Filter = ((System.Collections.Specialized.NameValueCollection)ConfigurationManager.AppSettings)["extentionsToIgnore"];
+            Filter = ConfigurationManager.AppSettings["extentionsToIgnore"];
         }
 
 

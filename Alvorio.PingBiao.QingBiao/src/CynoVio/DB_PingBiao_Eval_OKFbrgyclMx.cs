@@ -50,7 +50,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 					// either side builds its key reports the item as both missing and extra.
 					if (!items_TB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Clbh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, default(decimal), "缺", "加工材料缺项", "缺项错误", 0);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Clbh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, 0m, "缺", "加工材料缺项", "缺项错误", 0);
 					}
 				}
 			}
@@ -82,7 +82,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				{
 					if (QingBiaoCfgTL.JgclDuoXiang)
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, tbItem.Value.Mc, "", 1, default(decimal), "多", "加工材料多项", "多项错误", tbItem.Value.Row_ID);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, tbItem.Value.Mc, "", 1, 0m, "多", "加工材料多项", "多项错误", tbItem.Value.Row_ID);
 					}
 				}
 				else
@@ -127,7 +127,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Clbh, Mc, editItemValue, editItemMsg, itemMsg.Split(new char[]
 						{
 							','
-						}).Length, default(decimal), "错", "加工材料错项", itemMsg, tbItem.Value.Row_ID);
+						}).Length, 0m, "错", "加工材料错项", itemMsg, tbItem.Value.Row_ID);
 					}
 				}
 			}
@@ -139,7 +139,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				tableClass.GetItems(BiaoDuanGuid, DanWeiGCNo, DanWeiGuid);
 				foreach (PingBiao_TB_FbrgyclMx repeatItem in tableClass.GetRepeatQD())
 				{
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, default(decimal), "错", "加工材料重复", "清单重复错误", repeatItem.Row_ID);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Clbh, repeatItem.Mc, "", "", 1, 0m, "错", "加工材料重复", "清单重复错误", repeatItem.Row_ID);
 				}
 			}
 			// Bulk copy writes 500 rows per batch, and fieldList must list the columns in the same

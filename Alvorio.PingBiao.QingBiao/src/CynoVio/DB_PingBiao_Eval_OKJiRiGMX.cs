@@ -56,7 +56,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				{
 					if (!items_TB.ContainsKey(zbItem.Key))
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Xh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, default(decimal), "缺", "计日工明细缺项", "缺项错误", 0);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, zbItem.Value.DanWeiGCNO, zbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, zbItem.Value.Xh, zbItem.Value.Mc, "", zbItem.Value.Mc, 1, 0m, "缺", "计日工明细缺项", "缺项错误", 0);
 					}
 				}
 			}
@@ -86,7 +86,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				{
 					if (QingBiaoCfgTL.JrgDuoXiang)
 					{
-						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, tbItem.Value.Mc, "", 1, default(decimal), "多", "计日工明细多项", "多项错误", tbItem.Value.Row_ID);
+						this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, Xh, Mc, tbItem.Value.Mc, "", 1, 0m, "多", "计日工明细多项", "多项错误", tbItem.Value.Row_ID);
 					}
 				}
 				else
@@ -137,7 +137,7 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
 				{
 					// Duplicate rows pass 0 as the row id; it is not stored in the table either
 					// way.
-					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Xh, repeatItem.Mc, "", "", 1, default(decimal), "错", "计日工明细重复", "清单重复错误", 0);
+					this.InsertError_OtherItem(ref dtError, BiaoDuanGuid, repeatItem.DanWeiGCNO, repeatItem.DanWeiGCName, repeatItem.DanWeiGuid, repeatItem.DanWeiName, repeatItem.Xh, repeatItem.Mc, "", "", 1, 0m, "错", "计日工明细重复", "清单重复错误", 0);
 				}
 			}
 			// All findings for this unit project are written in one bulk copy of 500-row batches,

@@ -61,8 +61,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			// This loads the reference lists for the whole section once, before the base class
 			// calls the per-bidder overloads that reuse them.
 			this.lstZBs = new PingBiao_ZB_QingDanItem(this).GetItems(BiaoDuanGuid);
-			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
-			if (qingDanBTValidCheck)
+			if (QingBiaoCfg.QingDanBTValidCheck)
 			{
 				this.lstZBBTs = new PingBiao_ZB_QingDanBTItem(this).GetItems(BiaoDuanGuid);
 			}
@@ -81,8 +80,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				// reuse the list already loaded.
 				this.lstTBs = new PingBiao_TB_QingDanItem(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 			}
-			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
-			if (qingDanBTValidCheck)
+			if (QingBiaoCfg.QingDanBTValidCheck)
 			{
 				if (this.lstZBBTs == null)
 				{
@@ -136,8 +134,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			{
 				lstTB = new Dictionary<string, PingBiao_TB_QingDanItem>();
 			}
-			bool queQingDan = QingBiaoCfg.QueQingDan;
-			if (queQingDan)
+			if (QingBiaoCfg.QueQingDan)
 			{
 				foreach (KeyValuePair<string, PingBiao_ZB_QingDanItem> zbItem in lstZB)
 				{
@@ -162,8 +159,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				string errorContent = "";
 				if (!lstZB.ContainsKey(tbItem.Key))
 				{
-					bool duoQingDan = QingBiaoCfg.DuoQingDan;
-					if (duoQingDan)
+					if (QingBiaoCfg.DuoQingDan)
 					{
 						// An extra item adds nothing to the price: "DuoQingDan" always yields 0.
 						this.InsertError_QingDanItem(ref this.dtError_QingDanItem, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, qingDanNO, qingDanName, qingDanName, "", 1, this.GetTiaoZhengJE(qingDanNO, DanWeiGCNo, DanWeiGuid, "DuoQingDan", "", BiaoDuanGuid, lstZB, lstTB), "多填", "QingDanValidError", tbItem.Value.Row_ID);
@@ -210,13 +206,11 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					}
 				}
 			}
-			bool qingDanCFError = QingBiaoCfg.QingDanCFError;
-			if (qingDanCFError)
+			if (QingBiaoCfg.QingDanCFError)
 			{
 				foreach (PingBiao_TB_QingDanItem tbItem in lstTB.Values)
 				{
-					bool isduplicate = tbItem.Isduplicate;
-					if (isduplicate)
+					if (tbItem.Isduplicate)
 					{
 						// Duplicates are reported with a zero adjustment. The error type comes
 						// from part [0] of the "DuoLianQingDanItem" lookup.
@@ -231,23 +225,19 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			}
 			// The structure checks run after the item rows are saved, and each writes through its
 			// own table.
-			bool checkDanWeiGC = QingBiaoCfg.CheckDanWeiGC;
-			if (checkDanWeiGC)
+			if (QingBiaoCfg.CheckDanWeiGC)
 			{
 				this.CheckDanWeiGC(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
 			}
-			bool checkDanWeiGC_ParentNo = QingBiaoCfg.CheckDanWeiGC_ParentNo;
-			if (checkDanWeiGC_ParentNo)
+			if (QingBiaoCfg.CheckDanWeiGC_ParentNo)
 			{
 				this.CheckDanWeiGC_ParentNo(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
 			}
-			bool checkDanXiangGC = QingBiaoCfg.CheckDanXiangGC;
-			if (checkDanXiangGC)
+			if (QingBiaoCfg.CheckDanXiangGC)
 			{
 				this.CheckDanXiangGC(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
 			}
-			bool qingDanBTValidCheck = QingBiaoCfg.QingDanBTValidCheck;
-			if (qingDanBTValidCheck)
+			if (QingBiaoCfg.QingDanBTValidCheck)
 			{
 				this.CheckItemBT(BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCNo, DanWeiGCName);
 			}
@@ -274,8 +264,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			{
 				lstTB = new Dictionary<string, PingBiao_TB_QingDanBTItem>();
 			}
-			bool queQingDanBT = QingBiaoCfg.QueQingDanBT;
-			if (queQingDanBT)
+			if (QingBiaoCfg.QueQingDanBT)
 			{
 				foreach (KeyValuePair<string, PingBiao_ZB_QingDanBTItem> zbItem in lstZB)
 				{
@@ -296,8 +285,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 				string errorContent = "";
 				if (!lstZB.ContainsKey(tbItem.Key))
 				{
-					bool duoQingDanBT = QingBiaoCfg.DuoQingDanBT;
-					if (duoQingDanBT)
+					if (QingBiaoCfg.DuoQingDanBT)
 					{
 						this.InsertError_QingDanItem(ref dtError, BiaoDuanGuid, tbItem.Value.DanWeiGCNO, tbItem.Value.DanWeiGCName, DanWeiGuid, DanWeiName, xh, mc, mc, "", 1, 0m, "多填", "BTValidError", tbItem.Value.Row_ID);
 					}
@@ -334,8 +322,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 					}
 				}
 			}
-			bool qingDanBTCFError = QingBiaoCfg.QingDanBTCFError;
-			if (qingDanBTCFError)
+			if (QingBiaoCfg.QingDanBTCFError)
 			{
 				// Duplicates come from a separate load limited to this sub-project and this
 				// bidder, read through GetRepeatQD.
@@ -619,19 +606,15 @@ namespace Alvorio.PingBiao.QingBiao.Eco
 			case 9:
 				if (this.IsOracle())
 				{
-					result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
-					return result;
+					return this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
 				}
-				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
-				return result;
+				return this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/Quantity','MC/TZ/Quantity','TZ/Quantity','UE/MC/Quantity','UE/MC/TZ/Quantity','UE/Quantity','UE/TZ/Quantity','MC/TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/MC/Quantity','UE/TZ/MC/Quantity','MC/UE/TZ/Quantity','TZ/UE/Quantity','TZ/MC/UE/Quantity','TZ/UE/Quantity')");
 			case 8:
 				if (this.IsOracle())
 				{
-					result = this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
-					return result;
+					return this.ExecuteDataView("select * from PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
 				}
-				result = this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
-				return result;
+				return this.ExecuteDataView("select * from contract_PingBiao_TaoZhuang_Set where settype='ErrorType' and setitem in('MC/UE/Unit','MC/Unit','TZ/UE/Unit','TZ/Unit','UE/Unit')");
 			}
 			if (this.IsOracle())
 			{

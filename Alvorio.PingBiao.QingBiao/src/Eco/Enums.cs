@@ -1,4 +1,4 @@
-// Enums the Eco specialty-works check names and the first commit does not hold, written from their callers.
+// Enums the Eco specialty-works check names.
 namespace Alvorio.PingBiao.QingBiao.Eco
 {
     public enum 错误类型 { 缺项, 多项, 重复, 格式 }

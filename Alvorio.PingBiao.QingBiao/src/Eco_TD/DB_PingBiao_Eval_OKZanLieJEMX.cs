@@ -152,8 +152,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
         {
             // The values are placed in the same order as fieldList. Row_ID gets a new GUID for
             // each finding.
-            object[] obj = new object[] { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum, TiaoZhengTotal, "0", ErrorDescription, ErrorType, RowID_QingDanItem };
-            dtError.Rows.Add(obj);
+            object[] values = new object[] { Guid.NewGuid().ToString(), BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, XH, ItemName, ErrorContent, RightContent, ErrorNum, TiaoZhengTotal, "0", ErrorDescription, ErrorType, RowID_QingDanItem };
+            dtError.Rows.Add(values);
         }
         public decimal GetTiaoZhengJE(string XH, string DanWeiGCNo, string DanWeiGuid, string ErrorType)
         {

@@ -1,4 +1,4 @@
-// Constants the Eco_TD checks name and the first commit does not hold, written from their callers.
+// Constants the Eco_TD checks name.
 namespace Alvorio.PingBiao.QingBiao.Entity
 {
     /// <summary>Adjustment types and error types written to the Eco_TD result rows.</summary>

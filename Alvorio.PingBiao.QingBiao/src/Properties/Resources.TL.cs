@@ -1,6 +1,6 @@
-// The names QingBiaoConfigTL reads from Properties.Resources and the first commit does not declare: each switch
-// is the XML element of the same name in the QingBiaoConfigTL settings; the rest are the parts of its look-up
-// (written from QingBiaoConfigTL.Init and GetCommonValue, like QingBiaoConfig's "value" attribute and "xi:include" mend).
+// The names QingBiaoConfigTL reads from Properties.Resources: each switch is the XML element of the same
+// name in the QingBiaoConfigTL settings; the rest are the parts of the look-up in QingBiaoConfigTL.Init and
+// GetCommonValue, such as the "value" attribute and the "xi:include" replacement, as in QingBiaoConfig.
 namespace Alvorio.PingBiao.QingBiao.Properties
 {
 	internal partial class Resources

@@ -22,7 +22,7 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
         /// </summary>
         public static void Export(DataSet ds, string strFileName)
         {
-            using (MemoryStream ms = (MemoryStream)Export(ds))
+            using (MemoryStream ms = Export(ds))
             {
                 using (FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write))
                 {

@@ -260,8 +260,8 @@ namespace TalmeLia.QingBiao.Control.Component
 
             try
             {
-                string tbFilePath1 = AnBiaoHelper.GetAnBiaoFormatPath();
-                if (!File.Exists(tbFilePath1))
+                string formatPath = AnBiaoHelper.GetAnBiaoFormatPath();
+                if (!File.Exists(formatPath))
                 {
                     MessageForm messageForm = new MessageForm(Strings._502, 2);
                     messageForm.ShowDialog(this);
@@ -284,7 +284,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 }
 
                 // The anonymous-bid folder of the bid; a null result stops here.
-                AnBiaoReturnInfo reInfo = (AnBiaoReturnInfo)AnBiaoHelper.GetAnBiaoFilePath();
+                AnBiaoReturnInfo reInfo = AnBiaoHelper.GetAnBiaoFilePath();
                 if (reInfo == null)
                 {
                     MessageForm infoMessageForm = new MessageForm("未获取到暗标检查信息！", 2);
@@ -336,7 +336,7 @@ namespace TalmeLia.QingBiao.Control.Component
                 // The folder is read again here rather than passed in from DoAnBiaoCheck. A null
                 // result skips the marking step, and the finished view then shows the errorCount as
                 // it stands.
-                AnBiaoReturnInfo reInfo = (AnBiaoReturnInfo)AnBiaoHelper.GetAnBiaoFilePath();
+                AnBiaoReturnInfo reInfo = AnBiaoHelper.GetAnBiaoFilePath();
                 if (reInfo != null)
                 {
                     // Every file of the folder is checked. Only entries whose value is

@@ -410,17 +410,14 @@ namespace DraleVik.UserControls.CXK
         public int GetVScrollLocation()
         {
             object tempData = null;
-            int location;
             // Only Word documents report a scroll position; every other type, or no document,
             // gives 0.
             if (this.webCtr.Document != null && this.FileType.Equals("word"))
             {
                 tempData = this.webCtr.Document.InvokeScript("GetVScrollPos");
-                location = (int)tempData;
-                return location;
+                return (int)tempData;
             }
-            location = 0;
-            return location;
+            return 0;
         }
 
         /// <summary>
@@ -430,8 +427,6 @@ namespace DraleVik.UserControls.CXK
         /// <returns>副本路径</returns>
         public string CopyView(string FilePath)
         {
-            string result;
-
             FileInfo fileinfo = new FileInfo(FilePath);
             string dirurl = fileinfo.DirectoryName;
             if (!Directory.Exists(dirurl))
@@ -445,8 +440,7 @@ namespace DraleVik.UserControls.CXK
             // copies are not deleted here.
             strNewFileName = dirurl + "\\" + System.Guid.NewGuid().ToString() + fileinfo.Extension;
             File.Copy(FilePath, strNewFileName);
-            result = strNewFileName;
-            return result;
+            return strNewFileName;
         }
 
 
