@@ -9,7 +9,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.ImportMem
 {
     /// <summary>
-    /// 造价XML导入: the rest of Import (missing from the repository), written from what the other files do with it.
+    /// 造价XML导入: the rest of Import, its constructor and the readers that map the bill's XML elements to rows.
     /// Mapping categories (_Lb): "0" project info, "1" tender info, "2" single project, "3" unit project; every
     /// other category is a row category of SetAttrToData_Infinite.
     /// </summary>
