@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
+using System.Text;
 using Alvorio.PingBiao.QingBiao;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Xunit;
@@ -222,7 +225,7 @@ namespace Program.Tests
             Assert.Equal("土建", unit["1"].DanWeiGCName);
 
             var measures = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_MeasureItem(check);
-            var all = measures.GetItems("BD")["M"];
+            var all = measures.GetItems("BD")["01"];
             var ofUnit = measures.GetItems("BD", "01");
             Assert.Equal(new[] { 12.5m, 0m, 12.5m, 0m }, new[] { all["1"].Quantity, all["2"].Quantity, ofUnit["1"].Quantity, ofUnit["2"].Quantity });
 
@@ -278,6 +281,158 @@ namespace Program.Tests
             Assert.Equal("4~1", Alvorio.PingBiao.QingBiao.ComFunction.GetErrorType("4,"));
             Assert.Equal("MC/Quantity~2", Alvorio.PingBiao.QingBiao.ComFunction.GetErrorType("MC/Quantity/"));
             Assert.Equal("UE,Mc,Unit~3", Alvorio.PingBiao.QingBiao.ComFunction.GetErrorType("UE,Mc,Unit"));
+        }
+
+        public class SlQdProbe : Alvorio.PingBiao.QingBiao.Eco_SL.DB_PingBiao_Eval_QingDanAccordCheck
+        {
+            public void Run(Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_QingDanItem zb, string danWeiGuid, string danWeiName)
+            {
+                lstZBs = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_QingDanItem>>();
+                lstZBs.Add("01", new System.Collections.Generic.Dictionary<string, Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_QingDanItem>());
+                lstZBs["01"].Add(zb.QingDanNO, zb);
+                CheckItem("BD", danWeiGuid, danWeiName, "01", "土建");
+            }
+        }
+
+        public class MathProbe : Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_MathErrors
+        {
+            public DataTable RunUnitPriceChecks(string danWeiGuid, string danWeiName)
+            {
+                MethErrorItem = BeginInsert(tableName, fieldList);
+                MathCheck4("BD", danWeiGuid, danWeiName);
+                return MethErrorItem;
+            }
+        }
+
+
+        // The SL bill check with the name check on in the settings: a changed item name gives one row.
+        [Fact]
+        public void SlBillCheckReportsAChangedItemName()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            Rows(conn, "PingBiao_TB_QingDan", "Row_ID,BiaoDuanGuid,DanWeiGuid,DanWeiName,DanWeiGCNO,DanWeiGCName,QingDanNO,QingDanName,XiangMuTZ,Unit,Quantity,ZongHeUnitPrice",
+                1, "BD", "DW1", "甲", "01", "土建", "010101001001", "挖基础土方", "三类土", "m3", 100, 20);
+            var check = Check<SlQdProbe>(db, conn);
+            var zb = new Alvorio.PingBiao.QingBiao.Entity.PingBiao_ZB_QingDanItem(check);
+            zb.QingDanNO = "010101001001"; zb.QingDanName = "挖一般土方"; zb.XiangMuTZ = "三类土"; zb.Unit = "m3"; zb.Quantity = 100;
+            zb.DANWEIGCNO = "01"; zb.DanWeiGCName = "土建";
+
+            check.Run(zb, "DW1", "甲");
+            DataView dv = check.ExecuteDataView("select * from contract_PingBiao_Eval_QingDanItemErrorAccord where DanWeiGuid='DW1'");
+            Assert.Equal(1, dv.Count);
+            Assert.Equal("【投标清单名称:挖基础土方】", dv[0]["ErrorContent"]);
+        }
+
+        // Each bill item's composite unit price is compared with its own breakdown. A and B agree with theirs,
+        // C does not (7 against 6): one row, for C.
+        [Fact]
+        public void CompositeUnitPriceIsComparedWithItsOwnBreakdown()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            const string cols = "DataGuid,BiaoDuanGuid,QingDanUnitGuid,DanWeiGuid,ProjectNo,DisplayNo,Name,Unit,Quantity,LaborUnitPrice,MaterialUnitPrice,MachineUnitPrice,ManagementUnitPrice,ProfitUnitPrice";
+            Rows(conn, "View_Eval_QDZHDJEx", cols, "A", "BD", "DW1", "DW1", "01", "1", "挖土方", "m3", 10, 10, 20, 0, 0, 0);
+            Rows(conn, "View_Eval_QDZHDJEx", cols, "B", "BD", "DW1", "DW1", "01", "2", "回填方", "m3", 5, 5, 5, 0, 0, 0);
+            Rows(conn, "View_Eval_QDZHDJEx", cols, "C", "BD", "DW1", "DW1", "01", "3", "余方弃置", "m3", 2, 7, 0, 0, 0, 0);
+            Rows(conn, "View_Eval_QDZHDJFX", cols, "A", "BD", "DW1", "DW1", "01", "1", "人工挖土", "m3", 10, 10, 20, 0, 0, 0);
+            Rows(conn, "View_Eval_QDZHDJFX", cols, "B", "BD", "DW1", "DW1", "01", "2", "人工回填", "m3", 5, 5, 5, 0, 0, 0);
+            Rows(conn, "View_Eval_QDZHDJFX", cols, "C", "BD", "DW1", "DW1", "01", "3", "汽车运土", "m3", 2, 6, 0, 0, 0, 0);
+            var check = Check<MathProbe>(db, conn);
+
+            DataTable errors = check.RunUnitPriceChecks("DW1", "甲");
+            Assert.Equal(1, errors.Rows.Count);
+            Assert.Equal("余方弃置", errors.Rows[0]["Name"]);
+        }
+
+
+        class TdCsxm1Probe : Alvorio.PingBiao.QingBiao.Eco_TD.DB_PingBiao_Eval_OKCsxm1Mx
+        {
+            // Writes one finding the way CheckItem does (same insert helper, same bulk save).
+            public void Write(string tiaoZhengType)
+            {
+                DataTable t = BeginInsert(tableName, fieldList);
+                InsertError_Csxm1Item(ref t, "BD", "01", "土建", "DW1", "甲", "1", "脚手架", "", "脚手架", 1, 0m, tiaoZhengType, "", "缺项", 0);
+                ExecDBSaveTable_SqlBulkCopy(t, tableName, 500, fieldList);
+            }
+        }
+
+        // The shared TD error table holds a measure-item finding and a provisional-material finding of the same
+        // section; resetting the measure-item check removes only its own row.
+        [Fact]
+        public void TdMeasureItemResetKeepsOtherChecksRows()
+        {
+            DbConnection conn;
+            Database db = SectionDb(out conn);
+            Exec(conn, "create table QB_TONGDA_Err_Result (Guid text, BiaoDuanGuid text, DanWeiGCNo text, DanWeiGCName text, DanWeiGuid text, DanWeiName text, XH text, ItemName text, ErrorContent text, RightContent text, ErrorNum int, TiaoZhengTotal numeric, TiaoZhengType text, TiaoZhengJE text, Memo text, ErrorDescription text, ErrorType text, RowID_QingDanItem int)");
+            Rows(conn, "QB_TONGDA_Err_Result", "Guid,BiaoDuanGuid,DanWeiGuid,TiaoZhengType,ErrorType", "g-cl", "BD", "DW1", "暂估材料未找到", "缺项");
+
+            var check = Check<TdCsxm1Probe>(db, conn);
+            check.Write(Alvorio.PingBiao.QingBiao.Entity.PingBiao_Eval_Zonghe_Result.TiaoZhengType_Csxm1QueX);
+            Assert.Equal("2", check.ExecuteToString("select count(*) from QB_TONGDA_Err_Result where BiaoDuanGuid='BD'"));
+
+            check.QingBiao_Reset();
+
+            DataView left = check.ExecuteDataView("select * from QB_TONGDA_Err_Result where BiaoDuanGuid='BD'");
+            Assert.Equal(1, left.Count);
+            Assert.Equal("暂估材料未找到", left[0]["TiaoZhengType"]);
+        }
+
+        // Day work, and the two sibling checks on the same column list, store the row id they are given.
+        [Fact]
+        public void TdFindingsKeepTheirBidRowId()
+        {
+            DataTable t = new DataTable();
+            foreach (string f in GlobalValues.QB_TONGDA_Err_Result_Field.Split(',')) t.Columns.Add(f);
+
+            new Alvorio.PingBiao.QingBiao.Eco_TD.DB_PingBiao_Eval_OKJiRiGMX().InsertError_OtherItem(ref t, "BD", "01", "土建", "DW1", "甲", "1", "普工", "普通工", "普工", 1, 0m, "", "", "名称不符", 7);
+            new Alvorio.PingBiao.QingBiao.Eco_TD.DB_PingBiao_Eval_OKFbrgyclMx().InsertError_OtherItem(ref t, "BD", "01", "土建", "DW1", "甲", "C1", "钢筋", "螺纹钢", "钢筋", 1, 0m, "", "", "名称不符", 8);
+            new Alvorio.PingBiao.QingBiao.Eco_TD.DB_PingBiao_Eval_OKCaiLiaoZGMX().InsertError_OtherItem(ref t, "BD", "01", "土建", "DW1", "甲", "1", "水泥", "", "", 1, 0m, "", "", "重复", 9);
+
+            Assert.Equal(new object[] { "7", "8", "9" }, new[] { t.Rows[0]["RowID_QingDanItem"], t.Rows[1]["RowID_QingDanItem"], t.Rows[2]["RowID_QingDanItem"] });
+        }
+
+        // The first read of a setting loads the settings itself.
+        [Fact]
+        public void SettingsCanBeReadBeforeInit()
+        {
+            Assert.True(new QingBiaoConfigTD(SettingsDll, false, "").QingDanValidCheck);
+            Assert.True(new QingBiaoConfig(SettingsDll, false, "").QingDanValidCheck);
+        }
+
+        // SQLite under another factory name, so IsSqlite()/IsOracle()/IsAccess() are all false and
+        // Load_ResourceCaiLiaoPrice takes its SQL Server branch.
+        class PlainFactory : DbProviderFactory
+        {
+            static DbProviderFactory Inner { get { return System.Data.SQLite.SQLiteFactory.Instance; } }
+            public override DbCommand CreateCommand() { return Inner.CreateCommand(); }
+            public override DbCommandBuilder CreateCommandBuilder() { return Inner.CreateCommandBuilder(); }
+            public override DbConnection CreateConnection() { return Inner.CreateConnection(); }
+            public override DbDataAdapter CreateDataAdapter() { return Inner.CreateDataAdapter(); }
+            public override DbParameter CreateParameter() { return Inner.CreateParameter(); }
+        }
+
+        class PriceProbe : QingBiaoBase
+        {
+            public Dictionary<string, Dictionary<string, Hashtable>> Load(string bd) { return Load_ResourceCaiLiaoPrice(bd); }
+        }
+
+        // A calculation result with one priced resource is loaded as bidder -> ExtendA -> code -> unit price.
+        [Fact]
+        public void ResourcePricesLoadOnTheSqlServerBranch()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p009_" + Guid.NewGuid().ToString("N") + ".db");
+            Database db = new Database("Data Source=" + file, new PlainFactory());
+            DbConnection conn = db.CreateConnection();
+            conn.Open();
+            Exec(conn, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PingBiaoQingBiaoTests).Assembly.Location), "Schema", "QingBiao.sqlite.sql")));
+            Rows(conn, "QingBiao_BiaoJiaTable", "BiaoDuanGuid,DanWeiGuid,ExtendA", "BD", "DW1", "X");
+            byte[] xml = Encoding.UTF8.GetBytes("<PricesConfig><Resource code=\"C1\" unitprice=\"4000\" cxguid=\"X\" /></PricesConfig>");
+            Rows(conn, "QingBiao_JisuanResult", "BiaoDuanGuid,DanWeiGuid,ResourceCLPriceConfig", "BD", "DW1", xml);
+
+            var prices = Check<PriceProbe>(db, conn).Load("BD");
+
+            Assert.Equal("4000", prices["DW1"]["X"]["C1"]);
         }
     }
 }

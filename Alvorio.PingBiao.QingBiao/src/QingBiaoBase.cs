@@ -1093,8 +1093,9 @@ WHERE qr.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' AND ResourceCLPriceConfi
             }
             else
             {
-                // For SQL Server and any other provider, prices are read as plain columns per row
-                // rather than parsed from an XML blob.
+                // For SQL Server and any other provider, the XML blob is parsed too, but each row's
+                // prices are keyed by the bidder table's ExtendA column, also when calculation
+                // results exist.
                 string sql1 = "";
                 if (ResultCount != "0")
                 {
@@ -1132,12 +1133,20 @@ WHERE qr.BiaoDuanGuid='" + SqlValue(BiaoDuanGuid) + @"' AND ResourceCLPriceConfi
                         priceGuig.Add(cxguid, kyhash);
                     }
 
-                    // In this branch the rows come straight from the query, so "code" and
-                    // "unitprice" must be columns of the result set; the selects above do not name
-                    // them, and reading them raises an error when the column is absent.
-                    if (!kyhash.ContainsKey(dr["code"]))
+                    // "code" and "unitprice" are attributes of the Resource nodes in the selected
+                    // ResourceCLPriceConfig XML, read the same way as in the branches above.
+                    byte[] dataByte = dr["ResourceCLPriceConfig"] as byte[];
+                    if (dataByte != null && dataByte.Length > 0)
                     {
-                        kyhash.Add(dr["code"], dr["unitprice"]);
+                        XmlDocument xmlDoc = new XmlDocument();
+                        xmlDoc.Load(new MemoryStream(dataByte));
+                        foreach (XmlNode node in xmlDoc.SelectNodes("/PricesConfig/Resource"))
+                        {
+                            if (!kyhash.ContainsKey(node.Attributes["code"].Value))
+                            {
+                                kyhash.Add(node.Attributes["code"].Value, node.Attributes["unitprice"].Value);
+                            }
+                        }
                     }
 
 

@@ -17,11 +17,11 @@ namespace Alvorio.PingBiao.QingBiao
         private string lxmc;
         protected string sDllPath;
         private XmlDocument doc;
-        private Dictionary<string, string> dicConfig;
+        private Dictionary<string, string> dicConfig = new Dictionary<string, string>();
 
         /// <summary>
-        /// doc and dicConfig stay null until Init runs. DQInfo picks which resource variant Init
-        /// loads.
+        /// doc stays null until Init runs; the first lookup runs Init if it has not run yet.
+        /// DQInfo picks which resource variant Init loads.
         /// </summary>
         public QingBiaoConfig(bool IsAccess, string DQInfo)
         {
@@ -821,9 +821,8 @@ namespace Alvorio.PingBiao.QingBiao
         public void Init()
         {
             // Init discards both the document and the cache, so every value is read again
-            // afterwards. It must run before any GetCommonValue, GetCommonValue2 or GetNodeValue
-            // call, because dicConfig is created only here and those methods look it up before
-            // checking doc.
+            // afterwards. GetCommonValue, GetCommonValue2 and GetNodeValue run it themselves when
+            // doc is still null.
             doc = new XmlDocument();
             // With no resolver, DTDs, entities and includes in the XML are never fetched from
             // outside, so only the text itself is parsed.

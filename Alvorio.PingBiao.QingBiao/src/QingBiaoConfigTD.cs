@@ -35,7 +35,7 @@ namespace Alvorio.PingBiao.QingBiao
 		/// <summary>
 		/// 配置值缓存
 		/// </summary>
-		private Dictionary<string, string> valueCache;
+		private Dictionary<string, string> valueCache = new Dictionary<string, string>();
 
 		#endregion
 		
@@ -1106,9 +1106,8 @@ namespace Alvorio.PingBiao.QingBiao
 		/// <returns></returns>
 		public string GetNodeValue(string key,string AttribName)
 		{
-			// The cache is created only inside Init, and Init runs only after this lookup, so on a
-			// fresh instance valueCache is still null here and this line throws before the
-			// document is ever loaded.
+			// valueCache is created with the instance, so this lookup also works before Init has
+			// run; Init then replaces it with a new, empty cache.
 			if(this.valueCache.ContainsKey(key+AttribName))
 			{
 				return this.valueCache[key+AttribName];
@@ -1140,8 +1139,8 @@ namespace Alvorio.PingBiao.QingBiao
 		/// <returns></returns>
 		public string GetCommonValue(string key,string ConfigIndex="")
 		{
-			// Same order as in GetNodeValue: the cache is read before Init has had a chance to
-			// create it, so the first call on a new instance hits a null dictionary.
+			// Same order as in GetNodeValue: the cache is read before Init, which works because
+			// valueCache is created with the instance.
 			if(this.valueCache.ContainsKey(key+ConfigIndex))
 			{
 				return this.valueCache[key+ConfigIndex];

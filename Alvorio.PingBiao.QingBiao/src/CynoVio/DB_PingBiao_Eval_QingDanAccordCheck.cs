@@ -29,11 +29,11 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
         /// <summary>
         /// 清单名称一致性检查
         /// </summary>
-        protected string IsCheckQingDanMC = "IsCheckQingDanMC";
+        protected string IsCheckQingDanMC = "1";
         /// <summary>
         /// 清单项目特征一致性检查
         /// </summary>
-        protected string IsCheckQingDanTZ = "IsCheckQingDanTZ";
+        protected string IsCheckQingDanTZ = "1";
 
         /// <summary>
         /// 清填项目

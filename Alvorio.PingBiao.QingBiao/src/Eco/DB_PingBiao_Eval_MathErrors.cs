@@ -485,11 +485,11 @@ sum(CAST(MaterialUnitPrice AS DECIMAL(18,3)))+
 sum(CAST(MachineUnitPrice AS DECIMAL(18,3)))+
 sum(CAST(ManagementUnitPrice AS DECIMAL(18,3)))+
 sum(CAST(ProfitUnitPrice AS DECIMAL(18,3))) as totalprice, 
-BiaoDuanGuid,DanWeiGuid
-from View_Eval_QDZHDJFX group by BiaoDuanGuid,DanWeiGuid)as ls inner join (select DataGuid, Name, ProjectNo, Unit, Quantity, LaborUnitPrice, MaterialUnitPrice,
+BiaoDuanGuid,DanWeiGuid,DataGuid
+from View_Eval_QDZHDJFX group by BiaoDuanGuid,DanWeiGuid,DataGuid)as ls inner join (select DataGuid, Name, ProjectNo, Unit, Quantity, LaborUnitPrice, MaterialUnitPrice,
 MachineUnitPrice, ManagementUnitPrice, ProfitUnitPrice, CAST(LaborUnitPrice AS DECIMAL(18,3))+ CAST(MaterialUnitPrice AS DECIMAL(18,3))+ CAST(MachineUnitPrice AS DECIMAL(18,3))+ CAST(ManagementUnitPrice AS DECIMAL(18,3))+ CAST(ProfitUnitPrice AS DECIMAL(18,3)) as UnitPrice
 ,BiaoDuanGuid,DanWeiGuid,QingDanUnitGuid,displayno from
-View_Eval_QDZHDJEx)  as dv on ls.BiaoDuanGuid=dv.BiaoDuanGuid and ls.DanWeiGuid=dv.DanWeiGuid where (ls.totalprice<>dv.UnitPrice OR ls.LaborUnitPrice<>dv.LaborUnitPrice OR ls.MaterialUnitPrice<>dv.MaterialUnitPrice OR ls.MachineUnitPrice<>dv.MachineUnitPrice OR ls.ManagementUnitPrice<>dv.ManagementUnitPrice OR ls.ProfitUnitPrice<>dv.ProfitUnitPrice) and dv.DanWeiGuid=dv.QingDanUnitGuid AND dv.BiaoDuanGuid='" + BiaoDuanGuid + "' AND dv.QingDanUnitGuid='" + DanWeiGuid + "'");
+View_Eval_QDZHDJEx)  as dv on ls.BiaoDuanGuid=dv.BiaoDuanGuid and ls.DanWeiGuid=dv.DanWeiGuid and ls.DataGuid=dv.DataGuid where (ls.totalprice<>dv.UnitPrice OR ls.LaborUnitPrice<>dv.LaborUnitPrice OR ls.MaterialUnitPrice<>dv.MaterialUnitPrice OR ls.MachineUnitPrice<>dv.MachineUnitPrice OR ls.ManagementUnitPrice<>dv.ManagementUnitPrice OR ls.ProfitUnitPrice<>dv.ProfitUnitPrice) and dv.DanWeiGuid=dv.QingDanUnitGuid AND dv.BiaoDuanGuid='" + BiaoDuanGuid + "' AND dv.QingDanUnitGuid='" + DanWeiGuid + "'");
                 tempDv = ExecuteDataView(sb.ToString());
                 for (int i = 0; i < tempDv.Count; i++)
                 {
@@ -509,16 +509,16 @@ View_Eval_QDZHDJEx)  as dv on ls.BiaoDuanGuid=dv.BiaoDuanGuid and ls.DanWeiGuid=
             {
                 #region 措施项目综合单价=所有分（措施项目直接工程费+企业管理费+利润）的措施直接工程费+企业管理费+利润的各子项合计
                 StringBuilder sb = new StringBuilder();
-                sb.Append(@"select dv.DanWeiGuid,dv.name,dv.projectno,dv.unitprice, ls.totalprice,dv.displayno,dv.Unit,dv.Quantity,dv.LaborUnitPrice,dv.MaterialUnitPrice,dv.MachineUnitPrice,dv.ManagementUnitPrice,dv.ProfitUnitPrice from(select BiaoDuanGuid,DanWeiGuid, sum(CAST(LaborUnitPrice AS DECIMAL(18, 3))) as LaborUnitPrice,
+                sb.Append(@"select dv.DanWeiGuid,dv.name,dv.projectno,dv.unitprice, ls.totalprice,dv.displayno,dv.Unit,dv.Quantity,dv.LaborUnitPrice,dv.MaterialUnitPrice,dv.MachineUnitPrice,dv.ManagementUnitPrice,dv.ProfitUnitPrice from(select BiaoDuanGuid,DanWeiGuid,DataGuid, sum(CAST(LaborUnitPrice AS DECIMAL(18, 3))) as LaborUnitPrice,
 sum(CAST(MaterialUnitPrice AS DECIMAL(18, 3))) as MaterialUnitPrice,
 sum(CAST(MachineUnitPrice AS DECIMAL(18, 3))) as MachineUnitPrice,
 sum(CAST(ManagementUnitPrice AS DECIMAL(18, 3))) as ManagementUnitPrice,
 sum(CAST(ProfitUnitPrice AS DECIMAL(18, 3))) as ProfitUnitPrice, 
 sum(CAST(LaborUnitPrice AS DECIMAL(18, 3)))+ sum(CAST(MaterialUnitPrice AS DECIMAL(18, 3)))+ sum(CAST(MachineUnitPrice AS DECIMAL(18, 3)))+ sum(CAST(ManagementUnitPrice AS DECIMAL(18, 3)))+ sum(CAST(ProfitUnitPrice AS DECIMAL(18, 3))) as totalprice
-from View_Eval_CSXMZHDJFX group by BiaoDuanGuid,DanWeiGuid)as ls  Inner join (select DataGuid, Name, ProjectNo, Unit, Quantity, LaborUnitPrice, MaterialUnitPrice,
+from View_Eval_CSXMZHDJFX group by BiaoDuanGuid,DanWeiGuid,DataGuid)as ls  Inner join (select DataGuid, Name, ProjectNo, Unit, Quantity, LaborUnitPrice, MaterialUnitPrice,
 MachineUnitPrice, ManagementUnitPrice, ProfitUnitPrice, CAST(LaborUnitPrice AS DECIMAL(18,3))+ CAST(MaterialUnitPrice AS DECIMAL(18,3))+ CAST(MachineUnitPrice AS DECIMAL(18,3))+ CAST(ManagementUnitPrice AS DECIMAL(18,3))+ CAST(ProfitUnitPrice AS DECIMAL(18,3)) as UnitPrice
 ,BiaoDuanGuid,DanWeiGuid,QingDanUnitGuid,displayno from
-View_Eval_CSXMZHDJEx)  as dv on ls.BiaoDuanGuid=dv.BiaoDuanGuid and ls.DanWeiGuid=dv.DanWeiGuid where ( (CAST(CAST(ls.totalprice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(ls.LaborUnitPrice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(ls.MaterialUnitPrice AS DECIMAL(18,3)) AS VARCHAR) + CAST(CAST(ls.MachineUnitPrice AS DECIMAL(18,3)) AS  VARCHAR) + CAST(CAST(ls.ManagementUnitPrice AS DECIMAL(18,3)) AS VARCHAR)       + CAST(CAST(ls.ProfitUnitPrice AS DECIMAL(18,3)) AS VARCHAR))  <> (CAST(CAST(dv.UnitPrice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(dv.LaborUnitPrice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(dv.MaterialUnitPrice AS DECIMAL(18,3))AS VARCHAR) + CAST(CAST(dv.MachineUnitPrice AS DECIMAL(18,3)) AS VARCHAR) + CAST(CAST(dv.ManagementUnitPrice AS DECIMAL(18,3)) AS VARCHAR) + CAST(CAST(dv.ProfitUnitPrice AS DECIMAL(18,3)) AS VARCHAR))) and dv.DanWeiGuid=dv.QingDanUnitGuid AND dv.BiaoDuanGuid='" + BiaoDuanGuid + "' AND dv.QingDanUnitGuid='" + DanWeiGuid + "'");
+View_Eval_CSXMZHDJEx)  as dv on ls.BiaoDuanGuid=dv.BiaoDuanGuid and ls.DanWeiGuid=dv.DanWeiGuid and ls.DataGuid=dv.DataGuid where ( (CAST(CAST(ls.totalprice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(ls.LaborUnitPrice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(ls.MaterialUnitPrice AS DECIMAL(18,3)) AS VARCHAR) + CAST(CAST(ls.MachineUnitPrice AS DECIMAL(18,3)) AS  VARCHAR) + CAST(CAST(ls.ManagementUnitPrice AS DECIMAL(18,3)) AS VARCHAR)       + CAST(CAST(ls.ProfitUnitPrice AS DECIMAL(18,3)) AS VARCHAR))  <> (CAST(CAST(dv.UnitPrice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(dv.LaborUnitPrice AS DECIMAL(18,3)) AS VARCHAR)+CAST(CAST(dv.MaterialUnitPrice AS DECIMAL(18,3))AS VARCHAR) + CAST(CAST(dv.MachineUnitPrice AS DECIMAL(18,3)) AS VARCHAR) + CAST(CAST(dv.ManagementUnitPrice AS DECIMAL(18,3)) AS VARCHAR) + CAST(CAST(dv.ProfitUnitPrice AS DECIMAL(18,3)) AS VARCHAR))) and dv.DanWeiGuid=dv.QingDanUnitGuid AND dv.BiaoDuanGuid='" + BiaoDuanGuid + "' AND dv.QingDanUnitGuid='" + DanWeiGuid + "'");
                 tempDv = ExecuteDataView(sb.ToString());
                 for (int i = 0; i < tempDv.Count; i++)
                 {

@@ -81,10 +81,10 @@ namespace Alvorio.PingBiao.QingBiao.Eco_SL
                     continue;
                 }
                 
-                // Names and features are compared only when the related IsCheck flag is "否".
-                // FormatSpecialStr is applied to both sides, so both sides are normalised the same
-                // way before comparing.
-                if (IsCheckQingDanMC == "否" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(QingDanName) != ComFunction.FormatSpecialStr(QingDanItemsZB[item.Key].QingDanName))
+                // Names and features are compared only when the related IsCheck flag holds the value
+                // the base class sets ("/MC/" or "/TZ/"). FormatSpecialStr is applied to both sides,
+                // so both sides are normalised the same way before comparing.
+                if (IsCheckQingDanMC == "/MC/" && QingBiaoCfg.QingDanMcError && ComFunction.FormatSpecialStr(QingDanName) != ComFunction.FormatSpecialStr(QingDanItemsZB[item.Key].QingDanName))
                 {
                     // Each mismatch appends one "、", so errorMsg holds only the count of failed
                     // checks. GetErrorType maps that count to a "code~type" pair.
@@ -92,7 +92,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_SL
                     errorMsg2 += "【中标清单名称:" + QingDanItemsZB[item.Key].QingDanName + "】";
                     problemDescription += "【投标清单名称:" + QingDanName + "】";
                 }
-                if (IsCheckQingDanTZ == "否" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(QingDanXMTZ) != ComFunction.FormatSpecialStr(QingDanItemsZB[item.Key].XiangMuTZ))
+                if (IsCheckQingDanTZ == "/TZ/" && QingBiaoCfg.QingDanXMTZError && ComFunction.FormatSpecialStr(QingDanXMTZ) != ComFunction.FormatSpecialStr(QingDanItemsZB[item.Key].XiangMuTZ))
                 {
                     errorMsg += "、";
                     errorMsg2 += " 【中标清单项目特征:" + QingDanItemsZB[item.Key].XiangMuTZ + "】";

@@ -286,7 +286,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
                 "0", //调增调减总额
                 "",
                 ErrorDescription, //错误原因描述
-                ErrorType //问题分类
+                ErrorType, //问题分类
+                RowID_QingDanItem
             };
             dtError.Rows.Add(arr);
         }

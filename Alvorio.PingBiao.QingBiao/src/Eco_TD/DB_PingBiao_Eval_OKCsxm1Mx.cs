@@ -213,8 +213,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
             string MeasureItemName, String ErrorContent, String RightContent, int ErrorNum,
             Decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType,
             int RowID_QingDanItem) {
-            // Column order for this table: here the constant "0" comes before the adjustment type,
-            // and the row id is the final field.
+            // Column order for this table: the adjustment type comes before the constant "0", and
+            // the row id is the final field.
             Object[] arr = new Object[] {
                 Guid.NewGuid().ToString(), //Guid
                 BiaoDuanGuid, //标段Gudi
@@ -228,8 +228,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
                 RightContent, //正解
                 ErrorNum, //错误数
                 TiaoZhengTotal, //调增调减总额
-                "0", //调增调减总额
                 TiaoZhengType, //调整类型
+                "0", //调增调减总额
                 "",
                 ErrorDescription, //错误原因描述
                 ErrorType, //问题分类
@@ -248,8 +248,12 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD {
          *重置清标数据 按类型
          * */
         public override void QingBiao_Reset() {
-            ExecuteNonQuery("delete from " + tableName + " where BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) +
-                             "'");
+            DbCommand cmd = Db.GetSqlStringCommand("delete from " + tableName + " where BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) +
+                             "' and TiaoZhengType like @TiaoZhengType");
+            Db.AddInParameter(cmd, "@TiaoZhengType", DbType.String, "措施项目%");
+            cmd.Connection = Connection;
+            cmd.CommandTimeout = 0;
+            cmd.ExecuteNonQuery();
         }
 
         private static string EscapeSql(string value) {

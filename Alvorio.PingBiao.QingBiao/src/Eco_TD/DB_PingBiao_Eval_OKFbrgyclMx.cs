@@ -157,7 +157,7 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
         /// </summary>
         public void InsertError_OtherItem(ref System.Data.DataTable dtError, string BiaoDuanGuid, string DanWeiGCNo, string DanWeiGCName, string DanWeiGuid, string DanWeiName, string XH, string ItemName, string ErrorContent, string RightContent, int ErrorNum, decimal TiaoZhengTotal, string TiaoZhengType, string ErrorDescription, string ErrorType, int RowID_QingDanItem)
         {
-            object[] row = new object[17]
+            object[] row = new object[18]
             {
                 System.Guid.NewGuid().ToString(),
                 BiaoDuanGuid,
@@ -175,7 +175,8 @@ namespace Alvorio.PingBiao.QingBiao.Eco_TD
                 Ll7OpPY2FuLvMsD6yj.eyjKmH7RrjS9bOaqDE.DsgqyZ8Y8(28250),
                 "",
                 ErrorDescription,
-                ErrorType
+                ErrorType,
+                RowID_QingDanItem
             };
             dtError.Rows.Add(row);
         }

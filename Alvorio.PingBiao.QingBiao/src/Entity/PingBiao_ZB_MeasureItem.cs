@@ -294,8 +294,8 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 		/// <param name="BiaoDuanGuid">标段GUID</param>
 		public Dictionary<string, Dictionary<string, PingBiao_ZB_MeasureItem>> GetItems( string BiaoDuanGuid)
 		{
-			// Outer key is MeasureItemID and inner key is OrderNum, so each item code maps to its
-			// lines across all unit projects of the section.
+			// Outer key is the unit project number (DanWeiGcNO) and inner key is OrderNum, so each
+			// unit project of the section maps to its own lines.
 			var dir = new Dictionary<string, Dictionary<string, PingBiao_ZB_MeasureItem>>();
 			Database db = qingbiaoBase.Db;
 			string sql = "";
@@ -320,9 +320,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 			{
 				while (dr.Read())
 				{
-					// ToString turns a DBNull MeasureItemID into an empty string, so such rows are
+					// ToString turns a DBNull DanWeiGcNO into an empty string, so such rows are
 					// grouped together under that key rather than failing.
-					string measureitemid = dr["MeasureItemID"].ToString();
+					string measureitemid = dr["DanWeiGcNO"].ToString();
 					Dictionary<string, PingBiao_ZB_MeasureItem> dic = null;
 					if (dir.ContainsKey(measureitemid))
 					{
@@ -379,9 +379,8 @@ namespace Alvorio.PingBiao.QingBiao.Entity
 					{
 						info.GCType = Convert.ToString(dr["GCType"]);
 					}
-                    // Within one item code, rows sharing an OrderNum, for example the same
-                    // sequence number in two unit projects, keep only the first row read. The rest
-                    // are dropped, as is any row with a null OrderNum.
+                    // Within one unit project, rows sharing an OrderNum keep only the first row
+                    // read. The rest are dropped, as is any row with a null OrderNum.
                     try
                     {
                         dic.Add(info.OrderNum, info); 
