@@ -264,6 +264,21 @@ public class AnBiaoOptimizationTests
         Assert.Equal("", row.GetCell(4).StringCellValue);
     }
 
+    // A table past one sheet's rows goes on in a second sheet named after it.
+    [Fact]
+    public void ExportToExcel_LongTableGoesOnInASecondSheet()
+    {
+        var table = new DataTable("长表");
+        table.Columns.Add("序号", typeof(int));
+        for (int n = 0; n < 65534; n++) table.Rows.Add(n);
+        var ds = new DataSet();
+        ds.Tables.Add(table);
+
+        string file = Path.Combine(dir, "长表.xls");
+        DraleVik.AnBiaoOptimization.Bizlogic.ExportToExcel.Export(ds, file);
+        using (var fs = File.OpenRead(file)) Assert.Equal(65533, new HSSFWorkbook(fs).GetSheet("长表_1").GetRow(2).GetCell(0).NumericCellValue);
+    }
+
     [Fact]
     public void UpdateThread_ReadsTheVersion_AndSoftUpdateReturnsWithoutAnUpdater()
     {

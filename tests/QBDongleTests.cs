@@ -135,6 +135,7 @@ public class QBDongleTests
         Assert.Equal("1", new XmlHelper(plain, 0).doc.SelectSingleNode("/Set/Item").InnerText);
         Assert.Equal("2", new XmlHelper(aes, 1).doc.SelectSingleNode("/Set/Item").InnerText);
         Assert.Null(new XmlHelper(plain, 1).doc.DocumentElement);
+        Assert.Equal("", new AES().AESDecrypt("<Set />", false));
     }
 
     [Fact]

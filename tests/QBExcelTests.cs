@@ -49,7 +49,8 @@ public class QBExcelTests
         DataTable t1 = ds.Tables.Add("数量");
         t1.Columns.Add("名称", typeof(string));
         t1.Columns.Add("个数", typeof(long));
-        t1.Rows.Add("钢筋", 3000000000L);
+        t1.Columns.Add("日期", typeof(DateTime));
+        t1.Rows.Add("钢筋", 3000000000L, new DateTime(2024, 1, 2));
         DataTable t2 = ds.Tables.Add("金额");
         t2.Columns.Add("编码", typeof(string));
         t2.Columns.Add("合价", typeof(double));
@@ -66,6 +67,9 @@ public class QBExcelTests
         Assert.Equal("个数", Cell(s1, 1, 1));
         Assert.Equal("钢筋", Cell(s1, 2, 0));
         Assert.Equal(3000000000d, s1.GetRow(2).GetCell(1).NumericCellValue);
+        // Only the date column carries the date format.
+        Assert.Equal("General", s1.GetRow(2).GetCell(1).CellStyle.GetDataFormatString());
+        Assert.Equal("yyyy-MM-dd", s1.GetRow(2).GetCell(2).CellStyle.GetDataFormatString());
 
         DataTable back = ExportToExcel.ExcelToDataTable(file);
         Assert.Equal("金额", back.TableName);

@@ -74,6 +74,8 @@ namespace Program.Tests
 
             Assert.True(common.CompareBDBH(Write("bd.xml", "<BD>\n<投标单位名称>丙公司★甲建设有限公司★</投标单位名称>\n</BD>"), ng));
             Assert.False(common.CompareBDBH(Write("bd2.xml", "<BD>\n<投标单位名称>丙公司</投标单位名称>\n</BD>"), ng));
+            // Without whitespace between the tags the name element still is read.
+            Assert.True(common.CompareBDBH(Write("bd3.xml", "<BD><投标单位名称>甲建设有限公司</投标单位名称></BD>"), ng));
         }
 
         // Job 6: an XML bid is split into its bill part and its overview part.

@@ -97,6 +97,17 @@ namespace Program.Tests
             Assert.Null(GlobalQingBiao.gPro.DWName);
         }
 
+        // Without a configuration for the set area the launcher says so and closes.
+        [Fact]
+        public void Launcher_ClosesWithoutTheAreasConfiguration()
+        {
+            QingBiaoChoseFile chose = new QingBiaoChoseFile { areaCode = "110000" };
+            Assert.Equal(new[] { "MessageForm:无指定区域的评标信息配置，无法进行本次操作！！" }, Dialogs(() => chose.Show(), chose));
+            Assert.True(chose.IsDisposed);
+            // No missing configuration reaches the check's settings: the current area's stay.
+            Assert.True(GlobalQingBiao.gPro.IsAllowAnBiao);
+        }
+
         // Job 2: the check runs QBPrepare on its worker thread. The file-type step reads hidden strings, so no file is
         // unpacked and the check stops there: it says so and the window closes.
         [Fact]

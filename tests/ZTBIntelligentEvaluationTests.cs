@@ -144,6 +144,18 @@ public class ZTBIntelligentEvaluationTests
         Assert.Contains("1", once.OutPut);
     }
 
+    // * / % group from the left; a character that starts no token ends the run with an error.
+    [Fact]
+    public void Basic_DivisionFromTheLeft_StrayCharacterEndsTheRun()
+    {
+        var div = new BasicInterpreter("print 8/4/2\r\n");
+        div.Run();
+        Assert.Equal("1", div.OutPut.Trim());
+        var stray = new BasicInterpreter(".5\r\n");
+        Assert.True(System.Threading.Tasks.Task.Run(() => stray.Run()).Wait(5000));
+        Assert.Contains("语法错误", stray.ErrOutPut);
+    }
+
     [Fact]
     public void ZipAndFileTypeChecks()
     {
@@ -222,7 +234,36 @@ public class ZTBIntelligentEvaluationTests
         Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(section)));
         File.WriteAllText(section, "<root><PARAVALUE value=\"Acme Build\"/><PARAM id=\"pm\" rawdata=\"Wang\"/></root>");
         // Wang's project awarded 10 days ago with 10 days' work ends today and still counts.
-        WithServices(data, () => Assert.Equal("1 Bridge", string.Join(";", helper.ZTBFileIntelEvalModel.GetPMProjects().Select(p => p.Xu + " " + p.ProjectName))));
+        WithServices(data, () =>
+        {
+            Assert.Equal("1 Bridge", string.Join(";", helper.ZTBFileIntelEvalModel.GetPMProjects().Select(p => p.Xu + " " + p.ProjectName)));
+            // The count leaves out the finished project, as the list does.
+            Assert.Equal(1, new ManagerConstruction(helper).GetNumOfPMProjects("Acme Build", "Wang"));
+        });
+    }
+
+    sealed class RulesImport : Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport.ZTBFileImport
+    {
+        public RulesImport(ZTBIntelEvalHelper helper) : base(helper) { }
+        public void Import(string file) { ImportPBBFSetting(file); }
+    }
+
+    // The scoring rules: statistics items follow the statistics stage's missing-field setting, and the saved
+    // parameter row, with its unset numbers NULL, loads back.
+    [Fact]
+    public void ScoringRules_StatisticsStageSetting_ParameterRowLoadsBack()
+    {
+        var helper = NewSession();
+        string file = Path.Combine(Root, Guid.NewGuid().ToString("N") + ".xml");
+        File.WriteAllText(file, "<IPB_LE><API><Param TechevaEliminateItem=\"\" BusiEvaEliminateItem=\"\" PriceEliminateItem=\"\" TechevaMaximum=\"\" TechevaMinimum=\"\" Wheretodispose=\"-100\" StatisticsPriceMissfield=\"1\"/>"
+            + "<StatisticsParamList><StatisticsParamInfo Wheretodispose=\"2\"/></StatisticsParamList></API></IPB_LE>");
+        new RulesImport(helper).Import(file);
+        Assert.Equal("2", Convert.ToString(helper.DBOptBase.ExecuteDataView("select MissField from PingBiao_PFD where AssignmentType = 9")[0][0]));
+        using (var row = helper.DBOptBase.ExecuteDataView("select * from PingBiao_Parameter").Table.CreateDataReader())
+        {
+            row.Read();
+            Assert.Equal(0, ((PingBiao_Parameter)new PingBiao_Parameter().FillEntity(row)).ChuBuPWS);
+        }
     }
 
     [Fact]

@@ -243,12 +243,12 @@ namespace Alvorio.QB.AnBiaoBizlogic
                 if (reader.NodeType == System.Xml.XmlNodeType.Element)
                 {
                     curKey = reader.Name;
-                    // Advances to the element's text node. An empty element leaves Value empty,
-                    // and that empty value overwrites any earlier name.
-                    reader.Read();
 
                     if (curKey == "投标单位名称")
                     {
+                        // Advances to the element's text node. An empty element leaves Value
+                        // empty, and that empty value overwrites any earlier name.
+                        reader.Read();
                         //读取递送文件中投标单位名称
                         BDDW = reader.Value;
                         // Several names can be joined by ★ with a trailing ★. For example, "A★B★"

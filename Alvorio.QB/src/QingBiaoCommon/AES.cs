@@ -92,10 +92,10 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             byte[] key = System.Text.Encoding.UTF8.GetBytes(Key);
             byte[] iv = System.Text.Encoding.UTF8.GetBytes(IV);
-            byte[] encryptBytes = Convert.FromBase64String(encryptStr);
             string result = null;
             try
             {
+                byte[] encryptBytes = Convert.FromBase64String(encryptStr);
                 using (Rijndael rijndael = Rijndael.Create())
                 {
                     using (MemoryStream memoryStream = new MemoryStream())

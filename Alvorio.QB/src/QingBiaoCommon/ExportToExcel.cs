@@ -168,6 +168,9 @@ namespace Alvorio.QB.QingBiaoCommon
                                     DateTime.TryParse(cellValue, out a);
                                     c.SetCellValue(a);
                                     dateStyle.DataFormat = format.GetFormat("yyyy-MM-dd");
+                                    // Only date cells get dateStyle, so its format stays off the
+                                    // other columns.
+                                    c.CellStyle = dateStyle;
                                     break;
                                 }
                             case "System.Boolean":
@@ -208,11 +211,6 @@ namespace Alvorio.QB.QingBiaoCommon
                                     break;
                                 }
                         }
-
-                        // Every data cell gets the one shared dateStyle. Its format becomes
-                        // yyyy-MM-dd once any DateTime column has been written, and from then on
-                        // it applies to all cells using that style.
-                        c.CellStyle = dateStyle;
                     }
                     count++;
                 }

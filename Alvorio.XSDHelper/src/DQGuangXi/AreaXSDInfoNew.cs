@@ -97,8 +97,8 @@ namespace Alvorio.XSDHelper.DQGuangXi
                     code = "251";
                     break;
                 case "QDVersion3":
-                    // This is the only entry whose code depends on IsNewQD: "1" gives 276 and
-                    // anything else gives 126.
+                    // This is the only entry whose code depends on IsZLGL: true gives 276 and
+                    // false gives 126.
                     code = isNewQD ? "276" : "126";
                     break;
                 case "QDVersion4":

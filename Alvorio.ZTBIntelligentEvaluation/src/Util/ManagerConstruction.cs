@@ -101,11 +101,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
         /// <returns></returns>
         public int GetNumOfPMProjects(string CompanyName, string PMName)
         {
-            dynamic m = RequestPMProject(CompanyName, PMName);
-
-            // This returns the registry's total, not a count of the projects still in their
-            // construction period, so it can be larger than the list from GetPMProjectsInfo.
-            return Convert.ToInt32(m.pageInfo.total);
+            // Only the projects still in their construction period count, as in GetPMProjectsInfo.
+            return GetPMProjectsInfo(CompanyName, PMName).Count;
         }
 
         /// <summary>

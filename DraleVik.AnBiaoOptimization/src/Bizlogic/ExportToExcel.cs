@@ -134,15 +134,17 @@ namespace DraleVik.AnBiaoOptimization.Bizlogic
                 commonStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
 
                 var r = 0;
+                var sheetIndex = 0;
                 foreach (DataRow row in ds.Tables[i].Rows)
                 {
                     // r starts at 0 to trigger the first jump to row 2. When it reaches 65535, the
-                    // remaining rows go to a new sheet, again starting at row 2.
+                    // remaining rows go to a new sheet "<table>_1", "_2" and so on, again starting
+                    // at row 2.
                     if (r == 65535 || r == 0)
                     {
                         if (r != 0)
                         {
-                            sheet = (HSSFSheet)workbook.CreateSheet(ds.Tables[i].TableName);
+                            sheet = (HSSFSheet)workbook.CreateSheet(ds.Tables[i].TableName + "_" + ++sheetIndex);
                         }
                         r = 2;
                     }

@@ -37,16 +37,19 @@ namespace TalmeLia.QingBiao.Control.App
         {
             if (GlobalQingBiao.gInfo.listQingBiaoInfo.Count > 0) {
                 // The first configuration whose AreaCode equals the AreaCode app setting is used.
-                // If none matches, qbInfo becomes null.
+                // If none matches, qbInfo becomes null and the window closes.
                 qbInfo = GlobalQingBiao.gInfo.listQingBiaoInfo.Where(s => s.AreaCode == areaCode).FirstOrDefault();
             } else
             {
                 new MessageForm("无评标配置，无法进行本次操作！",2).ShowDialog();
+                Close();
                 return;
             }
             if (qbInfo == null)
             {
                 new MessageForm("无指定区域的评标信息配置，无法进行本次操作！！", 2).ShowDialog();
+                Close();
+                return;
             }
             GlobalQingBiao.InitQBProInfo(qbInfo);
         }
@@ -168,6 +171,7 @@ namespace TalmeLia.QingBiao.Control.App
             catch (Exception ex)
             {
                 Log.Write2LogFiles("解密报错:" + ex.Message + Environment.NewLine + ex.StackTrace);
+                new MessageForm("解密报错:" + ex.Message, 2).ShowDialog();
             }
         }
 

@@ -459,6 +459,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                     token_type = Token_Type.COMMAND;
                 }
             }
+            else
+            {
+                // Any other character cannot start a token; the error ends the run.
+                serror(0);
+            }
             #endregion
         }
 
@@ -679,7 +684,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             {
                 get_token();
                 temp = null;
-                level3(ref temp);
+                level4(ref temp);
                 arith(op, ref result, ref temp);
                 op = tokenVal.ToString()[0];
             }

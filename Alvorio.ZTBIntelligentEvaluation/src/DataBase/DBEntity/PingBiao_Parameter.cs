@@ -501,33 +501,33 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             if (dataReader["ZhPWS"] != null) { _zhPWS = dataReader["ZhPWS"].ToString(); }
             if (dataReader["QTPWS"] != null) { _qTPWS = dataReader["QTPWS"].ToString(); }
             // Decimal columns are read as text through GetDataReaderValue and then parsed with
-            // decimal.Parse. That parse uses the current culture, so the text must use that
-            // culture's decimal separator, and text that is not a number throws FormatException.
-            if (dataReader["Tech_PassPoint"] != null) { _tech_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Tech_PassPoint")); }
-            if (dataReader["Tech_LastPassPoint"] != null) { _tech_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Tech_LastPassPoint")); }
+            // decimal.Parse, a NULL as "0". That parse uses the current culture, so the text must
+            // use that culture's decimal separator, and text that is not a number throws
+            // FormatException.
+            if (dataReader["Tech_PassPoint"] != null) { _tech_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Tech_PassPoint", "0")); }
+            if (dataReader["Tech_LastPassPoint"] != null) { _tech_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Tech_LastPassPoint", "0")); }
             if (dataReader["IsDaFenPanDingPass"] != null) { _isDaFenPanDingPass = dataReader["IsDaFenPanDingPass"].ToString(); }
             if (dataReader["PBJCalcType"] != null) { _pBJCalcType = dataReader["PBJCalcType"].ToString(); }
             if (dataReader["TechDFType"] != null) { _techDFType = dataReader["TechDFType"].ToString(); }
             if (dataReader["EconomicDFType"] != null) { _economicDFType = dataReader["EconomicDFType"].ToString(); }
             if (dataReader["ZhDFType"] != null) { _zhDFType = dataReader["ZhDFType"].ToString(); }
             if (dataReader["QTDFType"] != null) { _qTDFType = dataReader["QTDFType"].ToString(); }
-            if (dataReader["Zgj"] != null) { _zgj = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zgj")); }
-            if (dataReader["Zlje"] != null) { _zlje = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zlje")); }
+            if (dataReader["Zgj"] != null) { _zgj = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zgj", "0")); }
+            if (dataReader["Zlje"] != null) { _zlje = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zlje", "0")); }
             if (dataReader["TBRCalcJZZType"] != null) { _tBRCalcJZZType = dataReader["TBRCalcJZZType"].ToString(); }
-            if (dataReader["Eco_PassPoint"] != null) { _eco_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Eco_PassPoint")); }
-            if (dataReader["Eco_LastPassPoint"] != null) { _eco_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Eco_LastPassPoint")); }
-            if (dataReader["Zh_PassPoint"] != null) { _zh_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zh_PassPoint")); }
-            if (dataReader["Zh_LastPassPoint"] != null) { _zh_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zh_LastPassPoint")); }
-            if (dataReader["QT_PassPoint"] != null) { _qT_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "QT_PassPoint")); }
-            if (dataReader["QT_LastPassPoint"] != null) { _qT_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "QT_LastPassPoint")); }
-            // This column is cast straight to int, not parsed from text like the decimal columns.
-            // The stored value must therefore come back as a boxed Int32, or the cast throws
-            // InvalidCastException.
-            if (dataReader["ChuBuPWS"] != null) { _chuBuPWS = (int)dataReader["ChuBuPWS"]; }
-            if (dataReader["Eco_Heavyweights"] != null) { _eco_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Eco_Heavyweights")); }
-            if (dataReader["Tech_Heavyweights"] != null) { _tech_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Tech_Heavyweights")); }
-            if (dataReader["ZhongHe_Heavyweights"] != null) { _zhongHe_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "ZhongHe_Heavyweights")); }
-            if (dataReader["QiTa_Heavyweights"] != null) { _qiTa_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "QiTa_Heavyweights")); }
+            if (dataReader["Eco_PassPoint"] != null) { _eco_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Eco_PassPoint", "0")); }
+            if (dataReader["Eco_LastPassPoint"] != null) { _eco_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Eco_LastPassPoint", "0")); }
+            if (dataReader["Zh_PassPoint"] != null) { _zh_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zh_PassPoint", "0")); }
+            if (dataReader["Zh_LastPassPoint"] != null) { _zh_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Zh_LastPassPoint", "0")); }
+            if (dataReader["QT_PassPoint"] != null) { _qT_PassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "QT_PassPoint", "0")); }
+            if (dataReader["QT_LastPassPoint"] != null) { _qT_LastPassPoint = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "QT_LastPassPoint", "0")); }
+            // This column is converted straight to int, not parsed from text like the decimal
+            // columns; a NULL leaves the field at 0.
+            if (dataReader["ChuBuPWS"] != DBNull.Value) { _chuBuPWS = Convert.ToInt32(dataReader["ChuBuPWS"]); }
+            if (dataReader["Eco_Heavyweights"] != null) { _eco_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Eco_Heavyweights", "0")); }
+            if (dataReader["Tech_Heavyweights"] != null) { _tech_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "Tech_Heavyweights", "0")); }
+            if (dataReader["ZhongHe_Heavyweights"] != null) { _zhongHe_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "ZhongHe_Heavyweights", "0")); }
+            if (dataReader["QiTa_Heavyweights"] != null) { _qiTa_Heavyweights = decimal.Parse(Alvorio.ZTBIntelligentEvaluation.Common.CommonFunctions.GetDataReaderValue(dataReader, "QiTa_Heavyweights", "0")); }
 
             // The row key is read from the "Guid" column, which is not in GetTableFields. The
             // query that feeds this method must return that column as well, or this read fails.

@@ -77,7 +77,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             {
                 // Only the economic part feeds the declaration import; the technical and
                 // bid-document paths are not used here.
-                ImportEchoFile("Echo_3", this.m_sBiaoDuanGuid, "投标文件引用的商务技术声明.zip", "投标文件引用的商务技术声明.zip", sEco_TbFilePath, "1.0", "");
+                ImportEchoFile("3", this.m_sBiaoDuanGuid, "投标文件引用的商务技术声明.zip", "投标文件引用的商务技术声明.zip", sEco_TbFilePath, "1.0", "");
             }
         }
 

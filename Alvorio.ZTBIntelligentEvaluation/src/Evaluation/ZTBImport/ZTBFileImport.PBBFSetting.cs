@@ -286,14 +286,14 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             {
                 PingBiao_PFD dbEntity_PingBiao_PFD = InitReadPFDInfo(xmlStatisticsItem);
                 // Statistics items are stored with the same AssignmentType 9 as the final items,
-                // and follow the same final-stage MissField override.
+                // with the same override taken from StatisticsPriceMissfield.
                 dbEntity_PingBiao_PFD.AssignmentType = 9;
                 if (xmlStatisticsItem.Attributes["ObjNm"] != null && xmlStatisticsItem.Attributes["ObjNm"].Value != null)
                 {
                     dbEntity_PingBiao_PFD.ObjName = xmlStatisticsItem.Attributes["ObjNm"].Value;
                 }
                 dbEntity_PingBiao_PFD.MissField = (xmlStatisticsItem.Attributes["Wheretodispose"] == null || string.IsNullOrEmpty(xmlStatisticsItem.Attributes["Wheretodispose"].Value)) ? (-100) : Convert.ToInt32(xmlStatisticsItem.Attributes["Wheretodispose"].Value);
-                if (dbEntity_PingBiao_Parameter.FinalCalculationMissfield == "-100" || dbEntity_PingBiao_Parameter.FinalCalculationMissfield == "")
+                if (dbEntity_PingBiao_Parameter.StatisticsPriceMissfield == "-100" || dbEntity_PingBiao_Parameter.StatisticsPriceMissfield == "")
                 {
                     dbEntity_PingBiao_PFD.MissField = -100;
                 }
