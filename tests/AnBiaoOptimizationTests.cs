@@ -163,7 +163,11 @@ public class AnBiaoOptimizationTests
     [Fact]
     public void CheckNew_MarksEachRule_ReformatsOnRuleChange_AndExportsTheCorrectDocuments()
     {
-        var form = new frmCheckNew(null) { filePath = new[] { docA, docB } };
+        // A second 技术标B from another folder is checked too; the export keeps one file of that name.
+        string docB2 = Path.Combine(dir, "copy", Path.GetFileName(docB));
+        Directory.CreateDirectory(Path.GetDirectoryName(docB2));
+        File.Copy(docB, docB2);
+        var form = new frmCheckNew(null) { filePath = new[] { docA, docB, docB2 } };
         form.Show();
         checkResult result = Field<Control>(form, "panelResult").Controls.OfType<checkResult>().Single();
         Label finish = Field<Label>(result, "lblFinish");

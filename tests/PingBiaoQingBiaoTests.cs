@@ -40,6 +40,21 @@ namespace Program.Tests
             td.Init();
             Assert.True(td.QingDanValidCheck);
             Assert.True(td.QueQingDan);
+            // Under web hosting TD reads the given settings library as well. A web context changes the whole
+            // domain's configuration, so it is tried in a domain of its own.
+            AppDomain hosted = AppDomain.CreateDomain("web", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                hosted.DoCallBack(() =>
+                {
+                    System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://localhost/", ""), new System.Web.HttpResponse(TextWriter.Null));
+                    var web = new QingBiaoConfigTD(SettingsDll, false, "");
+                    web.Init();
+                    AppDomain.CurrentDomain.SetData("switches", web.QingDanValidCheck && web.QueQingDan);
+                });
+                Assert.True((bool)hosted.GetData("switches"));
+            }
+            finally { AppDomain.Unload(hosted); }
 
             var sl = new QingBiaoConfigSL(SettingsDll, false, "");
             sl.Init();

@@ -52,10 +52,11 @@ public class QBExcelTests
         t1.Columns.Add("日期", typeof(DateTime));
         t1.Rows.Add("钢筋", 3000000000L, new DateTime(2024, 1, 2));
         DataTable t2 = ds.Tables.Add("金额");
-        t2.Columns.Add("编码", typeof(string));
+        t2.Columns.Add("序号", typeof(int));
         t2.Columns.Add("合价", typeof(double));
-        t2.Rows.Add("010101", 12.5);
-        t2.Rows.Add("010102", 7.25);
+        t2.Columns.Add("单位", typeof(string));
+        t2.Rows.Add(1, 12.5, "m3");
+        t2.Rows.Add(2, 7.25, DBNull.Value);
         string file = NewFile(".xls");
 
         ExportToExcel.Export(ds, file);
@@ -73,10 +74,13 @@ public class QBExcelTests
 
         DataTable back = ExportToExcel.ExcelToDataTable(file);
         Assert.Equal("金额", back.TableName);
-        Assert.Equal(new[] { "编码", "合价", "RowGuid" }, back.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+        Assert.Equal(new[] { "序号", "合价", "单位", "RowGuid" }, back.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         Assert.Equal(2, back.Rows.Count);
-        Assert.Equal("010102", back.Rows[1]["编码"]);
+        // A number in the first column, text and a blank in the others read back as Export wrote them.
+        Assert.Equal("2", back.Rows[1]["序号"]);
         Assert.Equal("7.25", back.Rows[1]["合价"]);
+        Assert.Equal("m3", back.Rows[0]["单位"]);
+        Assert.Equal("", back.Rows[1]["单位"]);
     }
 
     [Fact]

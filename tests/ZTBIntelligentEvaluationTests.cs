@@ -142,6 +142,32 @@ public class ZTBIntelligentEvaluationTests
         var once = new BasicInterpreter("for i = 1 to 10 step 20\r\nprint i\r\nnext\r\n");
         once.Run();
         Assert.Contains("1", once.OutPut);
+        var down = new BasicInterpreter("s = 0\r\nfor i = 3 to 1 step -1\r\ns = s * 10 + i\r\nnext\r\nprint s\r\n");
+        down.Run();
+        Assert.Equal("321", down.OutPut.Trim());
+    }
+
+    // A false IF skips a nested IF block whole; an ELSE after a branch that ran does too.
+    [Fact]
+    public void BasicIf_NestedBlockInASkippedBranch()
+    {
+        var basic = new BasicInterpreter("if 1 > 2 then\r\nif 1 < 2 then\r\nprint \"a\"\r\nendif\r\nprint \"b\"\r\nendif\r\n"
+            + "if 1 < 2 then\r\nprint \"c\"\r\nelse\r\nif 1 < 2 then\r\nprint \"d\"\r\nendif\r\nprint \"e\"\r\nendif\r\nprint \"f\"\r\n");
+        basic.Run();
+        Assert.Equal("", basic.ErrOutPut);
+        Assert.Equal("cf", basic.OutPut);
+    }
+
+    // String literals may be empty or start with '-'; a host call reads all of its arguments and its ')';
+    // left past the end gives the whole text.
+    [Fact]
+    public void Basic_StringsAndFunctionCalls()
+    {
+        var basic = new BasicInterpreter("s = \"\" + \"-a\"\r\nt = f(1, s) + \"b\"\r\nprint t; left(\"xy\", 5)\r\n");
+        basic.OutFunction += (string fun, System.Collections.ArrayList args, ref object value, ref short accept) => { value = args[0].ToString() + args[1]; accept = 1; };
+        basic.Run();
+        Assert.Equal("", basic.ErrOutPut);
+        Assert.Equal("1-ab xy", basic.OutPut.Trim());
     }
 
     // * / % group from the left; a character that starts no token ends the run with an error.
@@ -154,6 +180,9 @@ public class ZTBIntelligentEvaluationTests
         var stray = new BasicInterpreter(".5\r\n");
         Assert.True(System.Threading.Tasks.Task.Run(() => stray.Run()).Wait(5000));
         Assert.Contains("语法错误", stray.ErrOutPut);
+        var zero = new BasicInterpreter("x = 1 / 0\r\n");
+        zero.Run();
+        Assert.Contains("表达式错误", zero.ErrOutPut);
     }
 
     [Fact]

@@ -1253,8 +1253,7 @@ namespace Alvorio.PingBiao.QingBiao
 			if (System.Web.HttpContext.Current != null)
 			{
 				// MapPath gets the DLL's file path and "\Resources\" is appended to it, so the
-				// path ends in a separator. File.Exists is then false for it and the resource
-				// library is skipped, unless a file really exists at that path.
+				// path ends in a separator, as in the branch below.
 				locationPath = System.Web.HttpContext.Current.Server.MapPath("\\bin\\Alvorio.PingBiao.QingBiao.dll") + "\\Resources\\";
 			}
 			else
@@ -1263,16 +1262,16 @@ namespace Alvorio.PingBiao.QingBiao
 				string location = type.Assembly.Location;
 				location = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
 				locationPath = location + "\\Resources\\";
-				// locationPath here is a directory path ending in a separator, and File.Exists
-				// reports false for directories, so this check always falls through to sDllPath
-				// whenever the assembly location is used.
-				if (!File.Exists(locationPath))
-				{
-					// sDllPath is empty when the two-argument constructor was used.
-					// File.Exists("") is false, so the built-in default resource is used in that
-					// case.
-					locationPath = this.sDllPath;
-				}
+			}
+			// locationPath is a directory path ending in a separator, and File.Exists reports
+			// false for directories, so under web hosting as well as outside it this check falls
+			// through to sDllPath.
+			if (!File.Exists(locationPath))
+			{
+				// sDllPath is empty when the two-argument constructor was used.
+				// File.Exists("") is false, so the built-in default resource is used in that
+				// case.
+				locationPath = this.sDllPath;
 			}
 
 			if (File.Exists(locationPath))

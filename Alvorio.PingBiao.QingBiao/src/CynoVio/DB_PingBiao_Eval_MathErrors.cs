@@ -309,15 +309,15 @@ namespace Alvorio.PingBiao.QingBiao.CynoVio
             if (QingBiaoCfgTL.JscwJRGXMHJ)
             {
                 StringBuilder sbJRGXMHJ = new StringBuilder();
-                sbJRGXMHJ.Append("select sum(LaborMaterialMachineTotalPrice) as TotalPrice1,CLF*sum(Quantity) as TotalPrice2, BID, RowFilter , Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,sum(Quantity) as Quantity,CLF,ZZF,JXF,QTF");
+                sbJRGXMHJ.Append("select sum(LaborMaterialMachineTotalPrice) as TotalPrice1,sum(Quantity)*(CLF+ZZF+JXF+QTF) as TotalPrice2, BID, RowFilter , Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,sum(Quantity) as Quantity,CLF,ZZF,JXF,QTF");
                 sbJRGXMHJ.Append("  from T_PingBiao_Eval_Ecdata where BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "' and DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' ");
                 sbJRGXMHJ.Append(" group by BID,RowFilter,Formula,TSXX,ErrorDW,CalTotalPrice,ISTiaoZheng,ErrorType,TiaoZhengPrice,Name,Unit,CLF,ZZF,JXF,QTF");
                 
                 MathErrorDV = ExecuteDataView(sbJRGXMHJ.ToString());
                 for (int i = 0; i < MathErrorDV.Count; i++)
                 {
-                    // Only CLF is multiplied by the quantity here. The label still lists labour,
-                    // material and machine.
+                    // The combined labour, material and machine rate is the sum of the four rates,
+                    // as in the 工料机 check above, times the summed quantity.
                     SumTotalPrice = ToDecimal(MathErrorDV[i]["TotalPrice2"], 0);
                     TotalPrice = ToDecimal(MathErrorDV[i]["TotalPrice1"], 0);
                     if (IsPriceError(SumTotalPrice, TotalPrice))

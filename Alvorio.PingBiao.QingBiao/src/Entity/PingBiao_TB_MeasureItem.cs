@@ -225,10 +225,9 @@ namespace Alvorio.PingBiao.QingBiao.Entity
         {
             Dictionary<string, PingBiao_TB_MeasureItem> items = new Dictionary<string, PingBiao_TB_MeasureItem>();
             Database db = xmQB.Db;
-            // The command text is picked by comparing the provider factory's ToString() with the
-            // literal "Oracle". A provider whose ToString() returns any other text gets the _New
-            // name.
-            string sql = db.DbProviderFactory.ToString() != "Oracle" ? "PingBiao_TB_MeasureItem_SelectForTreeView_New" : "PingBiao_TB_MeasureItem_SelectForTreeView";
+            // Oracle, as QingBiaoBase.IsOracle tells it, gets the plain command name; every other
+            // provider gets the _New name.
+            string sql = !xmQB.IsOracle() ? "PingBiao_TB_MeasureItem_SelectForTreeView_New" : "PingBiao_TB_MeasureItem_SelectForTreeView";
             DbCommand cmd = db.GetSqlStringCommand(sql);
             // In ADO.NET a timeout of zero means the command waits with no limit. A large tender
             // section therefore blocks the caller rather than failing with a timeout.
@@ -441,7 +440,7 @@ namespace Alvorio.PingBiao.QingBiao.Entity
             Database db = xmQB.Db;
             // The same provider check and command text are used as in the three-argument overload,
             // but only two parameters are added here.
-            string sql = db.DbProviderFactory.ToString() != "Oracle" ? "PingBiao_TB_MeasureItem_SelectForTreeView_New" : "PingBiao_TB_MeasureItem_SelectForTreeView";
+            string sql = !xmQB.IsOracle() ? "PingBiao_TB_MeasureItem_SelectForTreeView_New" : "PingBiao_TB_MeasureItem_SelectForTreeView";
             DbCommand cmd = db.GetSqlStringCommand(sql);
             cmd.CommandTimeout = 0;
             db.AddInParameter(cmd, "@BiaoDuanGuid", DbType.String, BiaoDuanGuid);

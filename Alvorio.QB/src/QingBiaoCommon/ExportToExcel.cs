@@ -293,26 +293,38 @@ namespace Alvorio.QB.QingBiaoCommon
                 // writes.
                 for (int i = 2; i <= worksheet.LastRowNum; i++)
                 {
+                    // A row that the sheet does not hold is skipped.
+                    if (worksheet.GetRow(i) == null)
+                    {
+                        continue;
+                    }
                     // An empty value array adds a row whose fields are all unset, to be filled
-                    // cell by cell below.
+                    // cell by cell below; a missing cell leaves its field unset.
                     DataRow dataRow = dt.Rows.Add(new object[0]);
                     // The upper bound is cellCount inclusive so that the last pass writes the
                     // RowGuid column.
                     for (int j1 = firstCellNum; j1 < cellCount + 1; ++j1)
                     {
+                        ICell cell = worksheet.GetRow(i).GetCell(j1);
                         if (j1 == 0)
                         {
-                            // Column 0 is read as text.
-                            dataRow[j1] = worksheet.GetRow(i).GetCell(j1).StringCellValue;
+                            // Column 0 is read as text, whatever the cell holds.
+                            if (cell != null)
+                            {
+                                cell.SetCellType(CellType.String);
+                                dataRow[j1] = cell.StringCellValue;
+                            }
                         }
                         else if (j1 == cellCount)
                         {
                             dataRow[j1] = Guid.NewGuid().ToString();
                         }
-                        else
+                        else if (cell != null)
                         {
-                            worksheet.GetRow(i).GetCell(j1).SetCellType(CellType.String);
-                            dataRow[j1] = Convert.ToDouble(worksheet.GetRow(i).GetCell(j1).StringCellValue);
+                            // Numbers are read as numbers; any other text is kept as it stands.
+                            cell.SetCellType(CellType.String);
+                            double number;
+                            dataRow[j1] = double.TryParse(cell.StringCellValue, out number) ? (object)number : cell.StringCellValue;
                         }
                     }
                 }

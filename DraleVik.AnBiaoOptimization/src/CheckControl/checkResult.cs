@@ -82,9 +82,11 @@ namespace DraleVik.AnBiaoOptimization.CheckControl
             // updates rows that are already in lbCheckList.
             InitUserControls(0);
 
+            // Files of one name from different folders share one entry, the last one given, as
+            // they would share one name in the export folder.
             foreach (var item in filePath)
             {
-                fileName.Add(Path.GetFileNameWithoutExtension(item), item);
+                fileName[Path.GetFileNameWithoutExtension(item)] = item;
             }
 
             Thread thread = new Thread(CheckFormat);

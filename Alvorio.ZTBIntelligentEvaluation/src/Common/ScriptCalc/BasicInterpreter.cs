@@ -547,7 +547,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         private void get_exp(ref Object result)
         {
             get_token();
-            if (tokenVal.ToString()[0] == '\0')
+            if (token_type != Token_Type.STRING && tokenVal.ToString()[0] == '\0')
             {
                 serror(2); // 表达式错误
                 return;
@@ -713,7 +713,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         {
             char op;
             op = '\0';
-            if ((token_type == Token_Type.DELIMITER && tokenVal.ToString()[0] == '+') || tokenVal.ToString()[0] == '-')
+            if (token_type == Token_Type.DELIMITER && (tokenVal.ToString()[0] == '+' || tokenVal.ToString()[0] == '-'))
             {
                 op = tokenVal.ToString()[0];
                 get_token();
@@ -729,7 +729,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         // 优先级变高了，处理括号的优先一级
         private void level6(ref Object result)
         {
-            if (tokenVal.ToString()[0] == '(' && token_type == Token_Type.DELIMITER)
+            if (token_type == Token_Type.DELIMITER && tokenVal.ToString()[0] == '(')
             {
                 get_token();
                 // The inside of parentheses is parsed from level2, so comparisons and &/| are not
@@ -753,6 +753,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             Object er = null, len = null;
             short accept;
             ArrayList parlist;
+            bool closed;
 
             // The two get_token calls skip the function name and the "(" that follows it.
             fun = tokenVal.ToString();
@@ -766,8 +767,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 return;
             }
             // A ')' is consumed here. A ',' stays as the current token so a second argument can
-            // follow.
-            if (tokenVal.ToString()[0] == ')')
+            // follow, and the ')' after the last one is consumed once they are read.
+            closed = tokenVal.ToString()[0] == ')';
+            if (closed)
             {
                 get_token();
             }
@@ -792,18 +794,29 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 get_token();
                 // left(s, n) returns the first n characters of the text of s, for example
                 // left("abcdef", 3) is "abc".
-                result = er.ToString().Substring(0, int.Parse(len.ToString()));
+                // A length past the end returns the whole text.
+                result = er.ToString().Substring(0, Math.Min(int.Parse(len.ToString()), er.ToString().Length));
                 accept = 1;
             }
             else
             {
                 parlist = new ArrayList();
                 parlist.Add(er);
-                while (tokenVal.ToString() == ",")
+                while (!closed && tokenVal.ToString() == ",")
                 {
                     get_token();
+                    er = null;
                     level2(ref er);
                     parlist.Add(er);
+                }
+                if (!closed)
+                {
+                    if (tokenVal.ToString()[0] != ')')
+                    {
+                        serror(1);
+                        return;
+                    }
+                    get_token();
                 }
                 if (OutFunction != null)
                 {
@@ -927,6 +940,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 case '/':
                     if (r.GetType() == typeof(int))
                     {
+                        // An integer division by zero is an expression error.
+                        if (Convert.ToInt32(h) == 0)
+                        {
+                            serror(12);
+                            return;
+                        }
                         r = (int)r / Convert.ToInt32(h);
                     }
                     else {
@@ -936,6 +955,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 case '%':
                     if (r.GetType() == typeof(int))
                     {
+                        if (Convert.ToInt32(h) == 0)
+                        {
+                            serror(12);
+                            return;
+                        }
                         r = (int)r % Convert.ToInt32(h);
                     }
                     else
@@ -1143,10 +1167,21 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             if (!(bool)result)
             {
                 // For a false condition, tokens are skipped until the next ELSEIF, ELSE or ENDIF
-                // at any nesting depth, and that keyword is then executed directly.
-                while (token != Token.ELSE && token != Token.ELSEIF && token != Token.ENDIF && token != Token.FINISHED)
+                // of this block, past any nested IF block, and that keyword is then executed
+                // directly.
+                int depth = 0;
+                while (token != Token.FINISHED)
                 {
                     get_token();
+                    if (token == Token.IF || (depth > 0 && token == Token.ENDIF))
+                    {
+                        depth += token == Token.IF ? 1 : -1;
+                        continue;
+                    }
+                    if (depth > 0)
+                    {
+                        continue;
+                    }
                     if (token == Token.ELSEIF)
                     {
                         exec_elseif();
@@ -1170,6 +1205,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         {
             Object result = null;
             bool foundtrue;
+            int depth = 0;
             if (ifstack.Count == 0)
             {
                 serror(15);
@@ -1181,9 +1217,15 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             if (foundtrue == true)
             {
                 // 前面的分支已经执行，跳到ENDIF
-                while (token != Token.ENDIF && token != Token.FINISHED)
+                // A nested IF block is skipped whole: each IF read raises depth, and only an ENDIF
+                // read at depth 0 ends this block.
+                while ((token != Token.ENDIF || depth-- > 0) && token != Token.FINISHED)
                 {
                     get_token();
+                    if (token == Token.IF)
+                    {
+                        depth++;
+                    }
                 }
                 find_eol();
                 return;
@@ -1199,9 +1241,18 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 return;
             }
 
-            while (token != Token.ELSE && token != Token.ELSEIF && token != Token.ENDIF && token != Token.FINISHED)
+            while (token != Token.FINISHED)
             {
                 get_token();
+                if (token == Token.IF || (depth > 0 && token == Token.ENDIF))
+                {
+                    depth += token == Token.IF ? 1 : -1;
+                    continue;
+                }
+                if (depth > 0)
+                {
+                    continue;
+                }
                 if (token == Token.ELSEIF)
                 {
                     exec_elseif();
@@ -1238,9 +1289,16 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             {
                 // A branch already ran, so the ELSE body is skipped. ifstack stays popped because
                 // ENDIF is not executed on this path.
-                while (token != Token.ENDIF && token != Token.FINISHED)
+                // A nested IF block is skipped whole: each IF read raises depth, and only an ENDIF
+                // read at depth 0 ends this block.
+                int depth = 0;
+                while ((token != Token.ENDIF || depth-- > 0) && token != Token.FINISHED)
                 {
                     get_token();
+                    if (token == Token.IF)
+                    {
+                        depth++;
+                    }
                 }
                 find_eol();
             }
@@ -1330,7 +1388,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 putback();
             }
 
-            if (Convert.ToInt32(variables[fs.varname].Val) <= fs.target)
+            // A negative STEP counts down, so the start must then be at or above the target.
+            if (fs.step >= 0 ? Convert.ToInt32(variables[fs.varname].Val) <= fs.target : Convert.ToInt32(variables[fs.varname].Val) >= fs.target)
             {
                 // 存储循环开始的位置
                 fs.loc = curPos;
@@ -1366,8 +1425,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             variables[ans.varname].Val = val + ans.step;
 
             // The variable is stepped before the test, so after "for i = 1 to 3" it ends at 4. The
-            // frame is only pushed back while the new value is within the target.
-            if (val + ans.step > ans.target) return;
+            // frame is only pushed back while the new value is within the target, from below for
+            // a positive step and from above for a negative one.
+            if (ans.step >= 0 ? val + ans.step > ans.target : val + ans.step < ans.target) return;
             // 返回到循环的第一行
             forstack.Push(ans);
             curPos = ans.loc;
